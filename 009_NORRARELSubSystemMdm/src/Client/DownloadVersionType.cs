@@ -1,0 +1,12 @@
+/*
+ * Names three download version modes with the fixed values 0, 1 and 2.
+ */
+namespace NORRAREL.SubSystem.Mdm.Client
+{
+    public enum DownloadVersionType
+    {
+        ReduceOne = 0,
+        All = 1,
+        Normal = 2,
+    }
+}

@@ -1,0 +1,9 @@
+namespace NORRAREL.SubSystem.Mdm.Contract
+{
+    /// <summary>
+    /// 权限申请记录
+    /// </summary>
+    public class PermissionApplyInfo
+    {
+    }
+}

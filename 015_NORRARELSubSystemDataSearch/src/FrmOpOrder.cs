@@ -1,0 +1,43 @@
+/*
+ * Opens the shipment tracking page at a fixed address. Unlike the volume screens, it builds no
+ * login context or signature and reads nothing from service configuration.
+ */
+using System.Windows.Forms;
+using NORRAREL.Framework.Client.CoreManager;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Base;
+using NORRAREL.Framework.Client.Net;
+using NORRAREL.Framework.Client.ServiceLookup;
+using NORRAREL.Framework.Core;
+using NORRAREL.Framework.Client.SocketManager;
+using DevExpress.XtraEditors.Controls;
+using NORRAREL.SecurityCenter.Contract;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.Framework.Client.NotifyManager;
+using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
+using NORRAREL.SubSystem.Service.Contract.PdaRequest.Track;
+using DevExpress.Utils;
+using C5.Common.Client.BusinessData;
+using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
+using NORRAREL.Framework.Client.WinForm.Biz;
+
+namespace NORRAREL.SubSystem.DataSearch
+{
+    [View("/Sys/FrmOpOrder", true)]
+    public partial class FrmOpOrder : FrmBase
+    {
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public FrmOpOrder()
+        {
+            // The whole address, query string included, is a literal, so pointing this screen
+            // elsewhere means editing this string rather than the "indexURL" service entry.
+            this.PageUrl = " http://opquery.example/opOrder?source=PORTAL&token=Bearer-<ACCESS_TOKEN>";
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+/*
+ * An empty model type with only a parameterless constructor, holding no data or behaviour.
+ */
+namespace C5.Exp.Service.Contract.Model
+{
+    public class WAYBILL_EXCH
+    {
+        public WAYBILL_EXCH()
+        {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+/*
+ * Holds a start and end value of any type and reports whether they are equal.
+ */
+using System;
+
+namespace NORRAREL.SubSystem.Common
+{
+    /// <summary>
+    /// 通用的表示起始结束的一个泛型实体类
+    /// </summary>
+    /// <typeparam name="T">包装的类型</typeparam>
+    public class StartAndEnd<T>
+    {
+        /// <summary>
+        /// 始
+        /// </summary>
+        public T Start { get; set; }
+
+        /// <summary>
+        /// 止
+        /// </summary>
+        public T End { get; set; }
+
+        /// <summary>
+        /// 是否相等
+        /// </summary>
+        public bool IsEqual
+        {
+            // Start.Equals is called directly, so a null Start throws for reference types.
+            get { return Start.Equals(End); }
+        }
+    }
+}

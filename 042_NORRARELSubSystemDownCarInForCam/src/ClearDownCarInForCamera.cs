@@ -1,0 +1,29 @@
+/*
+ * Background work step that calls the base refresh hook with 1000, logs any exception, and always
+ * returns true.
+ */
+using System;
+using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.Framework.Core;
+
+namespace NORRAREL.SubSystem.DownCarInForCamera
+{
+    class ClearDownCarInForCamera : ProccessThread
+    {
+
+        public override bool DoSomeThing()
+        {
+            try
+            {
+                OnDoRefresh(1000);
+            }
+            catch (Exception ex)
+            {
+                Logger.Write("清除数据线程异常:" + ex);
+            }
+            return true;
+        }
+    }
+
+
+}

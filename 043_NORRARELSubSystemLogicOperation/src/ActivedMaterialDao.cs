@@ -1,0 +1,10 @@
+using NORRAREL.Framework.Data.DataAccess;
+using NORRAREL.Framework.Data.Model;
+using NORRAREL.SubSystem.Service.Contract.Model;
+
+namespace NORRAREL.SubSystem.LogicOperation
+{
+    public partial class ActivedMaterialDao : IActivedMaterialDao
+    {
+    }
+}
