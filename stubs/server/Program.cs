@@ -54,6 +54,7 @@ namespace StubServer
             containers = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "containers.json")));
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Prefixes.Add($"http://localhost:{port}/");
             listener.Start();
             Console.WriteLine($"stub server on http://127.0.0.1:{port}/");
             while (true)
@@ -93,6 +94,8 @@ namespace StubServer
                 ReplyFile(context, context.Request.QueryString["path"]);
             else if (masterData[path] != null)
                 Reply(context, DownloadPage((JArray)masterData[path], request));
+            else if (path == "/pdaUpload")
+                Reply(context, Body("200", "成功", new JObject { ["ServerTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }));
             else if (path.StartsWith("/op/"))
                 Reply(context, Op(path, body));
             else if (path.StartsWith("/check/"))
@@ -102,7 +105,7 @@ namespace StubServer
             else if (path.EndsWith("ossAuthorizeToken"))
                 Reply(context, OssToken(request));
             else if (path.EndsWith("/callback"))
-                Reply(context, new JObject { ["status"] = "OK", ["key"] = store.Put(path, request) });
+                Reply(context, new JObject { ["status"] = "success", ["key"] = store.Put(path, request) });
             else if (context.Request.HttpMethod == "PUT")
                 Reply(context, new JObject { ["status"] = "OK", ["key"] = store.Put("/oss", new JObject { ["path"] = path, ["size"] = text.Length }, path) });
             else if (path.StartsWith("/api/") || path.StartsWith("/dws/") || path == "/deviceStatus")
