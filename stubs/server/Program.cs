@@ -107,7 +107,7 @@ namespace StubServer
             else if (path.EndsWith("/callback"))
                 Reply(context, new JObject { ["status"] = "success", ["key"] = store.Put(path, request) });
             else if (context.Request.HttpMethod == "PUT")
-                Reply(context, new JObject { ["status"] = "OK", ["key"] = store.Put("/oss", new JObject { ["path"] = path, ["size"] = text.Length }, path) });
+                Reply(context, new JObject { ["status"] = "OK", ["key"] = store.Put("/oss", new JObject { ["path"] = path, ["size"] = context.Request.ContentLength64 }, path) });
             else if (path.StartsWith("/api/") || path.StartsWith("/dws/") || path == "/deviceStatus")
                 Reply(context, Dws(path, request));
             else if (path == "/cz/kd")
