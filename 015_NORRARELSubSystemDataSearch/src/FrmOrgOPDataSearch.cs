@@ -18,7 +18,6 @@ using NORRAREL.Framework.Client.ServiceLookup;
 using NORRAREL.Framework.Core;
 using NORRAREL.Framework.Client.SocketManager;
 using DevExpress.XtraEditors.Controls;
-using NORRAREL.SecurityCenter.Contract;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.Client.NotifyManager;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;

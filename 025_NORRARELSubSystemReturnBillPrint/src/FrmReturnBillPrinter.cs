@@ -26,7 +26,6 @@ using Newtonsoft.Json;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Core.Utility;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.BaseSetting;
 using NORRAREL.SubSystem.Common;

@@ -15,7 +15,6 @@ using NORRAREL.Framework.Utility.Logging;
 using NORRAREL.SubSystem.Model.Common;
 using System.Xml;
 using System.Windows.Forms;
-using NORRAREL.Framework.Utility.Common;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Model;
 using System.IO;

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using Newtonsoft.Json;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.SecurityCenter.Core.AuthManager;
+using static NORRAREL.SecurityCenter.Core.AuthManager;
 using System;
 
 namespace NORRAREL.SubSystem.HomePage {
