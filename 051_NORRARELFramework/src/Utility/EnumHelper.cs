@@ -32,7 +32,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     EnumName = field.Name,
                     EnumValue = Convert.ToInt32(field.GetValue(null)),
-                    Desction = GetDescription(field)
+                    Desction = EnumDescription.Of(field)?.EnumDisplayText ?? field.Name
                 });
             }
             return list;
@@ -43,8 +43,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         public static string GetEnumDescription<T>(T value)
         {
-            FieldInfo field = typeof(T).GetField(value.ToString());
-            return field == null ? value.ToString() : GetDescription(field);
+            return EnumDescription.GetFieldText(value);
         }
 
         /// <summary>
@@ -69,12 +68,6 @@ namespace NORRAREL.Framework.Client.CoreManager
         public static T GetEnumByValue<T>(int value)
         {
             return (T)Enum.ToObject(typeof(T), value);
-        }
-
-        private static string GetDescription(FieldInfo field)
-        {
-            var attribute = (EnumDescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(EnumDescriptionAttribute));
-            return attribute == null ? field.Name : attribute.Description;
         }
     }
 }
