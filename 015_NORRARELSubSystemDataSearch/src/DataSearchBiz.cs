@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.SocketManager;
 
 namespace NORRAREL.SubSystem.DataSearch
 {

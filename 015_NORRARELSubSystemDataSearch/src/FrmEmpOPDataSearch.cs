@@ -15,16 +15,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.ServiceLookup;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Client.SocketManager;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.Framework.Client.NotifyManager;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
 using C5.Common.Client.BusinessData;
 using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
-using NORRAREL.Framework.Client.WinForm.Biz;
 using Newtonsoft.Json;
 
 namespace NORRAREL.SubSystem.DataSearch

@@ -20,7 +20,6 @@ using System.IO;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using Newtonsoft.Json;
-using NORRAREL.Framework.Client.CoreManager.Base;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Common.Dictionary;
 using System.Linq.Expressions;

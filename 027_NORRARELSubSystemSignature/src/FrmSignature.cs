@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using C5.Common.Client;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.Views;
 using NORRAREL.Framework.Core;
 using NORRAREL.Framework.Utility;
 using NORRAREL.SecurityCenter.Core;

@@ -4,7 +4,6 @@
  * each operation actually does depends on the implementation.
  */
 using System.Collections.Generic;
-using NORRAREL.Framework.Client.CoreManager.Data;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.ArriveAndSolution

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Client.CoreManager.Data;
 using NORRAREL.Framework.Core;
 using NORRAREL.SubSystem.Service.Contract.Model;
 namespace NORRAREL.SubSystem.ArriveAndSolution

@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using NPOI.HSSF.UserModel;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Client.CoreManager.CoreTime;
+using static NORRAREL.Framework.Client.CoreManager.CoreTime;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 namespace NORRAREL.SubSystem.Sending

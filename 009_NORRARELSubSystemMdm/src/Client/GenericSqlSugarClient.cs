@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NORRAREL.Framework.Utility;
 using System.Linq.Expressions;
-using NORRAREL.Framework.Client.CoreManager.Dao;
 using SqlSugar;
 using NORRAREL.SubSystem.Mdm.Contract;
 

@@ -37,7 +37,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         public const int Enabled = 1;
 
-        public const bool Fail = false;
+        /// <summary>
+        /// 失败标志
+        /// </summary>
+        public const int Fail = 0;
 
         /// <summary>
         /// 设备类型：电脑

@@ -17,6 +17,8 @@ namespace NORRAREL.Framework.Client.CoreManager
         public abstract string AbGetStringValue(string key, string defaultValue);
 
         public abstract int AbGetIntValue(string key, int defaultValue);
+
+        public abstract string AbSingleParamsByRange(string key);
     }
 
     /// <summary>

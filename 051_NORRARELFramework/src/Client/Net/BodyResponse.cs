@@ -1,7 +1,7 @@
 namespace NORRAREL.Framework.Client.Net
 {
     /// <summary>
-    /// 服务端应答：{"code":"200","message":"...","msg":"...","success":"1","data":...,"costTime":12}
+    /// 服务端应答：{"code":"200","message":"...","msg":"...","success":"1","status":200,"time":"...","data":...,"costTime":12}
     /// </summary>
     public class BodyResponse<T>
     {
@@ -16,6 +16,13 @@ namespace NORRAREL.Framework.Client.Net
 
         public string success { get; set; }
 
+        public int status { get; set; }
+
+        /// <summary>
+        /// 服务端时间
+        /// </summary>
+        public string time { get; set; }
+
         public T Data { get; set; }
 
         /// <summary>
@@ -26,22 +33,22 @@ namespace NORRAREL.Framework.Client.Net
         /// <summary>
         /// 请求成功：应答码为 200
         /// </summary>
-        public bool IsRequestOK => code == BodyResponseCodeFlag.SUCCESS;
+        public bool IsRequestOK => code == BodyResponseCodeFlag.SUCCESS.ToString();
 
-        public void SetFail(string message, string code)
+        public void SetFail(string message, int code)
         {
             this.message = message;
-            this.code = code;
+            this.code = code.ToString();
         }
 
         public static BodyResponse<T> CreateSuccessResp(T data)
         {
-            return new BodyResponse<T> { code = BodyResponseCodeFlag.SUCCESS, Data = data };
+            return new BodyResponse<T> { code = BodyResponseCodeFlag.SUCCESS.ToString(), Data = data };
         }
 
         public static BodyResponse<T> CreateFailedResp(T data)
         {
-            return new BodyResponse<T> { code = BodyResponseCodeFlag.SERVER_ERROR, Data = data };
+            return new BodyResponse<T> { code = BodyResponseCodeFlag.SERVER_ERROR.ToString(), Data = data };
         }
     }
 
@@ -50,8 +57,8 @@ namespace NORRAREL.Framework.Client.Net
     /// </summary>
     public static class BodyResponseCodeFlag
     {
-        public const string SUCCESS = "200";
-        public const string BAD_REQUEST = "400";
-        public const string SERVER_ERROR = "500";
+        public const int SUCCESS = 200;
+        public const int BAD_REQUEST = 400;
+        public const int SERVER_ERROR = 500;
     }
 }
