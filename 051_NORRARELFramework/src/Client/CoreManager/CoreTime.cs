@@ -35,14 +35,20 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <summary>
         /// 当前系统时间（服务器时间）
         /// </summary>
-        public static DateTime SystemTime => GetSystemTime();
-
-        public static DateTime GetSystemTime()
+        public static DateTime SystemTime
         {
-            lock (_lock)
+            get
             {
-                return _baseTime + _elapsed.Elapsed;
+                lock (_lock)
+                {
+                    return _baseTime + _elapsed.Elapsed;
+                }
             }
         }
+
+        /// <summary>
+        /// 当前系统时间的文本（yyyy-MM-dd HH:mm:ss）
+        /// </summary>
+        public static string GetSystemTime => SystemTime.ToString("yyyy-MM-dd HH:mm:ss");
     }
 }
