@@ -58,7 +58,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
         #endregion
 
         protected System.IO.Ports.SerialPort IDSDriverSerial = null;
-        protected Modbus.Device.IModbusSerialMaster master = null;
+        protected global::Modbus.Device.IModbusSerialMaster master = null;
         private System.Timers.Timer SafeCommu_timer = null;
         /// <summary>
         /// Cleared by every request and set again by the next timer tick. The wait loops in
@@ -116,7 +116,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                     IDSDriverSerial.Open();
                     // Each request waits up to 50 ms for writing and for the reply, and is retried
                     // up to twice, 40 ms apart, before NModbus4 throws.
-                    master = Modbus.Device.ModbusSerialMaster.CreateRtu(IDSDriverSerial);
+                    master = global::Modbus.Device.ModbusSerialMaster.CreateRtu(IDSDriverSerial);
                     master.Transport.WriteTimeout = 50;
                     master.Transport.ReadTimeout = 50;
                     master.Transport.Retries = 2;  //重试次数

@@ -60,7 +60,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
         #endregion
 
         protected System.IO.Ports.SerialPort IDSDriverSerial = null;
-        protected Modbus.Device.IModbusSerialMaster master = null;
+        protected global::Modbus.Device.IModbusSerialMaster master = null;
 
         private System.Timers.Timer SafeCommu_timer = null;
         /// <summary>
@@ -131,7 +131,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                 if (IDSDriverSerial != null) //打开串口
                 {
                     IDSDriverSerial.Open();
-                    master = Modbus.Device.ModbusSerialMaster.CreateRtu(IDSDriverSerial);
+                    master = global::Modbus.Device.ModbusSerialMaster.CreateRtu(IDSDriverSerial);
                     // Each request waits up to 50 ms for writing and for the reply, and is retried
                     // up to twice, 40 ms apart, before NModbus4 throws.
                     master.Transport.WriteTimeout = 50;
