@@ -9,7 +9,7 @@ dotnet build NORRAREL.sln -v q -nologo -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
 mkdir -p TestResults
 rc=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+LD_PRELOAD="$PWD/stubs/native/bin/libptyserial.so" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Debug/Tests.dll -noshadow -xml TestResults/results.xml || rc=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
