@@ -1,0 +1,644 @@
+// Stands in for DevExpress WinForms controls (a plain stand-in on System.Windows.Forms):
+// the editors, each a WinForms control inside, with EditValue and Properties.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+    /// <summary>An editor: one WinForms control inside, whose keys, clicks and focus are the editor's own.</summary>
+    public class BaseEdit : Control
+    {
+        RepositoryItem properties;
+        object editValue;
+        bool settingValue;
+        protected Control Inner;
+
+        public BaseEdit() { properties = CreateRepositoryItem(); properties.Attach(this); }
+        protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
+        public RepositoryItem Properties => properties;
+        /// <summary>The grid column's repository item this editor edits a cell for; it hears the editor's events.</summary>
+        internal RepositoryItem Source;
+        public UserLookAndFeel LookAndFeel => properties.LookAndFeel;
+        public bool IsModified { get; set; }
+        public string ToolTip { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        public virtual object EditValue
+        {
+            get => editValue;
+            set
+            {
+                if (Equals(editValue, value)) return;
+                var e = new ChangingEventArgs(editValue, value);
+                EditValueChanging?.Invoke(this, e);
+                if (e.Cancel) { ShowValue(editValue); return; }
+                editValue = e.NewValue;
+                settingValue = true;
+                try { ShowValue(editValue); } finally { settingValue = false; }
+                OnEditValueChanged();
+            }
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            IsModified = true;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            properties.RaiseEditValueChanged(this);
+            Source?.RaiseEditValueChanged(this);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); Source?.RaiseKeyDown(this, e); }
+        protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); Source?.RaiseKeyPress(this, e); }
+
+        /// <summary>Puts the value into the inner control.</summary>
+        protected virtual void ShowValue(object value) { }
+
+        /// <summary>Shows the value again after Properties changed, taking nothing back from the inner control.</summary>
+        protected void ShowQuiet(object value)
+        {
+            settingValue = true;
+            try { ShowValue(value); } finally { settingValue = false; }
+        }
+
+        /// <summary>The inner control changed through the user: take its value.</summary>
+        protected void TakeValue(object value) { if (!settingValue) EditValue = value; }
+
+        protected internal virtual void OnPropertiesChanged() { }
+
+        protected void Host(Control inner)
+        {
+            Inner = inner;
+            inner.Dock = DockStyle.Fill;
+            Controls.Add(inner);
+            Forward(inner);
+        }
+
+        internal void Forward(Control c)
+        {
+            c.KeyDown += (s, e) => OnKeyDown(e);
+            c.KeyUp += (s, e) => OnKeyUp(e);
+            c.KeyPress += (s, e) => OnKeyPress(e);
+            c.Click += (s, e) => OnClick(e);
+            c.DoubleClick += (s, e) => OnDoubleClick(e);
+            c.MouseDown += (s, e) => OnMouseDown(e);
+            c.MouseUp += (s, e) => OnMouseUp(e);
+            c.MouseClick += (s, e) => OnMouseClick(e);
+            c.GotFocus += (s, e) => OnGotFocus(e);
+            c.LostFocus += (s, e) => OnLostFocus(e);
+        }
+
+        public new bool Focus() { return Inner != null ? Inner.Focus() : base.Focus(); }
+        public override bool Focused => Inner != null ? Inner.Focused : base.Focused;
+        public void Reset() { EditValue = null; }
+        public void SendKey(object message, KeyPressEventArgs e) { OnKeyPress(e); }
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        protected TextBox TextBox;
+        public TextEdit()
+        {
+            Host(CreateInner());
+            Inner.TextChanged += (s, e) => OnInnerTextChanged(e);
+            Size = new Size(100, 20);
+        }
+        string lastValid = "";
+        /// <summary>Typed text is the value, as far as the mask lets it stand.</summary>
+        protected virtual void OnInnerTextChanged(EventArgs e)
+        {
+            if (!Properties.Mask.Accepts(Inner.Text)) { RestoreValid(); return; }
+            lastValid = Inner.Text;
+            TakeValue(Inner.Text);
+            OnTextChanged(e);
+            ShowPrompt();
+        }
+
+        Label prompt;
+        /// <summary>Shows Properties.NullValuePrompt in grey while the box is empty and has no focus.</summary>
+        void ShowPrompt()
+        {
+            if (TextBox == null) return;
+            bool show = Properties.NullValuePrompt.Length > 0 && TextBox.Text.Length == 0 && !TextBox.Focused;
+            if (show && prompt == null)
+            {
+                prompt = new Label { ForeColor = Color.Gray, BackColor = TextBox.BackColor, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft };
+                prompt.Click += (s, e) => TextBox.Focus();
+                TextBox.GotFocus += (s, e) => ShowPrompt();
+                TextBox.LostFocus += (s, e) => ShowPrompt();
+                TextBox.Controls.Add(prompt);
+            }
+            if (prompt == null) return;
+            prompt.Text = Properties.NullValuePrompt;
+            prompt.Bounds = TextBox.ClientRectangle;
+            prompt.Visible = show;
+        }
+        void RestoreValid() { var pos = Math.Max(0, SelectionStart - 1); Inner.Text = lastValid; SelectionStart = Math.Min(pos, lastValid.Length); }
+
+        protected virtual Control CreateInner() { return TextBox = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle }; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }
+        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+
+        public override string Text { get => Inner?.Text ?? ""; set { if (Inner != null) Inner.Text = value ?? ""; } }
+        protected override void ShowValue(object value) { Text = DisplayText(value); }
+        protected string DisplayText(object value) { return Properties.DisplayFormat.GetDisplayText(value); }
+
+        protected internal override void OnPropertiesChanged()
+        {
+            if (TextBox == null) return;
+            TextBox.ReadOnly = Properties.ReadOnly;
+            TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
+            TextBox.PasswordChar = Properties.PasswordChar;
+            TextBox.CharacterCasing = Properties.CharacterCasing;
+            ShowPrompt();
+            if (Properties.Appearance.Options.UseTextOptions)
+                TextBox.TextAlign = Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center
+                    : Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+        }
+
+        public TextBox MaskBox => TextBox;
+        public int SelectionStart { get => TextBox?.SelectionStart ?? (Inner as ComboBox)?.SelectionStart ?? 0; set { if (TextBox != null) TextBox.SelectionStart = value; else if (Inner is ComboBox c) c.SelectionStart = value; } }
+        public int SelectionLength { get => TextBox?.SelectionLength ?? (Inner as ComboBox)?.SelectionLength ?? 0; set { if (TextBox != null) TextBox.SelectionLength = value; else if (Inner is ComboBox c) c.SelectionLength = value; } }
+        public virtual string SelectedText { get => TextBox?.SelectedText ?? (Inner as ComboBox)?.SelectedText ?? ""; set { if (TextBox != null) TextBox.SelectedText = value; else if (Inner is ComboBox c) c.SelectedText = value; } }
+        public void SelectAll() { if (TextBox != null) TextBox.SelectAll(); else (Inner as ComboBox)?.SelectAll(); }
+        public void Select(int start, int length) { SelectionStart = start; SelectionLength = length; }
+        public void ScrollToCaret() { TextBox?.ScrollToCaret(); }
+        public void DeselectAll() { SelectionLength = 0; }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty };
+        public ButtonEdit() { Controls.Add(buttons); }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemButtonEdit(); }
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+        public event ButtonPressedEventHandler ButtonClick { add => click += value; remove => click -= value; }
+        public event ButtonPressedEventHandler ButtonPressed { add => pressed += value; remove => pressed -= value; }
+        ButtonPressedEventHandler click, pressed;
+
+        /// <summary>Buttons whose work the inner control does itself are not drawn.</summary>
+        protected virtual bool OwnButton(EditorButton b) { return true; }
+
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (TextBox != null) TextBox.Visible = Properties.TextEditStyle != TextEditStyles.HideTextEditor;
+            if (buttons == null) return;
+            buttons.Controls.Clear();
+            foreach (var b in Properties.Buttons)
+            {
+                if (!b.Visible || !OwnButton(b)) continue;
+                var eb = b;
+                var btn = new Button { Text = b.Face(), Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 22, Height = Math.Max(20, Height), Margin = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false };
+                btn.Click += (s, e) => PerformClick(eb);
+                buttons.Controls.Add(btn);
+            }
+        }
+
+        public void PerformClick(EditorButton button)
+        {
+            pressed?.Invoke(this, new ButtonPressedEventArgs(button));
+            click?.Invoke(this, new ButtonPressedEventArgs(button));
+            Properties.RaiseButtonClick(this, button);
+        }
+    }
+
+    public class PopupBaseEdit : ButtonEdit
+    {
+        public event EventHandler Popup;
+        public event EventHandler Closed;
+        public event CancelEventHandler QueryPopUp;
+        public event CloseUpEventHandler CloseUp;
+        protected void OnPopup() { Popup?.Invoke(this, EventArgs.Empty); }
+        protected bool OnQueryPopUp() { var e = new CancelEventArgs(); QueryPopUp?.Invoke(this, e); return !e.Cancel; }
+        protected void OnClosed() { CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue)); Closed?.Invoke(this, EventArgs.Empty); }
+        public bool IsPopupOpen { get; protected set; }
+        public virtual void ShowPopup() { }
+        public virtual void ClosePopup() { }
+        protected override bool OwnButton(EditorButton b) { return b.Kind != ButtonPredefines.Combo && b.Kind != ButtonPredefines.DropDown; }
+    }
+
+    /// <summary>A combo box of Properties.Items; EditValue is the chosen item or the typed text.</summary>
+    public class ComboBoxEdit : PopupBaseEdit
+    {
+        protected ComboBox Combo;
+        public ComboBoxEdit()
+        {
+            Combo.SelectedIndexChanged += (s, e) => { TakeValue(ItemValue(Combo.SelectedItem)); SelectedIndexChanged?.Invoke(this, e); SelectedValueChanged?.Invoke(this, e); };
+            Combo.DropDown += (s, e) => { IsPopupOpen = true; OnPopup(); };
+            Combo.DropDownClosed += (s, e) => { IsPopupOpen = false; OnClosed(); };
+        }
+        protected override Control CreateInner() { return Combo = new ComboBox { FlatStyle = FlatStyle.Flat }; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
+        public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        protected virtual object ItemValue(object item) { return item; }
+
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (Combo == null) return;
+            var value = EditValue;
+            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            Combo.MaxDropDownItems = Math.Max(1, Properties.DropDownRows);
+            Combo.Enabled = !Properties.ReadOnly;
+            FillItems();
+            ShowQuiet(value);
+        }
+
+        protected virtual void FillItems()
+        {
+            Combo.BeginUpdate();
+            Combo.Items.Clear();
+            foreach (var i in Properties.Items) Combo.Items.Add(i);
+            Combo.EndUpdate();
+        }
+
+        protected override void ShowValue(object value)
+        {
+            if (Combo == null) return;
+            for (int i = 0; i < Combo.Items.Count; i++)
+                if (Equals(ItemValue(Combo.Items[i]), value)) { Combo.SelectedIndex = i; return; }
+            Combo.SelectedIndex = -1;
+            if (Combo.DropDownStyle == ComboBoxStyle.DropDown) Combo.Text = value?.ToString() ?? "";
+        }
+
+        public object SelectedItem { get => Combo.SelectedItem; set => EditValue = ItemValue(value); }
+        public int SelectedIndex { get => Combo.SelectedIndex; set { Combo.SelectedIndex = value; } }
+        public override void ShowPopup() { Combo.DroppedDown = true; }
+        public override void ClosePopup() { Combo.DroppedDown = false; }
+    }
+
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemImageComboBox(); }
+        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+        protected override object ItemValue(object item) { return item is ImageComboBoxItem i ? i.Value : item; }
+    }
+
+    public class FontEdit : ComboBoxEdit
+    {
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemFontEdit(); }
+    }
+
+    /// <summary>A drop-down of the rows of Properties.DataSource: shows DisplayMember, EditValue is ValueMember.</summary>
+    public class LookUpEdit : PopupBaseEdit
+    {
+        protected ComboBox Combo;
+        public LookUpEdit()
+        {
+            Combo.SelectedIndexChanged += (s, e) => { if (Combo.SelectedIndex >= 0) TakeValue(RepositoryItemLookUpEditBase.GetField(Combo.SelectedItem, Properties.ValueMember)); };
+            Combo.DropDown += (s, e) => { IsPopupOpen = true; OnPopup(); };
+            Combo.DropDownClosed += (s, e) => { IsPopupOpen = false; OnClosed(); };
+        }
+        protected override Control CreateInner() { return Combo = new ComboBox { FlatStyle = FlatStyle.Flat, DropDownStyle = ComboBoxStyle.DropDown, AutoCompleteMode = AutoCompleteMode.SuggestAppend, AutoCompleteSource = AutoCompleteSource.ListItems }; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemLookUpEdit(); }
+        public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
+
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (Combo == null) return;
+            var value = EditValue;
+            var rows = Properties.ListRows().Cast<object>().ToArray();
+            if (!rows.SequenceEqual(Combo.Items.Cast<object>()))
+            {
+                Combo.BeginUpdate();
+                Combo.Items.Clear();
+                Combo.Items.AddRange(rows);
+                Combo.EndUpdate();
+            }
+            Combo.DisplayMember = Properties.DisplayMember;
+            Combo.Enabled = !Properties.ReadOnly;
+            ShowQuiet(value);
+        }
+
+        protected override void ShowValue(object value)
+        {
+            if (Combo == null) return;
+            var row = value == null ? null : Properties.GetDataSourceRowByKeyValue(value);
+            Combo.SelectedIndex = row == null ? -1 : Combo.Items.IndexOf(row);
+            if (row == null) Combo.Text = value == null ? "" : Properties.NullText;
+        }
+
+        protected override void OnInnerTextChanged(EventArgs e)
+        {
+            if (Combo.Text.Length == 0 && Combo.SelectedIndex < 0) TakeValue(null);
+            OnTextChanged(e);
+        }
+
+        public int ItemIndex { get => Combo.SelectedIndex; set { Combo.SelectedIndex = value; if (value < 0) EditValue = null; } }
+        public object GetSelectedDataRow() { return Combo.SelectedItem; }
+        public object GetColumnValue(string fieldName) { return RepositoryItemLookUpEditBase.GetField(Combo.SelectedItem, fieldName); }
+
+        /// <summary>Text put into the box chooses the first row whose display or value text begins with it.</summary>
+        public override string SelectedText
+        {
+            get => Combo.SelectedIndex >= 0 ? Combo.Text : Combo.SelectedText;
+            set
+            {
+                Combo.SelectedText = value;
+                var text = Combo.Text;
+                foreach (var row in Combo.Items)
+                    if ((RepositoryItemLookUpEditBase.GetField(row, Properties.DisplayMember)?.ToString() ?? "").StartsWith(text)
+                        || (RepositoryItemLookUpEditBase.GetField(row, Properties.ValueMember)?.ToString() ?? "") == text)
+                    { Combo.SelectedItem = row; return; }
+            }
+        }
+        public override void ShowPopup() { Combo.DroppedDown = true; }
+        public override void ClosePopup() { Combo.DroppedDown = false; }
+    }
+
+    /// <summary>A drop-down list with a check box for each item; EditValue joins the checked values with SeparatorChar.</summary>
+    public class CheckedComboBoxEdit : PopupBaseEdit
+    {
+        readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.None };
+        ToolStripDropDown drop;
+        public CheckedComboBoxEdit()
+        {
+            TextBox.ReadOnly = true;
+            TextBox.Click += (s, e) => ShowPopup();
+            list.ItemCheck += (s, e) => BeginInvoke((Action)(() => { SyncChecks(); TakeValue(CheckedValues()); }));
+        }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckedComboBoxEdit(); }
+        public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
+        protected override bool OwnButton(EditorButton b) { return true; }
+
+        IEnumerable<CheckedListBoxItem> AllItems()
+        {
+            if (Properties.DataSource != null)
+            {
+                var ds = new RepositoryItemLookUpEdit { DataSource = Properties.DataSource };
+                foreach (var row in ds.ListRows())
+                {
+                    var v = RepositoryItemLookUpEditBase.GetField(row, Properties.ValueMember);
+                    var existing = Properties.Items.FirstOrDefault(i => Equals(i.Value, v));
+                    yield return existing ?? new CheckedListBoxItem(v, RepositoryItemLookUpEditBase.GetField(row, Properties.DisplayMember)?.ToString());
+                }
+            }
+            else foreach (var i in Properties.Items) yield return i;
+        }
+
+        string CheckedValues()
+        {
+            return string.Join(Properties.SeparatorChar + " ", list.Items.Cast<CheckedListBoxItem>().Where((i, n) => list.GetItemChecked(n)).Select(i => i.Value?.ToString()));
+        }
+        void SyncChecks() { for (int n = 0; n < list.Items.Count; n++) ((CheckedListBoxItem)list.Items[n]).CheckState = list.GetItemCheckState(n); }
+
+        protected override void ShowValue(object value)
+        {
+            var parts = (value?.ToString() ?? "").Split(Properties.SeparatorChar).Select(p => p.Trim()).ToList();
+            list.Items.Clear();
+            foreach (var i in AllItems()) list.Items.Add(i, parts.Contains(i.Value?.ToString()));
+            SyncChecks();
+            Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString()));
+        }
+
+        protected internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); if (list != null) ShowQuiet(EditValue); }
+        public void CheckAll() { for (int n = 0; n < list.Items.Count; n++) list.SetItemChecked(n, true); }
+        public void SetEditValue(object value) { EditValue = value; }
+
+        public override void ShowPopup()
+        {
+            if (!OnQueryPopUp()) return;
+            ShowValue(EditValue);
+            list.Size = new Size(Math.Max(Width, 120), Math.Min(200, list.ItemHeight * Math.Max(1, list.Items.Count) + 6));
+            drop = new ToolStripDropDown { Padding = Padding.Empty };
+            drop.Items.Add(new ToolStripControlHost(list) { Padding = Padding.Empty, Margin = Padding.Empty });
+            drop.Closed += (s, e) => { IsPopupOpen = false; Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString())); OnClosed(); };
+            IsPopupOpen = true;
+            drop.Show(this, new Point(0, Height));
+            OnPopup();
+        }
+        public override void ClosePopup() { drop?.Close(); }
+    }
+
+    /// <summary>A button edit that drops down Properties.PopupControl.</summary>
+    public class PopupContainerEdit : PopupBaseEdit
+    {
+        ToolStripDropDown drop;
+        public PopupContainerEdit() { ButtonClick += (s, e) => ShowPopup(); }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupContainerEdit(); }
+        public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
+        protected override bool OwnButton(EditorButton b) { return true; }
+
+        public override void ShowPopup()
+        {
+            var pc = Properties.PopupControl;
+            if (pc == null || IsPopupOpen || !OnQueryPopUp()) return;
+            pc.Parent?.Controls.Remove(pc);
+            pc.Visible = true;
+            drop = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
+            drop.Items.Add(new ToolStripControlHost(pc) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = pc.Size });
+            drop.Closed += (s, e) => { IsPopupOpen = false; OnClosed(); };
+            IsPopupOpen = true;
+            OnPopup();
+            drop.Show(this, new Point(0, Height));
+        }
+        public override void ClosePopup() { drop?.Close(); }
+    }
+
+    public class PopupContainerControl : PanelControl
+    {
+        public PopupContainerEdit OwnerEdit { get; set; }
+    }
+
+    public class DateEdit : PopupBaseEdit
+    {
+        DateTimePicker picker;
+        public DateEdit() { picker.ValueChanged += (s, e) => { TakeValue(picker.Value); }; }
+        protected override Control CreateInner() { return picker = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = " " }; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
+        public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
+        string Format()
+        {
+            var f = Properties.DisplayFormat.FormatString;
+            if (string.IsNullOrEmpty(f)) f = Properties.Mask.EditMask;
+            return string.IsNullOrEmpty(f) ? "yyyy-MM-dd" : f;
+        }
+        protected override void OnInnerTextChanged(EventArgs e) { }
+        public DateTime DateTime { get => EditValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
+        public override string Text { get => EditValue is DateTime d ? d.ToString(Format()) : ""; set { if (DateTime.TryParse(value, out var d)) EditValue = d; else if (string.IsNullOrEmpty(value)) EditValue = null; } }
+        protected override void ShowValue(object value)
+        {
+            if (picker == null) return;
+            if (Properties.MinValue > DateTimePicker.MinimumDateTime) picker.MinDate = Properties.MinValue;
+            if (Properties.MaxValue < DateTimePicker.MaximumDateTime && Properties.MaxValue > DateTime.MinValue) picker.MaxDate = Properties.MaxValue;
+            if (value is string s && DateTime.TryParse(s, out var parsed)) value = parsed;
+            if (value is DateTime d && d >= picker.MinDate && d <= picker.MaxDate) { picker.Value = d; picker.CustomFormat = Format(); }
+            else picker.CustomFormat = " ";
+            OnTextChanged(EventArgs.Empty);
+        }
+        protected internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); if (picker != null) picker.Enabled = !Properties.ReadOnly; }
+    }
+
+    public class SpinEdit : ButtonEdit
+    {
+        NumericUpDown spin;
+        public SpinEdit() { spin.ValueChanged += (s, e) => TakeValue(spin.Value); }
+        protected override Control CreateInner() { return spin = new NumericUpDown { Maximum = decimal.MaxValue, Minimum = decimal.MinValue }; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
+        public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
+        protected override void OnInnerTextChanged(EventArgs e) { OnTextChanged(e); }
+        public decimal Value { get => spin.Value; set => EditValue = value; }
+        protected override void ShowValue(object value) { if (spin != null) spin.Value = value == null ? 0 : Convert.ToDecimal(value); }
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (spin == null) return;
+            if (Properties.MinValue != 0 || Properties.MaxValue != 0) { spin.Minimum = Properties.MinValue; spin.Maximum = Properties.MaxValue; }
+            spin.Increment = Properties.Increment;
+            spin.DecimalPlaces = Properties.IsFloatValue ? 2 : 0;
+            spin.ReadOnly = Properties.ReadOnly;
+        }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        protected override Control CreateInner() { var t = (TextBox)base.CreateInner(); t.Multiline = true; t.ScrollBars = ScrollBars.Vertical; return t; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoEdit(); }
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (TextBox == null) return;
+            TextBox.WordWrap = Properties.WordWrap;
+            TextBox.ScrollBars = Properties.ScrollBars;
+        }
+    }
+
+    public class HyperLinkEdit : ButtonEdit
+    {
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
+    }
+
+    public class CheckEdit : BaseEdit
+    {
+        readonly CheckBox box = new CheckBox { AutoSize = false };
+        public CheckEdit()
+        {
+            Host(box);
+            box.CheckStateChanged += (s, e) => { TakeValue(box.Checked); CheckedChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, e); };
+            base.EditValue = false;
+            Size = new Size(75, 19);
+        }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckEdit(); }
+        public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        public bool Checked { get => box.Checked; set => EditValue = value; }
+        public CheckState CheckState { get => box.CheckState; set => box.CheckState = value; }
+        public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
+        protected override void ShowValue(object value) { box.Checked = value is bool b ? b : Equals(value, Properties.ValueChecked); }
+        protected internal override void OnPropertiesChanged() { box.Text = Properties.Caption; box.AutoCheck = !Properties.ReadOnly; }
+    }
+
+    /// <summary>Radio buttons for Properties.Items, laid out in Properties.Columns (0: all in one row).</summary>
+    public class RadioGroup : BaseEdit
+    {
+        readonly TableLayoutPanel table = new TableLayoutPanel();
+        readonly List<RadioButton> radios = new List<RadioButton>();
+        int selectedIndex = -1;
+        public RadioGroup() { Host(table); }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
+        public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)base.Properties;
+        public event EventHandler SelectedIndexChanged;
+
+        public int SelectedIndex
+        {
+            get => selectedIndex;
+            set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+        }
+
+        protected override void ShowValue(object value)
+        {
+            var index = Properties.Items.GetItemIndexByValue(value);
+            for (int i = 0; i < radios.Count; i++) radios[i].Checked = i == index;
+            if (index != selectedIndex) { selectedIndex = index; SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        protected internal override void OnPropertiesChanged()
+        {
+            if (table == null) return;
+            table.SuspendLayout();
+            table.Controls.Clear();
+            radios.Clear();
+            var items = Properties.Items;
+            selectedIndex = items.GetItemIndexByValue(EditValue);
+            int cols = Properties.Columns > 0 ? Properties.Columns : Math.Max(1, items.Count);
+            table.ColumnCount = cols;
+            table.RowCount = Math.Max(1, (items.Count + cols - 1) / cols);
+            table.ColumnStyles.Clear();
+            for (int c = 0; c < cols; c++) table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
+            for (int i = 0; i < items.Count; i++)
+            {
+                int index = i;
+                var r = new RadioButton { Text = items[i].Description, Enabled = items[i].Enabled && !Properties.ReadOnly, AutoSize = true, Checked = i == selectedIndex };
+                r.CheckedChanged += (s, e) => { if (r.Checked) TakeValue(Properties.Items[index].Value); };
+                Forward(r);
+                radios.Add(r);
+                table.Controls.Add(r, i % cols, i / cols);
+            }
+            table.ResumeLayout();
+        }
+    }
+
+    public class ProgressBarControl : BaseEdit
+    {
+        readonly ProgressBar bar = new ProgressBar();
+        public ProgressBarControl() { Host(bar); base.EditValue = 0; }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemProgressBar(); }
+        public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
+        public int Position { get => bar.Value; set => EditValue = value; }
+        public void Increment(int value) { Position += value; }
+        public void PerformStep() { Position += Properties.Step; }
+        protected override void ShowValue(object value)
+        {
+            var v = value == null ? 0 : Convert.ToInt32(value);
+            bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, v));
+            Refresh();
+        }
+        protected internal override void OnPropertiesChanged()
+        {
+            bar.Minimum = Properties.Minimum; bar.Maximum = Properties.Maximum; bar.Step = Properties.Step;
+            if (!Properties.EndColor.IsEmpty) bar.ForeColor = Properties.EndColor;
+        }
+    }
+
+    public class PictureEdit : BaseEdit
+    {
+        readonly PictureBox box = new PictureBox { SizeMode = PictureBoxSizeMode.Zoom };
+        public PictureEdit() { Host(box); }
+        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPictureEdit(); }
+        public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)base.Properties;
+        public Image Image { get => box.Image; set => EditValue = value; }
+        protected override void ShowValue(object value)
+        {
+            box.Image = value as Image ?? (value is byte[] bytes && bytes.Length > 0 ? Image.FromStream(new System.IO.MemoryStream(bytes)) : null);
+        }
+        protected internal override void OnPropertiesChanged()
+        {
+            switch (Properties.SizeMode)
+            {
+                case PictureSizeMode.Clip: box.SizeMode = PictureBoxSizeMode.Normal; break;
+                case PictureSizeMode.Stretch: box.SizeMode = PictureBoxSizeMode.StretchImage; break;
+                default: box.SizeMode = PictureBoxSizeMode.Zoom; break;
+            }
+        }
+    }
+}

@@ -1,0 +1,496 @@
+// Stands in for DevExpress WinForms controls (a plain stand-in on System.Windows.Forms):
+// GridView with its options, appearances, check-box row selection, row indicator and cell events.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.ComponentModel;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+
+    public class GridOptionsView
+    {
+        internal Action Changed;
+        bool showIndicator = true, columnAutoWidth = true, enableEven, enableOdd;
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get => showIndicator; set { showIndicator = value; Changed?.Invoke(); } }
+        public bool ColumnAutoWidth { get => columnAutoWidth; set { columnAutoWidth = value; Changed?.Invoke(); } }
+        public bool EnableAppearanceEvenRow { get => enableEven; set { enableEven = value; Changed?.Invoke(); } }
+        public bool EnableAppearanceOddRow { get => enableOdd; set { enableOdd = value; Changed?.Invoke(); } }
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+        public bool ShowDetailButtons { get; set; } = true;
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowHorizontalLines { get; set; } = true;
+        public bool ShowVerticalLines { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public bool RowAutoHeight { get; set; }
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+    }
+
+    public class GridOptionsBehavior
+    {
+        internal Action Changed;
+        bool editable = true, readOnly;
+        public bool Editable { get => editable; set { editable = value; Changed?.Invoke(); } }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(); } }
+        public bool AutoPopulateColumns { get; set; } = true;
+        public bool AllowIncrementalSearch { get; set; }
+    }
+
+    public class GridOptionsSelection
+    {
+        internal Action Changed;
+        bool multiSelect;
+        GridMultiSelectMode mode;
+        public bool MultiSelect { get => multiSelect; set { multiSelect = value; Changed?.Invoke(); } }
+        public GridMultiSelectMode MultiSelectMode { get => mode; set { mode = value; Changed?.Invoke(); } }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public bool UseIndicatorForSelection { get; set; } = true;
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+        public int CheckBoxSelectorColumnWidth { get; set; } = 30;
+        internal bool CheckBoxes => multiSelect && mode == GridMultiSelectMode.CheckBoxRowSelect;
+    }
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+    }
+
+    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; }
+    public class GridOptionsFind { public bool AlwaysVisible { get; set; } }
+    public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; }
+    public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject EvenRow { get; } = new AppearanceObject { BackColor = Color.FromArgb(245, 245, 250) };
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
+        public AppearanceObject FilterPanel { get; } = new AppearanceObject();
+        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
+        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+    }
+
+    public class GridView : ColumnView
+    {
+        const string SelectorName = "DX$CheckboxSelectorColumn";
+        readonly SortedSet<int> checkedRows = new SortedSet<int>();
+        BaseEdit inplace;
+        int inplaceRow;
+        GridColumn inplaceColumn;
+        int indicatorWidth = -1;
+
+        public GridView()
+        {
+            OptionsView.Changed = OptionsBehavior.Changed = OptionsSelection.Changed = () => ColumnsChanged();
+        }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
+
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public int RowHeight { get; set; } = -1;
+        public int ColumnPanelRowHeight { get; set; } = -1;
+        public string GroupPanelText { get; set; }
+        public GridControl GridControlOwner => GridControl;
+
+        public int IndicatorWidth
+        {
+            get => indicatorWidth;
+            set { indicatorWidth = value; if (Grid != null && value > 0) Grid.RowHeadersWidth = Math.Max(4, value); }
+        }
+
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowStyleEventHandler RowStyle;
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+        public event RowClickEventHandler RowClick;
+        public event RowCellClickEventHandler RowCellClick;
+        public event SelectionChangedEventHandler SelectionChanged;
+        public event CustomMasterRowEventHandler MasterRowExpanded;
+
+        /// <summary>This view keeps no detail levels, so there is no detail view to hand out.</summary>
+        public BaseView GetDetailView(int rowHandle, int relationIndex) { return null; }
+
+        internal override void ApplyOptions(DataGridView grid)
+        {
+            grid.RowHeadersVisible = OptionsView.ShowIndicator;
+            if (indicatorWidth > 0) grid.RowHeadersWidth = Math.Max(4, indicatorWidth);
+            grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
+            grid.MultiSelect = OptionsSelection.MultiSelect && !OptionsSelection.CheckBoxes;
+            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceEvenRow ? Appearance.EvenRow.BackColor : Color.Empty;
+            if (Appearance.HeaderPanel.Options.UseTextOptions) grid.ColumnHeadersDefaultCellStyle.Alignment = Align(Appearance.HeaderPanel.TextOptions.HAlignment);
+            if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
+            if (OptionsSelection.CheckBoxes) grid.Columns[SelectorName].ReadOnly = false;
+        }
+
+        internal override void AddLeadingColumns(DataGridView grid)
+        {
+            if (!OptionsSelection.CheckBoxes) return;
+            var col = new DataGridViewCheckBoxColumn { Name = SelectorName, HeaderText = "", Width = OptionsSelection.CheckBoxSelectorColumnWidth, FillWeight = OptionsSelection.CheckBoxSelectorColumnWidth, SortMode = DataGridViewColumnSortMode.NotSortable, AutoSizeMode = DataGridViewAutoSizeColumnMode.None };
+            grid.Columns.Add(col);
+        }
+
+        // ---- selection ----
+        public override int[] GetSelectedRows()
+        {
+            if (Grid == null) return new int[0];
+            if (OptionsSelection.CheckBoxes) return checkedRows.Where(IsValidRowHandle).ToArray();
+            if (OptionsSelection.MultiSelect) return Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
+            return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
+        }
+        public int SelectedRowsCount => GetSelectedRows().Length;
+        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (!IsValidRowHandle(rowHandle)) return;
+            if (OptionsSelection.CheckBoxes) { if (checkedRows.Add(rowHandle)) SelectionDone(CollectionChangeAction.Add, rowHandle); }
+            else Grid.Rows[rowHandle].Selected = true;
+        }
+        public void UnselectRow(int rowHandle)
+        {
+            if (!IsValidRowHandle(rowHandle)) return;
+            if (OptionsSelection.CheckBoxes) { if (checkedRows.Remove(rowHandle)) SelectionDone(CollectionChangeAction.Remove, rowHandle); }
+            else Grid.Rows[rowHandle].Selected = false;
+        }
+        public void ClearSelection()
+        {
+            if (OptionsSelection.CheckBoxes) { checkedRows.Clear(); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
+            else Grid?.ClearSelection();
+        }
+        public void SelectAll()
+        {
+            if (OptionsSelection.CheckBoxes) { for (int i = 0; i < RowCount; i++) checkedRows.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
+            else Grid?.SelectAll();
+        }
+
+        void SelectionDone(CollectionChangeAction action, int rowHandle)
+        {
+            Grid?.Invalidate();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, rowHandle));
+        }
+
+        internal override void GridSelectionChanged()
+        {
+            if (!OptionsSelection.CheckBoxes) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+        }
+
+        internal override void OnRowsChanged()
+        {
+            checkedRows.RemoveWhere(h => !IsValidRowHandle(h));
+            base.OnRowsChanged();
+        }
+
+        // ---- drawing ----
+        internal override void FormatCell(DataGridViewCellFormattingEventArgs e)
+        {
+            var dgvCol = Grid.Columns[e.ColumnIndex];
+            if (dgvCol.Name == SelectorName) { e.Value = checkedRows.Contains(e.RowIndex); e.FormattingApplied = true; return; }
+            base.FormatCell(e);
+            if (!(dgvCol.Tag is GridColumn c)) return;
+            if (RowStyle != null)
+            {
+                var ra = new RowStyleEventArgs(e.RowIndex);
+                RowStyle(this, ra);
+                Apply(ra.Appearance, e.CellStyle);
+            }
+            if (RowCellStyle != null)
+            {
+                var args = new RowCellStyleEventArgs(e.RowIndex, c, GetRowCellValue(e.RowIndex, c));
+                RowCellStyle(this, args);
+                Apply(args.Appearance, e.CellStyle);
+            }
+        }
+
+        static void Apply(AppearanceObject a, DataGridViewCellStyle style)
+        {
+            if (!a.BackColor.IsEmpty) { style.BackColor = a.BackColor; style.SelectionBackColor = ControlPaint.Dark(a.BackColor, 0.1f); }
+            if (!a.ForeColor.IsEmpty) { style.ForeColor = a.ForeColor; style.SelectionForeColor = a.ForeColor; }
+            if (a.Options.UseFont && a.Font != null) style.Font = a.Font;
+        }
+
+        internal override void PaintCell(DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 && e.ColumnIndex >= 0 && CustomDrawColumnHeader != null)
+            {
+                var args = new ColumnHeaderCustomDrawEventArgs(e, Grid.Columns[e.ColumnIndex].Tag as GridColumn);
+                CustomDrawColumnHeader(this, args);
+                e.Handled = args.Handled;
+                return;
+            }
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || CustomDrawCell == null || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            var appearance = new AppearanceObject { Font = e.CellStyle.Font };
+            appearance.ForeColor = e.CellStyle.ForeColor;
+            appearance.BackColor = e.CellStyle.BackColor;
+            var cell = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), e.FormattedValue?.ToString() ?? "");
+            CustomDrawCell(this, cell);
+            if (cell.Handled) { e.Handled = true; return; }
+            e.PaintBackground(e.ClipBounds, Grid.Rows[e.RowIndex].Selected);
+            var selected = Grid.Rows[e.RowIndex].Selected;
+            TextRenderer.DrawText(e.Graphics, cell.DisplayText, appearance.Font ?? Grid.Font, e.CellBounds,
+                selected ? e.CellStyle.SelectionForeColor : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            e.Handled = true;
+        }
+
+        internal override void PaintIndicator(DataGridViewRowPostPaintEventArgs e)
+        {
+            if (CustomDrawRowIndicator == null || !Grid.RowHeadersVisible) return;
+            var bounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Grid.RowHeadersWidth, e.RowBounds.Height);
+            var args = new RowIndicatorCustomDrawEventArgs(e.Graphics, bounds, e.RowIndex);
+            CustomDrawRowIndicator(this, args);
+            if (args.Handled || string.IsNullOrEmpty(args.Info.DisplayText)) return;
+            var flags = TextFormatFlags.VerticalCenter | (args.Info.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Right);
+            TextRenderer.DrawText(e.Graphics, args.Info.DisplayText, Grid.RowHeadersDefaultCellStyle.Font ?? Grid.Font, bounds, Grid.RowHeadersDefaultCellStyle.ForeColor, flags);
+        }
+
+        // ---- clicks ----
+        internal override void CellClicked(DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                if (e.ColumnIndex >= 0 && Grid.Columns[e.ColumnIndex].Name == SelectorName && OptionsSelection.ShowCheckBoxSelectorInColumnHeader != DefaultBoolean.False)
+                {
+                    if (checkedRows.Count == RowCount) ClearSelection(); else SelectAll();
+                }
+                return;
+            }
+            var column = e.ColumnIndex >= 0 ? Grid.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            var location = Grid.PointToClient(Control.MousePosition);
+            RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), e.RowIndex));
+            if (column != null)
+                RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), e.RowIndex, column, GetRowCellValue(e.RowIndex, column)));
+        }
+
+        internal override void CellContentClicked(DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var dgvCol = Grid.Columns[e.ColumnIndex];
+            if (dgvCol.Name == SelectorName)
+            {
+                if (checkedRows.Contains(e.RowIndex)) UnselectRow(e.RowIndex); else SelectRow(e.RowIndex);
+                Grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
+            }
+            else if (dgvCol.Tag is GridColumn c && c.ColumnEdit is RepositoryItemButtonEdit b && dgvCol is DataGridViewButtonColumn && b.Buttons.Count > 0)
+            {
+                FocusedRowHandle = e.RowIndex;
+                b.RaiseButtonClick(GridControl, b.Buttons[0]);
+            }
+        }
+
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            var info = new GridHitInfo();
+            if (Grid == null) return info;
+            var p = Grid.PointToClient(GridControl.PointToScreen(pt));
+            var hit = Grid.HitTest(p.X, p.Y);
+            info.HitPoint = pt;
+            info.RowHandle = hit.RowIndex >= 0 ? hit.RowIndex : GridControl.InvalidRowHandle;
+            info.Column = hit.ColumnIndex >= 0 ? Grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
+            switch (hit.Type)
+            {
+                case DataGridViewHitTestType.Cell: info.HitTest = GridHitTest.RowCell; break;
+                case DataGridViewHitTestType.ColumnHeader: info.HitTest = GridHitTest.Column; break;
+                case DataGridViewHitTestType.RowHeader: info.HitTest = GridHitTest.RowIndicator; break;
+                default: info.HitTest = GridHitTest.EmptyRow; break;
+            }
+            return info;
+        }
+
+        // ---- in-place editors: a column's ColumnEdit edits its cell ----
+        internal override void BeginCellEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (!(Grid.Columns[e.ColumnIndex].Tag is GridColumn c) || !(c.ColumnEdit is RepositoryItemTextEdit item) || c.ColumnEdit is RepositoryItemLookUpEditBase) return;
+            e.Cancel = true;
+            PostEditor();
+            inplace = item.CreateEditor();
+            inplace.Source = item;
+            inplaceRow = e.RowIndex;
+            inplaceColumn = c;
+            inplace.EditValue = GetRowCellValue(e.RowIndex, c)?.ToString();
+            inplace.Bounds = Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            inplace.KeyDown += (s, k) => { if (k.KeyCode == Keys.Enter || k.KeyCode == Keys.Escape) { if (k.KeyCode == Keys.Enter) PostEditor(); else CloseInplace(); Grid.Focus(); } };
+            inplace.Leave += (s, a) => PostEditor();
+            Grid.Controls.Add(inplace);
+            inplace.Focus();
+        }
+
+        public override void PostEditor()
+        {
+            if (inplace == null) { base.PostEditor(); return; }
+            var value = inplace.EditValue;
+            var row = inplaceRow;
+            var column = inplaceColumn;
+            CloseInplace();
+            if (!Equals(GetRowCellValue(row, column)?.ToString(), value?.ToString())) SetRowCellValue(row, column, value);
+        }
+
+        void CloseInplace()
+        {
+            var edit = inplace;
+            inplace = null;
+            if (edit == null) return;
+            Grid.Controls.Remove(edit);
+            edit.Dispose();
+        }
+    }
+
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue) { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+    public class RowStyleEventArgs : EventArgs
+    {
+        public RowStyleEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
+    public class RowIndicatorCustomDrawEventArgs : EventArgs
+    {
+        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle) { Graphics = g; Bounds = bounds; RowHandle = rowHandle; Info = new IndicatorObjectInfoArgs { IsRowIndicator = rowHandle >= 0 }; }
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public int RowHandle { get; }
+        public IndicatorObjectInfoArgs Info { get; }
+        public AppearanceObject Appearance => Info.Appearance;
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
+    public class ColumnHeaderCustomDrawEventArgs : EventArgs
+    {
+        readonly DataGridViewCellPaintingEventArgs paint;
+        internal ColumnHeaderCustomDrawEventArgs(DataGridViewCellPaintingEventArgs paint, GridColumn column)
+        {
+            this.paint = paint;
+            Column = column;
+            Info = new GridColumnInfoArgs { Bounds = paint.CellBounds, Caption = paint.FormattedValue?.ToString() ?? "" };
+            Painter = new HeaderObjectPainter(paint);
+        }
+        public GridColumn Column { get; }
+        public Graphics Graphics => paint.Graphics;
+        public Rectangle Bounds => paint.CellBounds;
+        public GridColumnInfoArgs Info { get; }
+        public HeaderObjectPainter Painter { get; }
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>Draws a header as the grid would: background, border and, while it has inner elements, its caption.</summary>
+    public class HeaderObjectPainter
+    {
+        readonly DataGridViewCellPaintingEventArgs paint;
+        internal HeaderObjectPainter(DataGridViewCellPaintingEventArgs paint) { this.paint = paint; }
+        public void DrawObject(GridColumnInfoArgs info)
+        {
+            var parts = DataGridViewPaintParts.Background | DataGridViewPaintParts.Border;
+            if (info.InnerElements.Count > 0) parts |= DataGridViewPaintParts.ContentForeground;
+            paint.Paint(paint.ClipBounds, parts);
+        }
+    }
+
+    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
+    public class RowClickEventArgs : MouseEventArgs
+    {
+        public RowClickEventArgs(MouseEventArgs me, int rowHandle) : base(me.Button, me.Clicks, me.X, me.Y, me.Delta) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
+    public class RowCellClickEventArgs : MouseEventArgs
+    {
+        public RowCellClickEventArgs(MouseEventArgs me, int rowHandle, GridColumn column, object cellValue) : base(me.Button, me.Clicks, me.X, me.Y, me.Delta) { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
+    public class CustomMasterRowEventArgs : EventArgs
+    {
+        public CustomMasterRowEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
+        public int RowHandle { get; }
+        public int RelationIndex { get; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest { None, Column, RowCell, RowIndicator, EmptyRow, ColumnPanel }
+
+    public class GridHitInfo
+    {
+        public Point HitPoint { get; internal set; }
+        public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
+        public GridColumn Column { get; internal set; }
+        public GridHitTest HitTest { get; internal set; }
+        public bool InRow => HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator;
+        public bool InRowCell => HitTest == GridHitTest.RowCell;
+        public bool InDataRow => InRow && RowHandle >= 0;
+        public bool InColumn => HitTest == GridHitTest.Column;
+        public bool InColumnPanel => HitTest == GridHitTest.Column;
+    }
+
+    public class IndicatorObjectInfoArgs
+    {
+        public bool IsRowIndicator { get; internal set; }
+        public string DisplayText { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class GridColumnInfoArgs
+    {
+        public Rectangle Bounds { get; internal set; }
+        public string Caption { get; set; }
+        public List<object> InnerElements { get; } = new List<object> { "caption" };
+    }
+}
