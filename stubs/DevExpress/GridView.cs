@@ -159,7 +159,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceEvenRow ? Appearance.EvenRow.BackColor : Color.Empty;
             if (Appearance.HeaderPanel.Options.UseTextOptions) grid.ColumnHeadersDefaultCellStyle.Alignment = Align(Appearance.HeaderPanel.TextOptions.HAlignment);
             if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
-            if (OptionsSelection.CheckBoxes) grid.Columns[SelectorName].ReadOnly = false;
+            if (OptionsSelection.CheckBoxes) { grid.Columns[SelectorName].ReadOnly = true; ShowChecks(); }
         }
 
         internal override void AddLeadingColumns(DataGridView grid)
@@ -203,9 +203,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             else Grid?.SelectAll();
         }
 
+        /// <summary>Puts each row's selected state into its check box.</summary>
+        void ShowChecks()
+        {
+            if (Grid == null || !OptionsSelection.CheckBoxes || !Grid.Columns.Contains(SelectorName)) return;
+            foreach (DataGridViewRow row in Grid.Rows)
+            {
+                var cell = row.Cells[SelectorName];
+                var on = checkedRows.Contains(row.Index);
+                if (!Equals(cell.Value, on)) cell.Value = on;
+            }
+        }
+
         void SelectionDone(CollectionChangeAction action, int rowHandle)
         {
-            Grid?.Invalidate();
+            ShowChecks();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, rowHandle));
         }
 
@@ -217,6 +229,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnRowsChanged()
         {
             checkedRows.RemoveWhere(h => !IsValidRowHandle(h));
+            ShowChecks();
             base.OnRowsChanged();
         }
 
@@ -224,7 +237,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void FormatCell(DataGridViewCellFormattingEventArgs e)
         {
             var dgvCol = Grid.Columns[e.ColumnIndex];
-            if (dgvCol.Name == SelectorName) { e.Value = checkedRows.Contains(e.RowIndex); e.FormattingApplied = true; return; }
+            if (dgvCol.Name == SelectorName) return;
             base.FormatCell(e);
             if (!(dgvCol.Tag is GridColumn c)) return;
             if (RowStyle != null)

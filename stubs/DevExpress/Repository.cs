@@ -230,9 +230,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public int Step { get; set; } = 10;
+        int minimum, maximum = 100, step = 10;
+        public int Minimum { get => minimum; set { minimum = value; Changed(); } }
+        public int Maximum { get => maximum; set { maximum = value; Changed(); } }
+        public int Step { get => step; set { step = value; Changed(); } }
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
         public Color StartColor { get; set; }
