@@ -635,7 +635,7 @@ namespace DevExpress.XtraEditors
         {
             switch (Properties.SizeMode)
             {
-                case PictureSizeMode.Clip: box.SizeMode = PictureBoxSizeMode.Normal; break;
+                case PictureSizeMode.Clip: box.SizeMode = PictureBoxSizeMode.CenterImage; break;
                 case PictureSizeMode.Stretch: box.SizeMode = PictureBoxSizeMode.StretchImage; break;
                 default: box.SizeMode = PictureBoxSizeMode.Zoom; break;
             }
