@@ -225,10 +225,49 @@ namespace DevExpress.XtraEditors
         public event CloseUpEventHandler CloseUp;
         protected void OnPopup() { Popup?.Invoke(this, EventArgs.Empty); }
         protected bool OnQueryPopUp() { var e = new CancelEventArgs(); QueryPopUp?.Invoke(this, e); return !e.Cancel; }
-        protected void OnClosed() { CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue)); Closed?.Invoke(this, EventArgs.Empty); }
+        protected void OnClosed() { ClosedPopup(); CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue)); Closed?.Invoke(this, EventArgs.Empty); }
+        protected virtual void ClosedPopup() { }
         public bool IsPopupOpen { get; protected set; }
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { }
+
+        Control popup;
+        /// <summary>
+        /// Opens content under the editor, inside its form, so the editor keeps the keyboard; it closes by
+        /// ClosePopup, Escape, or when the focus leaves both the editor and the content.
+        /// </summary>
+        protected void OpenPopup(Control content, Size size)
+        {
+            var form = FindForm();
+            if (form == null || IsPopupOpen || !OnQueryPopUp()) return;
+            if (popup != content)
+            {
+                popup = content;
+                content.Parent?.Controls.Remove(content);
+                content.Leave += (s, e) => CloseWhenFocusGone();
+                Inner.LostFocus += (s, e) => CloseWhenFocusGone();
+                Inner.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) ClosePopupCore(); };
+            }
+            if (content.Parent != form) form.Controls.Add(content);
+            content.Bounds = new Rectangle(form.PointToClient(PointToScreen(new Point(0, Height))), size);
+            content.Visible = true;
+            content.BringToFront();
+            IsPopupOpen = true;
+            OnPopup();
+        }
+
+        void CloseWhenFocusGone()
+        {
+            if (IsHandleCreated) BeginInvoke((Action)(() => { if (IsPopupOpen && !ContainsFocus && !popup.ContainsFocus) ClosePopupCore(); }));
+        }
+
+        protected void ClosePopupCore()
+        {
+            if (!IsPopupOpen) return;
+            popup.Visible = false;
+            IsPopupOpen = false;
+            OnClosed();
+        }
         protected override bool OwnButton(EditorButton b) { return b.Kind != ButtonPredefines.Combo && b.Kind != ButtonPredefines.DropDown; }
     }
 
@@ -367,8 +406,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A drop-down list with a check box for each item; EditValue joins the checked values with SeparatorChar.</summary>
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
-        readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.None };
-        ToolStripDropDown drop;
+        readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true };
         public CheckedComboBoxEdit()
         {
             TextBox.ReadOnly = true;
@@ -415,23 +453,16 @@ namespace DevExpress.XtraEditors
 
         public override void ShowPopup()
         {
-            if (!OnQueryPopUp()) return;
             ShowValue(EditValue);
-            list.Size = new Size(Math.Max(Width, 120), Math.Min(200, list.ItemHeight * Math.Max(1, list.Items.Count) + 6));
-            drop = new ToolStripDropDown { Padding = Padding.Empty };
-            drop.Items.Add(new ToolStripControlHost(list) { Padding = Padding.Empty, Margin = Padding.Empty });
-            drop.Closed += (s, e) => { IsPopupOpen = false; Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString())); OnClosed(); };
-            IsPopupOpen = true;
-            drop.Show(this, new Point(0, Height));
-            OnPopup();
+            OpenPopup(list, new Size(Math.Max(Width, 120), Math.Min(200, list.ItemHeight * Math.Max(1, list.Items.Count) + 6)));
         }
-        public override void ClosePopup() { drop?.Close(); }
+        public override void ClosePopup() { ClosePopupCore(); }
+        protected override void ClosedPopup() { Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString())); }
     }
 
     /// <summary>A button edit that drops down Properties.PopupControl.</summary>
     public class PopupContainerEdit : PopupBaseEdit
     {
-        ToolStripDropDown drop;
         public PopupContainerEdit() { ButtonClick += (s, e) => ShowPopup(); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupContainerEdit(); }
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
@@ -440,17 +471,9 @@ namespace DevExpress.XtraEditors
         public override void ShowPopup()
         {
             var pc = Properties.PopupControl;
-            if (pc == null || IsPopupOpen || !OnQueryPopUp()) return;
-            pc.Parent?.Controls.Remove(pc);
-            pc.Visible = true;
-            drop = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
-            drop.Items.Add(new ToolStripControlHost(pc) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = pc.Size });
-            drop.Closed += (s, e) => { IsPopupOpen = false; OnClosed(); };
-            IsPopupOpen = true;
-            OnPopup();
-            drop.Show(this, new Point(0, Height));
+            if (pc != null) OpenPopup(pc, pc.Size);
         }
-        public override void ClosePopup() { drop?.Close(); }
+        public override void ClosePopup() { ClosePopupCore(); }
     }
 
     public class PopupContainerControl : PanelControl

@@ -127,8 +127,10 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public bool HotTrackItems { get; set; }
         public new BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance => appearance ?? (appearance = new AppearanceObject(this));
@@ -139,8 +141,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A checked list box; its ItemCheck comes after the check has changed.</summary>
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public CheckedListBoxControl() { CheckOnClick = true; }
         public bool HotTrackItems { get; set; }
         public new BorderStyles BorderStyle { get; set; }

@@ -199,7 +199,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
-        public PopupContainerControl PopupControl { get; set; }
+        PopupContainerControl popupControl;
+        /// <summary>The control dropped down under the editor; hidden until then.</summary>
+        public PopupContainerControl PopupControl { get => popupControl; set { popupControl = value; if (value != null) value.Visible = false; } }
         public bool ShowPopupCloseButton { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
         public override BaseEdit CreateEditor() { return new PopupContainerEdit(); }
