@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using Newtonsoft.Json;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.SecurityCenter.Core;
+using ServiceConfigs = NORRAREL.SecurityCenter.Core.ServiceConfigs;
 using static NORRAREL.SecurityCenter.Core.AuthManager;
 using System;
 
