@@ -8,7 +8,7 @@
  */
 using System;
 using System.Runtime.InteropServices;
-using LogisticsAPIStruct;
+using static LogisticsBaseCSharp.LogisticsAPIStruct;
 
 
 namespace LogisticsBaseCSharp

@@ -15,7 +15,24 @@ namespace AuxiliaryPlugin
             RuiTe = 1,
             ShuangQi = 2,
             XinShiJing = 3,
-            TalbeVel = 4
+            TalbeVel = 4,
+            // The names the station (036) uses for its configured belt types and the
+            // controllers it checks for.
+            BaiWei,
+            CaiNiao_SHKM,
+            CaiNiao_EMS,
+            CaiNiao,
+            HongYang,
+            HongDa,
+            XSJBELT,
+            Xinshijing,
+            SHUANGQICUSTOM,
+            Etongtai,
+            TalbeVelControl,
+            ShuangQi_Scale,
+            HeliControl,
+            ControlCommand,
+            NewVisionScalePlusGateControl
         }
 
         public static ICommBelt GetCommBelt(string id)
@@ -43,6 +60,14 @@ namespace AuxiliaryPlugin
         static ICommBelt LangDong
         {
             get { return new CommBeltControl(); }
+        }
+
+        /// <summary>
+        /// The station's belt type 0, the serial belt that this part numbers 0 as LangDong.
+        /// </summary>
+        static ICommBelt BaiWei
+        {
+            get { return LangDong; }
         }
 
         static ICommBelt RuiTe

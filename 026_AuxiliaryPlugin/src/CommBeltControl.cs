@@ -11,7 +11,7 @@ using System.Linq;
 using System.IO.Ports;
 using System.Threading;
 using System.ServiceProcess;
-using LogSystem;
+using static AuxiliaryPlugin.LogSystem;
 
 namespace AuxiliaryPlugin
 {

@@ -6,7 +6,7 @@
  * new client and reconnects with the address stored by Open.
  */
 using System;
-using LogSystem;
+using static AuxiliaryPlugin.LogSystem;
 using SocketCommunication;
 using System.Threading;
 

@@ -19,7 +19,10 @@ namespace AuxiliaryPlugin
         {
             directPass = 0,
             workPass = 1,
-            reset = 2
+            reset = 2,
+            Convey = 3,
+            Emergency = 4,
+            Success = 5
         }
     }
 }

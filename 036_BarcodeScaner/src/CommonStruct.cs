@@ -91,7 +91,8 @@ namespace BarcodeScaner
             UpdateWeightVolume = 1 << 1,
             UpdatePermit = 1 << 2,
             UpdateStopTime = 1 << 3,
-            UpdateIsComplete = 1 << 4
+            UpdateIsComplete = 1 << 4,
+            UpdateTimeStamp = 1 << 5
         }
 
         /// <summary>

@@ -7,7 +7,7 @@
  * lengthOfFile and SaveImageForSpecifiedQuality together. DrawImage and MarkWater build the same
  * kind of ColorMatrix to scale alpha. BagImage bundles a photo with its scan time and message.
  */
-using AuxiliaryPlugin.LogSystem;
+using static AuxiliaryPlugin.LogSystem;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

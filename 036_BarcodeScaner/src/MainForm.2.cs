@@ -26,7 +26,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using AuxiliaryPlugin;
 using HttpClient;
-using CommonStruct;
+using static BarcodeScaner.CommonStruct;
 using System.Net.Mime;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;

@@ -63,7 +63,7 @@ namespace BarcodeScaner
                         // OutputResult 0 is the barcode-only callback and OutputResult 1 the
                         // callback with weight and volume; any other value falls through both
                         // branches and only waits out the pause at the end.
-                        ICAgentRecieveResultStruct barcodeResult = _barcodeResultItems.Take();
+                        CommonStruct.CodeEventArgs barcodeResult = _barcodeResultItems.Take();
 
                         //先发送停秤命令
                         if (barcodeResult.OutputResult == 0)

@@ -60,7 +60,7 @@ namespace BarcodeScaner
                 {
                     AuxiliaryPlugin.LogSystem.Log.InfoFormat("百世API：请求分拣编码 流水线号： {0}，分拣模式： {1}", _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode);
                     string errMsg = string.Empty;
-                    HttpClient.SortCodesRespData datas = _bestUploadSDK.SortCodes(_config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode, out errMsg);
+                    HttpClient.SortCodesRespData datas = _bestUploadSDK.SortCodes(_config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode, ref errMsg);
                     GlobalInfo.SortCodeData = datas;
                 }
                 catch (Exception exception)
@@ -226,7 +226,7 @@ namespace BarcodeScaner
                 int retcode = (int)enumAdmittanceErrorCode.ErrorAdmittance;
                 if (barcodeList[0] != "noread")
                 {
-                    retcode = _bestUploadSDK.Admittance(barcodeList.ToArray(), out retContent, out sortCode);
+                    retcode = _bestUploadSDK.Admittance(barcodeList.ToArray(), ref retContent, ref sortCode);
                 }
                 else
                 {
@@ -294,7 +294,7 @@ namespace BarcodeScaner
                                 frmSortCode.BarCode = barcodeList;
                                 frmSortCode.ShowDialog();
                                 string resultSortCode = string.Empty;
-                                _bestUploadSDK.UploadComplement(barcodeList.ToArray(), frmSortCode.SortCode, GetCurMiliSec(), _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode, out resultSortCode);
+                                _bestUploadSDK.UploadComplement(barcodeList.ToArray(), frmSortCode.SortCode, GetCurMiliSec(), _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode, ref resultSortCode);
                                 if (resultSortCode != string.Empty)
                                 {
                                     GlobalInfo.CurrentSortCode = resultSortCode;

@@ -24,7 +24,7 @@ namespace BarcodeScaner
     using System.Windows.Forms;
 
     using AuxiliaryPlugin;
-    using CommonStruct;
+    using static BarcodeScaner.CommonStruct;
     using HttpClient;
     using LogisticsBaseCSharp;
     using System.Threading.Tasks;

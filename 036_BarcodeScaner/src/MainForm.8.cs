@@ -20,7 +20,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AuxiliaryPlugin;
-using CommonStruct;
+using static BarcodeScaner.CommonStruct;
 using LogisticsBaseCSharp;
 
 namespace BarcodeScaner

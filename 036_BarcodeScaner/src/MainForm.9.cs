@@ -238,7 +238,7 @@ namespace BarcodeScaner
                     Codelist.Add("405326021717");
                     
                     Codelist.Add("400226021717");
-                    var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), out packageNum, out result);
+                    var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref packageNum, ref result);
                     
                     // The server counts as reachable only when the reply text contains the
                     // expected marker; a null or different reply counts as unreachable.
@@ -294,7 +294,7 @@ namespace BarcodeScaner
                 Codelist.Add("405326021717");
 
                 Codelist.Add("400226021717");
-                var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), out packageNum, out result);
+                var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref packageNum, ref result);
 
                 if (result != null && result.Contains("上传多个"))
                 {
@@ -396,14 +396,14 @@ namespace BarcodeScaner
                 this.WindowState = FormWindowState.Normal;
             }
             mPoint = this.Location;
-            mousePoint = Control.MousePosition;
+            mousePoint = System.Windows.Forms.Control.MousePosition;
         }
 
         private void panel6_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                var mousePointEnd = Control.MousePosition;
+                var mousePointEnd = System.Windows.Forms.Control.MousePosition;
                 // Moves the form by the cursor's offset from the drag origin; form (100,50), press
                 // at (300,200) and cursor at (310,190) give a location of (110,40).
                 this.Location = new Point(this.mPoint.X + mousePointEnd.X - this.mousePoint.X, this.mPoint.Y + mousePointEnd.Y - this.mousePoint.Y);

@@ -21,7 +21,7 @@ using System.Runtime.Serialization.Json;
 using System.Runtime.Versioning;
 using System.Threading;
 using System.Windows.Forms;
-using CommonStruct;
+using static BarcodeScaner.CommonStruct;
 
 namespace BarcodeScaner
 {
@@ -1018,7 +1018,7 @@ namespace BarcodeScaner
             // is called.
             AuxiliaryPlugin.LogSystem.Log.InfoFormat("[Norrarel]圆通API：发送启动称的命令，条码符合圆通规则，继续运行！！！");
 
-            _logisticsBase.SetCameraIoOutput((UInt32)1);
+            _logisticsBase.SetCameraIoOutput(1);
 
         }
 

@@ -54,6 +54,8 @@ namespace BarcodeScaner
         public LedInfo LedInfo { get; set; }
         [XmlElement("DataCheckingInfo")]
         public DataCheckingInfo DataCheckingInfo { get; set; }
+        [XmlElement("GEENKInfo")]
+        public GEENKInfo GEENKInfo { get; set; }
         /// <summary>
         /// Element names are case-sensitive: velmeroInfo and preventTriggerError begin lower case
         /// in the file, unlike the other sections.
@@ -141,6 +143,12 @@ namespace BarcodeScaner
         /// </summary>
         [XmlAttribute("SI")]
         public string SystemIntegrator { get; set; }
+    }
+
+    public class GEENKInfo
+    {
+        [XmlAttribute("enable")]
+        public string Enable { get; set; }
     }
 
     public class BRANENIXInfo

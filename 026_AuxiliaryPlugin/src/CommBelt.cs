@@ -1,0 +1,6 @@
+namespace AuxiliaryPlugin
+{
+    public static class CommBelt
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace AuxiliaryPlugin.JsonStruct
+{
+    internal static class NamespaceMarker { }
+}

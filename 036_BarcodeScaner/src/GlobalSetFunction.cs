@@ -1,0 +1,7 @@
+// Imported statically by MainForm.4; it holds none of the members used in this tree.
+namespace BarcodeScaner
+{
+    public static class GlobalSetFunction
+    {
+    }
+}
