@@ -1,6 +1,6 @@
 /*
- * The station's local store: one SQLite file, DB\DWS.db beside the program, created with its
- * uploadInfo table on first use. AddTable and AddColumn run the given DDL only where the table or
+ * The station's local store: one SQLite file, DB\DWS.db in the working folder (the program's),
+ * created with its uploadInfo table on first use. AddTable and AddColumn run the given DDL only where the table or
  * column is missing.
  */
 using System;
@@ -12,7 +12,7 @@ namespace BarcodeScaner
 {
     public static class SQLiteHelper
     {
-        public static string DbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB", "DWS.db");
+        public static string DbPath = Path.Combine("DB", "DWS.db");
 
         private static SQLiteConnection Open()
         {

@@ -2,7 +2,8 @@
  * Carries one parcel's result and its fault flags through the second pass of the per-parcel
  * handling (MainForm.4): the fault dialog, the local record and the upload steps.
  * uloadLocalData stores the parcel as a row of the local uploadInfo table, not yet uploaded, which
- * the upload loops later mark. What this tree does not say (the on-screen echo of the local code,
+ * the upload loops later mark; its createTime keeps the milliseconds, so that it lies inside the
+ * (BarcodeTime, BarcodeTime + 1 s) window those updates match. What this tree does not say (the on-screen echo of the local code,
  * the picture upload hook and the audio list) is only logged.
  */
 using System;
@@ -41,7 +42,7 @@ namespace BarcodeScaner
                     new SQLiteParameter("@width", r.VolumeInfo.width.ToString()),
                     new SQLiteParameter("@height", r.VolumeInfo.height.ToString()),
                     new SQLiteParameter("@volume", r.VolumeInfo.volume.ToString()),
-                    new SQLiteParameter("@createTime", r.BarcodeTime.ToString("yyyy-MM-dd HH:mm:ss")),
+                    new SQLiteParameter("@createTime", r.BarcodeTime.ToString("yyyy-MM-dd HH:mm:ss.fff")),
                     new SQLiteParameter("@imagePath", r.imgPath),
                     new SQLiteParameter("@opOrgCode", r.opOrgCode),
                     new SQLiteParameter("@opCode", r.opCode),

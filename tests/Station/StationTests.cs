@@ -1,0 +1,159 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using BarcodeScaner;
+using LogisticsBaseCSharp;
+using Xunit;
+
+namespace Tests.Station
+{
+    /// <summary>
+    /// The sorting station's per-parcel work. The camera SDK refuses to run without its licence
+    /// dongle, so these tests begin behind that check: they run what Start runs after the SDK has
+    /// started, then hand MainForm the SDK's two callbacks of one parcel, as the SDK would.
+    /// </summary>
+    public class StationTests
+    {
+        private const string Bill = "770000000001";
+
+        [Fact]
+        public void ParcelIsAdmittedSortedShownRecordedAndUploaded()
+        {
+            int port = FreePort();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            string work = Path.Combine(Path.GetTempPath(), "station-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(work, "Cfg"));
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cfg")))
+                File.Copy(f, Path.Combine(work, "Cfg", Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Mvp*.properties"))
+                File.Copy(f, Path.Combine(work, Path.GetFileName(f)));
+            string cfg = Path.Combine(work, "Cfg", "DWSCfg.ini");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("127.0.0.1:8099", "127.0.0.1:" + port)
+                .Replace("<LangDongController beltType=\"0\" enable=\"1\"", "<LangDongController beltType=\"0\" enable=\"0\"")
+                .Replace("<SortingServerInfo enable=\"0\"", "<SortingServerInfo enable=\"1\""));
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = work;
+            MainForm form = null;
+            List<Thread> loops = new List<Thread>();
+            var shown = new ManualResetEventSlim();
+            var ui = new Thread(() =>
+            {
+                form = new MainForm();
+                form.Shown += (s, e) => shown.Set();
+                Application.Run(form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            try
+            {
+                Assert.True(shown.Wait(30000));
+                loops = BehindTheDongle(form);
+
+                form.BarcodeInfoCallBack(null, Callback(0, 0, 0, 0, 0));
+                form.BarcodeInfoCallBack(null, Callback(1, 1234, 300, 200, 100));
+
+                Assert.True(Until(() => Store(port, "/api/goods/admittance").Contains(Bill)), "admittance asked");
+                Assert.True(Until(() => GlobalInfo.CurrentSortCode == "A01"), "chute chosen: " + GlobalInfo.CurrentSortCode);
+                var grid = (IEnumerable)Field(form, "_dgvBindingData");
+                Assert.True(Until(() => grid.Cast<CommonStruct.DgvBindingData>().Any(r => r.Barcode == Bill && r.SortCode == "A01")), "row in the grid");
+                Assert.True(Until(() => Directory.GetFiles(Path.Combine(work, "Record", "AllData")).Any(f => File.ReadAllText(f).Contains(Bill))), "row in the CSV");
+                Assert.True(Until(() => Store(port, "/api/goods/uploadDWS").Contains(Bill)), "measurement uploaded");
+                Assert.True(Until(() => "1" == Convert.ToString(SQLiteHelper.GetSingle("select isUpload from uploadInfo where code = @code", new System.Data.SQLite.SQLiteParameter("@code", Bill)))), "uploadInfo row marked");
+            }
+            finally
+            {
+                Field(form, "_runningStatus", false);
+                loops[0].Join(5000);
+                Environment.CurrentDirectory = oldDir;
+            }
+        }
+
+        /// <summary>What Start does once the camera SDK runs: the upload client and the worker loops.</summary>
+        private static List<Thread> BehindTheDongle(MainForm form)
+        {
+            Call(form, "InitializeCfgSystem");
+            Cfgs config = (Cfgs)Field(form, "_config");
+            Field(form, "_bestForbiddenBarcodeL", new List<string> { "noread", "" });
+            Field(form, "_runningStatus", true);
+            Field(form, "_bestUploadSDK", new HttpClient.DWSSDK(config.UploadInfo.BaseUrl, config.UploadInfo.Key, config.UploadInfo.Secret,
+                config.UploadInfo.PipeLine, config.UploadInfo.SortingMode, GlobalInfo.IsKuaiYunMode));
+            Field(form, "_sortingServerSDK", new HttpClient.DWSSDK(config.SortingServerInfo.BaseUrl, config.SortingServerInfo.Key, config.SortingServerInfo.Secret));
+            GlobalInfo.IsEnableSortCode = true;
+            var loops = new[] { "writeExcel", "bestUploadWV", "ResultProcess" }.Select(loop => new Thread(() => Call(form, loop)) { IsBackground = true }).ToList();
+            loops.ForEach(t => t.Start());
+            return loops;
+        }
+
+        /// <summary>One SDK result: the codes, and for the second callback the weight (g) and volume (mm).</summary>
+        private static LogisticsCodeEventArgs Callback(int outputResult, int weight, double length, double width, double height)
+        {
+            var codes = LogisticsAPIStruct.VslbStringArray.Getinstance();
+            System.Text.Encoding.UTF8.GetBytes(Bill).CopyTo(codes.szStr, 0);
+            codes.strNum = 1;
+            var volume = new LogisticsAPIStruct.VslbVolumeInfo { length = length, width = width, height = height, volume = length * width * height };
+            var result = LogisticsAPIStruct.VslbRunResult.GetInstance();
+            result.codes = Native(codes);
+            result.resultAreas = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(LogisticsAPIStruct.VslbRectAreaArray)));
+            for (int i = 0; i < Marshal.SizeOf(typeof(LogisticsAPIStruct.VslbRectAreaArray)); i++) Marshal.WriteByte(result.resultAreas, i, 0);
+            result.volumeInfo = outputResult == 1 ? Native(volume) : IntPtr.Zero;
+            result.steadyWeight = weight;
+            result.outputResult = outputResult;
+            result.codeTimeStamp = DateTime.Now.Ticks / 10000;
+            return new LogisticsCodeEventArgs("camera1", result);
+        }
+
+        private static IntPtr Native(object value)
+        {
+            IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(value));
+            Marshal.StructureToPtr(value, p, false);
+            return p;
+        }
+
+        private static string Store(int port, string family)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                return client.DownloadString("http://127.0.0.1:" + port + "/__store?family=" + Uri.EscapeDataString(family));
+        }
+
+        private static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                try { if (condition()) return true; } catch (Exception) { }
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        private static object Field(object o, string name, object value = null)
+        {
+            FieldInfo f = o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (value != null) f.SetValue(o, value);
+            return f.GetValue(o);
+        }
+
+        private static void Call(object o, string name)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null);
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+    }
+}
