@@ -1,3 +1,4 @@
+// AuxiliaryPlugin.JsonStruct: imported by 036's MainForm.3; none of its types are used in this tree.
 namespace AuxiliaryPlugin.JsonStruct
 {
     internal static class NamespaceMarker { }

@@ -44,9 +44,9 @@ namespace BarcodeScaner
         public static string siteCode = "";
         public static string operationType = "";
         public static List<string> ruleJson = new List<string>();
-        /// <summary>Weight limit (g) and length limit (mm) of a valid parcel: 50 kg, as the messages say.</summary>
+        /// <summary>Weight (g) and length (mm) limits of a valid parcel, the defaults MainForm gives the settings.</summary>
         public static int maxvalidweight = 50000;
-        public static int maxvalidlength = 100000;
+        public static int maxvalidlength = 1200;
         public static int numOfCode;
         public static int selecetsqltime;
         public static int sendledtime;
