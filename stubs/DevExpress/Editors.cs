@@ -46,7 +46,7 @@ namespace DevExpress.XtraEditors
                 if (Equals(editValue, value)) return;
                 var e = new ChangingEventArgs(editValue, value);
                 EditValueChanging?.Invoke(this, e);
-                if (e.Cancel) { ShowValue(editValue); return; }
+                if (e.Cancel) { OnValueRejected(); return; }
                 editValue = e.NewValue;
                 settingValue = true;
                 try { ShowValue(editValue); } finally { settingValue = false; }
@@ -64,6 +64,9 @@ namespace DevExpress.XtraEditors
 
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); Source?.RaiseKeyDown(this, e); }
         protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); Source?.RaiseKeyPress(this, e); }
+
+        /// <summary>EditValueChanging cancelled a change: the inner control shows the kept value again.</summary>
+        protected virtual void OnValueRejected() { ShowQuiet(editValue); }
 
         /// <summary>Puts the value into the inner control.</summary>
         protected virtual void ShowValue(object value) { }
@@ -118,12 +121,17 @@ namespace DevExpress.XtraEditors
             Size = new Size(100, 20);
         }
         string lastValid = "";
-        /// <summary>Typed text is the value, as far as the mask lets it stand.</summary>
+        bool rejected, restoring, typing;
+        /// <summary>Typed text is the value, as far as the mask and EditValueChanging let it stand.</summary>
         protected virtual void OnInnerTextChanged(EventArgs e)
         {
+            if (restoring) return;
             if (!Properties.Mask.Accepts(Inner.Text)) { RestoreValid(); return; }
+            rejected = false;
+            typing = true;
+            try { TakeValue(Inner.Text); } finally { typing = false; }
+            if (rejected) { RestoreValid(); return; }
             lastValid = Inner.Text;
-            TakeValue(Inner.Text);
             OnTextChanged(e);
             ShowPrompt();
         }
@@ -147,7 +155,14 @@ namespace DevExpress.XtraEditors
             prompt.Bounds = TextBox.ClientRectangle;
             prompt.Visible = show;
         }
-        void RestoreValid() { var pos = Math.Max(0, SelectionStart - 1); Inner.Text = lastValid; SelectionStart = Math.Min(pos, lastValid.Length); }
+        protected override void OnValueRejected() { if (typing) rejected = true; else base.OnValueRejected(); }
+        void RestoreValid()
+        {
+            var pos = Math.Max(0, SelectionStart - (Inner.Text.Length - lastValid.Length));
+            restoring = true;
+            try { Inner.Text = lastValid; } finally { restoring = false; }
+            SelectionStart = Math.Min(pos, lastValid.Length);
+        }
 
         protected virtual Control CreateInner() { return TextBox = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle }; }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }

@@ -165,7 +165,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     col.Width = Math.Max(c.Width, 20);
                     col.FillWeight = Math.Max(c.Width, 20);
                     col.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
-                    col.SortMode = c.OptionsColumn.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+                    col.SortMode = c.OptionsColumn.AllowSort && GridControl.Binding.SupportsSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
                     if (c.AppearanceCell.Options.UseTextOptions) col.DefaultCellStyle.Alignment = Align(c.AppearanceCell.TextOptions.HAlignment);
                     if (c.AppearanceHeader.Options.UseTextOptions) col.HeaderCell.Style.Alignment = Align(c.AppearanceHeader.TextOptions.HAlignment);
                     if (!c.AppearanceCell.ForeColor.IsEmpty) col.DefaultCellStyle.ForeColor = c.AppearanceCell.ForeColor;
