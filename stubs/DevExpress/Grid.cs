@@ -60,19 +60,20 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
-                binding.DataSource = value;
+                binding.DataSource = value is BindingSource ? null : value;
                 if (!string.IsNullOrEmpty(DataMember)) binding.DataMember = DataMember;
                 mainView?.Bind();
                 mainView?.OnDataSourceChanged();
             }
         }
 
-        internal BindingSource Binding => binding;
+        /// <summary>What the grid shows: a BindingSource handed in as DataSource itself (so its Current follows the focused row), else one over DataSource.</summary>
+        internal BindingSource Binding => dataSource as BindingSource ?? binding;
 
         /// <summary>Reads the list again (rows added to or removed from a plain list).</summary>
         public void RefreshDataSource()
         {
-            binding.ResetBindings(false);
+            Binding.ResetBindings(false);
             mainView?.OnRowsChanged();
             Grid.Invalidate();
         }

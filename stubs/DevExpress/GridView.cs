@@ -270,10 +270,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Handled = args.Handled;
                 return;
             }
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || CustomDrawCell == null || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || CustomDrawCell == null || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn c)) { base.PaintCell(e); return; }
             var appearance = new AppearanceObject { Font = e.CellStyle.Font };
             appearance.ForeColor = e.CellStyle.ForeColor;
             appearance.BackColor = e.CellStyle.BackColor;
+            if (ButtonsOf(Grid.Columns[e.ColumnIndex]) != null) { base.PaintCell(e); return; }
             var cell = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), e.FormattedValue?.ToString() ?? "");
             CustomDrawCell(this, cell);
             if (cell.Handled) { e.Handled = true; return; }
@@ -307,6 +308,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var column = e.ColumnIndex >= 0 ? Grid.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            var buttons = e.ColumnIndex >= 0 ? ButtonsOf(Grid.Columns[e.ColumnIndex]) : null;
+            if (buttons != null)
+            {
+                var cell = Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                var hit = ButtonBounds(new Rectangle(0, 0, cell.Width, cell.Height), buttons.Buttons.Count).ToList().FindIndex(r => r.Contains(e.Location));
+                if (hit >= 0) buttons.RaiseButtonClick(GridControl, buttons.Buttons[hit]);
+            }
             var location = Grid.PointToClient(Control.MousePosition);
             RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), e.RowIndex));
             if (column != null)
@@ -322,11 +330,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (checkedRows.Contains(e.RowIndex)) UnselectRow(e.RowIndex); else SelectRow(e.RowIndex);
                 Grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
             }
-            else if (dgvCol.Tag is GridColumn c && c.ColumnEdit is RepositoryItemButtonEdit b && dgvCol is DataGridViewButtonColumn && b.Buttons.Count > 0)
-            {
-                FocusedRowHandle = e.RowIndex;
-                b.RaiseButtonClick(GridControl, b.Buttons[0]);
-            }
+
         }
 
         public GridHitInfo CalcHitInfo(Point pt)

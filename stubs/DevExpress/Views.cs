@@ -107,7 +107,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var grid = Grid;
             if (grid == null || GridControl.MainView != this) return;
-            if (grid.DataSource != GridControl.Binding) { Hook(grid); grid.DataSource = GridControl.Binding; }
+            Hook(grid);
+            if (grid.DataSource != GridControl.Binding) grid.DataSource = GridControl.Binding;
             if (Columns.Count == 0 && GridControl.DataSource != null) PopulateColumns();
             ColumnsChanged();
             OnRowsChanged();
@@ -153,11 +154,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 AddLeadingColumns(grid);
                 foreach (var c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
                 {
-                    DataGridViewColumn col;
-                    if (c.ColumnEdit is RepositoryItemCheckEdit) col = new DataGridViewCheckBoxColumn();
-                    else if (c.ColumnEdit is RepositoryItemButtonEdit b && !(c.ColumnEdit is RepositoryItemHyperLinkEdit) && b.TextEditStyle == TextEditStyles.HideTextEditor)
-                        col = new DataGridViewButtonColumn { Text = b.Buttons.FirstOrDefault()?.Caption ?? "", UseColumnTextForButtonValue = string.IsNullOrEmpty(c.FieldName) };
-                    else col = new DataGridViewTextBoxColumn();
+                    DataGridViewColumn col = c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                     col.Tag = c;
                     col.Name = c.Name ?? c.FieldName;
                     col.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : "";
@@ -187,7 +184,12 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void FormatCell(DataGridViewCellFormattingEventArgs e)
         {
             if (!(Grid.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
-            if (c.ColumnEdit is RepositoryItemLookUpEditBase lookUp && e.Value != null)
+            if (c.ColumnEdit is RepositoryItemHyperLinkEdit link && !string.IsNullOrEmpty(link.Caption))
+            {
+                e.Value = link.Caption;
+                e.FormattingApplied = true;
+            }
+            else if (c.ColumnEdit is RepositoryItemLookUpEditBase lookUp && e.Value != null)
             {
                 var text = lookUp.GetDisplayValueByKeyValue(e.Value);
                 if (text != null) { e.Value = text.ToString(); e.FormattingApplied = true; }
@@ -205,7 +207,31 @@ namespace DevExpress.XtraGrid.Views.Base
                 e.FormattingApplied = true;
             }
         }
-        internal virtual void PaintCell(DataGridViewCellPaintingEventArgs e) { }
+        internal virtual void PaintCell(DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(ButtonsOf(Grid.Columns[e.ColumnIndex]) is RepositoryItemButtonEdit b)) return;
+            e.PaintBackground(e.ClipBounds, false);
+            int i = 0;
+            foreach (var r in ButtonBounds(e.CellBounds, b.Buttons.Count))
+            {
+                ControlPaint.DrawButton(e.Graphics, r, ButtonState.Normal);
+                TextRenderer.DrawText(e.Graphics, b.Buttons[i++].Face(), Grid.Font, r, Grid.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>A column whose ColumnEdit shows only its buttons: each cell is a row of those buttons.</summary>
+        internal static RepositoryItemButtonEdit ButtonsOf(DataGridViewColumn col)
+        {
+            return col.Tag is GridColumn c && c.ColumnEdit is RepositoryItemButtonEdit b && !(b is RepositoryItemHyperLinkEdit)
+                && b.TextEditStyle == TextEditStyles.HideTextEditor && b.Buttons.Count > 0 ? b : null;
+        }
+
+        internal static IEnumerable<Rectangle> ButtonBounds(Rectangle cell, int count)
+        {
+            int w = (cell.Width - 2) / count;
+            for (int i = 0; i < count; i++) yield return new Rectangle(cell.X + 1 + i * w, cell.Y + 1, w - 1, cell.Height - 3);
+        }
         internal virtual void PaintIndicator(DataGridViewRowPostPaintEventArgs e) { }
         internal virtual void CellClicked(DataGridViewCellMouseEventArgs e) { }
         internal virtual void CellContentClicked(DataGridViewCellEventArgs e) { }
