@@ -227,7 +227,16 @@ namespace NORRAREL.SubSystem.Mdm.Contract
         /// so each new number must be checked against the whole list.
         /// </summary>
         [EnumDescription("驿站外派")]
-        驿站外派 = 758
+        驿站外派 = 758,
+
+        // The names the views and uploaders use for the codes above: the bag check and the
+        // package records carry 110, the items put into a bag 111.
+        Package = 建包签扫描,
+        BuildPackage = 建包签扫描,
+        DP110 = 建包签扫描,
+        包装扫描 = 建包签扫描,
+        EnvelopeLoadingScan1 = 建包签扫描,
+        EnvelopeLoadingScan2 = 装件入包扫描
       
 
 
