@@ -104,7 +104,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
                         (o.UploadStatus == 1 ||
                         (o.UploadStatus == 4 && DateTime.Parse(o.UploadTime) < ActionTime &&
                             (DateTime.Parse(o.CreateTime) >= Options.StartTime && DateTime.Parse(o.CreateTime) < Options.EndTime))),
-                    topNum: AppConst.GroupRecordCount).ToList<UploadBaseInfo>();
+                    takeNo: AppConst.GroupRecordCount).ToList<UploadBaseInfo>();
         }
     }
 }

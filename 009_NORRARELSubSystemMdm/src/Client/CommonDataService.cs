@@ -273,7 +273,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             if (smallProblemList == null || smallProblemList.Count == 0)
             {
                 smallProblemList = smallProblemDao.FindSmallProblem();
-                DataCache.SetData("SmallProblem", smallProblemList);
+                DataCache.SetData("smallproblem", smallProblemList);
             }
             return smallProblemList;
         }

@@ -1,5 +1,6 @@
 /*
- * Names three download version modes with the fixed values 0, 1 and 2.
+ * Names four download version modes with the fixed values 0 to 3; Split lowers the stored
+ * version by one before it is sent.
  */
 namespace NORRAREL.SubSystem.Mdm.Client
 {
@@ -8,5 +9,6 @@ namespace NORRAREL.SubSystem.Mdm.Client
         ReduceOne = 0,
         All = 1,
         Normal = 2,
+        Split = 3,
     }
 }

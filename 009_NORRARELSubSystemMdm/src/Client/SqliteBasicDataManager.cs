@@ -94,7 +94,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 string _localCode = _localInfo?.FirstOrDefault()?.StationCode;
                 // Example: local rows carry station A and the user now logs in at station B, so
                 // ClearAllData runs before GetAllLocalVersion reads the versions.
-                if (!string.IsNullOrEmpty(_localCode) && AuthManager.AuthUserInfo.StationCode != _localCode)
+                if (!string.IsNullOrEmpty(_localCode) && AuthManager.AuthUserInfo.StationId != _localCode)
                 {
                     InitSubSystem _initSubSystem = new InitSubSystem();
                     _initSubSystem.ClearAllData();
