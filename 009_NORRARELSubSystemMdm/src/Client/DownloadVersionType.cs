@@ -1,6 +1,6 @@
 /*
- * Names four download version modes with the fixed values 0 to 3; Split lowers the stored
- * version by one before it is sent.
+ * Names three download version modes with the fixed values 0, 1 and 2. Split, the name the
+ * download uses for lowering the stored version by one, is ReduceOne.
  */
 namespace NORRAREL.SubSystem.Mdm.Client
 {
@@ -9,6 +9,6 @@ namespace NORRAREL.SubSystem.Mdm.Client
         ReduceOne = 0,
         All = 1,
         Normal = 2,
-        Split = 3,
+        Split = ReduceOne,
     }
 }
