@@ -457,7 +457,7 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                     // name box's Tag. An unknown code empties the destination so no stale
                     // destination is kept.
                     case BarCodeType.OrgCode:
-                        OrgInfo org = OrgDataService.FindOrgByCode(barCode);
+                        StationInfo org = OrgDataService.FindOrgByCode(barCode);
                         if (org != null)
                         {
                             txtDesOrgCode.Text = barCode;

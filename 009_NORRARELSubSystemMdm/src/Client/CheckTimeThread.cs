@@ -1,6 +1,7 @@
 /*
  * Runs as a task under the global transaction manager, and each time it fires it reads the current
- * time from a time service over HTTP and passes it to CoreTime.CheckTime.
+ * time from the time service over HTTP (the "timeServiceURL" entry of ServiceConfigs.xml) and
+ * passes it to CoreTime.CheckTime.
  */
 using System;
 using NORRAREL.Framework.Client.CoreManager;
@@ -10,6 +11,7 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using C5.Mdm.Client;
+using NORRAREL.SecurityCenter.Core;
 
 namespace NORRAREL.SubSystem.Mdm.Client
 {
@@ -46,7 +48,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
         {
             try
             {
-                var req = (HttpWebRequest)WebRequest.Create("http://time-service.example:9091/pdaUpload/");
+                var req = (HttpWebRequest)WebRequest.Create(ServiceConfigs.GetServiceElement("timeServiceURL")?.ServiceAddress);
                 var resp = req.GetResponse();
                 var respStream = resp.GetResponseStream();
                 //Json解析
@@ -60,8 +62,8 @@ namespace NORRAREL.SubSystem.Mdm.Client
             }
             catch (Exception)
             {
-                // Any failure, whether network, parsing or a missing Data field, returns the local
-                // clock, so CheckTime receives local time instead of server time.
+                // Any failure, whether a missing entry, network, parsing or a missing Data field,
+                // returns the local clock, so CheckTime receives local time instead of server time.
                 return DateTime.Now;
             }
 

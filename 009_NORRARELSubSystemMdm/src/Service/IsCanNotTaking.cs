@@ -23,7 +23,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
         /// <returns></returns>
         public static bool DesOrgIsAbnormal(string stationCode)
         {
-            OrgInfo orgInfo = OrgDataService.FindOrgByCode(stationCode);
+            StationInfo orgInfo = OrgDataService.FindOrgByCode(stationCode);
             // True only when IsStopSend is exactly the text Y.
             return orgInfo.IsStopSend == "Y";
         }
