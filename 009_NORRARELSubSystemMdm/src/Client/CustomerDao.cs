@@ -10,9 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NORRAREL.Framework.Core;
 using DevExpress.XtraEditors;
-using NORRAREL.SubSystem.Mdm.Config;
 using DevExpress.XtraSplashScreen;
-using NORRAREL.SubSystem.Mdm.OfflineData.Contract;
 using NORRAREL.SubSystem.Mdm.Contract;
 using SqlSugar;
 

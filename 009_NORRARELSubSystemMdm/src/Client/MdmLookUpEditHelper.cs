@@ -15,8 +15,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.Framework.Core;
 using NORRAREL.SubSystem.Mdm.Contract;
-using NORRAREL.SubSystem.Mdm.IDao;
-using NORRAREL.SubSystem.Mdm.Resource;
 
 namespace NORRAREL.SubSystem.Mdm.Client
 {
