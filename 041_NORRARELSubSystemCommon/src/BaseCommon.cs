@@ -535,9 +535,9 @@ namespace NORRAREL.SubSystem.Common
             {
                 if (sb.Length > 0)
                 {
-                    // The Logic value's ToString text is placed between terms with no spaces
-                    // added.
-                    sb.Append(attr.Logic.ToString());
+                    // The Logic value's ToString text is placed between terms, with a space on
+                    // each side.
+                    sb.AppendFormat(" {0} ", attr.Logic);
                 }
                 // Null items become empty strings and produce no term.
                 string obj = list[i] + string.Empty;

@@ -388,6 +388,15 @@ namespace NORRAREL.SubSystem.Common
         }
 
         /// <summary>
+        /// 在列头中央绘制复选框
+        /// </summary>
+        public static void DrawCheckBox(ColumnHeaderCustomDrawEventArgs e, bool chk)
+        {
+            Rectangle box = new Rectangle(e.Bounds.X + (e.Bounds.Width - 13) / 2, e.Bounds.Y + (e.Bounds.Height - 13) / 2, 13, 13);
+            ControlPaint.DrawCheckBox(e.Graphics, box, chk ? ButtonState.Checked : ButtonState.Normal);
+        }
+
+        /// <summary>
         /// 根据传参的fieldname查询出是否已勾选数据
         /// </summary>
         /// <param name="fieldName"></param>
