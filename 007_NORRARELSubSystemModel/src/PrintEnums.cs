@@ -25,7 +25,9 @@ namespace NORRAREL.SubSystem.Model
     public enum LineStyle
     {
         Dashed = 0,
-        Solid = 1
+        Solid = 1,
+        Dashline = Dashed,
+        solid = Solid
     }
 
     public enum LineType
@@ -38,7 +40,9 @@ namespace NORRAREL.SubSystem.Model
         RightBottom = 5,
         Vertical = 6,
         Horizontal = 7,
-        Rectangle = 8
+        Rectangle = 8,
+        top = Top,
+        left = Left
     }
 
     public enum MailModel
@@ -57,7 +61,22 @@ namespace NORRAREL.SubSystem.Model
         FifteenEnglishNewMail = 11,
         EighteenStandardTwo = 12,
         EighteenStandardThree = 13,
-        EighteenOversea = 14
+        EighteenOversea = 14,
+        twentytwo = TwentyTwo,
+        twelve = 15,
+        concise = 16,
+        nineteen = 17,
+        EightyEight = 18,
+        concisetwo = 19,
+        logistic = 20,
+        eightyeight = 21,
+        HundredScan = 22,
+        HundredScanMini = 23,
+        ninetynine = 24,
+        no31 = 25,
+        twentyoneA = 26,
+        twentyoneB = 27,
+        zerotwelve = 28
     }
 
     public enum PrintType
@@ -65,7 +84,8 @@ namespace NORRAREL.SubSystem.Model
         Content = 1,
         Rectangle = 2,
         Both = 3,
-        Line = 4
+        Line = 4,
+        Font = Content
     }
 
     public enum SortType
@@ -80,6 +100,14 @@ namespace NORRAREL.SubSystem.Model
         Center = 4,
         CenterLand = 5,
         CenterVertical = 6,
-        LeftBottom = 7
+        LeftBottom = 7,
+        BottomRight = 8,
+        G = 9,
+        L = Left,
+        C = Center,
+        TopRight = Right,
+        BottomLeft = LeftBottom,
+        Horizontal = CenterLand,
+        Vertical = CenterVertical
     }
 }

@@ -19,7 +19,6 @@ using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.Model.BaseModel;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Service.Contract.Model;

@@ -32,7 +32,6 @@ using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.OsdMonitor.Common.ModelForm;
 using NORRAREL.SubSystem.Service.Contract;
 using NORRAREL.SubSystem.Service.Contract.Model;
 

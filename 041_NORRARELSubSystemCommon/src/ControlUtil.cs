@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.SubSystem.Model.Dto;
 using System.Reflection;
 using System.Linq;
 using DevExpress.XtraGrid.Views.Grid;

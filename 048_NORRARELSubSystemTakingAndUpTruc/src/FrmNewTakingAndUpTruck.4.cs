@@ -22,8 +22,6 @@ using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Mdm.Contract.Request;
 using NORRAREL.SubSystem.Mdm.Contract.Response;
-using NORRAREL.SubSystem.Model.Request;
-using NORRAREL.SubSystem.Model.Response;
 using NORRAREL.SubSystem.Service.Contract.Enums;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Service.Contract.Request;

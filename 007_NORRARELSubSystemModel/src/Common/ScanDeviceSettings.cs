@@ -1,0 +1,103 @@
+/*
+ * The scanner-camera settings that LoadCameraSetting reads from and writes to Config\SettingDoc.xml:
+ * one value (with its help text) per element, the descriptors of the scan system and its output
+ * types, the camera MAC slots, the scale's serial port, the image folder and the sorter (auto)
+ * settings. Every section starts filled, so callers can set values straight away.
+ */
+using System.Collections.Generic;
+
+namespace NORRAREL.SubSystem.Model.Common
+{
+    /// <summary>
+    /// 配置项的值和说明
+    /// </summary>
+    public class ValueAndHelp
+    {
+        public string value { get; set; } = "";
+        public string help { get; set; } = "";
+    }
+
+    /// <summary>
+    /// 设备配置项的描述
+    /// </summary>
+    public class ScanDeviceInfo : ValueAndHelp
+    {
+        public string Name { get; set; }
+        public string EName { get; set; }
+        public string StructName { get; set; }
+        public string valueType { get; set; } = "string";
+        public bool IsForce { get; set; }
+        public bool IsShow { get; set; } = true;
+        public string AccessMode { get; set; } = "RW";
+
+        public ScanDeviceInfo(string name, string eName)
+        {
+            Name = name;
+            EName = eName;
+            StructName = eName;
+        }
+    }
+
+    /// <summary>
+    /// 一台相机的MAC地址
+    /// </summary>
+    public class MacAddrInfo
+    {
+        public string CameraType { get; set; }
+        public string DisplayName { get; set; }
+        public ValueAndHelp MacAddrHigh { get; set; } = new ValueAndHelp();
+        public ValueAndHelp MacAddrLow { get; set; } = new ValueAndHelp();
+    }
+
+    public class MacAddrSettings
+    {
+        public ValueAndHelp DeviceNum { get; set; } = new ValueAndHelp { help = "设备数量" };
+        public List<MacAddrInfo> MacAddrInfos { get; set; } = new List<MacAddrInfo>();
+    }
+
+    public class WeightParamSettings
+    {
+        public ValueAndHelp ComIndex { get; set; } = new ValueAndHelp();
+        public ValueAndHelp Baudrate { get; set; } = new ValueAndHelp();
+    }
+
+    public class ImageParamSettings
+    {
+        public ValueAndHelp BaseImageSavePath { get; set; } = new ValueAndHelp();
+        public ValueAndHelp SaveImgDay { get; set; } = new ValueAndHelp();
+        public ValueAndHelp IsUploadImg { get; set; } = new ValueAndHelp();
+        public ValueAndHelp DisplayType { get; set; } = new ValueAndHelp();
+    }
+
+    /// <summary>
+    /// 自动分拣设备配置
+    /// </summary>
+    public class AutoSettings
+    {
+        public ValueAndHelp DeviceType { get; set; } = new ValueAndHelp();
+        public ValueAndHelp DrumType { get; set; } = new ValueAndHelp();
+        public ValueAndHelp CarComIndex { get; set; } = new ValueAndHelp();
+        public ValueAndHelp TimeSpace { get; set; } = new ValueAndHelp();
+        public ValueAndHelp RunningTime { get; set; } = new ValueAndHelp();
+        public ValueAndHelp RunningSpeed { get; set; } = new ValueAndHelp();
+        public ValueAndHelp ChannelOne { get; set; } = new ValueAndHelp();
+        public ValueAndHelp ChannelTwo { get; set; } = new ValueAndHelp();
+        public ValueAndHelp ChannelThree { get; set; } = new ValueAndHelp();
+        public ValueAndHelp ChannelFour { get; set; } = new ValueAndHelp();
+    }
+
+    /// <summary>
+    /// 扫描设备配置
+    /// </summary>
+    public class ScanDeviceSettings
+    {
+        public ValueAndHelp DeviceSupplier { get; set; } = new ValueAndHelp { help = "设备厂商" };
+        public ScanDeviceInfo CodeScanSystem { get; set; } = new ScanDeviceInfo("读码系统", "CodeScanSystem");
+        public ScanDeviceInfo FastHandOutputType { get; set; } = new ScanDeviceInfo("快手输出类型", "FastHandOutputType");
+        public ScanDeviceInfo CrazeScanOutputType { get; set; } = new ScanDeviceInfo("狂扫输出类型", "CrazeScanOutputType");
+        public MacAddrSettings MacAddr { get; set; } = new MacAddrSettings();
+        public WeightParamSettings WeightParam { get; set; } = new WeightParamSettings();
+        public ImageParamSettings ImageParam { get; set; } = new ImageParamSettings();
+        public AutoSettings AutoSetting { get; set; } = new AutoSettings();
+    }
+}
