@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using NORRAREL.Framework.Data.DataAccess;
 using NORRAREL.Framework.Data.Model;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using NORRAREL.SubSystem.Service.Contract.Criterion;
 
 
 namespace NORRAREL.SubSystem.LogicOperation

@@ -1,5 +1,6 @@
 using NORRAREL.Framework.Data.Model;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using NORRAREL.SubSystem.Service.Contract.Criterion;
 
 namespace NORRAREL.SubSystem.LogicOperation
 {
