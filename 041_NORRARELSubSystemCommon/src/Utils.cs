@@ -96,6 +96,17 @@ namespace NORRAREL.SubSystem.Common
         }
 
         /// <summary>
+        /// 对每个元素执行操作
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
         /// 转义DataTable.Select的LIKE条件中的特殊字符
         /// </summary>
         public static string ReplaceSpecial(object value)
