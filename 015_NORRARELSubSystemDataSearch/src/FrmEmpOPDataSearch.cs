@@ -19,7 +19,6 @@ using NORRAREL.Framework.Core;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
-using C5.Common.Client.BusinessData;
 using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
 using Newtonsoft.Json;
 

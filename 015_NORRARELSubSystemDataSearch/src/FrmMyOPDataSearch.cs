@@ -18,7 +18,6 @@ using DevExpress.XtraEditors.Controls;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
 using NORRAREL.SubSystem.Service.Contract.PdaRequest.Track;
-using C5.Common.Client.BusinessData;
 using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
 using Newtonsoft.Json;
 

@@ -16,7 +16,6 @@ using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
 using NORRAREL.SubSystem.Service.Contract.PdaRequest.Track;
 using DevExpress.Utils;
-using C5.Common.Client.BusinessData;
 using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
 
 namespace NORRAREL.SubSystem.DataSearch
