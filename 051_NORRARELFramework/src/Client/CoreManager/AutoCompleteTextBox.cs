@@ -45,7 +45,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 MultiSelect = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 BackgroundColor = SystemColors.Window,
-                TabStop = false
+                TabStop = false,
+                BindingContext = new BindingContext()
             };
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) TakeCurrent(); };
             _popup = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty };
@@ -207,7 +208,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     }
                     else
                     {
-                        Parent?.SelectNextControl(this, true, true, true, true);
+                        Parent?.SelectNextControl(this, true, true, false, true);
                     }
                     break;
                 case TriggerState.ListToTextBox:
@@ -237,7 +238,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             ItemSelected?.Invoke(SelectItem);
             if (Focused)
             {
-                Parent?.SelectNextControl(this, true, true, true, true);
+                Parent?.SelectNextControl(this, true, true, false, true);
             }
         }
 
