@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.SecurityCenter.Core;
+
+namespace NORRAREL.WinForm.Startup
+{
+    /// <summary>
+    /// 主窗体：左侧列出各视图（标题，无标题时为路由），视图在右侧页签中打开；载入时执行启动任务，显示后打开首页并下载基础资料
+    /// </summary>
+    public partial class FrmMain : FrmMainBase
+    {
+        public const string HomeRoute = "/Home/IndexPage";
+
+        private readonly IList<Assembly> parts = Parts.Load();
+        private readonly TreeView tvViews = new TreeView { Dock = DockStyle.Left, Width = 220, HideSelection = false };
+        private readonly TabControl tabViews = new TabControl { Dock = DockStyle.Fill };
+        private readonly ToolStripStatusLabel lblStatus = new ToolStripStatusLabel { Spring = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
+
+        public FrmMain()
+        {
+            Text = "网点操作平台 - " + AuthManager.AuthUserInfo.StationName + " " + AuthManager.AuthUserInfo.UserName;
+            WindowState = FormWindowState.Maximized;
+            var status = new StatusStrip();
+            status.Items.Add(lblStatus);
+            Controls.Add(tabViews);
+            Controls.Add(tvViews);
+            Controls.Add(status);
+            foreach (var view in Parts.Views(parts))
+            {
+                tvViews.Nodes.Add(new TreeNode(view.Key.Title ?? view.Key.Route) { Tag = view });
+            }
+            tvViews.NodeMouseClick += (sender, e) => Open(e.Node);
+        }
+
+        /// <summary>
+        /// 视图列表
+        /// </summary>
+        public TreeNodeCollection ViewNodes => tvViews.Nodes;
+
+        /// <summary>
+        /// 已打开的视图
+        /// </summary>
+        public IEnumerable<FrmBase> OpenViews => tabViews.TabPages.Cast<TabPage>().Select(p => (FrmBase)p.Tag);
+
+        /// <summary>
+        /// 状态栏消息（启动任务、基础资料下载）
+        /// </summary>
+        public string Status => lblStatus.Text;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Parts.RunTasks(Parts.Tasks(parts, this), ShowMessage);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            OpenView(HomeRoute);
+            StartMasterData();
+        }
+
+        /// <summary>
+        /// 启动基础资料下载与时间同步（009）
+        /// </summary>
+        partial void StartMasterData();
+
+        public void OpenView(string route)
+        {
+            TreeNode node = tvViews.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag is KeyValuePair<ViewAttribute, Type> view && view.Key.Route == route);
+            if (node != null)
+            {
+                Open(node);
+            }
+        }
+
+        private void Open(TreeNode node)
+        {
+            TabPage page = tabViews.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Name == node.FullPath);
+            if (page == null)
+            {
+                FrmBase view;
+                try
+                {
+                    view = CreateView(node.Tag);
+                }
+                catch (Exception ex)
+                {
+                    CommonUI.HandleUIException(ex.InnerException ?? ex);
+                    return;
+                }
+                view.FrmMain = this;
+                view.TopLevel = false;
+                view.FormBorderStyle = FormBorderStyle.None;
+                view.Dock = DockStyle.Fill;
+                page = new TabPage(node.Text) { Name = node.FullPath, Tag = view };
+                page.Controls.Add(view);
+                tabViews.TabPages.Add(page);
+                view.Show();
+            }
+            tabViews.SelectedTab = page;
+        }
+
+        private FrmBase CreateView(object tag)
+        {
+            if (tag is KeyValuePair<ViewAttribute, Type> view)
+            {
+                return (FrmBase)Activator.CreateInstance(view.Value);
+            }
+            return CreateDataView(tag);
+        }
+
+        private FrmBase CreateDataView(object tag)
+        {
+            FrmBase view = null;
+            CreateBaseData(tag, ref view);
+            return view;
+        }
+
+        /// <summary>
+        /// 基础资料视图（009 的 FrmBaseData）
+        /// </summary>
+        partial void CreateBaseData(object tag, ref FrmBase view);
+
+        public void ShowMessage(string message)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string>(ShowMessage), message);
+                return;
+            }
+            lblStatus.Text = message;
+        }
+    }
+}
