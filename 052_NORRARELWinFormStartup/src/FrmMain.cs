@@ -23,6 +23,7 @@ namespace NORRAREL.WinForm.Startup
         public FrmMain()
         {
             Text = "网点操作平台 - " + AuthManager.AuthUserInfo.StationName + " " + AuthManager.AuthUserInfo.UserName;
+            Size = new System.Drawing.Size(1200, 800);
             WindowState = FormWindowState.Maximized;
             var status = new StatusStrip();
             status.Items.Add(lblStatus);

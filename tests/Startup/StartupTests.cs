@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.WinForm.Startup;
+using Xunit;
+
+namespace Tests.Startup
+{
+    /// <summary>
+    /// The client's start as Program.Main joins it: the sign-in form, then the main window.
+    /// Each test writes the program's ServiceConfigs.xml next to the tests and puts the former one back.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class StartupTests : IDisposable
+    {
+        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
+        private readonly string former;
+
+        public StartupTests()
+        {
+            former = File.Exists(path) ? File.ReadAllText(path) : null;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName), path, true);
+        }
+
+        public void Dispose()
+        {
+            AuthManager.SignOut();
+            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+        }
+
+        [Fact]
+        public void AListedUserSignsInAndTheMainWindowListsTheViews()
+        {
+            using (var login = new FrmLogin())
+            {
+                login.Login("admin", "wrong");
+                Assert.Equal("用户名或密码错误", login.Message);
+                Assert.NotEqual(DialogResult.OK, login.DialogResult);
+
+                login.Login("admin", "123456");
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+            }
+            using (var main = new FrmMain())
+            {
+                Assert.Contains("测试网点", main.Text);
+                var views = Parts.Views(Parts.Load());
+                Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), main.ViewNodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void SignInNamingTheRestProviderStopsWithItsMessage()
+        {
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<authProvider type=\"SignIn.StandIn.SignInProvider, SignIn.StandIn\" />",
+                "<authProvider type=\"NORRAREL.SecurityCenter.Component.RestClientProvider.RestAuthProvider, NORRAREL.SecurityCenter.Component.RestClientProvider\">" +
+                "<property name=\"AuthDataService\" type=\"NORRAREL.SecurityCenter.Component.RestClientProvider.RestAuthDataService, NORRAREL.SecurityCenter.Component.RestClientProvider\" /></authProvider>"));
+            using (var login = new FrmLogin())
+            {
+                login.Login("admin", "123456");
+                Assert.Equal("您的网络异常，请重新登录尊者或者重新启动电脑。", login.Message);
+                Assert.NotEqual(DialogResult.OK, login.DialogResult);
+            }
+        }
+    }
+}
