@@ -41,6 +41,7 @@ namespace NORRAREL.SubSystem.Sending
     /// Form for one-key dispatch; it holds the search-freeze countdown and the in-memory wanted
     /// list between searches, while SendingBillBiz holds the arrivals themselves.
     /// </summary>
+    [View("/Sending/FrmSendingImport", Title = "一键派件")]
     public class FrmSendingImport : FrmBase
     {
         /// <summary>
