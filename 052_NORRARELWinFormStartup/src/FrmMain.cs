@@ -81,6 +81,10 @@ namespace NORRAREL.WinForm.Startup
 
         private void Open(TreeNode node)
         {
+            if (node.Tag == null)
+            {
+                return;
+            }
             TabPage page = tabViews.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Name == node.FullPath);
             if (page == null)
             {
@@ -106,26 +110,10 @@ namespace NORRAREL.WinForm.Startup
             tabViews.SelectedTab = page;
         }
 
-        private FrmBase CreateView(object tag)
+        private static FrmBase CreateView(object tag)
         {
-            if (tag is KeyValuePair<ViewAttribute, Type> view)
-            {
-                return (FrmBase)Activator.CreateInstance(view.Value);
-            }
-            return CreateDataView(tag);
+            return tag is Func<FrmBase> create ? create() : (FrmBase)Activator.CreateInstance(((KeyValuePair<ViewAttribute, Type>)tag).Value);
         }
-
-        private FrmBase CreateDataView(object tag)
-        {
-            FrmBase view = null;
-            CreateBaseData(tag, ref view);
-            return view;
-        }
-
-        /// <summary>
-        /// 基础资料视图（009 的 FrmBaseData）
-        /// </summary>
-        partial void CreateBaseData(object tag, ref FrmBase view);
 
         public void ShowMessage(string message)
         {
