@@ -14,7 +14,7 @@ namespace NORRAREL.WinForm.Startup
     public static class Parts
     {
         /// <summary>
-        /// 程序目录下的程序集（不能加载的跳过）
+        /// 程序目录下基于框架的部件程序集（不能加载的跳过）
         /// </summary>
         public static IList<Assembly> Load()
         {
@@ -23,7 +23,11 @@ namespace NORRAREL.WinForm.Startup
             {
                 try
                 {
-                    assemblies.Add(Assembly.LoadFrom(file));
+                    Assembly assembly = Assembly.LoadFrom(file);
+                    if (assembly.GetReferencedAssemblies().Any(a => a.Name == typeof(FrmBase).Assembly.GetName().Name))
+                    {
+                        assemblies.Add(assembly);
+                    }
                 }
                 catch (BadImageFormatException)
                 {

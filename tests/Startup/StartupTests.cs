@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using C5.Common.Client;
+using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.WinForm.Startup;
 using Xunit;
@@ -47,6 +50,20 @@ namespace Tests.Startup
                 Assert.Contains("测试网点", main.Text);
                 var views = Parts.Views(Parts.Load());
                 Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), main.ViewNodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void StartupTasksComeInTaskSortOrderWithTheMainWindow()
+        {
+            using (var main = new FrmMainBase())
+            {
+                var tasks = Parts.Tasks(Parts.Load(), main);
+                var sorts = tasks.Select(t => t.GetType().GetCustomAttribute<TaskSortAttribute>(false)?.Sort ?? 0).ToList();
+                Assert.Equal(sorts.OrderBy(s => s), sorts);
+                Assert.All(tasks, t => Assert.Same(main, t.FrmMainBase));
+                Assert.Contains(tasks, t => t is SystemParamManagerTask);
+                Assert.Contains(tasks, t => t is DeleteOldLogTask);
             }
         }
 
