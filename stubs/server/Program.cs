@@ -4,7 +4,8 @@
  * command line, optional update folder as second argument (or appSetting "UpdateFolder"):
  *   mono StubServer.exe 8099 [updateFolder]
  * Replies use the shapes the callers read: BodyResponse {code, message, msg, data, costTime} with
- * the codes of PdaHttpStatus; download pages {code, message, data}; the station's
+ * the codes of PdaHttpStatus; download pages {code, message, data}; the system manager service
+ * (ISystemManagerService/Method) answers with the method's return value; the station's
  * {status, data, errorCode, errorInfo, attachInfo}. Seed data lies in data/ beside the program.
  */
 using System;
@@ -121,6 +122,10 @@ namespace StubServer
                 var applied = store.All("/autoDevice/scanDeviceUpload").Where(r => Store.Get(r, "deviceNo") == Store.Get(request, "deviceNo")).ToList();
                 Reply(context, applied.Count == 0 ? Body("604", "此设备尚未申请", null) : Body("200", "成功", new JArray(applied)));
             }
+            else if (path.EndsWith("/GetServiceSystemParms"))
+                Reply(context, new JArray(new JObject { ["Key"] = "TIME", ["Value"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }));
+            else if (path.EndsWith("/GetServiceDateTime"))
+                Reply(context, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             else if (path == "/PE_MENU/GetParByUserRole")
                 Reply(context, new JObject { ["status"] = 200, ["message"] = "成功", ["data"] = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "sysParams.json"))) });
             else if (body == null && text.Length > 0)
