@@ -40,7 +40,7 @@ namespace NORRAREL.WinForm.Startup
             try
             {
                 AuthManager.Authenticate(loginName, password);
-                LocalDatabase.Create(Parts.Load());
+                LocalDatabase.Create(LocalDatabase.Folder, Parts.Load());
             }
             catch (Exception ex)
             {

@@ -16,16 +16,16 @@ namespace NORRAREL.WinForm.Startup
     {
         public static string Folder => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
 
-        public static void Create(IEnumerable<Assembly> assemblies)
+        public static void Create(string folder, IEnumerable<Assembly> assemblies)
         {
-            Directory.CreateDirectory(Folder);
+            Directory.CreateDirectory(folder);
             var tables = Parts.Types(assemblies)
                 .Select(t => new { Type = t, Table = Attribute(t, "SugarTableAttribute") })
                 .Where(t => t.Table != null)
                 .GroupBy(t => new { File = FileOf(t.Type), Name = (string)t.Table.ConstructorArguments[0].Value });
             foreach (var file in tables.GroupBy(t => t.Key.File))
             {
-                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(Folder, file.Key)))
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, file.Key)))
                 {
                     connection.Open();
                     foreach (var table in file)
