@@ -31,7 +31,9 @@ namespace SqlSugar
             return Cache.GetOrAdd(type, t =>
             {
                 var info = new EntityInfo { TableName = t.GetCustomAttribute<SugarTableAttribute>()?.TableName ?? t.Name };
-                foreach (var p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                // A property hidden by a derived one of the same name maps once, by the derived one.
+                foreach (var p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance).GroupBy(x => x.Name)
+                    .Select(g => g.OrderByDescending(x => Depth(x.DeclaringType)).First()))
                 {
                     var attr = p.GetCustomAttribute<SugarColumnAttribute>();
                     if (!p.CanRead || !p.CanWrite || p.GetIndexParameters().Length > 0 || (attr != null && attr.IsIgnore)) continue;
@@ -45,6 +47,13 @@ namespace SqlSugar
                 }
                 return info;
             });
+        }
+
+        private static int Depth(Type type)
+        {
+            var depth = 0;
+            for (; type != null; type = type.BaseType) depth++;
+            return depth;
         }
 
         public EntityColumn Column(MemberInfo member)
