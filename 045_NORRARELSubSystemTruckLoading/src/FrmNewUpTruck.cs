@@ -366,7 +366,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                     {
                         lock (syncObj)
                         {
-                            ScanUpTruckList.RemoveAt(ScanUpTruckList.Count - i);
+                            ScanUpTruckList.RemoveAt(ScanUpTruckList.Count - 1);
                         }
 
                         upCarBindingSource.DataSource = ScanUpTruckList;
@@ -984,7 +984,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                     {"extraVehicleFlag", extraFlag},
                     {"expType",BaseCommon.GetExpType(txtBarCode.Text)},
                     { "routeCheckFlag", routeFlag.ToString()}
-                });
+                }, true);
                 // With a null reply none of the server outcomes apply, and the scan is accepted.
                 if (bdy != null)
                 {
@@ -1415,7 +1415,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                     // DeleteUpCarInfoService, which returns its message through retinfo.
                     upCarInfo.AuxOpCode = "DELETE";
                     //删除本地数据
-                    if (!upCarBiz.DeleteUpCarInfoService(upCarInfo, ref retinfo))
+                    if (!upCarBiz.DeleteUpCarInfoService(upCarInfo, ref retinfo, true))
                     {
                         Sounder.Failed();
                         lblShowErrorMsg.Text = upCarInfo.WaybillNo + retinfo;
@@ -1479,7 +1479,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                         string retdata = string.Empty;
                         // A successful online delete ends the handler here. The shared list and
                         // scanTotal are left unchanged.
-                        if (upCarBiz.DeleteUpCarOnline(txtScan.Text.ToUpper().Trim(), oldOpTCode, ref retdata))
+                        if (upCarBiz.DeleteUpCarOnline(txtScan.Text.ToUpper().Trim(), oldOpTCode, ref retdata, true))
                         {
                             Sounder.Success();
                             lblShowErrorMsg.Text = txtScan.Text.ToUpper().Trim() + @" 删除成功";
@@ -1499,7 +1499,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                     }
                     upCarInfo.AuxOpCode = "DELETE";
                     //删除服务器的数据
-                    if (!upCarBiz.DeleteUpCarInfoService(upCarInfo, ref retinfo))
+                    if (!upCarBiz.DeleteUpCarInfoService(upCarInfo, ref retinfo, true))
                     {
                         Sounder.Failed();
                         lblShowErrorMsg.Text = upCarInfo.WaybillNo + retinfo;

@@ -116,8 +116,8 @@ namespace NORRAREL.SubSystem.TruckLoading
                 // Row 0 holds the three headers and item i goes to row i+1, so the sheet has
                 // Count+1 rows.
                 HSSFWorkbook workbook = new HSSFWorkbook();
-                HSSFSheet sheet = workbook.CreateSheet();
-                HSSFRow row1 = sheet.CreateRow(0);
+                HSSFSheet sheet = (HSSFSheet)workbook.CreateSheet();
+                HSSFRow row1 = (HSSFRow)sheet.CreateRow(0);
                 //运单号码
                 row1.CreateCell(0).SetCellValue("运单号码");
                 //目的网点
@@ -128,7 +128,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                 {
                     for (int i = 0; i < wantedlist.Count; i++)
                     {
-                        HSSFRow rowtemp1 = sheet.CreateRow(i+1);
+                        HSSFRow rowtemp1 = (HSSFRow)sheet.CreateRow(i+1);
                         rowtemp1.CreateCell(0).SetCellValue(wantedlist[i].WaybillNo);
                         rowtemp1.CreateCell(1).SetCellValue(wantedlist[i].DesOrgCode);
                         rowtemp1.CreateCell(2).SetCellValue(wantedlist[i].UnloadTime);

@@ -49,6 +49,34 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
         }
 
+        /// <summary>
+        /// 快捷键 F2
+        /// </summary>
+        protected virtual void HotKeyF2()
+        {
+        }
+
+        /// <summary>
+        /// 快捷键 F3
+        /// </summary>
+        protected virtual void HotKeyF3()
+        {
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.F2:
+                    HotKeyF2();
+                    return true;
+                case Keys.F3:
+                    HotKeyF3();
+                    return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (!NotifyClose())
