@@ -547,7 +547,7 @@ namespace NORRAREL.SubSystem.SealCar
                     {
                         lock (syncObj)
                         {
-                            ScanedList.RemoveAt(ScanedList.Count - i);
+                            ScanedList.RemoveAt(ScanedList.Count - 1);
                         }
                         this.bindingSource1.DataSource = ScanedList;
                         this.gridControl1.RefreshDataSource();

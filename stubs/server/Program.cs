@@ -101,6 +101,8 @@ namespace StubServer
                 Reply(context, Op(path, body));
             else if (path.StartsWith("/check/"))
                 Reply(context, Check(path, request));
+            else if (path == "/oneKeyAction/load")
+                Reply(context, OneKeyLoad(request));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))
@@ -279,11 +281,34 @@ namespace StubServer
             result["TotalWeight"] = ((double?)result["TotalWeight"] ?? 0) + items.Sum(r => double.TryParse(Store.Get(r, "weight"), out var w) ? w : 0);
             result["DestOrgCode"] = Store.Get(result, "DestOrgCode") ?? items.Select(r => Store.Get(r, "destOrgCode")).FirstOrDefault(d => d != null);
             result["DestOrgName"] = Store.Get(Station(Store.Get(result, "DestOrgCode")), "Name");
+            var header = store.All("/op/container/load").FirstOrDefault(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase) && Store.Get(r, "nextOrgCode") != null);
+            result["nextOrgCode"] = Store.Get(header, "nextOrgCode") ?? Store.Get(result, "DestOrgCode");
             return result;
         }
 
         private static JObject Station(string code) =>
             code == null ? null : masterData["/station/getStation/stationDownload"].OfType<JObject>().FirstOrDefault(s => Store.Get(s, "Code") == code);
+
+        /// <summary>One-key loading: the waybills taken, bagged or unloaded at the asked station and not yet loaded, 50 to a page;
+        /// those the seed data lists as wanted come apart in WantedList.</summary>
+        private static JObject OneKeyLoad(JObject request)
+        {
+            string org = Store.Get(request, "orgCode");
+            var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
+            var waiting = store.All("/op/taking", "/op/container/addPackage", "/op/container/inboundUnload")
+                .Where(r => Store.OrgOf(r) == org && store.Find("/op/container/load", Store.KeyOf(r)) == null)
+                .Select(r => new JObject { ["WaybillNo"] = Store.KeyOf(r), ["DesOrgCode"] = Store.Get(r, "desOrgCode", "destOrgCode"), ["UnloadTime"] = r["__time"] })
+                .GroupBy(r => Store.KeyOf(r)).Select(g => g.First()).ToList();
+            int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;
+            var rows = waiting.Skip(page * 50).Take(50).ToList();
+            return Body("200", "成功", new JObject
+            {
+                ["CurrPage"] = page,
+                ["IsLastPage"] = (page + 1) * 50 >= waiting.Count,
+                ["LoadList"] = new JArray(rows.Where(r => !wanted.Contains(Store.KeyOf(r)))),
+                ["WantedList"] = new JArray(rows.Where(r => wanted.Contains(Store.KeyOf(r))))
+            });
+        }
 
         /// <summary>One-key hand-out: the waybills unloaded at the asked stations and not yet handed out, 50 to a page.</summary>
         private static JObject OneKeyHandon(JObject request)
