@@ -199,7 +199,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
-        public PopupContainerControl PopupControl { get; set; }
+        PopupContainerControl popupControl;
+        /// <summary>The control dropped down under the editor; hidden until then.</summary>
+        public PopupContainerControl PopupControl { get => popupControl; set { popupControl = value; if (value != null) value.Visible = false; } }
         public bool ShowPopupCloseButton { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
         public override BaseEdit CreateEditor() { return new PopupContainerEdit(); }
@@ -230,9 +232,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public int Step { get; set; } = 10;
+        int minimum, maximum = 100, step = 10;
+        public int Minimum { get => minimum; set { minimum = value; Changed(); } }
+        public int Maximum { get => maximum; set { maximum = value; Changed(); } }
+        public int Step { get => step; set { step = value; Changed(); } }
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
         public Color StartColor { get; set; }
