@@ -9,6 +9,7 @@
 using System;
 using System.IO;
 using System.Media;
+using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.Model;
 
 namespace NORRAREL.SubSystem.Common

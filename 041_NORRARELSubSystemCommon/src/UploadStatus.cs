@@ -36,7 +36,7 @@ namespace NORRAREL.SubSystem.Common
         /// <summary>
         /// 024's grid tells a failed upload (left uncoloured) from an exception (red) in one switch.
         /// </summary>
-        [EnumDescription("失败")] UpLoadFailed = 3,
+        [EnumDescription("上传失败")] UpLoadFailed = 3,
         [EnumDescription("失败")] Fail = 4,
         [EnumDescription("失败")] Failed = 4,
         [EnumDescription("失败")] UploadFail = 4,

@@ -32,9 +32,12 @@ namespace NORRAREL.SubSystem.Common
             return false;
         }
 
-        public static bool IsNullOrEmpty(string value)
+        /// <summary>
+        /// 空值或空文本（编辑框的EditValue也可直接传入）
+        /// </summary>
+        public static bool IsNullOrEmpty(object value)
         {
-            return string.IsNullOrEmpty(value);
+            return value == null || string.IsNullOrEmpty(value.ToString());
         }
 
         public static bool IsNullOrWhiteSpace(string value)

@@ -132,6 +132,7 @@ namespace DevExpress.XtraEditors.Controls
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
     {
         public LookUpColumnInfoCollection() : base(null) { }
+        public LookUpColumnInfo this[string fieldName] { get { foreach (var c in this) if (c.FieldName == fieldName) return c; return null; } }
     }
 
     public class CheckedListBoxItem
