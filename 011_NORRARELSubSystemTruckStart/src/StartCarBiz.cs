@@ -7,7 +7,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NORRAREL.SubSystem.Service.Contract.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.TruckStart

@@ -203,6 +203,11 @@ namespace StubServer
             }
             var single = body as JObject;
             var list = body as JArray ?? (single != null && Store.KeyOf(single) == null ? single.Properties().Select(p => p.Value).OfType<JArray>().FirstOrDefault() : null);
+            // The container unload endpoints take their records wrapped in a list (or one record in its place) and answer with the ids stored.
+            bool idAnswer = !batch && (path == "/op/container/inboundUnload" || path == "/op/container/outboundUnload");
+            if (idAnswer && list == null && single != null && Store.KeyOf(single) == null)
+                list = new JArray(single.Properties().Select(p => p.Value).OfType<JObject>());
+            string firstCode = null, firstMessage = null;
             var records = list?.OfType<JObject>().ToList() ?? new List<JObject> { single ?? new JObject() };
             var success = new JArray();
             var errors = new JArray();
@@ -229,8 +234,11 @@ namespace StubServer
                     errors.Add(id);
                     details[id ?? ""] = $"Code:{code},Message:{message}";
                 }
+                if (code != "200" && firstCode == null) { firstCode = code; firstMessage = message; }
                 if (list != null) { code = "200"; message = "成功"; }
             }
+            if (idAnswer)
+                return Body(firstCode ?? "200", firstMessage ?? "成功", success);
             if ((list != null || batch) && path.StartsWith("/op/"))
                 return Body("200", "成功", new JObject { ["SuccessList"] = success, ["ErrorList"] = errors, ["ErrorDetails"] = details });
             return Body(code, message, success);
