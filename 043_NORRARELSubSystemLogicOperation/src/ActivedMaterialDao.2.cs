@@ -64,7 +64,7 @@ namespace NORRAREL.SubSystem.LogicOperation
         {
             using (var db = SqlSugarClientFactory.GetInstance(DbName))
             {
-                db.Updateable(entity).WhereColumns(m => m.ActivedMaterialId).ExecuteCommand();
+                db.Updateable(entity).Where(m => m.ActivedMaterialId == entity.ActivedMaterialId).ExecuteCommand();
             }
         }
 

@@ -44,7 +44,7 @@ namespace NORRAREL.SubSystem.LogicOperation
         {
             using (var db = SqlSugarClientFactory.GetInstance(DbName))
             {
-                db.Updateable(entity).WhereColumns(m => m.Id).ExecuteCommand();
+                db.Updateable(entity).Where(m => m.Id == entity.Id).ExecuteCommand();
             }
         }
 
