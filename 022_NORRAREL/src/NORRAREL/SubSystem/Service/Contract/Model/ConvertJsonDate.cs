@@ -30,10 +30,10 @@ namespace NORRAREL.SubSystem.Service.Contract.Model
             {
                 return base.ReadJson(reader, objectType, existingValue, serializer);
             }
-            // Scans tokens for a "time" property. For example, 86400000 gives one day after the
-            // epoch. A missing, unparsable or non-positive value leaves the epoch itself. The UTC
-            // result is returned in local time.
-            while (reader.Depth >= startDepth && reader.Read())
+            // Scans the tokens of this object, up to its own end, for a "time" property. For
+            // example, 86400000 gives one day after the epoch. A missing, unparsable or
+            // non-positive value leaves the epoch itself. The UTC result is returned in local time.
+            while (reader.Read() && reader.Depth > startDepth)
             {
                 if (reader.Value != null && "time" == reader.Value.ToString())
                 {
