@@ -129,7 +129,7 @@ namespace SqlSugar
             if (t.IsEnum) return value is string s ? Enum.Parse(t, s, true) : Enum.ToObject(t, Convert.ToInt64(value));
             if (t == typeof(Guid)) return value is byte[] b ? new Guid(b) : Guid.Parse(value.ToString());
             if (t == typeof(bool) && value is string bs) return bs == "1" || string.Equals(bs, "true", StringComparison.OrdinalIgnoreCase);
-            if (t == typeof(string)) return Convert.ToString(value, CultureInfo.InvariantCulture);
+            if (t == typeof(string)) return value is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(value, CultureInfo.InvariantCulture);
             return Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
         }
     }
