@@ -11,10 +11,8 @@ using ZXing.Common;
 
 namespace DevExpress.XtraPrinting.BarCode
 {
-    public enum BarCodeOrientation { Normal, RotateLeft, RotateRight, UpsideDown }
+    public enum BarCodeOrientation { Normal, RotateLeft, RotateRight }
     public enum QRCodeErrorCorrectionLevel { L, M, Q, H }
-    public enum QRCodeCompactionMode { AlphaNumeric, Numeric, Byte }
-    public enum QRCodeVersion { AutoVersion, Version1, Version2, Version3, Version4, Version5, Version6, Version7, Version8, Version9, Version10 }
 
     /// <summary>Which ZXing format draws a symbology; drawing fills bounds with its bars or modules.</summary>
     public abstract class BarCodeGeneratorBase
@@ -32,7 +30,7 @@ namespace DevExpress.XtraPrinting.BarCode
             var state = g.Save();
             bool turned = orientation == BarCodeOrientation.RotateLeft || orientation == BarCodeOrientation.RotateRight;
             g.TranslateTransform(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
-            g.RotateTransform(orientation == BarCodeOrientation.RotateLeft ? -90 : orientation == BarCodeOrientation.RotateRight ? 90 : orientation == BarCodeOrientation.UpsideDown ? 180 : 0);
+            g.RotateTransform(orientation == BarCodeOrientation.RotateLeft ? -90 : orientation == BarCodeOrientation.RotateRight ? 90 : 0);
             var w = turned ? bounds.Height : bounds.Width;
             var h = turned ? bounds.Width : bounds.Height;
             using (var brush = new SolidBrush(foreColor))
@@ -60,16 +58,12 @@ namespace DevExpress.XtraPrinting.BarCode
     public class Code128Generator : BarCodeGeneratorBase
     {
         internal override BarcodeFormat Format => BarcodeFormat.CODE_128;
-        public Code128Charset CharacterSet { get; set; }
     }
-    public enum Code128Charset { CharsetAuto, CharsetA, CharsetB, CharsetC }
 
     public class QRCodeGenerator : BarCodeGeneratorBase
     {
         internal override BarcodeFormat Format => BarcodeFormat.QR_CODE;
         public QRCodeErrorCorrectionLevel ErrorCorrectionLevel { get; set; } = QRCodeErrorCorrectionLevel.M;
-        public QRCodeCompactionMode CompactionMode { get; set; } = QRCodeCompactionMode.Byte;
-        public QRCodeVersion Version { get; set; }
         internal override IDictionary<EncodeHintType, object> Hints()
         {
             var hints = base.Hints();
@@ -90,7 +84,6 @@ namespace DevExpress.XtraEditors
         public BarCodeOrientation Orientation { get; set; }
         public bool ShowText { get; set; } = true;
         public bool AutoModule { get; set; }
-        public double Module { get; set; } = 2;
         public BorderStyles BorderStyle { get; set; }
         public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
         protected override void OnPaint(PaintEventArgs e)

@@ -11,35 +11,25 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear, Separator }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum ProgressViewStyle { Broken, Solid }
-    public enum CameraMenuItemVisibility { Auto, Always, Never }
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
-    public enum CheckStyles { Standard, Radio }
-    public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, UltraFlat, Office2003 }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo, Close, Right, Left, Up, Down, OK, Plus, Minus, Delete, Search, Clear }
+    public enum TextEditStyles { Standard, HideTextEditor }
+    public enum ProgressViewStyle { Solid }
+    public enum CameraMenuItemVisibility { Auto }
 
     public class EditorButton
     {
-        public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool isDefaultButton, bool isLeft, ImageLocation imageLocation,
             Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
         {
-            Kind = kind; Caption = caption; Width = width; Enabled = enabled; IsLeft = isLeft; Image = image; Shortcut = shortcut; ToolTip = toolTip; Tag = tag;
+            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Image = image;
         }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
         public Image Image { get; set; }
-        public KeyShortcut Shortcut { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
         public int Index { get; internal set; }
         /// <summary>The face a WinForms button shows for this kind.</summary>
         internal string Face()
@@ -48,7 +38,7 @@ namespace DevExpress.XtraEditors.Controls
             switch (Kind)
             {
                 case ButtonPredefines.Ellipsis: return "...";
-                case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: return "▼";
+                case ButtonPredefines.Combo: case ButtonPredefines.Down: return "▼";
                 case ButtonPredefines.Plus: return "+";
                 case ButtonPredefines.Minus: return "-";
                 case ButtonPredefines.Delete: case ButtonPredefines.Close: case ButtonPredefines.Clear: return "×";
@@ -71,9 +61,6 @@ namespace DevExpress.XtraEditors.Controls
         readonly Action changed;
         public Collection(Action changed) { this.changed = changed; }
         public void AddRange(T[] items) { foreach (var i in items) Items.Add(i); OnChanged(); }
-        public void AddRange(IEnumerable items) { foreach (T i in items) Items.Add(i); OnChanged(); }
-        public void BeginUpdate() { }
-        public void EndUpdate() { OnChanged(); }
         protected virtual void OnChanged() { changed?.Invoke(); }
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
@@ -88,17 +75,14 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItem
     {
-        public ImageComboBoxItem() { }
-        public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
+        public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; }
         public string Description { get; set; }
         public object Value { get; set; }
-        public int ImageIndex { get; set; }
         public override string ToString() { return Description; }
     }
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description) { Enabled = enabled; Tag = tag; }
         public object Value { get; set; }
@@ -119,7 +103,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; Caption = fieldName; }
         public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
         public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
@@ -136,24 +119,16 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem() { }
-        public CheckedListBoxItem(object value) { Value = value; }
         public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
-        public CheckedListBoxItem(object value, bool isChecked) { Value = value; CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
-        public CheckedListBoxItem(object value, string description, CheckState checkState) : this(value, description) { CheckState = checkState; }
         public object Value { get; set; }
         public string Description { get; set; }
-        public CheckState CheckState { get; set; }
-        public bool Enabled { get; set; } = true;
         public override string ToString() { return Description ?? Value?.ToString() ?? ""; }
     }
 
     public class CheckedListBoxItemCollection : Collection<CheckedListBoxItem>
     {
         public CheckedListBoxItemCollection(Action changed) : base(changed) { }
-        public void Add(object value) { Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
         public void Add(object value, string description) { Add(new CheckedListBoxItem(value, description)); }
-        public void Add(object value, bool isChecked) { Add(new CheckedListBoxItem(value, isChecked)); }
     }
 
     public enum StringId { DateEditToday, DateEditClear }
@@ -188,40 +163,16 @@ namespace DevExpress.XtraEditors.Controls
         public CheckState State { get; }
     }
 
-    public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
-    public class OpenLinkEventArgs : EventArgs
-    {
-        public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
-        public object EditValue { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
-    public class CloseUpEventArgs : EventArgs
-    {
-        public CloseUpEventArgs(object value) { Value = value; }
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; } = true;
-    }
 }
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum MaskType { None, RegEx }
 
     public class MaskProperties
     {
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; } = "";
-        public bool UseMaskAsDisplayFormat { get; set; }
-        public bool IgnoreMaskBlank { get; set; } = true;
-        public bool ShowPlaceHolders { get; set; } = true;
-        public bool BeepOnError { get; set; }
-        public bool SaveLiteral { get; set; } = true;
-        public char PlaceHolder { get; set; } = '_';
-        public AutoCompleteType AutoComplete { get; set; }
-        public System.Globalization.CultureInfo Culture { get; set; }
 
         /// <summary>Whether a text may stand in the editor: with a RegEx mask it must match the whole mask.</summary>
         internal bool Accepts(string text)

@@ -30,10 +30,6 @@ namespace DevExpress.XtraEditors
         public RepositoryItem Properties => properties;
         /// <summary>The grid column's repository item this editor edits a cell for; it hears the editor's events.</summary>
         internal RepositoryItem Source;
-        public UserLookAndFeel LookAndFeel => properties.LookAndFeel;
-        public bool IsModified { get; set; }
-        public string ToolTip { get; set; }
-        public BorderStyles BorderStyle { get; set; }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -56,7 +52,6 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanged()
         {
-            IsModified = true;
             EditValueChanged?.Invoke(this, EventArgs.Empty);
             properties.RaiseEditValueChanged(this);
             Source?.RaiseEditValueChanged(this);
@@ -107,8 +102,6 @@ namespace DevExpress.XtraEditors
 
         public new bool Focus() { return Inner != null ? Inner.Focus() : base.Focus(); }
         public override bool Focused => Inner != null ? Inner.Focused : base.Focused;
-        public void Reset() { EditValue = null; }
-        public void SendKey(object message, KeyPressEventArgs e) { OnKeyPress(e); }
     }
 
     public class TextEdit : BaseEdit
@@ -177,7 +170,6 @@ namespace DevExpress.XtraEditors
             if (TextBox == null) return;
             TextBox.ReadOnly = Properties.ReadOnly;
             TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
-            TextBox.PasswordChar = Properties.PasswordChar;
             TextBox.CharacterCasing = Properties.CharacterCasing;
             ShowPrompt();
             if (Properties.Appearance.Options.UseTextOptions)
@@ -187,12 +179,9 @@ namespace DevExpress.XtraEditors
 
         public TextBox MaskBox => TextBox;
         public int SelectionStart { get => TextBox?.SelectionStart ?? (Inner as ComboBox)?.SelectionStart ?? 0; set { if (TextBox != null) TextBox.SelectionStart = value; else if (Inner is ComboBox c) c.SelectionStart = value; } }
-        public int SelectionLength { get => TextBox?.SelectionLength ?? (Inner as ComboBox)?.SelectionLength ?? 0; set { if (TextBox != null) TextBox.SelectionLength = value; else if (Inner is ComboBox c) c.SelectionLength = value; } }
         public virtual string SelectedText { get => TextBox?.SelectedText ?? (Inner as ComboBox)?.SelectedText ?? ""; set { if (TextBox != null) TextBox.SelectedText = value; else if (Inner is ComboBox c) c.SelectedText = value; } }
         public void SelectAll() { if (TextBox != null) TextBox.SelectAll(); else (Inner as ComboBox)?.SelectAll(); }
-        public void Select(int start, int length) { SelectionStart = start; SelectionLength = length; }
         public void ScrollToCaret() { TextBox?.ScrollToCaret(); }
-        public void DeselectAll() { SelectionLength = 0; }
     }
 
     public class ButtonEdit : TextEdit
@@ -201,9 +190,7 @@ namespace DevExpress.XtraEditors
         public ButtonEdit() { Controls.Add(buttons); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
-        public event ButtonPressedEventHandler ButtonClick { add => click += value; remove => click -= value; }
-        public event ButtonPressedEventHandler ButtonPressed { add => pressed += value; remove => pressed -= value; }
-        ButtonPressedEventHandler click, pressed;
+        public event ButtonPressedEventHandler ButtonClick;
 
         /// <summary>Buttons whose work the inner control does itself are not drawn.</summary>
         protected virtual bool OwnButton(EditorButton b) { return true; }
@@ -216,33 +203,21 @@ namespace DevExpress.XtraEditors
             buttons.Controls.Clear();
             foreach (var b in Properties.Buttons)
             {
-                if (!b.Visible || !OwnButton(b)) continue;
+                if (!OwnButton(b)) continue;
                 var eb = b;
                 var btn = new Button { Text = b.Face(), Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 22, Height = Math.Max(20, Height), Margin = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false };
-                btn.Click += (s, e) => PerformClick(eb);
+                btn.Click += (s, e) => { ButtonClick?.Invoke(this, new ButtonPressedEventArgs(eb)); Properties.RaiseButtonClick(this, eb); };
                 buttons.Controls.Add(btn);
             }
-        }
-
-        public void PerformClick(EditorButton button)
-        {
-            pressed?.Invoke(this, new ButtonPressedEventArgs(button));
-            click?.Invoke(this, new ButtonPressedEventArgs(button));
-            Properties.RaiseButtonClick(this, button);
         }
     }
 
     public class PopupBaseEdit : ButtonEdit
     {
         public event EventHandler Popup;
-        public event EventHandler Closed;
-        public event CancelEventHandler QueryPopUp;
-        public event CloseUpEventHandler CloseUp;
         protected void OnPopup() { Popup?.Invoke(this, EventArgs.Empty); }
-        protected bool OnQueryPopUp() { var e = new CancelEventArgs(); QueryPopUp?.Invoke(this, e); return !e.Cancel; }
-        protected void OnClosed() { ClosedPopup(); CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue)); Closed?.Invoke(this, EventArgs.Empty); }
-        protected virtual void ClosedPopup() { }
-        public bool IsPopupOpen { get; protected set; }
+        protected virtual void OnClosed() { }
+        protected bool IsPopupOpen;
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { }
 
@@ -254,7 +229,7 @@ namespace DevExpress.XtraEditors
         protected void OpenPopup(Control content, Size size)
         {
             var form = FindForm();
-            if (form == null || IsPopupOpen || !OnQueryPopUp()) return;
+            if (form == null || IsPopupOpen) return;
             if (popup != content)
             {
                 popup = content;
@@ -283,7 +258,7 @@ namespace DevExpress.XtraEditors
             IsPopupOpen = false;
             OnClosed();
         }
-        protected override bool OwnButton(EditorButton b) { return b.Kind != ButtonPredefines.Combo && b.Kind != ButtonPredefines.DropDown; }
+        protected override bool OwnButton(EditorButton b) { return b.Kind != ButtonPredefines.Combo; }
     }
 
     /// <summary>A combo box of Properties.Items; EditValue is the chosen item or the typed text.</summary>
@@ -292,15 +267,13 @@ namespace DevExpress.XtraEditors
         protected ComboBox Combo;
         public ComboBoxEdit()
         {
-            Combo.SelectedIndexChanged += (s, e) => { TakeValue(ItemValue(Combo.SelectedItem)); SelectedIndexChanged?.Invoke(this, e); SelectedValueChanged?.Invoke(this, e); };
+            Combo.SelectedIndexChanged += (s, e) => TakeValue(ItemValue(Combo.SelectedItem));
             Combo.DropDown += (s, e) => { IsPopupOpen = true; OnPopup(); };
             Combo.DropDownClosed += (s, e) => { IsPopupOpen = false; OnClosed(); };
         }
         protected override Control CreateInner() { return Combo = new ComboBox { FlatStyle = FlatStyle.Flat }; }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
-        public event EventHandler SelectedIndexChanged;
-        public event EventHandler SelectedValueChanged;
         protected virtual object ItemValue(object item) { return item; }
 
         protected internal override void OnPropertiesChanged()
@@ -343,11 +316,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemImageComboBox(); }
         public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
         protected override object ItemValue(object item) { return item is ImageComboBoxItem i ? i.Value : item; }
-    }
-
-    public class FontEdit : ComboBoxEdit
-    {
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemFontEdit(); }
     }
 
     /// <summary>A drop-down of the rows of Properties.DataSource: shows DisplayMember, EditValue is ValueMember.</summary>
@@ -397,8 +365,6 @@ namespace DevExpress.XtraEditors
         }
 
         public int ItemIndex { get => Combo.SelectedIndex; set { Combo.SelectedIndex = value; if (value < 0) EditValue = null; } }
-        public object GetSelectedDataRow() { return Combo.SelectedItem; }
-        public object GetColumnValue(string fieldName) { return RepositoryItemLookUpEditBase.GetField(Combo.SelectedItem, fieldName); }
 
         /// <summary>Text put into the box chooses the first row whose display or value text begins with it.</summary>
         public override string SelectedText
@@ -418,7 +384,7 @@ namespace DevExpress.XtraEditors
         public override void ClosePopup() { Combo.DroppedDown = false; }
     }
 
-    /// <summary>A drop-down list with a check box for each item; EditValue joins the checked values with SeparatorChar.</summary>
+    /// <summary>A drop-down list with a check box for each item; EditValue joins the checked values with ", ".</summary>
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
         readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true };
@@ -426,53 +392,31 @@ namespace DevExpress.XtraEditors
         {
             TextBox.ReadOnly = true;
             TextBox.Click += (s, e) => ShowPopup();
-            list.ItemCheck += (s, e) => BeginInvoke((Action)(() => { SyncChecks(); TakeValue(CheckedValues()); }));
+            list.ItemCheck += (s, e) => BeginInvoke((Action)(() => TakeValue(Join(i => i.Value))));
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckedComboBoxEdit(); }
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
         protected override bool OwnButton(EditorButton b) { return true; }
 
-        IEnumerable<CheckedListBoxItem> AllItems()
-        {
-            if (Properties.DataSource != null)
-            {
-                var ds = new RepositoryItemLookUpEdit { DataSource = Properties.DataSource };
-                foreach (var row in ds.ListRows())
-                {
-                    var v = RepositoryItemLookUpEditBase.GetField(row, Properties.ValueMember);
-                    var existing = Properties.Items.FirstOrDefault(i => Equals(i.Value, v));
-                    yield return existing ?? new CheckedListBoxItem(v, RepositoryItemLookUpEditBase.GetField(row, Properties.DisplayMember)?.ToString());
-                }
-            }
-            else foreach (var i in Properties.Items) yield return i;
-        }
-
-        string CheckedValues()
-        {
-            return string.Join(Properties.SeparatorChar + " ", list.Items.Cast<CheckedListBoxItem>().Where((i, n) => list.GetItemChecked(n)).Select(i => i.Value?.ToString()));
-        }
-        void SyncChecks() { for (int n = 0; n < list.Items.Count; n++) ((CheckedListBoxItem)list.Items[n]).CheckState = list.GetItemCheckState(n); }
+        string Join(Func<CheckedListBoxItem, object> part) { return string.Join(", ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => part(i)?.ToString())); }
 
         protected override void ShowValue(object value)
         {
-            var parts = (value?.ToString() ?? "").Split(Properties.SeparatorChar).Select(p => p.Trim()).ToList();
+            var parts = (value?.ToString() ?? "").Split(',').Select(p => p.Trim()).ToList();
             list.Items.Clear();
-            foreach (var i in AllItems()) list.Items.Add(i, parts.Contains(i.Value?.ToString()));
-            SyncChecks();
-            Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString()));
+            foreach (var i in Properties.Items) list.Items.Add(i, parts.Contains(i.Value?.ToString()));
+            Text = Join(i => i.Description);
         }
 
         protected internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); if (list != null) ShowQuiet(EditValue); }
-        public void CheckAll() { for (int n = 0; n < list.Items.Count; n++) list.SetItemChecked(n, true); }
-        public void SetEditValue(object value) { EditValue = value; }
 
         public override void ShowPopup()
         {
-            ShowValue(EditValue);
+            ShowQuiet(EditValue);
             OpenPopup(list, new Size(Math.Max(Width, 120), Math.Min(200, list.ItemHeight * Math.Max(1, list.Items.Count) + 6)));
         }
         public override void ClosePopup() { ClosePopupCore(); }
-        protected override void ClosedPopup() { Text = string.Join(Properties.SeparatorChar + " ", list.CheckedItems.Cast<CheckedListBoxItem>().Select(i => i.ToString())); }
+        protected override void OnClosed() { Text = Join(i => i.Description); }
     }
 
     /// <summary>A button edit that drops down Properties.PopupControl.</summary>
@@ -491,10 +435,7 @@ namespace DevExpress.XtraEditors
         public override void ClosePopup() { ClosePopupCore(); }
     }
 
-    public class PopupContainerControl : PanelControl
-    {
-        public PopupContainerEdit OwnerEdit { get; set; }
-    }
+    public class PopupContainerControl : PanelControl { }
 
     public class DateEdit : PopupBaseEdit
     {
@@ -510,7 +451,6 @@ namespace DevExpress.XtraEditors
             return string.IsNullOrEmpty(f) ? "yyyy-MM-dd" : f;
         }
         protected override void OnInnerTextChanged(EventArgs e) { }
-        public DateTime DateTime { get => EditValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
         public override string Text { get => EditValue is DateTime d ? d.ToString(Format()) : ""; set { if (DateTime.TryParse(value, out var d)) EditValue = d; else if (string.IsNullOrEmpty(value)) EditValue = null; } }
         protected override void ShowValue(object value)
         {
@@ -523,27 +463,6 @@ namespace DevExpress.XtraEditors
             OnTextChanged(EventArgs.Empty);
         }
         protected internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); if (picker != null) picker.Enabled = !Properties.ReadOnly; }
-    }
-
-    public class SpinEdit : ButtonEdit
-    {
-        NumericUpDown spin;
-        public SpinEdit() { spin.ValueChanged += (s, e) => TakeValue(spin.Value); }
-        protected override Control CreateInner() { return spin = new NumericUpDown { Maximum = decimal.MaxValue, Minimum = decimal.MinValue }; }
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
-        public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
-        protected override void OnInnerTextChanged(EventArgs e) { OnTextChanged(e); }
-        public decimal Value { get => spin.Value; set => EditValue = value; }
-        protected override void ShowValue(object value) { if (spin != null) spin.Value = value == null ? 0 : Convert.ToDecimal(value); }
-        protected internal override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            if (spin == null) return;
-            if (Properties.MinValue != 0 || Properties.MaxValue != 0) { spin.Minimum = Properties.MinValue; spin.Maximum = Properties.MaxValue; }
-            spin.Increment = Properties.Increment;
-            spin.DecimalPlaces = Properties.IsFloatValue ? 2 : 0;
-            spin.ReadOnly = Properties.ReadOnly;
-        }
     }
 
     public class MemoEdit : TextEdit
@@ -560,29 +479,22 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class HyperLinkEdit : ButtonEdit
-    {
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
-    }
-
     public class CheckEdit : BaseEdit
     {
         readonly CheckBox box = new CheckBox { AutoSize = false };
         public CheckEdit()
         {
             Host(box);
-            box.CheckStateChanged += (s, e) => { TakeValue(box.Checked); CheckedChanged?.Invoke(this, e); CheckStateChanged?.Invoke(this, e); };
+            box.CheckStateChanged += (s, e) => { TakeValue(box.Checked); CheckedChanged?.Invoke(this, e); };
             base.EditValue = false;
             Size = new Size(75, 19);
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckEdit(); }
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
         public bool Checked { get => box.Checked; set => EditValue = value; }
-        public CheckState CheckState { get => box.CheckState; set => box.CheckState = value; }
         public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
-        protected override void ShowValue(object value) { box.Checked = value is bool b ? b : Equals(value, Properties.ValueChecked); }
+        protected override void ShowValue(object value) { box.Checked = value is bool b && b; }
         protected internal override void OnPropertiesChanged() { box.Text = Properties.Caption; box.AutoCheck = !Properties.ReadOnly; }
     }
 
@@ -643,8 +555,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemProgressBar(); }
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
         public int Position { get => bar.Value; set => EditValue = value; }
-        public void Increment(int value) { Position += value; }
-        public void PerformStep() { Position += Properties.Step; }
         protected override void ShowValue(object value)
         {
             var v = value == null ? 0 : Convert.ToInt32(value);
@@ -653,30 +563,20 @@ namespace DevExpress.XtraEditors
         }
         protected internal override void OnPropertiesChanged()
         {
-            bar.Minimum = Properties.Minimum; bar.Maximum = Properties.Maximum; bar.Step = Properties.Step;
+            bar.Maximum = Properties.Maximum;
             if (!Properties.EndColor.IsEmpty) bar.ForeColor = Properties.EndColor;
         }
     }
 
     public class PictureEdit : BaseEdit
     {
-        readonly PictureBox box = new PictureBox { SizeMode = PictureBoxSizeMode.Zoom };
+        readonly PictureBox box = new PictureBox { SizeMode = PictureBoxSizeMode.CenterImage };
         public PictureEdit() { Host(box); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPictureEdit(); }
         public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)base.Properties;
-        public Image Image { get => box.Image; set => EditValue = value; }
         protected override void ShowValue(object value)
         {
             box.Image = value as Image ?? (value is byte[] bytes && bytes.Length > 0 ? Image.FromStream(new System.IO.MemoryStream(bytes)) : null);
-        }
-        protected internal override void OnPropertiesChanged()
-        {
-            switch (Properties.SizeMode)
-            {
-                case PictureSizeMode.Clip: box.SizeMode = PictureBoxSizeMode.CenterImage; break;
-                case PictureSizeMode.Stretch: box.SizeMode = PictureBoxSizeMode.StretchImage; break;
-                default: box.SizeMode = PictureBoxSizeMode.Zoom; break;
-            }
         }
     }
 }

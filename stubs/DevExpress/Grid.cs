@@ -46,13 +46,8 @@ namespace DevExpress.XtraGrid
             get => mainView;
             set { mainView = value; if (value != null) { value.GridControl = this; if (!ViewCollection.Contains(value)) ViewCollection.Add(value); value.Bind(); } }
         }
-        public BaseView DefaultView => mainView;
         public ViewCollection ViewCollection { get; } = new ViewCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public GridLevelTree LevelTree { get; } = new GridLevelTree();
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
-        public bool UseEmbeddedNavigator { get; set; }
-        public string DataMember { get; set; } = "";
 
         public object DataSource
         {
@@ -61,7 +56,6 @@ namespace DevExpress.XtraGrid
             {
                 dataSource = value;
                 binding.DataSource = value is BindingSource ? null : value;
-                if (!string.IsNullOrEmpty(DataMember)) binding.DataMember = DataMember;
                 mainView?.Bind();
                 mainView?.OnDataSourceChanged();
             }
@@ -78,11 +72,8 @@ namespace DevExpress.XtraGrid
             Grid.Invalidate();
         }
 
-        public void BeginUpdate() { Grid.SuspendLayout(); }
-        public void EndUpdate() { Grid.ResumeLayout(); Grid.Invalidate(); }
         public void BeginInit() { }
         public void EndInit() { mainView?.Bind(); }
-        public void ForceInitialize() { mainView?.Bind(); }
     }
 
     public class ViewCollection : List<BaseView>
@@ -94,31 +85,13 @@ namespace DevExpress.XtraGrid
     {
         public new void AddRange(IEnumerable<RepositoryItem> items) { base.AddRange(items); }
     }
-
-    public class GridLevelNode
-    {
-        public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
-        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
-    }
-    public class GridLevelNodeCollection : List<GridLevelNode> { }
-    public class GridLevelTree : GridLevelNode { }
 }
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public enum FixedStyle { None, Left, Right }
-
     public class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
-        public bool AllowFocus { get; set; } = true;
-        public bool ReadOnly { get; set; }
-        public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
-        public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
     }
@@ -135,42 +108,24 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string FieldName { get => fieldName; set { fieldName = value ?? ""; Changed(); } }
         public string Caption { get => caption; set { caption = value ?? ""; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public bool Visible { get => visible; set { visible = value; if (!value) visibleIndex = -1; else if (visibleIndex < 0) visibleIndex = View?.Columns.Count(c => c.visible) ?? 0; Changed(); } }
         public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; Changed(); } }
         public int Width { get => width; set { width = value; Changed(); } }
-        public int MinWidth { get; set; }
-        public int MaxWidth { get; set; }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
-        public RepositoryItem RealColumnEdit => columnEdit;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-        public UnboundColumnType UnboundType { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
-        public FixedStyle Fixed { get; set; }
-        public object Tag { get; set; }
-        public string ToolTip { get; set; }
-        public ColumnView ViewOwner => View;
         void Changed() { View?.ColumnsChanged(); }
-        public void BestFit() { View?.BestFitColumn(this); }
         public override string ToString() { return Caption; }
     }
-
-    public enum ColumnSortOrder { None, Ascending, Descending }
 
     public class GridColumnCollection : System.Collections.ObjectModel.Collection<GridColumn>
     {
         readonly ColumnView view;
         internal GridColumnCollection(ColumnView view) { this.view = view; }
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Caption = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName, string caption = null) { var c = new GridColumn { FieldName = fieldName, Caption = caption ?? fieldName, Visible = true }; Add(c); return c; }
         public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
-        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
         protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, item); item.View = view; if (item.Visible && item.VisibleIndex < 0) item.Visible = true; view.ColumnsChanged(); }
         protected override void RemoveItem(int index) { this[index].View = null; base.RemoveItem(index); view.ColumnsChanged(); }
         protected override void ClearItems() { foreach (var c in this) c.View = null; base.ClearItems(); view.ColumnsChanged(); }

@@ -17,8 +17,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    public enum NewItemRowPosition { None, Top, Bottom }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
 
     public class GridOptionsView
     {
@@ -33,13 +31,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowDetailButtons { get; set; } = true;
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool ShowFooter { get; set; }
-        public bool ShowHorizontalLines { get; set; } = true;
-        public bool ShowVerticalLines { get; set; } = true;
-        public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
-        public bool RowAutoHeight { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
-        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
     public class GridOptionsBehavior
@@ -48,8 +39,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool editable = true, readOnly;
         public bool Editable { get => editable; set { editable = value; Changed?.Invoke(); } }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(); } }
-        public bool AutoPopulateColumns { get; set; } = true;
-        public bool AllowIncrementalSearch { get; set; }
     }
 
     public class GridOptionsSelection
@@ -61,43 +50,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridMultiSelectMode MultiSelectMode { get => mode; set { mode = value; Changed?.Invoke(); } }
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool EnableAppearanceHideSelection { get; set; } = true;
-        public int CheckBoxSelectorColumnWidth { get; set; } = 30;
         internal bool CheckBoxes => multiSelect && mode == GridMultiSelectMode.CheckBoxRowSelect;
     }
 
     public class GridOptionsCustomization
     {
         public bool AllowGroup { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowColumnMoving { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
     }
 
-    public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; public bool EnableFooterMenu { get; set; } = true; public bool EnableGroupPanelMenu { get; set; } = true; }
-    public class GridOptionsFind { public bool AlwaysVisible { get; set; } }
     public class GridOptionsEditForm { public int EditFormColumnCount { get; set; } = 3; }
-    public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; }
 
     public class GridViewAppearances
     {
-        public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject { BackColor = Color.FromArgb(245, 245, 250) };
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-        public AppearanceObject Empty { get; } = new AppearanceObject();
     }
 
     public class GridView : ColumnView
@@ -113,21 +80,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             OptionsView.Changed = OptionsBehavior.Changed = OptionsSelection.Changed = () => ColumnsChanged();
         }
-        public GridView(GridControl grid) : this() { GridControl = grid; }
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
-        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
-        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
-        public int RowHeight { get; set; } = -1;
-        public int ColumnPanelRowHeight { get; set; } = -1;
-        public string GroupPanelText { get; set; }
-        public GridControl GridControlOwner => GridControl;
 
         public int IndicatorWidth
         {
@@ -136,7 +95,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public event RowCellStyleEventHandler RowCellStyle;
-        public event RowStyleEventHandler RowStyle;
         public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
@@ -155,17 +113,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             grid.MultiSelect = OptionsSelection.MultiSelect && !OptionsSelection.CheckBoxes;
-            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
-            grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceEvenRow ? Appearance.EvenRow.BackColor : Color.Empty;
+            grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceEvenRow ? Color.FromArgb(245, 245, 250) : Color.Empty;
             if (Appearance.HeaderPanel.Options.UseTextOptions) grid.ColumnHeadersDefaultCellStyle.Alignment = Align(Appearance.HeaderPanel.TextOptions.HAlignment);
-            if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
             if (OptionsSelection.CheckBoxes) { grid.Columns[SelectorName].ReadOnly = true; ShowChecks(); }
         }
 
         internal override void AddLeadingColumns(DataGridView grid)
         {
             if (!OptionsSelection.CheckBoxes) return;
-            var col = new DataGridViewCheckBoxColumn { Name = SelectorName, HeaderText = "", Width = OptionsSelection.CheckBoxSelectorColumnWidth, FillWeight = OptionsSelection.CheckBoxSelectorColumnWidth, SortMode = DataGridViewColumnSortMode.NotSortable, AutoSizeMode = DataGridViewAutoSizeColumnMode.None };
+            var col = new DataGridViewCheckBoxColumn { Name = SelectorName, HeaderText = "", Width = 30, FillWeight = 30, SortMode = DataGridViewColumnSortMode.NotSortable, AutoSizeMode = DataGridViewAutoSizeColumnMode.None };
             grid.Columns.Add(col);
         }
 
@@ -178,7 +134,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
         }
         public int SelectedRowsCount => GetSelectedRows().Length;
-        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
 
         public void SelectRow(int rowHandle)
         {
@@ -197,7 +152,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (OptionsSelection.CheckBoxes) { checkedRows.Clear(); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
             else Grid?.ClearSelection();
         }
-        public void SelectAll()
+        void SelectAll()
         {
             if (OptionsSelection.CheckBoxes) { for (int i = 0; i < RowCount; i++) checkedRows.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
             else Grid?.SelectAll();
@@ -240,15 +195,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dgvCol.Name == SelectorName) return;
             base.FormatCell(e);
             if (!(dgvCol.Tag is GridColumn c)) return;
-            if (RowStyle != null)
-            {
-                var ra = new RowStyleEventArgs(e.RowIndex);
-                RowStyle(this, ra);
-                Apply(ra.Appearance, e.CellStyle);
-            }
             if (RowCellStyle != null)
             {
-                var args = new RowCellStyleEventArgs(e.RowIndex, c, GetRowCellValue(e.RowIndex, c));
+                var args = new RowCellStyleEventArgs(e.RowIndex, c);
                 RowCellStyle(this, args);
                 Apply(args.Appearance, e.CellStyle);
             }
@@ -275,12 +224,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             appearance.ForeColor = e.CellStyle.ForeColor;
             appearance.BackColor = e.CellStyle.BackColor;
             if (ButtonsOf(Grid.Columns[e.ColumnIndex]) != null) { base.PaintCell(e); return; }
-            var cell = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), e.FormattedValue?.ToString() ?? "");
-            CustomDrawCell(this, cell);
-            if (cell.Handled) { e.Handled = true; return; }
+            CustomDrawCell(this, new RowCellCustomDrawEventArgs(appearance, e.RowIndex));
             e.PaintBackground(e.ClipBounds, Grid.Rows[e.RowIndex].Selected);
             var selected = Grid.Rows[e.RowIndex].Selected;
-            TextRenderer.DrawText(e.Graphics, cell.DisplayText, appearance.Font ?? Grid.Font, e.CellBounds,
+            TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString() ?? "", appearance.Font ?? Grid.Font, e.CellBounds,
                 selected ? e.CellStyle.SelectionForeColor : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             e.Handled = true;
         }
@@ -289,9 +236,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (CustomDrawRowIndicator == null || !Grid.RowHeadersVisible) return;
             var bounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, Grid.RowHeadersWidth, e.RowBounds.Height);
-            var args = new RowIndicatorCustomDrawEventArgs(e.Graphics, bounds, e.RowIndex);
+            var args = new RowIndicatorCustomDrawEventArgs(e.RowIndex);
             CustomDrawRowIndicator(this, args);
-            if (args.Handled || string.IsNullOrEmpty(args.Info.DisplayText)) return;
+            if (string.IsNullOrEmpty(args.Info.DisplayText)) return;
             var flags = TextFormatFlags.VerticalCenter | (args.Info.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Right);
             TextRenderer.DrawText(e.Graphics, args.Info.DisplayText, Grid.RowHeadersDefaultCellStyle.Font ?? Grid.Font, bounds, Grid.RowHeadersDefaultCellStyle.ForeColor, flags);
         }
@@ -318,7 +265,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var location = Grid.PointToClient(Control.MousePosition);
             RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), e.RowIndex));
             if (column != null)
-                RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), e.RowIndex, column, GetRowCellValue(e.RowIndex, column)));
+                RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta), column, GetRowCellValue(e.RowIndex, column.FieldName)));
         }
 
         internal override void CellContentClicked(DataGridViewCellEventArgs e)
@@ -339,16 +286,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Grid == null) return info;
             var p = Grid.PointToClient(GridControl.PointToScreen(pt));
             var hit = Grid.HitTest(p.X, p.Y);
-            info.HitPoint = pt;
-            info.RowHandle = hit.RowIndex >= 0 ? hit.RowIndex : GridControl.InvalidRowHandle;
             info.Column = hit.ColumnIndex >= 0 ? Grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
-            switch (hit.Type)
-            {
-                case DataGridViewHitTestType.Cell: info.HitTest = GridHitTest.RowCell; break;
-                case DataGridViewHitTestType.ColumnHeader: info.HitTest = GridHitTest.Column; break;
-                case DataGridViewHitTestType.RowHeader: info.HitTest = GridHitTest.RowIndicator; break;
-                default: info.HitTest = GridHitTest.EmptyRow; break;
-            }
+            info.InColumn = hit.Type == DataGridViewHitTestType.ColumnHeader;
             return info;
         }
 
@@ -362,7 +301,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             inplace.Source = item;
             inplaceRow = e.RowIndex;
             inplaceColumn = c;
-            inplace.EditValue = GetRowCellValue(e.RowIndex, c)?.ToString();
+            inplace.EditValue = GetRowCellValue(e.RowIndex, c.FieldName)?.ToString();
             inplace.Bounds = Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
             inplace.KeyDown += (s, k) => { if (k.KeyCode == Keys.Enter || k.KeyCode == Keys.Escape) { if (k.KeyCode == Keys.Enter) PostEditor(); else CloseInplace(); Grid.Focus(); } };
             inplace.Leave += (s, a) => PostEditor();
@@ -377,7 +316,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = inplaceRow;
             var column = inplaceColumn;
             CloseInplace();
-            if (!Equals(GetRowCellValue(row, column)?.ToString(), value?.ToString())) SetRowCellValue(row, column, value);
+            if (!Equals(GetRowCellValue(row, column.FieldName)?.ToString(), value?.ToString())) SetRowCellValue(row, column.FieldName, value);
         }
 
         void CloseInplace()
@@ -393,31 +332,19 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue) { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object CellValue { get; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
-    public class RowStyleEventArgs : EventArgs
-    {
-        public RowStyleEventArgs(int rowHandle) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
     public class RowIndicatorCustomDrawEventArgs : EventArgs
     {
-        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle bounds, int rowHandle) { Graphics = g; Bounds = bounds; RowHandle = rowHandle; Info = new IndicatorObjectInfoArgs { IsRowIndicator = rowHandle >= 0 }; }
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
+        public RowIndicatorCustomDrawEventArgs(int rowHandle) { RowHandle = rowHandle; Info = new IndicatorObjectInfoArgs { IsRowIndicator = rowHandle >= 0 }; }
         public int RowHandle { get; }
         public IndicatorObjectInfoArgs Info { get; }
         public AppearanceObject Appearance => Info.Appearance;
-        public bool Handled { get; set; }
     }
 
     public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
@@ -428,7 +355,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             this.paint = paint;
             Column = column;
-            Info = new GridColumnInfoArgs { Bounds = paint.CellBounds, Caption = paint.FormattedValue?.ToString() ?? "" };
+            Info = new GridColumnInfoArgs { Bounds = paint.CellBounds };
             Painter = new HeaderObjectPainter(paint);
         }
         public GridColumn Column { get; }
@@ -457,17 +384,14 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public RowClickEventArgs(MouseEventArgs me, int rowHandle) : base(me.Button, me.Clicks, me.X, me.Y, me.Delta) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public bool Handled { get; set; }
     }
 
     public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
     public class RowCellClickEventArgs : MouseEventArgs
     {
-        public RowCellClickEventArgs(MouseEventArgs me, int rowHandle, GridColumn column, object cellValue) : base(me.Button, me.Clicks, me.X, me.Y, me.Delta) { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
-        public int RowHandle { get; }
+        public RowCellClickEventArgs(MouseEventArgs me, GridColumn column, object cellValue) : base(me.Button, me.Clicks, me.X, me.Y, me.Delta) { Column = column; CellValue = cellValue; }
         public GridColumn Column { get; }
         public object CellValue { get; }
-        public bool Handled { get; set; }
     }
 
     public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
@@ -481,33 +405,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Column, RowCell, RowIndicator, EmptyRow, ColumnPanel }
-
     public class GridHitInfo
     {
-        public Point HitPoint { get; internal set; }
-        public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
-        public GridHitTest HitTest { get; internal set; }
-        public bool InRow => HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator;
-        public bool InRowCell => HitTest == GridHitTest.RowCell;
-        public bool InDataRow => InRow && RowHandle >= 0;
-        public bool InColumn => HitTest == GridHitTest.Column;
-        public bool InColumnPanel => HitTest == GridHitTest.Column;
+        public bool InColumn { get; internal set; }
     }
 
     public class IndicatorObjectInfoArgs
     {
         public bool IsRowIndicator { get; internal set; }
         public string DisplayText { get; set; }
-        public int ImageIndex { get; set; } = -1;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class GridColumnInfoArgs
     {
         public Rectangle Bounds { get; internal set; }
-        public string Caption { get; set; }
         public List<object> InnerElements { get; } = new List<object> { "caption" };
     }
 }

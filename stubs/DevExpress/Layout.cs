@@ -20,7 +20,7 @@ namespace DevExpress.Utils.Drawing
             if (imageSize.Width <= 0 || imageSize.Height <= 0) return bounds;
             if (mode == ImageLayoutMode.Stretch) return bounds;
             double sx = (double)bounds.Width / imageSize.Width, sy = (double)bounds.Height / imageSize.Height;
-            double s = mode == ImageLayoutMode.ZoomOutside ? Math.Max(sx, sy) : mode == ImageLayoutMode.Squeeze ? Math.Min(1, Math.Min(sx, sy)) : Math.Min(sx, sy);
+            double s = mode == ImageLayoutMode.ZoomOutside ? Math.Max(sx, sy) : Math.Min(sx, sy);
             int w = (int)Math.Round(imageSize.Width * s), h = (int)Math.Round(imageSize.Height * s);
             return new Rectangle(bounds.X + (bounds.Width - w) / 2, bounds.Y + (bounds.Height - h) / 2, w, h);
         }
@@ -42,14 +42,13 @@ namespace DevExpress.XtraLayout.Utils
 
 namespace DevExpress.XtraLayout
 {
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Default, Custom }
 
     public class BaseLayoutItem : Component, ISupportInitialize
     {
         public void BeginInit() { }
         public void EndInit() { }
         public string Name { get; set; }
-        public string Text { get; set; }
         public bool TextVisible { get; set; } = true;
         public Size TextSize { get; set; }
         public Point Location { get; set; }
@@ -58,9 +57,6 @@ namespace DevExpress.XtraLayout
         public Size MaxSize { get; set; }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; } = new Utils.Padding(2);
-        public Utils.Padding Spacing { get; set; }
-        public bool Visible { get; set; } = true;
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
     }
 
     public class LayoutControlItem : BaseLayoutItem
@@ -68,14 +64,12 @@ namespace DevExpress.XtraLayout
         public Control Control { get; set; }
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
-
     public class LayoutControlGroup : BaseLayoutItem
     {
         public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public bool GroupBordersVisible { get; set; } = true;
-        public IEnumerable<LayoutControlItem> AllControlItems()
+        internal IEnumerable<LayoutControlItem> AllControlItems()
         {
             foreach (var i in Items)
             {
@@ -117,39 +111,13 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabPage : TabPage
-    {
-        public AppearanceObject Appearance => appearance ?? (appearance = new AppearanceObject(this));
-        AppearanceObject appearance;
-        public bool PageVisible { get; set; } = true;
-        public bool PageEnabled { get => Enabled; set => Enabled = value; }
-    }
+    public class XtraTabPage : TabPage { }
 
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
-        public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
-        public AppearanceObject Appearance => appearance ?? (appearance = new AppearanceObject(this));
-        AppearanceObject appearance;
-        public event TabPageChangedEventHandler SelectedPageChanged;
-        XtraTabPage previous;
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            var now = SelectedTabPage;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, now));
-            previous = now;
-        }
         public void BeginInit() { }
-        public void EndInit() { previous = SelectedTabPage; }
-    }
-
-    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
+        public void EndInit() { }
     }
 }
 
@@ -158,7 +126,6 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageBase : TabPage
     {
         public string Caption { get => Text; set => Text = value; }
-        public string PageText { get => Text; set => Text = value; }
     }
 
     public class TabNavigationPage : NavigationPageBase
@@ -181,10 +148,7 @@ namespace DevExpress.XtraBars.Navigation
         {
             readonly TabPane owner;
             internal PageCollection(TabPane owner) { this.owner = owner; }
-            public void AddRange(NavigationPageBase[] pages) { foreach (var p in pages) Add(p); }
-            public void Add(NavigationPageBase page) { if (!owner.TabPages.Contains(page)) owner.TabPages.Add(page); }
-            public int Count => owner.TabPages.Count;
-            public NavigationPageBase this[int index] => owner.TabPages[index] as NavigationPageBase;
+            public void AddRange(NavigationPageBase[] pages) { foreach (var p in pages) if (!owner.TabPages.Contains(p)) owner.TabPages.Add(p); }
         }
     }
 }
@@ -192,25 +156,20 @@ namespace DevExpress.XtraBars.Navigation
 namespace DevExpress.XtraBars.Ribbon.Gallery
 {
     public enum GalleryItemAlignment { Near, Center, Far }
-    public enum ItemCheckMode { None, SingleCheck, SingleRadio, Multiple, SingleRadioInGroup }
+    public enum ItemCheckMode { None, SingleRadio }
     public enum GalleryScrollMode { Standard, Smooth }
     public enum ShowScrollBar { Auto, Show, Hide }
 }
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum GallerySizeMode { None, Vertical, Both, Default }
+    public enum GallerySizeMode { None }
 
     public class GalleryItem
     {
         bool isChecked;
         internal GalleryItemGroup Group;
-        public GalleryItem() { }
-        public GalleryItem(Image image, string caption, string description) { Image = image; Caption = caption; Description = description; }
         public Image Image { get; set; }
-        public string Caption { get; set; }
-        public string Description { get; set; }
-        public string Hint { get; set; }
         public object Tag { get; set; }
         public bool Checked
         {
@@ -230,7 +189,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         readonly GalleryItemGroup group;
         internal GalleryItemCollection(GalleryItemGroup group) { this.group = group; }
-        public void AddRange(GalleryItem[] items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, GalleryItem item) { base.InsertItem(index, item); item.Group = group; group.Gallery?.Changed(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); group.Gallery?.Changed(); }
         protected override void ClearItems() { base.ClearItems(); group.Gallery?.Changed(); }
@@ -240,7 +198,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public GalleryItemGroup() { Items = new GalleryItemCollection(this); }
         internal GalleryControlGallery Gallery;
-        public string Caption { get; set; }
         public GalleryItemCollection Items { get; }
     }
 
@@ -277,7 +234,6 @@ namespace DevExpress.XtraBars.Ribbon
         public Orientation Orientation { get; set; } = Orientation.Vertical;
         public GalleryScrollMode ScrollMode { get; set; }
         public ShowScrollBar ShowScrollBar { get; set; }
-        public bool ShowItemText { get; set; }
         public event GalleryItemClickEventHandler ItemClick;
         internal void Changed() { owner.Client?.Invalidate(); owner.Invalidate(); }
         internal void RaiseItemClick(GalleryItem item) { ItemClick?.Invoke(owner, new GalleryItemClickEventArgs(this, item)); }

@@ -21,14 +21,9 @@ namespace DevExpress.XtraEditors.Repository
         internal void Attach(BaseEdit edit) { OwnerEdit = edit; Appearance = new AppearanceObject(edit, true); }
         protected void Changed() { OwnerEdit?.OnPropertiesChanged(); }
         public AppearanceObject Appearance { get; private set; }
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed(); } }
         public bool AutoHeight { get; set; } = true;
-        public bool AllowFocused { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public string NullText { get; set; } = "";
         public string Name { get; set; }
@@ -40,19 +35,17 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseKeyPress(object sender, KeyPressEventArgs e) { KeyPress?.Invoke(sender, e); }
         public void BeginInit() { }
         public void EndInit() { Changed(); }
-        public virtual BaseEdit CreateEditor() { return new TextEdit(); }
+        /// <summary>The editor that edits a grid cell of a column using this item.</summary>
+        internal virtual BaseEdit CreateEditor() { return new TextEdit(); }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
         int maxLength;
-        char passwordChar;
         public MaskProperties Mask { get; } = new MaskProperties();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public int MaxLength { get => maxLength; set { maxLength = value; Changed(); } }
-        public char PasswordChar { get => passwordChar; set { passwordChar = value; Changed(); } }
-        public bool UseSystemPasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
         public DefaultBoolean AllowNullInput { get; set; }
         public string NullValuePrompt { get => nullValuePrompt; set { nullValuePrompt = value ?? ""; Changed(); } }
@@ -67,36 +60,26 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; }
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; Changed(); } }
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
         internal void ButtonsChanged() { Changed(); }
         internal void RaiseButtonClick(object sender, EditorButton button)
         {
-            ButtonPressed?.Invoke(sender, new ButtonPressedEventArgs(button));
             ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
         }
-        public override BaseEdit CreateEditor() { return new ButtonEdit(); }
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         public int DropDownRows { get; set; } = 7;
-        public bool ShowPopupShadow { get; set; }
-        public Size PopupFormSize { get; set; }
-        public int PopupWidth { get; set; }
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public RepositoryItemComboBox() { Items = new ComboBoxItemCollection(Changed); }
         public ComboBoxItemCollection Items { get; }
-        public bool ImmediatePopup { get; set; }
-        public override BaseEdit CreateEditor() { return new ComboBoxEdit(); }
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
-        public object SmallImages { get; set; }
-        public override BaseEdit CreateEditor() { return new ImageComboBoxEdit(); }
     }
 
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
@@ -108,11 +91,6 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayMember { get => displayMember; set { displayMember = value ?? ""; Changed(); } }
         public bool ShowHeader { get; set; } = true;
         public bool ShowFooter { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public TextEditStyles TextEditStyleDefault { get; set; }
-        public SearchMode SearchMode { get; set; }
-        public bool AutoSearchColumnIndex { get; set; }
-        public BestFitMode BestFitMode { get; set; }
 
         /// <summary>The row of DataSource whose ValueMember equals the key, or null.</summary>
         public object GetDataSourceRowByKeyValue(object keyValue)
@@ -146,20 +124,12 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns = new LookUpColumnInfoCollection(); }
         public LookUpColumnInfoCollection Columns { get; }
-        public override BaseEdit CreateEditor() { return new LookUpEdit(); }
     }
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
     {
-        object dataSource;
         public RepositoryItemCheckedComboBoxEdit() { Items = new CheckedListBoxItemCollection(Changed); }
         public CheckedListBoxItemCollection Items { get; }
-        public object DataSource { get => dataSource; set { dataSource = value; Changed(); } }
-        public string ValueMember { get; set; } = "";
-        public string DisplayMember { get; set; } = "";
-        public char SeparatorChar { get; set; } = ',';
-        public bool SelectAllItemVisible { get; set; } = true;
-        public override BaseEdit CreateEditor() { return new CheckedComboBoxEdit(); }
     }
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
@@ -167,32 +137,18 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public RepositoryItemDateEdit CalendarTimeProperties => this;
-        public override BaseEdit CreateEditor() { return new DateEdit(); }
-    }
-
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
-    {
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-        public decimal Increment { get; set; } = 1;
-        public bool IsFloatValue { get; set; } = true;
-        public override BaseEdit CreateEditor() { return new SpinEdit(); }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public bool WordWrap { get; set; } = true;
         public ScrollBars ScrollBars { get; set; }
-        public override BaseEdit CreateEditor() { return new MemoEdit(); }
+        internal override BaseEdit CreateEditor() { return new MemoEdit(); }
     }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
-        public event OpenLinkEventHandler OpenLink;
-        internal void RaiseOpenLink(object sender, OpenLinkEventArgs e) { OpenLink?.Invoke(sender, e); }
         public string Caption { get; set; }
-        public bool SingleClick { get; set; }
-        public Color LinkColor { get; set; }
     }
 
     public class RepositoryItemFontEdit : RepositoryItemComboBox { }
@@ -202,22 +158,12 @@ namespace DevExpress.XtraEditors.Repository
         PopupContainerControl popupControl;
         /// <summary>The control dropped down under the editor; hidden until then.</summary>
         public PopupContainerControl PopupControl { get => popupControl; set { popupControl = value; if (value != null) value.Visible = false; } }
-        public bool ShowPopupCloseButton { get; set; }
-        public bool CloseOnOuterMouseClick { get; set; } = true;
-        public override BaseEdit CreateEditor() { return new PopupContainerEdit(); }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         string caption = "";
         public string Caption { get => caption; set { caption = value; Changed(); } }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
-        public object ValueGrayed { get; set; }
-        public CheckStyles CheckStyle { get; set; }
-        public bool AllowGrayed { get; set; }
-        public HorzAlignment GlyphAlignment { get; set; }
-        public override BaseEdit CreateEditor() { return new CheckEdit(); }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -226,30 +172,20 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemRadioGroup() { Items = new RadioGroupItemCollection(Changed); }
         public RadioGroupItemCollection Items { get; }
         public int Columns { get => columns; set { columns = value; Changed(); } }
-        public bool EnableFocusRect { get; set; }
-        public override BaseEdit CreateEditor() { return new RadioGroup(); }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int minimum, maximum = 100, step = 10;
-        public int Minimum { get => minimum; set { minimum = value; Changed(); } }
+        int maximum = 100;
         public int Maximum { get => maximum; set { maximum = value; Changed(); } }
-        public int Step { get => step; set { step = value; Changed(); } }
         public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; } = true;
         public Color StartColor { get; set; }
         public Color EndColor { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
-        public override BaseEdit CreateEditor() { return new ProgressBarControl(); }
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public PictureSizeMode SizeMode { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public bool ShowMenu { get; set; } = true;
-        public DevExpress.Utils.Drawing.ImageLayoutMode PictureStoreMode { get; set; }
-        public override BaseEdit CreateEditor() { return new PictureEdit(); }
     }
 }

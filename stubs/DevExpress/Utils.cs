@@ -10,9 +10,8 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { Default, NoWrap }
     public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum Locations { Default, Left, Top, Right, Bottom }
 
     public class TextOptions
     {
@@ -28,7 +27,6 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
         public bool UseBorderColor { get; set; }
-        public bool UseImage { get; set; }
     }
 
     /// <summary>Colours and font of a control or grid part; when it belongs to a control it applies them to it.</summary>
@@ -52,9 +50,7 @@ namespace DevExpress.Utils
         public Font Font { get => font ?? owner?.Font; set { font = value; Options.UseFont = true; if (owner != null && value != null) owner.Font = value; } }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; if (!value.IsEmpty) Apply(c => c.ForeColor = value); } }
         public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; if (!value.IsEmpty) Apply(c => c.BackColor = value); } }
-        public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
-        public Image Image { get; set; }
         public ContentAlignment Alignment
         {
             get
@@ -70,10 +66,7 @@ namespace DevExpress.Utils
 
     public class KeyShortcut
     {
-        public KeyShortcut() { }
-        public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
-        public static readonly KeyShortcut Empty = new KeyShortcut();
+        public KeyShortcut(Keys key) { }
     }
 
     public class FormatInfo
@@ -89,25 +82,21 @@ namespace DevExpress.Utils
         }
     }
 
-    public class ToolTipController : System.ComponentModel.Component { }
 }
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ImageLayoutMode { Default, ZoomOutside, ZoomInside, Stretch, Squeeze }
+    public enum ImageLayoutMode { Default, ZoomOutside, ZoomInside, Stretch }
 }
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, UltraFlat, Office2003 }
 
     public class UserLookAndFeel
     {
         public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public string SkinName { get; set; }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 }
 
@@ -120,5 +109,4 @@ namespace DevExpress.Data
         public CollectionChangeAction Action { get; }
         public int ControllerRow { get; }
     }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
 }

@@ -23,70 +23,31 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public GridControl GridControl { get; set; }
         public string Name { get; set; }
-        public string ViewCaption { get; set; }
         public event EventHandler DataSourceChanged;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
-        public event KeyEventHandler KeyDown;
-        public event MouseEventHandler MouseDown;
         internal void RaiseClick(EventArgs e) { Click?.Invoke(this, e); }
         internal void RaiseDoubleClick(EventArgs e) { DoubleClick?.Invoke(this, e); }
-        internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
-        internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
         internal virtual void Bind() { }
         internal virtual void OnRowsChanged() { }
         internal void OnDataSourceChanged() { DataSourceChanged?.Invoke(this, EventArgs.Empty); }
         public void BeginInit() { }
         public void EndInit() { Bind(); }
-        public virtual void RefreshData() { GridControl?.RefreshDataSource(); }
-        public void BeginUpdate() { }
-        public void EndUpdate() { GridControl?.Grid.Invalidate(); }
-        public void BeginDataUpdate() { }
-        public void EndDataUpdate() { RefreshData(); }
-        public void LayoutChanged() { GridControl?.Grid.Invalidate(); }
         public object DataSource => GridControl?.DataSource;
-        public bool IsDetailView => false;
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
-
-    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prev, int focused) { PrevFocusedRowHandle = prev; FocusedRowHandle = focused; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
+        internal CellValueChangedEventArgs() { }
     }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        internal RowCellCustomDrawEventArgs(Graphics g, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
-        { Graphics = g; Bounds = bounds; Appearance = appearance; RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText; }
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
+        internal RowCellCustomDrawEventArgs(AppearanceObject appearance, int rowHandle) { Appearance = appearance; RowHandle = rowHandle; }
         public AppearanceObject Appearance { get; }
         public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object CellValue { get; }
-        public string DisplayText { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
-    public class CustomColumnDisplayTextEventArgs : EventArgs
-    {
-        public GridColumn Column { get; internal set; }
-        public object Value { get; internal set; }
-        public string DisplayText { get; set; }
-        public int ListSourceRowIndex { get; internal set; }
     }
 
     /// <summary>The rows and columns of a list shown in the GridControl's DataGridView.</summary>
@@ -96,12 +57,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         protected DataGridView Grid => GridControl?.Grid;
         bool building;
-        int lastRowCount = -1, lastFocused = GridControl.InvalidRowHandle;
+        int lastRowCount = -1;
 
         public event CellValueChangedEventHandler CellValueChanged;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event EventHandler RowCountChanged;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
         internal override void Bind()
         {
@@ -114,7 +73,7 @@ namespace DevExpress.XtraGrid.Views.Base
             OnRowsChanged();
         }
 
-        public void PopulateColumns()
+        void PopulateColumns()
         {
             foreach (PropertyDescriptor p in GridControl.Binding.GetItemProperties(null))
                 Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Visible = true });
@@ -128,17 +87,14 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellFormatting += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) FormatCell(e); };
             grid.CellPainting += (s, e) => PaintCell(e);
             grid.RowPostPaint += (s, e) => PaintIndicator(e);
-            grid.CurrentCellChanged += (s, e) => FocusChanged();
             grid.SelectionChanged += (s, e) => GridSelectionChanged();
-            grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex].Tag is GridColumn c) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, c, GetRowCellValue(e.RowIndex, c))); };
+            grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex].Tag is GridColumn) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs()); };
             grid.CurrentCellDirtyStateChanged += (s, e) => { if (grid.CurrentCell is DataGridViewCheckBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             grid.CellMouseClick += (s, e) => CellClicked(e);
             grid.CellContentClick += (s, e) => CellContentClicked(e);
             grid.CellBeginEdit += (s, e) => BeginCellEdit(e);
             grid.Click += (s, e) => RaiseClick(e);
             grid.DoubleClick += (s, e) => RaiseDoubleClick(e);
-            grid.KeyDown += (s, e) => RaiseKeyDown(e);
-            grid.MouseDown += (s, e) => RaiseMouseDown(e);
             grid.DataError += (s, e) => e.ThrowException = false;
             grid.DataBindingComplete += (s, e) => OnRowsChanged();
         }
@@ -161,8 +117,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     col.DataPropertyName = c.FieldName;
                     col.Width = Math.Max(c.Width, 20);
                     col.FillWeight = Math.Max(c.Width, 20);
-                    col.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
-                    col.SortMode = c.OptionsColumn.AllowSort && GridControl.Binding.SupportsSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+                    col.ReadOnly = !c.OptionsColumn.AllowEdit;
+                    col.SortMode = GridControl.Binding.SupportsSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
                     if (c.AppearanceCell.Options.UseTextOptions) col.DefaultCellStyle.Alignment = Align(c.AppearanceCell.TextOptions.HAlignment);
                     if (c.AppearanceHeader.Options.UseTextOptions) col.HeaderCell.Style.Alignment = Align(c.AppearanceHeader.TextOptions.HAlignment);
                     if (!c.AppearanceCell.ForeColor.IsEmpty) col.DefaultCellStyle.ForeColor = c.AppearanceCell.ForeColor;
@@ -197,13 +153,6 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString) && e.Value != null && !(e.Value is bool))
             {
                 e.Value = c.DisplayFormat.GetDisplayText(e.Value);
-                e.FormattingApplied = true;
-            }
-            if (CustomColumnDisplayText != null && !(e.Value is bool))
-            {
-                var args = new CustomColumnDisplayTextEventArgs { Column = c, Value = GetRowCellValue(e.RowIndex, c), DisplayText = e.Value?.ToString() ?? "", ListSourceRowIndex = e.RowIndex };
-                CustomColumnDisplayText(this, args);
-                e.Value = args.DisplayText;
                 e.FormattingApplied = true;
             }
         }
@@ -241,30 +190,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var count = RowCount;
             if (count != lastRowCount) { lastRowCount = count; RowCountChanged?.Invoke(this, EventArgs.Empty); }
-            FocusChanged();
-        }
-
-        void FocusChanged()
-        {
-            var now = FocusedRowHandle;
-            if (now == lastFocused) return;
-            var prev = lastFocused;
-            lastFocused = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
         }
 
         // ---- rows by handle: a handle is the row's place in the grid ----
         public int RowCount => Grid?.DataSource == null ? 0 : Grid.Rows.Count;
-        public int DataRowCount => RowCount;
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount; }
-        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
-        public int GetRowHandle(int listSourceIndex) { return listSourceIndex >= 0 && listSourceIndex < RowCount ? listSourceIndex : GridControl.InvalidRowHandle; }
-        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? GridControl.Binding.IndexOf(GetRow(rowHandle)) : -1; }
+        internal bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount; }
 
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? Grid.Rows[rowHandle].DataBoundItem : null; }
-        public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
         static PropertyDescriptor Property(object row, string fieldName)
         {
@@ -273,16 +206,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRowCellValue(int rowHandle, string fieldName) { var row = GetRow(rowHandle); return Property(row, fieldName)?.GetValue(row); }
         public object GetRowCellValue(int rowHandle, GridColumn column) { return column == null ? null : GetRowCellValue(rowHandle, column.FieldName); }
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
-        {
-            var v = GetRowCellValue(rowHandle, column);
-            if (column?.ColumnEdit is RepositoryItemLookUpEditBase l && v != null) return l.GetDisplayValueByKeyValue(v)?.ToString() ?? "";
-            return column == null ? "" : column.DisplayFormat.GetDisplayText(v);
-        }
-        public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
-        public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
@@ -291,13 +214,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (p == null) return;
             p.SetValue(row, value == null || p.PropertyType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
             Grid.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, Columns.ColumnByFieldName(fieldName), value));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
         }
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value) { SetRowCellValue(rowHandle, column.FieldName, value); }
-        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(FocusedRowHandle, column, value); }
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
-
-        public void DeleteRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) { GridControl.Binding.RemoveAt(GetDataSourceRowIndex(rowHandle)); OnRowsChanged(); } }
 
         public int FocusedRowHandle
         {
@@ -307,46 +225,26 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (!IsValidRowHandle(value)) return;
                 var cell = Grid.Rows[value].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
                 if (cell != null) Grid.CurrentCell = cell;
-                FocusChanged();
             }
         }
 
-        public GridColumn FocusedColumn
-        {
-            get => Grid?.CurrentCell?.OwningColumn?.Tag as GridColumn;
-            set { var col = Grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == value); if (col != null && IsValidRowHandle(FocusedRowHandle)) Grid.CurrentCell = Grid.Rows[FocusedRowHandle].Cells[col.Index]; }
-        }
-
-        public int TopRowIndex
-        {
-            get => Grid?.FirstDisplayedScrollingRowIndex ?? 0;
-            set { if (IsValidRowHandle(value)) Grid.FirstDisplayedScrollingRowIndex = value; }
-        }
-
-        public void MoveFirst() { FocusedRowHandle = 0; }
-        public void MoveLast() { FocusedRowHandle = RowCount - 1; }
-        public void MoveNext() { FocusedRowHandle = FocusedRowHandle + 1; }
-        public void MovePrev() { FocusedRowHandle = FocusedRowHandle - 1; }
         public void ClearSorting()
         {
             if (Grid == null) return;
+            if (GridControl.Binding.SupportsSorting) GridControl.Binding.RemoveSort();
             foreach (DataGridViewColumn c in Grid.Columns) c.HeaderCell.SortGlyphDirection = SortOrder.None;
-            foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None;
         }
 
         /// <summary>Takes the value of the cell being edited into its row.</summary>
         public virtual void PostEditor() { Grid?.EndEdit(); }
-        public void CloseEditor() { PostEditor(); }
-        public void ShowEditor() { Grid?.BeginEdit(true); }
-        public bool UpdateCurrentRow() { PostEditor(); return true; }
-        public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Grid.InvalidateRow(rowHandle); }
 
-        internal void BestFitColumn(GridColumn c)
+        /// <summary>Gives each shown column the width its cells need.</summary>
+        public void BestFitColumns()
         {
-            var col = Grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == c);
-            if (col != null) c.Width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+            if (Grid == null) return;
+            foreach (DataGridViewColumn col in Grid.Columns)
+                if (col.Tag is GridColumn c) c.Width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
         }
-        public void BestFitColumns() { foreach (var c in Columns.Where(c => c.Visible).ToList()) BestFitColumn(c); }
 
         public virtual int[] GetSelectedRows() { return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0]; }
 
