@@ -101,6 +101,12 @@ namespace DevExpress.XtraEditors
         }
 
         public new bool Focus() { return Inner != null ? Inner.Focus() : base.Focus(); }
+        /// <summary>Focus given to the editor itself (through Control) goes on to its inner control, which takes the keys.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (Inner != null && !Inner.Focused && Inner.CanFocus) Inner.Focus();
+        }
         public override bool Focused => Inner != null ? Inner.Focused : base.Focused;
     }
 
