@@ -1,7 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Model.Common;
+using NORRAREL.SubSystem.Model;
 using Xunit;
 
 namespace Tests.Model

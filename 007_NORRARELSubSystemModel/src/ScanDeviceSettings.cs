@@ -1,43 +1,14 @@
 /*
  * The scanner-camera settings that LoadCameraSetting reads from and writes to Config\SettingDoc.xml:
- * one value (with its help text) per element, the descriptors of the scan system and its output
- * types, the camera MAC slots, the scale's serial port, the image folder and the sorter (auto)
- * settings. Every section starts filled, so callers can set values straight away.
+ * the scan system and its output types, the camera MAC slots, the scale's serial port, the image
+ * folder and the sorter (auto) settings. Every section starts filled, so callers can set values
+ * straight away.
  */
 using System.Collections.Generic;
+using NORRAREL.SubSystem.Model.Common;
 
-namespace NORRAREL.SubSystem.Model.Common
+namespace NORRAREL.SubSystem.Model
 {
-    /// <summary>
-    /// 配置项的值和说明
-    /// </summary>
-    public class ValueAndHelp
-    {
-        public string value { get; set; } = "";
-        public string help { get; set; } = "";
-    }
-
-    /// <summary>
-    /// 设备配置项的描述
-    /// </summary>
-    public class ScanDeviceInfo : ValueAndHelp
-    {
-        public string Name { get; set; }
-        public string EName { get; set; }
-        public string StructName { get; set; }
-        public string valueType { get; set; } = "string";
-        public bool IsForce { get; set; }
-        public bool IsShow { get; set; } = true;
-        public string AccessMode { get; set; } = "RW";
-
-        public ScanDeviceInfo(string name, string eName)
-        {
-            Name = name;
-            EName = eName;
-            StructName = eName;
-        }
-    }
-
     /// <summary>
     /// 一台相机的MAC地址
     /// </summary>
@@ -72,6 +43,7 @@ namespace NORRAREL.SubSystem.Model.Common
     /// <summary>
     /// 自动分拣设备配置
     /// </summary>
+
     public class AutoSettings
     {
         public ValueAndHelp DeviceType { get; set; } = new ValueAndHelp();
@@ -89,6 +61,7 @@ namespace NORRAREL.SubSystem.Model.Common
     /// <summary>
     /// 扫描设备配置
     /// </summary>
+
     public class ScanDeviceSettings
     {
         public ValueAndHelp DeviceSupplier { get; set; } = new ValueAndHelp { help = "设备厂商" };
