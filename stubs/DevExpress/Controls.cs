@@ -11,8 +11,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, UltraFlat, Office2003 }
-    public enum ButtonPredefines { Glyph, Ellipsis, Combo, Close, Right, Left, Up, Down, OK, Plus, Minus, Delete, Search, Clear }
+    public enum BorderStyles { Default, NoBorder, Simple, Office2003 }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo, Plus, Minus, Delete }
     public enum TextEditStyles { Standard, HideTextEditor }
     public enum ProgressViewStyle { Solid }
     public enum CameraMenuItemVisibility { Auto }
@@ -38,11 +38,10 @@ namespace DevExpress.XtraEditors.Controls
             switch (Kind)
             {
                 case ButtonPredefines.Ellipsis: return "...";
-                case ButtonPredefines.Combo: case ButtonPredefines.Down: return "▼";
+                case ButtonPredefines.Combo: return "▼";
                 case ButtonPredefines.Plus: return "+";
                 case ButtonPredefines.Minus: return "-";
-                case ButtonPredefines.Delete: case ButtonPredefines.Close: case ButtonPredefines.Clear: return "×";
-                case ButtonPredefines.Search: return "?";
+                case ButtonPredefines.Delete: return "×";
                 default: return "";
             }
         }
@@ -84,11 +83,10 @@ namespace DevExpress.XtraEditors.Controls
     public class RadioGroupItem
     {
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
-        public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description) { Enabled = enabled; Tag = tag; }
+        public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description) { Enabled = enabled; }
         public object Value { get; set; }
         public string Description { get; set; }
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>

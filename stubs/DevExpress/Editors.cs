@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageLocation { Default, MiddleCenter }
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
     /// <summary>An editor: one WinForms control inside, whose keys, clicks and focus are the editor's own.</summary>
@@ -58,7 +58,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); Source?.RaiseKeyDown(this, e); }
-        protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); Source?.RaiseKeyPress(this, e); }
+
 
         /// <summary>EditValueChanging cancelled a change: the inner control shows the kept value again.</summary>
         protected virtual void OnValueRejected() { ShowQuiet(editValue); }
@@ -513,7 +513,6 @@ namespace DevExpress.XtraEditors
         public RadioGroup() { Host(table); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
         public new RepositoryItemRadioGroup Properties => (RepositoryItemRadioGroup)base.Properties;
-        public event EventHandler SelectedIndexChanged;
 
         public int SelectedIndex
         {
@@ -525,7 +524,7 @@ namespace DevExpress.XtraEditors
         {
             var index = Properties.Items.GetItemIndexByValue(value);
             for (int i = 0; i < radios.Count; i++) radios[i].Checked = i == index;
-            if (index != selectedIndex) { selectedIndex = index; SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
+            selectedIndex = index;
         }
 
         protected internal override void OnPropertiesChanged()

@@ -16,7 +16,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum GridMultiSelectMode { RowSelect, CheckBoxRowSelect }
 
     public class GridOptionsView
     {
@@ -30,7 +30,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
-        public bool ShowFooter { get; set; }
     }
 
     public class GridOptionsBehavior

@@ -134,15 +134,13 @@ namespace DevExpress.XtraBars.Navigation
     }
 
     /// <summary>A tab control whose pages are its navigation pages.</summary>
-    public class TabPane : TabControl, ISupportInitialize
+    public class TabPane : TabControl
     {
         public TabPane() { Pages = new PageCollection(this); }
         public PageCollection Pages { get; }
         public Size RegularSize { get; set; }
         public int SelectedPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
         public NavigationPageBase SelectedPage { get => SelectedTab as NavigationPageBase; set => SelectedTab = value; }
-        public void BeginInit() { }
-        public void EndInit() { }
 
         public class PageCollection
         {
@@ -212,8 +210,7 @@ namespace DevExpress.XtraBars.Ribbon
     public delegate void GalleryItemClickEventHandler(object sender, GalleryItemClickEventArgs e);
     public class GalleryItemClickEventArgs : EventArgs
     {
-        public GalleryItemClickEventArgs(GalleryControlGallery gallery, GalleryItem item) { Gallery = gallery; Item = item; }
-        public GalleryControlGallery Gallery { get; }
+        public GalleryItemClickEventArgs(GalleryItem item) { Item = item; }
         public GalleryItem Item { get; }
     }
 
@@ -236,7 +233,7 @@ namespace DevExpress.XtraBars.Ribbon
         public ShowScrollBar ShowScrollBar { get; set; }
         public event GalleryItemClickEventHandler ItemClick;
         internal void Changed() { owner.Client?.Invalidate(); owner.Invalidate(); }
-        internal void RaiseItemClick(GalleryItem item) { ItemClick?.Invoke(owner, new GalleryItemClickEventArgs(this, item)); }
+        internal void RaiseItemClick(GalleryItem item) { ItemClick?.Invoke(owner, new GalleryItemClickEventArgs(item)); }
 
         /// <summary>Items laid out one after another along Orientation, each ImageSize plus a margin.</summary>
         internal IEnumerable<KeyValuePair<GalleryItem, Rectangle>> Layout(Size area)

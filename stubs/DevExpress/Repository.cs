@@ -29,10 +29,9 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public event EventHandler EditValueChanged;
         public event KeyEventHandler KeyDown;
-        public event KeyPressEventHandler KeyPress;
         internal void RaiseEditValueChanged(object sender) { EditValueChanged?.Invoke(sender, EventArgs.Empty); }
         internal void RaiseKeyDown(object sender, KeyEventArgs e) { KeyDown?.Invoke(sender, e); }
-        internal void RaiseKeyPress(object sender, KeyPressEventArgs e) { KeyPress?.Invoke(sender, e); }
+
         public void BeginInit() { }
         public void EndInit() { Changed(); }
         /// <summary>The editor that edits a grid cell of a column using this item.</summary>

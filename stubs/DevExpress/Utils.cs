@@ -91,7 +91,7 @@ namespace DevExpress.Utils.Drawing
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Office2003 }
+    public enum LookAndFeelStyle { Flat, UltraFlat }
 
     public class UserLookAndFeel
     {
