@@ -59,7 +59,6 @@ namespace DevExpress.XtraEditors
 
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); Source?.RaiseKeyDown(this, e); }
 
-
         /// <summary>EditValueChanging cancelled a change: the inner control shows the kept value again.</summary>
         protected virtual void OnValueRejected() { ShowQuiet(editValue); }
 
