@@ -31,9 +31,9 @@ namespace NORRAREL.SubSystem.Mdm.Client
             get
             {
                 string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                // Keeps everything up to and including the last backslash and appends DB\; for an
-                // assembly at C:\App\Mdm.dll this gives C:\App\DB\.
-                var path = assemblyName.Substring(0, assemblyName.LastIndexOf("\\", StringComparison.Ordinal) + 1) + "DB\\";
+                // The assembly's folder with DB and a separator appended; for an assembly at
+                // C:\App\Mdm.dll this gives C:\App\DB\, and on Mono /app/DB/.
+                var path = Path.Combine(Path.GetDirectoryName(assemblyName), "DB") + Path.DirectorySeparatorChar;
                 return path;
             }
         }
