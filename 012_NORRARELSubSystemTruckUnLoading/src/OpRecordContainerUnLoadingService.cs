@@ -92,7 +92,7 @@ namespace NORRAREL.SubSystem.TruckUnLoading
                 {"containerNo", containerNo},
                 {"waybillNo", waybillNo},
                 {"orgCode", AuthManager.AuthUserInfo.StationId },
-                {"opCOde", "171"},
+                {"opCode", "171"},
             };
             BodyResponse<object> resp = null;
             if (!string.IsNullOrEmpty(containerNo))
