@@ -5,11 +5,15 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Mdm.Contract;
+using SqlSugar;
 
 namespace NORRAREL.WinForm.Startup
 {
     /// <summary>
-    /// 本地数据库：程序目录 DB 下的 SQLite 文件，表由各部件中标有 SugarTable 的实体类建立（不存在时）。
+    /// 本地数据库：程序目录 DB 下的 SQLite 文件，表（不存在时）由各部件的实体类建立：标有 SugarTable/SugarColumn 的类、下载的基础资料类（BaseDownloadInfo）及各 Dao 的 GenericSqlSugarClient 所存的类；
+    /// 表名取 SugarTable，否则为类名。
     /// 表所在的文件同各 Dao：009 的基础资料在 SubSystem.db，其错误日志在 SubSystemLog.db，其他部件的操作记录在 SubSystemOP.db。
     /// </summary>
     public static class LocalDatabase
@@ -19,10 +23,15 @@ namespace NORRAREL.WinForm.Startup
         public static void Create(string folder, IEnumerable<Assembly> assemblies)
         {
             Directory.CreateDirectory(folder);
-            var tables = Parts.Types(assemblies)
-                .Select(t => new { Type = t, Table = Attribute(t, "SugarTableAttribute") })
-                .Where(t => t.Table != null)
-                .GroupBy(t => new { File = FileOf(t.Type), Name = (string)t.Table.ConstructorArguments[0].Value });
+            var types = Parts.Types(assemblies).ToList();
+            var tables = types
+                .Where(t => t.IsClass && (t.GetCustomAttribute<SugarTableAttribute>(false) != null || t.GetProperties().Any(p => p.GetCustomAttribute<SugarColumnAttribute>() != null)
+                    || t.IsSubclassOf(typeof(BaseDownloadInfo))))
+                .Concat(types.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    .Where(f => f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(GenericSqlSugarClient<>))
+                    .Select(f => f.FieldType.GetGenericArguments()[0]))
+                .Distinct()
+                .GroupBy(t => new { File = FileOf(t), Name = t.GetCustomAttribute<SugarTableAttribute>(false)?.TableName ?? t.Name });
             foreach (var file in tables.GroupBy(t => t.Key.File))
             {
                 using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, file.Key)))
@@ -30,7 +39,7 @@ namespace NORRAREL.WinForm.Startup
                     connection.Open();
                     foreach (var table in file)
                     {
-                        var columns = table.SelectMany(t => Columns(t.Type)).GroupBy(c => c.Key, StringComparer.OrdinalIgnoreCase).Select(c => c.First().Value);
+                        var columns = table.SelectMany(Columns).GroupBy(c => c.Key, StringComparer.OrdinalIgnoreCase).Select(c => c.First().Value);
                         using (var command = new SQLiteCommand($"CREATE TABLE IF NOT EXISTS \"{table.Key.Name}\" ({string.Join(", ", columns)})", connection))
                         {
                             command.ExecuteNonQuery();
@@ -50,28 +59,25 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 列名与其定义：SugarColumn 的 ColumnName、IsPrimaryKey，IsIgnore 的属性不建列
+        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；主键只是实体的映射，表上不加约束
         /// </summary>
         private static IEnumerable<KeyValuePair<string, string>> Columns(Type entity)
         {
             foreach (PropertyInfo property in entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite))
             {
-                var column = Attribute(property, "SugarColumnAttribute")?.NamedArguments.ToDictionary(a => a.MemberName, a => a.TypedValue.Value)
-                    ?? new Dictionary<string, object>();
-                if (column.TryGetValue("IsIgnore", out object ignore) && (bool)ignore)
+                var column = property.GetCustomAttribute<SugarColumnAttribute>();
+                if (column != null && column.IsIgnore)
                 {
                     continue;
                 }
-                string name = column.TryGetValue("ColumnName", out object columnName) ? (string)columnName : property.Name;
-                bool key = column.TryGetValue("IsPrimaryKey", out object isKey) && (bool)isKey;
-                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}{(key ? " PRIMARY KEY" : "")}");
+                string name = column?.ColumnName ?? property.Name;
+                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}");
             }
         }
 
         private static string SqliteType(Type type)
         {
-            type = Nullable.GetUnderlyingType(type) ?? type;
-            switch (Type.GetTypeCode(type))
+            switch (Type.GetTypeCode(Nullable.GetUnderlyingType(type) ?? type))
             {
                 case TypeCode.Boolean:
                 case TypeCode.Byte:
@@ -90,11 +96,6 @@ namespace NORRAREL.WinForm.Startup
                 default:
                     return "TEXT";
             }
-        }
-
-        private static CustomAttributeData Attribute(MemberInfo member, string name)
-        {
-            return member.GetCustomAttributesData().FirstOrDefault(a => a.AttributeType.Name == name);
         }
     }
 }

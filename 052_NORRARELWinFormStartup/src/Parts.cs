@@ -14,7 +14,7 @@ namespace NORRAREL.WinForm.Startup
     public static class Parts
     {
         /// <summary>
-        /// 程序目录下基于框架的部件程序集（不能加载的跳过）
+        /// 程序目录下的部件程序集：基于框架或 SqlSugar 的（不能加载的跳过）
         /// </summary>
         public static IList<Assembly> Load()
         {
@@ -24,7 +24,7 @@ namespace NORRAREL.WinForm.Startup
                 try
                 {
                     Assembly assembly = Assembly.LoadFrom(file);
-                    if (assembly.GetReferencedAssemblies().Any(a => a.Name == typeof(FrmBase).Assembly.GetName().Name))
+                    if (assembly.GetReferencedAssemblies().Any(a => a.Name == typeof(FrmBase).Assembly.GetName().Name || a.Name == typeof(SqlSugar.SqlSugarClient).Assembly.GetName().Name))
                     {
                         assemblies.Add(assembly);
                     }
