@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Data.SQLite;
 using System.Reflection;
 using System.Windows.Forms;
 using C5.Common.Client;
@@ -50,6 +51,44 @@ namespace Tests.Startup
                 Assert.Contains("测试网点", main.Text);
                 var views = Parts.Views(Parts.Load());
                 Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), main.ViewNodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Contains("尊者首页", views.Select(v => v.Key.Title));
+
+                main.OpenView(FrmMain.HomeRoute);
+                Assert.Contains("/appManager/pc/homePage?pcBaseVoStr=", Assert.Single(main.OpenViews).PageUrl);
+            }
+        }
+
+        [Fact]
+        public void TheTablesOfTheEntityClassesAreCreatedInAFreshDbFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            try
+            {
+                LocalDatabase.Create(folder, Parts.Load());
+                Assert.Contains("dataversion", Tables(Path.Combine(folder, "SubSystem.db")));
+                Assert.Contains("OrgBuildGreenPackageInfo", Tables(Path.Combine(folder, "SubSystem.db")));
+                Assert.Equal(new[] { "ErrorLog" }, Tables(Path.Combine(folder, "SubSystemLog.db")));
+                Assert.Contains("OpRecordTaking", Tables(Path.Combine(folder, "SubSystemOP.db")));
+                Assert.Contains("BillSendingInfo", Tables(Path.Combine(folder, "SubSystemOP.db")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static string[] Tables(string file)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + file))
+            using (var command = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type = 'table'", connection))
+            {
+                connection.Open();
+                using (var reader = command.ExecuteReader())
+                {
+                    var names = new System.Collections.Generic.List<string>();
+                    while (reader.Read()) names.Add(reader.GetString(0));
+                    return names.ToArray();
+                }
             }
         }
 
