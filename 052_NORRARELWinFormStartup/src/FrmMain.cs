@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.Framework.Utility;
+using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SecurityCenter.Core;
 
 namespace NORRAREL.WinForm.Startup
@@ -11,7 +14,7 @@ namespace NORRAREL.WinForm.Startup
     /// <summary>
     /// 主窗体：左侧列出各视图（标题，无标题时为路由），视图在右侧页签中打开；载入时执行启动任务，显示后打开首页并下载基础资料
     /// </summary>
-    public partial class FrmMain : FrmMainBase
+    public class FrmMain : FrmMainBase
     {
         public const string HomeRoute = "/Home/IndexPage";
 
@@ -66,9 +69,26 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 启动基础资料下载与时间同步（009）
+        /// 基础资料：009 的 SqliteBasicDataManager 在后台下载，其消息显示在状态栏；下载完成后列出各类基础资料，点击打开 FrmBaseData。
+        /// CheckTimeThread 由全局事务线程管理定时校准 CoreTime。
         /// </summary>
-        partial void StartMasterData();
+        private void StartMasterData()
+        {
+            var manager = new SqliteBasicDataManager();
+            manager.DownloadChanged += ShowMessage;
+            manager.DownloadCompleted += (success, ex) => BeginInvoke(new Action(() =>
+            {
+                ShowMessage(success ? "基础资料下载完成" : ex.Message);
+                var node = tvViews.Nodes.Add("基础资料");
+                foreach (EnumDescription type in EnumDescription.GetFieldTexts(typeof(BasicDataType)))
+                {
+                    node.Nodes.Add(new TreeNode(type.EnumDisplayText) { Tag = new Func<FrmBase>(() => new FrmBaseData(type.FieldName)) });
+                }
+            }));
+            new Thread(manager.DownloadAllByOneVersionRequestNoInThread) { IsBackground = true }.Start();
+            new CheckTimeThread();
+            GlobalCache.Instance.TransMgt.Start();
+        }
 
         public void OpenView(string route)
         {
