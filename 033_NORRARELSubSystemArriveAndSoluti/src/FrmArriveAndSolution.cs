@@ -115,6 +115,7 @@ namespace NORRAREL.SubSystem.ArriveAndSolution
                 BackGateSealNo = backGateSealNo,
                 MidGateSealNo = midGateSealNo,
                 OpCode = "160",
+                BusinessTypeCode = "到解合一",
                 AuxOpCode = "NEW",
                 UploadStatus = (int)UploadStatus.NotUpload,
                 CreateTime = CoreTime.GetSystemTime,

@@ -221,7 +221,7 @@ namespace StubServer
                 {
                     code = "608"; message = "运单号为空";
                 }
-                else if (deletePath || "DELETE".Equals(Store.Get(record, "auxOpCode"), StringComparison.OrdinalIgnoreCase))
+                else if (deletePath || "DELETE".Equals(Store.Get(record, "auxOpCode", "aux_op_code"), StringComparison.OrdinalIgnoreCase))
                 {
                     if (!store.Remove(family, key)) { code = "626"; message = key + "记录不存在,不能删除"; }
                 }
