@@ -147,7 +147,7 @@ namespace Tests.Trucks
                 var list = (IList)form.GetType().GetProperty("ScanedList").GetValue(null);
                 Assert.True(list.Count == 1, Message(form));
                 dynamic row = list[0];
-                Assert.True(Until(() => row.UploadStatus == 2), (string)row.UploadResult);
+                Assert.True(Until(() => Convert.ToString(row.UploadStatus) == "2"), (string)row.UploadResult);
                 Assert.Contains(tag, fixture.Store(family));
                 foreach (string seal in seals) Assert.Contains(seal, fixture.Store(family));
 
@@ -182,6 +182,52 @@ namespace Tests.Trucks
         public void ArrivalAndUnsealingTakesSealsAndATruckTagAndUploadsThem()
         {
             TagViewJob(new NORRAREL.SubSystem.ArriveAndSolution.FrmArriveAndSolution(), "/op/arriveAndSolution", "C210000001", "F210000001");
+        }
+    
+        /// <summary>
+        /// A container view: the bag, then a parcel go into the list its worker uploads with the
+        /// container's main record, the server holds the parcel, a second scan of it is refused,
+        /// and Delete takes it off the server and the list.
+        /// </summary>
+        private void ContainerViewJob(Form form, string list, string family, string parcel)
+        {
+            using (form)
+            {
+                form.Show();
+                Scan(form, "B210000001");
+                Scan(form, parcel);
+                var rows = (IList)form.GetType().GetProperty(list).GetValue(null);
+                Assert.True(rows.Count == 1, Message(form));
+                dynamic row = rows[0];
+                Assert.True(Until(() => Convert.ToString(row.UploadStatus) == "2"), (string)row.UploadResult);
+                Assert.Contains(parcel, fixture.Store(family));
+                Assert.Contains("B210000001", fixture.Store(family));
+
+                Scan(form, parcel);
+                Assert.Equal(1, rows.Count);
+
+                Delete(form, (DataGridView)Field(form, "grid"));
+                Assert.Empty(rows);
+                Assert.DoesNotContain(parcel, fixture.Store(family));
+            }
+        }
+
+        [Fact]
+        public void InboundUnloadingTakesABagAndItsParcels()
+        {
+            ContainerViewJob(new NORRAREL.SubSystem.DownCarIn.FrmDownCarIn(), "ScanDownCarInList", "/op/container/inboundUnload", "770000000002");
+        }
+
+        [Fact]
+        public void InboundUnloadingForTheCameraLineTakesABagAndItsParcels()
+        {
+            ContainerViewJob(new NORRAREL.SubSystem.DownCarInForCamera.FrmDownCarInForCamera(), "ScanDownCarInList", "/op/container/inboundUnload", "770000000003");
+        }
+
+        [Fact]
+        public void OutboundUnloadingTakesABagAndItsParcels()
+        {
+            ContainerViewJob(new NORRAREL.SubSystem.TruckUnLoading.FrmTruckUnLoading(), "ScanedList", "/op/container/outboundUnload", "770000000004");
         }
     }
 }
