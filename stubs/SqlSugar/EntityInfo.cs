@@ -58,7 +58,9 @@ namespace SqlSugar
 
         public EntityColumn Column(MemberInfo member)
         {
-            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name);
+            // A field behind a property (m.status for Status) names the same column, as in SqlSugar.
+            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name)
+                ?? Columns.FirstOrDefault(c => string.Equals(c.Property.Name, member.Name, StringComparison.OrdinalIgnoreCase));
             if (column == null) throw new NotSupportedException(member.Name + " is not a column of " + TableName);
             return column;
         }

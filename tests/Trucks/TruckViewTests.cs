@@ -37,9 +37,21 @@ namespace Tests.Trucks
             former = File.Exists(path) ? File.ReadAllText(path) : null;
             File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            // SubSystem.db from the schema 009 ships (the sign-in then adds only what it lacks).
+            // The views' prompts (041's Sounder plays Sound\*.wav; none ship yet, and Mono's
+            // SoundPlayer throws a missing file on a pool thread): silent ones where none are.
+            string sounds = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sound");
+            Directory.CreateDirectory(sounds);
+            foreach (string name in new[] { "warning", "success", "error", "truckcode", "startWithD", "wanted", "full", "routeError", "cbd", "containcode", "daofu", "desorg", "pauseAlert" })
+            {
+                string wav = Path.Combine(sounds, name + ".wav");
+                if (!File.Exists(wav))
+                    File.WriteAllBytes(wav, new byte[] { 82, 73, 70, 70, 36, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 128, 62, 0, 0, 2, 0, 16, 0, 100, 97, 116, 97, 0, 0, 0, 0 });
+            }
+            // Fresh local databases: SubSystem.db from the schema 009 ships (the sign-in then adds
+            // only what it lacks), SubSystemOP.db from the sign-in.
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
             File.Delete(Path.Combine(folder, "SubSystem.db"));
+            File.Delete(Path.Combine(folder, "SubSystemOP.db"));
             using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "SubSystem.db")))
             using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(folder, "SubSystem.sql")), connection))
             {
@@ -228,6 +240,152 @@ namespace Tests.Trucks
         public void OutboundUnloadingTakesABagAndItsParcels()
         {
             ContainerViewJob(new NORRAREL.SubSystem.TruckUnLoading.FrmTruckUnLoading(), "ScanedList", "/op/container/outboundUnload", "770000000004");
+        }
+    
+        private static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        [Fact]
+        public void SealingTakesAPlateASealAndATruckTagAndUploadsThem()
+        {
+            using (var form = new NORRAREL.SubSystem.SealCar.FrmSealCar())
+            {
+                form.Show();
+                ((Control)Field(form, "txtPlateNo")).Text = "沪A12345";
+                Scan(form, "F210000003");
+                Scan(form, "C210000001");
+                var list = NORRAREL.SubSystem.SealCar.FrmSealCar.ScanedList;
+                Assert.True(list.Count == 1, Message(form));
+                var row = list[0];
+                Assert.Equal("139", row.OpCode);
+                Assert.True(Until(() => row.UploadStatus == 2), row.UploadResult);
+                Assert.Contains("F210000003", fixture.Store("/op/truck"));
+                Assert.True(new NORRAREL.SubSystem.SealCar.SealCarBiz().ExistWaybillNo("C210000001"));
+
+                ((dynamic)Field(form, "gridView1")).SelectRow(0);
+                AnswerYes();
+                Call(form, "btnDelete_Click", null, EventArgs.Empty);
+                Assert.True(list.Count == 0, Message(form));
+                Assert.DoesNotContain("C210000001", fixture.Store("/op/truck"));
+                Assert.False(new NORRAREL.SubSystem.SealCar.SealCarBiz().ExistWaybillNo("C210000001"));
+            }
+        }
+
+        [Fact]
+        public void LoadingTakesATruckTagAndItsParcelsAndUploadsThem()
+        {
+            using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
+            {
+                form.Show();
+                Scan(form, "C210000001");
+                Scan(form, "L2100001");
+                ((dynamic)Field(form, "txtLineFreq")).ItemIndex = 1;
+                Scan(form, "770000000005");
+                var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
+                Assert.True(list.Count == 1, Message(form));
+                var row = list[0];
+                Assert.True(Until(() => row.UploadStatus == 2), row.UploadResult);
+                string store = fixture.Store("/op/container/load");
+                Assert.Contains("770000000005", store);
+                Assert.Contains("C210000001", store);
+                var biz = new NORRAREL.SubSystem.TruckLoading.UpCarBiz();
+                Assert.True(biz.ExistWaybillNo("770000000005"));
+
+                Scan(form, "770000000005");
+                Assert.Equal(1, list.Count);
+
+                ((dynamic)Field(form, "grvUpCarView")).SelectRow(0);
+                AnswerYes();
+                Call(form, "btnDelete_Click", null, EventArgs.Empty);
+                Assert.True(list.Count == 0, Message(form));
+                Assert.DoesNotContain("770000000005", fixture.Store("/op/container/load"));
+                Assert.False(biz.ExistWaybillNo("770000000005"));
+            }
+        }
+    
+        [Fact]
+        public void OneKeyLoadingLoadsTheStationsParcelsAndExportsTheWantedOnes()
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000006\",\"orgCode\":\"100001\",\"desOrgCode\":\"310001\"}");
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"100001\",\"desOrgCode\":\"310001\"}");
+            }
+            var argus = new NORRAREL.SubSystem.TruckLoading.LoadingImportArgus { ContainerNo = "C210000002", NextOrgCode = "210000", NextOrgName = "华东分公司", LineNo = "L2100001", FrequencyNo = "F21000101" };
+            using (var import = new NORRAREL.SubSystem.TruckLoading.FrmLoadingImport(argus))
+            {
+                import.Query();
+                Assert.Equal(new[] { "770000000006" }, import.LoadList.Select(p => p.WaybillNo));
+                Assert.Equal(new[] { "770000000009" }, import.WantedList.Select(p => p.WaybillNo));
+                import.LoadAll();
+                Assert.Single(import.Result.SuccessList);
+                Assert.Contains("770000000006", fixture.Store("/op/container/load"));
+                Assert.True(new NORRAREL.SubSystem.TruckLoading.UpCarBiz().ExistWaybillNo("770000000006"));
+
+                string folder = Path.Combine(Path.GetTempPath(), "trucks-export-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                string former = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = folder;
+                try
+                {
+                    using (var wanted = new NORRAREL.SubSystem.TruckLoading.FrmWantedList(import.WantedList))
+                    {
+                        wanted.Show();
+                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                        timer.Tick += (s, e) =>
+                        {
+                            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != wanted);
+                            var save = dialog?.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
+                            if (save != null) save.PerformClick();
+                            else if (dialog != null) dialog.DialogResult = DialogResult.OK;
+                        };
+                        timer.Start();
+                        Call(wanted, "btn_ExportNoEmp_Click", null, EventArgs.Empty);
+                        timer.Stop();
+                    }
+                    string file = Directory.GetFiles(folder).Single();
+                    using (var stream = File.OpenRead(file))
+                    {
+                        var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
+                        Assert.Equal("运单号码", sheet.GetRow(0).GetCell(0).StringCellValue);
+                        Assert.Equal("770000000009", sheet.GetRow(1).GetCell(0).StringCellValue);
+                        Assert.Equal("310001", sheet.GetRow(1).GetCell(1).StringCellValue);
+                    }
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = former;
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void TrimmingTheScanListsKeepsTheNewestRows()
+        {
+            using (var main = new FrmMainBase())
+            using (var loading = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck { FrmMain = main })
+            using (var sealing = new NORRAREL.SubSystem.SealCar.FrmSealCar { FrmMain = main })
+            {
+                Assert.NotEqual(IntPtr.Zero, main.Handle);
+                var loaded = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
+                var sealed_ = NORRAREL.SubSystem.SealCar.FrmSealCar.ScanedList;
+                // Past 1000 (loading) and 2000 (sealing) rows, DoClear removes the given number of
+                // the oldest rows, which lie at the tail.
+                for (int i = 0; i < 2004; i++)
+                {
+                    if (i < 1004) loaded.Add(new NORRAREL.SubSystem.Service.Contract.Model.UpCarInfo { WaybillNo = i.ToString() });
+                    sealed_.Add(new NORRAREL.SubSystem.Service.Contract.Model.StartCarInfo { WaybillNo = i.ToString() });
+                }
+                loading.DoClear(3);
+                sealing.DoClear(3);
+                Assert.Equal(Enumerable.Range(0, 1001).Select(i => i.ToString()), loaded.Select(r => r.WaybillNo));
+                Assert.Equal(Enumerable.Range(0, 2001).Select(i => i.ToString()), sealed_.Select(r => r.WaybillNo));
+            }
         }
     }
 }
