@@ -125,6 +125,9 @@ namespace NORRAREL.WinForm.Startup
                 page = new TabPage(node.Text) { Name = node.FullPath, Tag = view };
                 page.Controls.Add(view);
                 tabViews.TabPages.Add(page);
+                // The page is shown first, so the view loads before it is shown, as a window does
+                // (views hook Shown in their Load).
+                tabViews.SelectedTab = page;
                 view.Show();
             }
             tabViews.SelectedTab = page;

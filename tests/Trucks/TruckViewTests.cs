@@ -38,14 +38,15 @@ namespace Tests.Trucks
             File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
             // The views' prompts (041's Sounder plays Sound\*.wav; none ship yet, and Mono's
-            // SoundPlayer throws a missing file on a pool thread): silent ones where none are.
+            // SoundPlayer throws a missing file on a pool thread): silent ones where none are (a few
+            // samples: Mono's player never ends an empty one).
             string sounds = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sound");
             Directory.CreateDirectory(sounds);
             foreach (string name in new[] { "warning", "success", "error", "truckcode", "startWithD", "wanted", "full", "routeError", "cbd", "containcode", "daofu", "desorg", "pauseAlert" })
             {
                 string wav = Path.Combine(sounds, name + ".wav");
                 if (!File.Exists(wav))
-                    File.WriteAllBytes(wav, new byte[] { 82, 73, 70, 70, 36, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 128, 62, 0, 0, 2, 0, 16, 0, 100, 97, 116, 97, 0, 0, 0, 0 });
+                    File.WriteAllBytes(wav, new byte[] { 82, 73, 70, 70, 52, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 128, 62, 0, 0, 2, 0, 16, 0, 100, 97, 116, 97, 16, 0, 0, 0 }.Concat(new byte[16]).ToArray());
             }
             // Fresh local databases: SubSystem.db from the schema 009 ships (the sign-in then adds
             // only what it lacks), SubSystemOP.db from the sign-in.
