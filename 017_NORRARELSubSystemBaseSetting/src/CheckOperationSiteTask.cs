@@ -64,11 +64,11 @@ namespace NORRAREL.SubSystem.BaseSetting
                 };
                 if (!OperationSiteHelper.Instance.IsSeted)
                 {
-                    // Yes opens FrmBaseSetting with 5 as a modal dialog centered on its parent;
+                    // Yes opens FrmBaseSetting on tab 5, with no close callback, as a modal dialog centered on its parent;
                     // any other answer leaves the desk unset.
                     if (CommonUI.ShowQuestionMessageBox("您还没有配置操作台，操作台用于统计操作效能排名，请先设置操作台!") == DialogResult.Yes)
                     {
-                        Form frmBaseSetting = new FrmBaseSetting(5);
+                        Form frmBaseSetting = new FrmBaseSetting(5, null);
                         frmBaseSetting.StartPosition = FormStartPosition.CenterParent;
                         frmBaseSetting.ShowDialog();
                     }

@@ -27,6 +27,7 @@ using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Model;
+using NORRAREL.SubSystem.Model.Common;
 
 namespace NORRAREL.SubSystem.BaseSetting
 {
@@ -1174,7 +1175,7 @@ namespace NORRAREL.SubSystem.BaseSetting
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void chkCanmeraList_ItemCheck(object sender, ItemCheckEventArgs e)
+        private void chkCanmeraList_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
             // ItemCheck fires before the check state changes, so NewValue gives the coming state.
             // CheckOnClick makes the clicked item the selected one, so SelectedItem names the

@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using Newtonsoft.Json;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Common.Dictionary;
 using System.Linq.Expressions;
 using NORRAREL.SubSystem.Common.UserControl;
 using NORRAREL.ThirdParty.IndustrialControl;
@@ -846,7 +845,7 @@ namespace NORRAREL.SubSystem.BaseSetting
         /// uncheck; Add allows duplicates, and Remove takes out the first equal item or does
         /// nothing if there is none.
         /// </summary>
-        private void ckbl_Camera_ItemCheck(object sender, ItemCheckEventArgs e)
+        private void ckbl_Camera_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
             if (e.NewValue == CheckState.Checked)
             {

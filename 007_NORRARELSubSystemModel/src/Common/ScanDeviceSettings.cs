@@ -95,6 +95,8 @@ namespace NORRAREL.SubSystem.Model.Common
         public ScanDeviceInfo CodeScanSystem { get; set; } = new ScanDeviceInfo("读码系统", "CodeScanSystem");
         public ScanDeviceInfo FastHandOutputType { get; set; } = new ScanDeviceInfo("快手输出类型", "FastHandOutputType");
         public ScanDeviceInfo CrazeScanOutputType { get; set; } = new ScanDeviceInfo("狂扫输出类型", "CrazeScanOutputType");
+        public ScanDeviceInfo BarcodeconnectIP { get; set; } = new ScanDeviceInfo("BarcodeconnectIP", "BarcodeconnectIP");
+        public ScanDeviceInfo BarcodeconnectPort { get; set; } = new ScanDeviceInfo("BarcodeconnectPort", "BarcodeconnectPort");
         public MacAddrSettings MacAddr { get; set; } = new MacAddrSettings();
         public WeightParamSettings WeightParam { get; set; } = new WeightParamSettings();
         public ImageParamSettings ImageParam { get; set; } = new ImageParamSettings();
