@@ -14,9 +14,7 @@ using NORRAREL.Framework.Core;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
-using NORRAREL.SubSystem.Service.Contract.PdaRequest.Track;
 using DevExpress.Utils;
-using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
 
 namespace NORRAREL.SubSystem.DataSearch
 {

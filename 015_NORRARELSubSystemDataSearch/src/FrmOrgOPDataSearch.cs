@@ -18,8 +18,6 @@ using NORRAREL.Framework.Core;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.EnterpriseLibrary.Exceptions;
-using NORRAREL.SubSystem.Service.Contract.PdaRequest.Track;
-using NORRAREL.SubSystem.Mdm.Client.ServiceLookup;
 using Newtonsoft.Json;
 
 namespace NORRAREL.SubSystem.DataSearch
