@@ -29,7 +29,8 @@ namespace NORRAREL.WinForm.Startup
                     || t.IsSubclassOf(typeof(BaseDownloadInfo))))
                 .Concat(types.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     .Where(f => f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(GenericSqlSugarClient<>))
-                    .Select(f => f.FieldType.GetGenericArguments()[0]))
+                    .Select(f => f.FieldType.GetGenericArguments()[0]).Where(t => !t.IsGenericParameter))
+                .Concat(types.SelectMany(ClosedClientTypes))
                 .Distinct()
                 .GroupBy(t => new { File = FileOf(t), Name = t.GetCustomAttribute<SugarTableAttribute>(false)?.TableName ?? t.Name });
             foreach (var file in tables.GroupBy(t => t.Key.File))
@@ -44,6 +45,29 @@ namespace NORRAREL.WinForm.Startup
                         {
                             command.ExecuteNonQuery();
                         }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The rows of a generic base class's client field (GenericSqlSugarClient&lt;T&gt;), with T as the class
+        /// closes it, e.g. ArriveCarInfo for an uploader deriving GenericUpLoader&lt;ArriveCarInfo&gt;.
+        /// </summary>
+        private static IEnumerable<Type> ClosedClientTypes(Type type)
+        {
+            for (var baseType = type.BaseType; baseType != null; baseType = baseType.BaseType)
+            {
+                if (!baseType.IsGenericType)
+                {
+                    continue;
+                }
+                foreach (var field in baseType.GetGenericTypeDefinition().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    var row = field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(GenericSqlSugarClient<>) ? field.FieldType.GetGenericArguments()[0] : null;
+                    if (row != null && row.IsGenericParameter)
+                    {
+                        yield return baseType.GetGenericArguments()[row.GenericParameterPosition];
                     }
                 }
             }

@@ -9,10 +9,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using SqlSugar;
 
 namespace NORRAREL.SubSystem.Upload.Servers
 {
@@ -52,7 +54,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
         /// The columns an upload writes back: o => (o.UploadStatus, o.UploadTime, o.UploadResult), built
         /// by name since UploadStatus is declared by the kinds of T.
         /// </summary>
-        private static readonly Expression<Func<T, object>> StatusColumns = BuildStatusColumns();
+        private static readonly Expression<Func<T, object>> UploadColumns = BuildStatusColumns();
 
         private static Expression<Func<T, object>> BuildStatusColumns()
         {
@@ -62,11 +64,19 @@ namespace NORRAREL.SubSystem.Upload.Servers
             return Expression.Lambda<Func<T, object>>(Expression.New(typeof(Tuple<object, object, object>).GetConstructors()[0], columns), o);
         }
 
+        /// <summary>
+        /// The column of a property, as the entity maps it (SugarColumn).
+        /// </summary>
+        private static string Column(string property) =>
+            "\"" + (typeof(T).GetProperty(property)?.GetCustomAttribute<SugarColumnAttribute>()?.ColumnName ?? property) + "\"";
+
+        private static readonly string StatusColumn = Column("UploadStatus"), CreatedColumn = Column("CreateTime"), UploadTimeColumn = Column("UploadTime");
+
         private string Where(bool failed, bool beforeRun)
         {
             string sql = failed
-                ? "UploadStatus = @failed AND CreateTime >= @start AND CreateTime < @end" + (beforeRun ? " AND (UploadTime IS NULL OR UploadTime < @run)" : "")
-                : "UploadStatus = @pending";
+                ? StatusColumn + " = @failed AND " + CreatedColumn + " >= @start AND " + CreatedColumn + " < @end" + (beforeRun ? " AND (" + UploadTimeColumn + " IS NULL OR " + UploadTimeColumn + " < @run)" : "")
+                : StatusColumn + " = @pending";
             return string.IsNullOrWhiteSpace(Options.SqlWhereStr) ? sql : "(" + sql + ") AND (" + Options.SqlWhereStr + ")";
         }
 
@@ -144,7 +154,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
                     row.UploadTime = now;
                     row.UploadResult = ok ? "上传成功" : detail ?? response?.message ?? AppConst.GlobalUploadError;
                     SetStatus(row, ok ? Uploaded : Failed);
-                    DbClient.Client.Updateable(row).UpdateColumns(StatusColumns).ExecuteCommand();
+                    DbClient.Client.Updateable(row).UpdateColumns(UploadColumns).ExecuteCommand();
                     if (ok)
                     {
                         UploadedNo++;
