@@ -30,7 +30,7 @@ namespace NORRAREL.WinForm.Startup
                 .Concat(types.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     .Where(f => f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(GenericSqlSugarClient<>))
                     .Select(f => f.FieldType.GetGenericArguments()[0]).Where(t => !t.IsGenericParameter))
-                .Concat(types.SelectMany(ClosedClientTypes))
+                .Concat(types.SelectMany(ClosedClientTypes).Where(t => !t.IsGenericParameter))
                 .Distinct()
                 .GroupBy(t => new { File = FileOf(t), Name = t.GetCustomAttribute<SugarTableAttribute>(false)?.TableName ?? t.Name });
             foreach (var file in tables.GroupBy(t => t.Key.File))
