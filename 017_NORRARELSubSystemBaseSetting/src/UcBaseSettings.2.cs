@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using Newtonsoft.Json;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Common.Dictionary;
 using System.Linq.Expressions;
 using NORRAREL.SubSystem.Common.UserControl;
 using NORRAREL.ThirdParty.IndustrialControl;
