@@ -14,7 +14,6 @@ using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.Model.Common;
 
 namespace NORRAREL.SubSystem.BaseSetting
 {

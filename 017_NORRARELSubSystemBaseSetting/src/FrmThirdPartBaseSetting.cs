@@ -27,7 +27,6 @@ using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.Model.Common;
 
 namespace NORRAREL.SubSystem.BaseSetting
 {

@@ -10,7 +10,6 @@ namespace NORRAREL.SubSystem.BaseSetting
     using NORRAREL.Framework.Client.CoreManager;
     using NORRAREL.SubSystem.Common;
     using NORRAREL.SubSystem.Model;
-    using NORRAREL.SubSystem.Model.Common;
 
     public partial class UcBaseSettings : UserControl
     {

@@ -13,7 +13,6 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.Common.UserControl;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.Model.Common;
 
 namespace NORRAREL.SubSystem.BaseSetting
 {

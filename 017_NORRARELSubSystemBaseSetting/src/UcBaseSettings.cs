@@ -26,7 +26,6 @@ using NORRAREL.SecurityCenter.Core.Model;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.Model.Common;
 using NORRAREL.SubSystem.OsdMonitor;
 using Application = System.Windows.Forms.Application;
 
