@@ -1089,6 +1089,7 @@ namespace NORRAREL.SubSystem.BaseSetting
                 // ComDevice_DataReceived.
                 this.comDevice.Open();
                 this.UpdateMsg("打开串口连接.");
+                MonoSerialPort.RaiseDataReceived(this.comDevice, ComDevice_DataReceived);
             }
             catch (Exception ex)
             {
@@ -1123,7 +1124,7 @@ namespace NORRAREL.SubSystem.BaseSetting
             this.UpdateMsg("接收数据.");
             // With a small trigger threshold the event may fire on the first bytes; the 100 ms
             // pause lets the rest of the frame arrive before ReadExisting.
-            if (this.comDevice.ReceivedBytesThreshold < 32)
+            if (MonoSerialPort.ReceivedBytesThreshold(this.comDevice) < 32)
             {
                 Thread.Sleep(100);
             }

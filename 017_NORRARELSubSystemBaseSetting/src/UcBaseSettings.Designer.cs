@@ -104,7 +104,7 @@ namespace NORRAREL.SubSystem.BaseSetting
 
             WaveSetting = setting.WaveSetting;
             SplitWaveSetting = setting.SplitWaveSetting ?? SplitWaveSettings.Default;
-            rgpSoundType.EditValue = SplitWaveSetting.SelectedIndex.ToString();
+            rgpSoundType.SelectedIndex = SplitWaveSetting.SelectedIndex;
             BindSplitWave();
 
             MonitorCameraSetting = setting.MonitorCameraSetting;

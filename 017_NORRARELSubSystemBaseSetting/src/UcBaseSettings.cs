@@ -91,6 +91,7 @@ namespace NORRAREL.SubSystem.BaseSetting
                 {
                     comDevice.Open();
                     UpdateMsg("打开串口连接.");
+                    MonoSerialPort.RaiseDataReceived(comDevice, ComDevice_DataReceived);
                 }
             }
             catch (Exception ex)
@@ -157,7 +158,7 @@ namespace NORRAREL.SubSystem.BaseSetting
             // With a threshold below 32, the event can fire after only the first few bytes.
             // Sleeping 100 ms lets the rest of the frame arrive before ReadExisting takes
             // everything buffered.
-            if (comDevice.ReceivedBytesThreshold < 32)
+            if (MonoSerialPort.ReceivedBytesThreshold(comDevice) < 32)
             {
                 Thread.Sleep(100);
             }

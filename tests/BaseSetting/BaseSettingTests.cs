@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.BaseSetting;
+using NORRAREL.WinForm.Startup;
+using Xunit;
+
+namespace Tests.BaseSetting
+{
+    /// <summary>
+    /// 017 基础设置 as the main window opens it, signed in, against the backend stand-in: settings saved
+    /// on a page come back when the view is opened again (Config\Setting.xml), and the scale test shows
+    /// the weight the scale stand-in sends. Message boxes are answered as they open.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class BaseSettingTests : IDisposable
+    {
+        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
+        private readonly string settingFile = Path.Combine(Application.StartupPath, "Config", "Setting.xml");
+        private readonly string former, formerSetting;
+        private readonly int port;
+        private readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public BaseSettingTests()
+        {
+            former = File.Exists(path) ? File.ReadAllText(path) : null;
+            formerSetting = File.Exists(settingFile) ? File.ReadAllText(settingFile) : null;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName);
+            File.WriteAllText(path, File.ReadAllText(shipped).Replace("127.0.0.1:8099", "127.0.0.1:" + port));
+            using (var login = new FrmLogin())
+            {
+                login.Login("admin", "123456");
+            }
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Modal && !(form is FrmBaseSetting)) { form.DialogResult = DialogResult.OK; return; }
+            };
+            answer.Start();
+        }
+
+        public void Dispose()
+        {
+            answer.Dispose();
+            AuthManager.SignOut();
+            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+            if (formerSetting == null) File.Delete(settingFile); else File.WriteAllText(settingFile, formerSetting);
+        }
+
+        [Fact]
+        public void SavedSoundsAndWorkSiteAreReadBackWhenTheViewOpensAgain()
+        {
+            using (var view = new FrmBaseSetting())
+            {
+                view.Show();
+                var control = Field<UcBaseSettings>(view, "ucBaseSettings1");
+                control.SetSelectNavigatIndex(1);
+                Field<RadioGroup>(control, "rgpSoundType").SelectedIndex = 2;
+                Field<SimpleButton>(control, "btn_Cf_Save").PerformClick();
+                control.SetSelectNavigatIndex(5);
+                Field<ButtonEdit>(control, "bteActionSiteName").Text = "一号台";
+                Field<MemoEdit>(control, "meditSiteDesc").Text = "入口";
+                Field<SimpleButton>(control, "btnSaveActionSite").PerformClick();
+            }
+            using (var view = new FrmBaseSetting(5, null))
+            {
+                view.Show();
+                var control = Field<UcBaseSettings>(view, "ucBaseSettings1");
+                Assert.Equal(2, Field<RadioGroup>(control, "rgpSoundType").SelectedIndex);
+                Assert.EndsWith("kid1.wav", Field<ButtonEdit>(control, "be_Cf_1").Text);
+                Assert.Equal("一号台", Field<ButtonEdit>(control, "bteActionSiteName").Text);
+                Assert.Equal("入口", Field<MemoEdit>(control, "meditSiteDesc").Text);
+                Assert.Equal(5, Field<DevExpress.XtraBars.Navigation.TabPane>(control, "tabPane1").SelectedPageIndex);
+            }
+            Assert.Contains("一号台", File.ReadAllText(settingFile));
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                Assert.Contains("一号台", client.DownloadString("http://127.0.0.1:" + port + "/__store"));
+        }
+
+        [Fact]
+        public void TheScaleTestShowsTheWeightTheScaleSends()
+        {
+            string tty = Path.Combine(Path.GetTempPath(), "ttySCALE-" + Guid.NewGuid().ToString("N"));
+            var scale = Process.Start(new ProcessStartInfo("python3", $"stubs/scale/scale.py {tty} 0012.50")
+            {
+                WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."),
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            try
+            {
+                scale.StandardOutput.ReadLine();
+                using (var view = new FrmBaseSetting())
+                {
+                    view.Show();
+                    var control = Field<UcBaseSettings>(view, "ucBaseSettings1");
+                    var portName = Field<ComboBoxEdit>(control, "comboBox_PortName");
+                    portName.Properties.Items.Add(tty);
+                    portName.SelectedItem = tty;
+                    Field<SimpleButton>(control, "btn_TestConnect").PerformClick();
+                    var weight = Field<ComboBoxEdit>(control, "comboBox_Weight");
+                    var watch = Stopwatch.StartNew();
+                    while (weight.Text == "" && watch.ElapsedMilliseconds < 5000)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.True("12.5" == weight.Text, Field<MemoEdit>(control, "memoEditMsg").Text);
+                }
+            }
+            finally
+            {
+                scale.Kill();
+            }
+        }
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+}
