@@ -6,13 +6,14 @@ using System.Threading;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.DataSearch;
+using NORRAREL.SubSystem.HomePage;
 using NORRAREL.WinForm.Startup;
 using Xunit;
 
 namespace Tests.DataSearch
 {
     /// <summary>
-    /// 015's three operation-data pages, opened after sign-in as the main window opens them: each builds
+    /// 046's home page and 015's three operation-data pages, opened after sign-in as the main window opens them: each builds
     /// its page URL from indexURL and the signed-in user, and the backend stand-in answers with the page
     /// for that station and user.
     /// </summary>
@@ -48,11 +49,11 @@ namespace Tests.DataSearch
             {
                 login.Login("admin", "123456");
             }
-            foreach (var view in new FrmBase[] { new FrmMyOPDataSearch(), new FrmOrgOPDataSearch(), new FrmEmpOPDataSearch() })
+            foreach (var view in new FrmBase[] { new FrmHomeIndex(), new FrmMyOPDataSearch(), new FrmOrgOPDataSearch(), new FrmEmpOPDataSearch() })
             {
                 using (view)
                 {
-                    Assert.StartsWith("http://127.0.0.1:" + port + "/appManager/pc/expOpRecord/", view.PageUrl);
+                    Assert.StartsWith("http://127.0.0.1:" + port + "/appManager/pc/", view.PageUrl);
                     Assert.Contains("pcBaseVoStr=", view.PageUrl);
                     string page = WebUtility.HtmlDecode(Download(view.PageUrl));
                     Assert.Contains(AuthManager.AuthUserInfo.StationName, page);
