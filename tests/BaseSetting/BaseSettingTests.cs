@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -16,8 +17,9 @@ namespace Tests.BaseSetting
 {
     /// <summary>
     /// 017 基础设置 as the main window opens it, signed in, against the backend stand-in: settings saved
-    /// on a page come back when the view is opened again (Config\Setting.xml), and the scale test shows
-    /// the weight the scale stand-in sends. Message boxes are answered as they open.
+    /// on a page come back when the view is opened again (Config\Setting.xml), the scanner cameras found
+    /// are applied for at the server, and the scale test shows the weight the scale stand-in sends.
+    /// Message boxes are answered as they open.
     /// </summary>
     [Collection("ServiceConfigs")]
     public class BaseSettingTests : IDisposable
@@ -87,6 +89,34 @@ namespace Tests.BaseSetting
             Assert.Contains("一号台", File.ReadAllText(settingFile));
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
                 Assert.Contains("一号台", client.DownloadString("http://127.0.0.1:" + port + "/__store"));
+        }
+
+        [Fact]
+        public void TheFoundScannerCamerasAreAppliedForAtTheServer()
+        {
+            using (var view = new FrmBaseSetting())
+            {
+                view.Show();
+                var control = Field<UcBaseSettings>(view, "ucBaseSettings1");
+                control.SetSelectNavigatIndex(3);
+                Field<SimpleButton>(control, "dtnLoadCarmer").PerformClick();
+                var found = Field<CheckedListBox>(control, "ckbl_Camera");
+                Assert.Equal(new[] { "Line1(SN0001)", "Line2(SN0002)" }, found.Items.Cast<string>());
+                for (int i = 0; i < found.Items.Count; i++)
+                {
+                    found.SelectedIndex = i;
+                    found.SetItemChecked(i, true);
+                }
+                control.SetSelectNavigatIndex(4);
+                Field<SimpleButton>(control, "btnSetUp").PerformClick();
+                Assert.Equal("申请成功，待审核！", Field<LabelControl>(control, "lblSetUpStatus").Text);
+            }
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                string store = client.DownloadString("http://127.0.0.1:" + port + "/__store?family=" + Uri.EscapeDataString("/autoDevice/scanDeviceUpload"));
+                Assert.Contains("SN0001", store);
+                Assert.Contains("SN0002", store);
+            }
         }
 
         [Fact]
