@@ -49,7 +49,8 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; } = new TextOptions();
         public Font Font { get => font ?? owner?.Font; set { font = value; Options.UseFont = true; if (owner != null && value != null) owner.Font = value; } }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; if (!value.IsEmpty) Apply(c => c.ForeColor = value); } }
-        public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; if (!value.IsEmpty) Apply(c => c.BackColor = value); } }
+        /// <summary>A transparent colour shows the parent's background: the control takes no colour of its own, as not every WinForms control accepts a transparent one.</summary>
+        public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; if (!value.IsEmpty) Apply(c => c.BackColor = value.A == 0 ? Color.Empty : value); } }
         public Color BorderColor { get; set; }
         public ContentAlignment Alignment
         {
