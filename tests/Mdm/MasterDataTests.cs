@@ -1,0 +1,114 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Mdm.Contract;
+using NORRAREL.SubSystem.Mdm.Service;
+using Xunit;
+
+namespace Tests.Mdm
+{
+    /// <summary>
+    /// Starts the backend stand-in on a free loopback port, signs in through the sign-in stand-in
+    /// and lets SqliteBasicDataManager download the master data into a fresh DB\SubSystem.db, once
+    /// for the tests of this class.
+    /// </summary>
+    public class MasterDataDownload : IDisposable
+    {
+        private readonly string configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
+        private readonly string formerConfig;
+        public bool? Completed;
+
+        public MasterDataDownload()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            for (int i = 0; i < 100 && !Listening(port); i++) Thread.Sleep(100);
+
+            formerConfig = File.Exists(configPath) ? File.ReadAllText(configPath) : null;
+            string url = $"http://127.0.0.1:{port}";
+            File.WriteAllText(configPath, "<serviceConfigs><authProvider type=\"SignIn.StandIn.SignInProvider, SignIn.StandIn\" />" +
+                $"<service key=\"loginURL\" address=\"{url}/\" /><service key=\"baseURLForDownload\" address=\"{url}\" /></serviceConfigs>");
+            AuthManager.Authenticate("admin", "123456");
+            AuthManager.DownloadFlag = true;
+
+            // A fresh SubSystem.db beside the assemblies, made from the schema that ships with 009.
+            SqlSugarClientFactory.DeleteDataBase("SubSystem.db");
+            SqlSugarClientFactory.CreateDataBase();
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(dir, "DB", "SubSystem.db")))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(dir, "DB", "SubSystem.sql")), connection))
+                    command.ExecuteNonQuery();
+            }
+            var manager = new SqliteBasicDataManager();
+            manager.DownloadCompleted += (success, ex) => Completed = success;
+            manager.DownloadAllByOneVersionRequestNoInThread();
+            DataCache.Clear();
+            BarcodeHelper.Reset();
+        }
+
+        private static bool Listening(int port)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
+        }
+
+        public void Dispose()
+        {
+            AuthManager.SignOut();
+            AuthManager.DownloadFlag = false;
+            if (formerConfig == null) File.Delete(configPath); else File.WriteAllText(configPath, formerConfig);
+        }
+    }
+
+    [Collection("ServiceConfigs")]
+    public class MasterDataTests : IClassFixture<MasterDataDownload>
+    {
+        private readonly MasterDataDownload download;
+
+        public MasterDataTests(MasterDataDownload download)
+        {
+            this.download = download;
+        }
+
+        [Fact]
+        public void TheDownloadStoresEachKindWithItsVersion()
+        {
+            Assert.True(download.Completed);
+            Assert.Equal(9, new ScanRuleDao().FindScanRole().Count);
+            Assert.Equal("东城网点", OrgDataService.FindOrgName("210001"));
+            var versions = new VersionDao().GetAllVersion(new DataVersionInfo { StationCode = AuthManager.AuthUserInfo.StationId });
+            Assert.Equal(9, versions.Single(v => v.BasicDataType == "SCAN_RULE").Version);
+        }
+
+        [Fact]
+        public void BarcodeHelperClassifiesScansByTheStoredRules()
+        {
+            Assert.Equal(BarCodeType.BillCode, BarcodeHelper.GetBarCodeType("770000000001"));
+            Assert.Equal(BarCodeType.Station, BarcodeHelper.GetBarCodeType("210001"));
+            Assert.Equal(BarCodeType.Employee, BarcodeHelper.GetBarCodeType("21000101"));
+            Assert.Equal(BarCodeType.Bag, BarcodeHelper.GetBarCodeTypeSmall("b123456789"));
+            Assert.Equal(BarCodeType.UnKnow, BarcodeHelper.GetBarCodeType("7700000000012"));
+        }
+
+        [Fact]
+        public void WaybillCheckAcceptsANumberOfTheStationsMaterialAndRefusesAnother()
+        {
+            string msg = null;
+            Assert.True(new WaybillCheck().IsNorrarelWaybillNo("770000000001", true, false, "210001", ref msg));
+            Assert.Null(msg);
+            Assert.False(new WaybillCheck().IsNorrarelWaybillNo("990000000001", true, false, "210001", ref msg));
+            Assert.Equal("非示例快递有效面单，请重新登陆尊者！", msg);
+        }
+    }
+}
