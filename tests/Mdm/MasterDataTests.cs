@@ -92,6 +92,16 @@ namespace Tests.Mdm
         }
 
         [Fact]
+        public void ASignInAtAnotherStationClearsTheLocalDataAndDownloadsItAgain()
+        {
+            AuthManager.Authenticate("op01", "123456");
+            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
+            var versions = new VersionDao().FindAllVersion();
+            Assert.All(versions, v => Assert.Equal("100002", v.StationCode));
+            Assert.Equal(9, new ScanRuleDao().FindScanRole().Count);
+        }
+
+        [Fact]
         public void BarcodeHelperClassifiesScansByTheStoredRules()
         {
             Assert.Equal(BarCodeType.BillCode, BarcodeHelper.GetBarCodeType("770000000001"));
