@@ -58,7 +58,9 @@ namespace SqlSugar
 
         public EntityColumn Column(MemberInfo member)
         {
-            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name);
+            // A public field (LineInfo's status, lineStatus) stands for the column of the property it backs.
+            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name)
+                ?? Columns.FirstOrDefault(c => string.Equals(c.Property.Name, member.Name, StringComparison.OrdinalIgnoreCase));
             if (column == null) throw new NotSupportedException(member.Name + " is not a column of " + TableName);
             return column;
         }

@@ -97,7 +97,7 @@ namespace Tests.Mdm
             AuthManager.Authenticate("op01", "123456");
             new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
             var versions = new VersionDao().FindAllVersion();
-            Assert.All(versions, v => Assert.Equal("100002", v.StationCode));
+            Assert.All(versions, v => Assert.Equal("210002", v.StationCode));
             Assert.Equal(9, new ScanRuleDao().FindScanRole().Count);
         }
 

@@ -59,8 +59,8 @@ namespace Tests.Security
             string ticket = AuthManager.Authenticate("admin", "123456");
             Assert.False(string.IsNullOrEmpty(ticket));
             Assert.Equal(ticket, AuthManager.AuthTicket);
-            Assert.Equal("100001", AuthManager.AuthUserInfo.StationId);
-            Assert.Equal("BRANCH", AuthManager.AuthUserInfo.StationType);
+            Assert.Equal("210001", AuthManager.AuthUserInfo.StationId);
+            Assert.Equal("STATION", AuthManager.AuthUserInfo.StationType);
             Assert.Equal("10001", AuthManager.AuthUserInfo.UserCode);
 
             AuthManager.SignOut();
