@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.Mdm.Client;
 
 namespace NORRAREL.WinForm.Startup
 {
@@ -40,7 +41,7 @@ namespace NORRAREL.WinForm.Startup
             try
             {
                 AuthManager.Authenticate(loginName, password);
-                LocalDatabase.Create(LocalDatabase.Folder, Parts.Load());
+                LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
             }
             catch (Exception ex)
             {

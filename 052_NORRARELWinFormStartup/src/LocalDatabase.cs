@@ -12,14 +12,12 @@ using SqlSugar;
 namespace NORRAREL.WinForm.Startup
 {
     /// <summary>
-    /// 本地数据库：程序目录 DB 下的 SQLite 文件，表（不存在时）由各部件的实体类建立：标有 SugarTable/SugarColumn 的类、下载的基础资料类（BaseDownloadInfo）及各 Dao 的 GenericSqlSugarClient 所存的类；
+    /// 本地数据库：DB 目录（SqlSugarClientFactory.GetPath）下的 SQLite 文件，表（不存在时）由各部件的实体类建立：标有 SugarTable/SugarColumn 的类、下载的基础资料类（BaseDownloadInfo）及各 Dao 的 GenericSqlSugarClient 所存的类；
     /// 表名取 SugarTable，否则为类名。
     /// 表所在的文件同各 Dao：009 的基础资料在 SubSystem.db，其错误日志在 SubSystemLog.db，其他部件的操作记录在 SubSystemOP.db。
     /// </summary>
     public static class LocalDatabase
     {
-        public static string Folder => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
-
         public static void Create(string folder, IEnumerable<Assembly> assemblies)
         {
             Directory.CreateDirectory(folder);
