@@ -57,11 +57,14 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；主键只是实体的映射，表上不加约束
+        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；实体未标主键时 Id 为表的主键（SqlSugar 由表读取主键），
+        /// 实体标了主键时表上不加约束（版本行都以 Id 0 存入）
         /// </summary>
         private static IEnumerable<KeyValuePair<string, string>> Columns(Type entity)
         {
-            foreach (PropertyInfo property in entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite))
+            var properties = entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite).ToList();
+            bool tableKey = !properties.Any(p => p.GetCustomAttribute<SugarColumnAttribute>()?.IsPrimaryKey == true);
+            foreach (PropertyInfo property in properties)
             {
                 var column = property.GetCustomAttribute<SugarColumnAttribute>();
                 if (column != null && column.IsIgnore)
@@ -69,7 +72,8 @@ namespace NORRAREL.WinForm.Startup
                     continue;
                 }
                 string name = column?.ColumnName ?? property.Name;
-                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}");
+                string key = tableKey && name == "Id" ? " PRIMARY KEY" : "";
+                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}{key}");
             }
         }
 

@@ -9,6 +9,7 @@ using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Mdm.Service;
+using NORRAREL.WinForm.Startup;
 using Xunit;
 
 namespace Tests.Mdm
@@ -41,15 +42,9 @@ namespace Tests.Mdm
             AuthManager.Authenticate("admin", "123456");
             AuthManager.DownloadFlag = true;
 
-            // A fresh SubSystem.db beside the assemblies, made from the schema that ships with 009.
+            // A fresh SubSystem.db beside the assemblies, made by the client's start from the entity classes.
             SqlSugarClientFactory.DeleteDataBase("SubSystem.db");
-            SqlSugarClientFactory.CreateDataBase();
-            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(dir, "DB", "SubSystem.db")))
-            {
-                connection.Open();
-                using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(dir, "DB", "SubSystem.sql")), connection))
-                    command.ExecuteNonQuery();
-            }
+            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
             var manager = new SqliteBasicDataManager();
             manager.DownloadCompleted += (success, ex) => Completed = success;
             manager.DownloadAllByOneVersionRequestNoInThread();
