@@ -12,14 +12,12 @@ using SqlSugar;
 namespace NORRAREL.WinForm.Startup
 {
     /// <summary>
-    /// 本地数据库：程序目录 DB 下的 SQLite 文件，表（不存在时）由各部件的实体类建立：标有 SugarTable/SugarColumn 的类、下载的基础资料类（BaseDownloadInfo）及各 Dao 的 GenericSqlSugarClient 所存的类；
+    /// 本地数据库：DB 目录（SqlSugarClientFactory.GetPath）下的 SQLite 文件，表（不存在时）由各部件的实体类建立：标有 SugarTable/SugarColumn 的类、下载的基础资料类（BaseDownloadInfo）及各 Dao 的 GenericSqlSugarClient 所存的类；
     /// 表名取 SugarTable，否则为类名。
     /// 表所在的文件同各 Dao：009 的基础资料在 SubSystem.db，其错误日志在 SubSystemLog.db，其他部件的操作记录在 SubSystemOP.db。
     /// </summary>
     public static class LocalDatabase
     {
-        public static string Folder => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
-
         public static void Create(string folder, IEnumerable<Assembly> assemblies)
         {
             Directory.CreateDirectory(folder);
@@ -83,11 +81,14 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；主键只是实体的映射，表上不加约束
+        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；实体未标主键时 Id 为表的主键（SqlSugar 由表读取主键），
+        /// 实体标了主键时表上不加约束（版本行都以 Id 0 存入）
         /// </summary>
         private static IEnumerable<KeyValuePair<string, string>> Columns(Type entity)
         {
-            foreach (PropertyInfo property in entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite))
+            var properties = entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite).ToList();
+            bool tableKey = !properties.Any(p => p.GetCustomAttribute<SugarColumnAttribute>()?.IsPrimaryKey == true);
+            foreach (PropertyInfo property in properties)
             {
                 var column = property.GetCustomAttribute<SugarColumnAttribute>();
                 if (column != null && column.IsIgnore)
@@ -95,7 +96,8 @@ namespace NORRAREL.WinForm.Startup
                     continue;
                 }
                 string name = column?.ColumnName ?? property.Name;
-                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}");
+                string key = tableKey && name == "Id" ? " PRIMARY KEY" : "";
+                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}{key}");
             }
         }
 
