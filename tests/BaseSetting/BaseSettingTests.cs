@@ -122,7 +122,8 @@ namespace Tests.BaseSetting
         [Fact]
         public void TheScaleTestShowsTheWeightTheScaleSends()
         {
-            string tty = Path.Combine(Path.GetTempPath(), "ttySCALE-" + Guid.NewGuid().ToString("N"));
+            // A short name: the port box shows it whole (a scrolled combo text can hang Mono's X11 driver).
+            string tty = "/tmp/tty" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var scale = Process.Start(new ProcessStartInfo("python3", $"stubs/scale/scale.py {tty} 0012.50")
             {
                 WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."),
