@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,6 +10,7 @@ using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.WinForm.Startup;
 using Xunit;
 
@@ -37,34 +37,17 @@ namespace Tests.Trucks
             former = File.Exists(path) ? File.ReadAllText(path) : null;
             File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            // The views' prompts (041's Sounder plays Sound\*.wav; none ship yet, and Mono's
-            // SoundPlayer throws a missing file on a pool thread): silent ones where none are (a few
-            // samples: Mono's player never ends an empty one).
-            string sounds = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sound");
-            Directory.CreateDirectory(sounds);
-            foreach (string name in new[] { "warning", "success", "error", "truckcode", "startWithD", "wanted", "full", "routeError", "cbd", "containcode", "daofu", "desorg", "pauseAlert" })
-            {
-                string wav = Path.Combine(sounds, name + ".wav");
-                if (!File.Exists(wav))
-                    File.WriteAllBytes(wav, new byte[] { 82, 73, 70, 70, 52, 0, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 128, 62, 0, 0, 2, 0, 16, 0, 100, 97, 116, 97, 16, 0, 0, 0 }.Concat(new byte[16]).ToArray());
-            }
-            // Fresh local databases: SubSystem.db from the schema 009 ships (the sign-in then adds
-            // only what it lacks), SubSystemOP.db from the sign-in.
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
-            File.Delete(Path.Combine(folder, "SubSystem.db"));
-            File.Delete(Path.Combine(folder, "SubSystemOP.db"));
-            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "SubSystem.db")))
-            using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(folder, "SubSystem.sql")), connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            // Fresh local databases, made by the sign-in as at the client's start.
+            SqlSugarClientFactory.DeleteDataBase("SubSystem.db");
+            SqlSugarClientFactory.DeleteDataBase("SubSystemOP.db");
             using (var login = new FrmLogin())
             {
                 login.Login("admin", "123456");
                 Assert.Equal(DialogResult.OK, login.DialogResult);
             }
             new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
+            DataCache.Clear();
+            BarcodeHelper.Reset();
         }
 
         public void Dispose()
@@ -312,9 +295,9 @@ namespace Tests.Trucks
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
             {
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000006\",\"orgCode\":\"100001\",\"desOrgCode\":\"310001\"}");
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000006\",\"orgCode\":\"" + AuthManager.AuthUserInfo.StationId + "\",\"desOrgCode\":\"310001\"}");
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"100001\",\"desOrgCode\":\"310001\"}");
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"" + AuthManager.AuthUserInfo.StationId + "\",\"desOrgCode\":\"310001\"}");
             }
             var argus = new NORRAREL.SubSystem.TruckLoading.LoadingImportArgus { ContainerNo = "C210000002", NextOrgCode = "210000", NextOrgName = "华东分公司", LineNo = "L2100001", FrequencyNo = "F21000101" };
             using (var import = new NORRAREL.SubSystem.TruckLoading.FrmLoadingImport(argus))
