@@ -297,14 +297,14 @@ namespace StubServer
         private static JObject Station(string code) =>
             code == null ? null : masterData["/station/getStation/stationDownload"].OfType<JObject>().FirstOrDefault(s => Store.Get(s, "Code") == code);
 
-        /// <summary>One-key loading: the waybills taken, bagged or unloaded at the asked station and not yet loaded, 50 to a page;
+        /// <summary>One-key loading: the waybills (not the containers' own records) taken, bagged or unloaded at the asked station and not yet loaded, 50 to a page;
         /// those the seed data lists as wanted come apart in WantedList.</summary>
         private static JObject OneKeyLoad(JObject request)
         {
             string org = Store.Get(request, "orgCode");
             var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
             var waiting = store.All("/op/taking", "/op/container/addPackage", "/op/container/inboundUnload")
-                .Where(r => Store.OrgOf(r) == org && store.Find("/op/container/load", Store.KeyOf(r)) == null)
+                .Where(r => Store.Get(r, "waybillNo", "billCode") != null && Store.OrgOf(r) == org && store.Find("/op/container/load", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["WaybillNo"] = Store.KeyOf(r), ["DesOrgCode"] = Store.Get(r, "desOrgCode", "destOrgCode"), ["UnloadTime"] = r["__time"] })
                 .GroupBy(r => Store.KeyOf(r)).Select(g => g.First()).ToList();
             int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;

@@ -52,6 +52,18 @@ namespace Tests.Trucks
 
         public void Dispose()
         {
+            // The server stand-in's store is one per process: what these tests left at the
+            // station goes, so later tests count from nothing.
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                var families = Newtonsoft.Json.Linq.JObject.Parse(client.DownloadString("http://127.0.0.1:" + Port + "/__store"));
+                foreach (var family in families.Properties().Where(f => f.Name.StartsWith("/op/")))
+                    foreach (var record in ((Newtonsoft.Json.Linq.JObject)family.Value).Properties())
+                    {
+                        client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                        client.UploadString("http://127.0.0.1:" + Port + family.Name, new Newtonsoft.Json.Linq.JObject { ["waybillNo"] = record.Name, ["auxOpCode"] = "DELETE" }.ToString());
+                    }
+            }
             AuthManager.SignOut();
             if (former == null) File.Delete(path); else File.WriteAllText(path, former);
         }
