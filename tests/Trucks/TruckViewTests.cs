@@ -29,6 +29,13 @@ namespace Tests.Trucks
 
         public TruckFixture()
         {
+            // With no sound card, Mono's SoundPlayer spins a pool thread for every prompt, and the
+            // views' requests then wait for a free one: ALSA's null device takes the prompts, and
+            // the pool grows at once for the prompts played before.
+            string alsa = Path.Combine(Path.GetTempPath(), "trucks-alsa-null.conf");
+            File.WriteAllText(alsa, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+            ThreadPool.SetMinThreads(64, 64);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
