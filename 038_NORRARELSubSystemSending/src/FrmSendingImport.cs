@@ -32,7 +32,6 @@ using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Model;
-using NORRAREL.SubSystem.OsdMonitor.Common.ModelForm;
 using NORRAREL.SubSystem.Service.Contract;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
@@ -42,6 +41,7 @@ namespace NORRAREL.SubSystem.Sending
     /// Form for one-key dispatch; it holds the search-freeze countdown and the in-memory wanted
     /// list between searches, while SendingBillBiz holds the arrivals themselves.
     /// </summary>
+    [View("/Sending/FrmSendingImport", Title = "一键派件")]
     public class FrmSendingImport : FrmBase
     {
         /// <summary>

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.SubSystem.Model.Dto;
 using System.Reflection;
 using System.Linq;
 using DevExpress.XtraGrid.Views.Grid;
@@ -385,6 +384,15 @@ namespace NORRAREL.SubSystem.Common
             {
                 txt.Properties.NullValuePrompt = string.Empty;
             }
+        }
+
+        /// <summary>
+        /// 在列头中央绘制复选框
+        /// </summary>
+        public static void DrawCheckBox(ColumnHeaderCustomDrawEventArgs e, bool chk)
+        {
+            Rectangle box = new Rectangle(e.Bounds.X + (e.Bounds.Width - 13) / 2, e.Bounds.Y + (e.Bounds.Height - 13) / 2, 13, 13);
+            ControlPaint.DrawCheckBox(e.Graphics, box, chk ? ButtonState.Checked : ButtonState.Normal);
         }
 
         /// <summary>
