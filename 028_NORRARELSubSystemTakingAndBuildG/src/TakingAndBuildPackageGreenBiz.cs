@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 

@@ -234,6 +234,7 @@ namespace NORRAREL.SubSystem.Mdm.Contract
         Package = 建包签扫描,
         BuildPackage = 建包签扫描,
         DP110 = 建包签扫描,
+        DP111 = 装件入包扫描,
         包装扫描 = 建包签扫描,
         EnvelopeLoadingScan1 = 建包签扫描,
         EnvelopeLoadingScan2 = 装件入包扫描
