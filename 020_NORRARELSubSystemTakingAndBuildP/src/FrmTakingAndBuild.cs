@@ -724,7 +724,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
             // BindValue or the record builder.
             CurrentDetailFromServer = null;
             var service = new WaybillCheck();
-            if (!service.IsNorrarelWaybillNo(billCode, true, false, AuthManager.AuthUserInfo.StationId, out result))
+            if (!service.IsNorrarelWaybillNo(billCode, true, false, AuthManager.AuthUserInfo.StationId, ref result))
             {
                 Sounder.Warning();
                 lblShowErrorMsg.Text= result;
@@ -1280,7 +1280,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
                         string websiteWaybillNo = this.txtScan.Text.Trim().ToUpper();
                         // The typed waybill goes through the same format rules as a scan before
                         // the local store is searched by waybill.
-                        if (!new WaybillCheck().IsNorrarelWaybillNo(websiteWaybillNo, true, false, AuthManager.AuthUserInfo.StationId, out errorMessage))
+                        if (!new WaybillCheck().IsNorrarelWaybillNo(websiteWaybillNo, true, false, AuthManager.AuthUserInfo.StationId, ref errorMessage))
                         {
                             Sounder.Warning();
                             CommonUI.ShowErrorMessageBox(errorMessage);
@@ -1687,9 +1687,9 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
                     // save until the next waybill arrives.
                     if (BindValue(type))
                     {
-                        this.txtScan.Text = string.Empty;
                         //先调用检验数据因为会校验扫描的运单是否存在服务端
                         if (!PreValidation()) return;
+                        this.txtScan.Text = string.Empty;
                         if (CanSave())
                         {
                             Save(true);
@@ -1922,7 +1922,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
                 if (! string.IsNullOrEmpty(this.txtDesOrgCode.Text))
                 {
                     var flag = CommonUI.ShowMessageBox("目的地为同一个代码，锁定需谨慎！", "提示", MessageBoxStyle.OKCancel);
-                    this.chkLockDesOrg.Checked = flag == DialogResult.Yes;
+                    this.chkLockDesOrg.Checked = flag == DialogResult.OK;
                 }
                 else
                 {
