@@ -59,10 +59,12 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；主键只是实体的映射，表上不加约束
+        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；主键只是实体的映射，表上不加约束；
+        /// 实体未标主键时，Id 列为表的主键（按主键更新、删除的记录由此找到）
         /// </summary>
         private static IEnumerable<KeyValuePair<string, string>> Columns(Type entity)
         {
+            bool marked = entity.GetProperties().Any(p => p.GetCustomAttribute<SugarColumnAttribute>()?.IsPrimaryKey == true);
             foreach (PropertyInfo property in entity.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite))
             {
                 var column = property.GetCustomAttribute<SugarColumnAttribute>();
@@ -71,7 +73,7 @@ namespace NORRAREL.WinForm.Startup
                     continue;
                 }
                 string name = column?.ColumnName ?? property.Name;
-                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}");
+                yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}{(!marked && name == "Id" ? " PRIMARY KEY" : "")}");
             }
         }
 

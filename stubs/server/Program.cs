@@ -187,7 +187,8 @@ namespace StubServer
         }
 
         /// <summary>Stores (or, for AuxOpCode DELETE and the del* paths, removes) each record and answers
-        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else with the ids stored.</summary>
+        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else (and for the bag
+        /// list of /op/container/addPackage) with the ids stored and the code of a failed record.</summary>
         private static JObject Op(string path, JToken body)
         {
             bool batch = path.EndsWith("/batch");
@@ -202,6 +203,7 @@ namespace StubServer
             var single = body as JObject;
             var list = body as JArray ?? (single != null && Store.KeyOf(single) == null ? single.Properties().Select(p => p.Value).OfType<JArray>().FirstOrDefault() : null);
             var records = list?.OfType<JObject>().ToList() ?? new List<JObject> { single ?? new JObject() };
+            bool bagList = path == "/op/container/addPackage";
             var success = new JArray();
             var errors = new JArray();
             var details = new JObject();
@@ -227,9 +229,9 @@ namespace StubServer
                     errors.Add(id);
                     details[id ?? ""] = $"Code:{code},Message:{message}";
                 }
-                if (list != null) { code = "200"; message = "成功"; }
+                if (list != null && !bagList) { code = "200"; message = "成功"; }
             }
-            if ((list != null || batch) && path.StartsWith("/op/"))
+            if ((list != null || batch) && path.StartsWith("/op/") && !bagList)
                 return Body("200", "成功", new JObject { ["SuccessList"] = success, ["ErrorList"] = errors, ["ErrorDetails"] = details });
             return Body(code, message, success);
         }

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.BuildPackage;
+using Newtonsoft.Json.Linq;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Mdm.Contract;
+using NORRAREL.SubSystem.Mdm.Service;
+using NORRAREL.SubSystem.Service.Contract.Model;
+using FrmEditCardNo = NORRAREL.SubSystem.TakingAndBuildGreenPackage.FrmEditCardNo;
+using NORRAREL.WinForm.Startup;
+using Xunit;
+
+namespace Tests.Bagging
+{
+    /// <summary>
+    /// The bagging views against the backend stand-in, started once on a free loopback port (the
+    /// services read their addresses once), signed in through the sign-in stand-in, with the
+    /// client's tables in the DB folder beside the parts.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class BaggingTests : IDisposable
+    {
+        private static readonly int Port = StartServer();
+        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
+        private readonly string former;
+
+        public BaggingTests()
+        {
+            former = File.Exists(path) ? File.ReadAllText(path) : null;
+            File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
+                .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
+            AuthManager.Authenticate("admin", "123456");
+            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
+            // The bar-code rules of the server's master data (B + 9 digits: a bag label).
+            BarcodeHelper.barcodeList = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "masterData.json")))
+                ["/masterData/getScanRole/scanRoleDownload"].ToObject<List<ScanRuleInfo>>();
+        }
+
+        public void Dispose()
+        {
+            AuthManager.SignOut();
+            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+        }
+
+        [Fact]
+        public void TheBagCheckPostsThroughNetHelperAndReadsTheBodyResponse()
+        {
+            var response = OpRecordBuildPackageService.CheckPackage(new PackageValidateInput { ContainerNo = "B210000001" });
+
+            Assert.Equal("613", response.code);
+            Assert.Equal("310000", response.Data.DestOrgCode);
+            Assert.Equal("华南分公司", response.Data.DestOrgName);
+        }
+
+        [Fact]
+        public void ABagBuiltInTheBaggingViewIsCheckedUploadedAndDeletedAndARepeatedWaybillIsRefused()
+        {
+            using (var main = new FrmMain())
+            {
+                main.OpenView("/Package/BuildPackage");
+                var view = main.OpenViews.OfType<FrmBuildPackage>().Single();
+
+                string bag = "B2" + Stamp(8), waybill = "77" + Stamp(10), greenBag = "B3" + Stamp(8), greenWaybill = "78" + Stamp(10);
+                Scan(view, "txtContainerNo", bag);
+                Scan(view, "txtWaybillNo", waybill);
+                var detail = Assert.Single(view.Details);
+                Assert.Equal(2, detail.UploadStatus);
+                Assert.Contains(waybill, Store("/op/container/addPackage"));
+                Assert.Equal(2, new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
+
+                Scan(view, "txtWaybillNo", waybill);
+                Assert.Contains("此件已建包", view.Message);
+                Assert.Single(view.Details);
+
+                Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
+                Call(view, "btnDelete_Click");
+                Assert.Empty(view.Details);
+                Assert.DoesNotContain(waybill, Store("/op/container/addPackage"));
+                Assert.Null(new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
+
+                // A bag scanned with a chip number goes through 001's green-bag service.
+                Field<TextBox>(view, "txtCardNo").Text = "970123456789ABCD";
+                Scan(view, "txtContainerNo", greenBag);
+                Scan(view, "txtWaybillNo", greenWaybill);
+                Assert.Equal("970123456789ABCD", Assert.Single(view.Details).GreenPkgCardNo);
+                Assert.Contains("970123456789ABCD", Store("/op/container/addPackage"));
+                Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
+                Call(view, "btnDelete_Click");
+                Assert.DoesNotContain(greenWaybill, Store("/op/container/addPackage"));
+            }
+        }
+
+        [Fact]
+        public void AGreenBagsChipNumberIsEditedAndRemovedOnTheServer()
+        {
+            using (var frm = new FrmEditCardNo("B210000001", ""))
+            {
+                Field<Control>(frm, "txtContainerNo").Text = "B210000001";
+                Field<Control>(frm, "txtCardNo").Text = "970123456789ABCD";
+                Call(frm, "btnEdit_Click");
+                Assert.Equal("操作成功", Field<Control>(frm, "lblMsg").Text);
+                Assert.Equal("970123456789ABCD", (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
+
+                Call(frm, "btnDelCardNo_Click");
+                Assert.Equal("操作成功", Field<Control>(frm, "lblMsg").Text);
+                Assert.Equal("", (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
+            }
+        }
+
+        private static string Stamp(int digits) => (DateTime.Now.Ticks / 10000 % (long)Math.Pow(10, digits)).ToString("D" + digits);
+
+        private static void Scan(Form view, string box, string text)
+        {
+            Field<TextBox>(view, box).Text = text;
+            Call(view, box + "_KeyDown", new KeyEventArgs(Keys.Enter));
+        }
+
+        private static T Field<T>(object o, string name) where T : class
+        {
+            var field = o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)field.GetValue(o);
+        }
+
+        private static void Call(object o, string name, EventArgs e = null)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, e ?? EventArgs.Empty });
+        }
+
+        private static string Store(string family)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
+            }
+        }
+
+        private static int StartServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            for (int i = 0; i < 50; i++)
+            {
+                try
+                {
+                    new WebClient().DownloadString("http://127.0.0.1:" + port + "/__store");
+                    break;
+                }
+                catch (WebException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            return port;
+        }
+    }
+}
