@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,8 +9,8 @@ using System.Windows.Forms;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.BuildPackage;
 using Newtonsoft.Json.Linq;
+using FrmTakingAndBuild = NORRAREL.SubSystem.TakingAndBuildPackage.FrmTakingAndBuild;
 using NORRAREL.SubSystem.Mdm.Client;
-using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using FrmEditCardNo = NORRAREL.SubSystem.TakingAndBuildGreenPackage.FrmEditCardNo;
@@ -23,7 +22,7 @@ namespace Tests.Bagging
     /// <summary>
     /// The bagging views against the backend stand-in, started once on a free loopback port (the
     /// services read their addresses once), signed in through the sign-in stand-in, with the
-    /// client's tables in the DB folder beside the parts.
+    /// client's tables and the master data in the DB folder beside the parts.
     /// </summary>
     [Collection("ServiceConfigs")]
     public class BaggingTests : IDisposable
@@ -39,14 +38,16 @@ namespace Tests.Bagging
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
             AuthManager.Authenticate("admin", "123456");
             LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
-            // The bar-code rules of the server's master data (B + 9 digits: a bag label).
-            BarcodeHelper.barcodeList = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "masterData.json")))
-                ["/masterData/getScanRole/scanRoleDownload"].ToObject<List<ScanRuleInfo>>();
+            AuthManager.DownloadFlag = true;
+            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
+            DataCache.Clear();
+            BarcodeHelper.Reset();
         }
 
         public void Dispose()
         {
             AuthManager.SignOut();
+            AuthManager.DownloadFlag = false;
             if (former == null) File.Delete(path); else File.WriteAllText(path, former);
         }
 
@@ -115,11 +116,57 @@ namespace Tests.Bagging
             }
         }
 
+        [Fact]
+        public void BagAndWaybillsScannedInTakingAndBuildAreCheckedStoredUploadedAndDeletableAndARepeatIsRefused()
+        {
+            // A waybill of the seed's number range (770000000001-770000000999).
+            string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 999 + 1).ToString("D3");
+            using (var view = new FrmTakingAndBuild())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // Answers the view's questions as the operator would: OK, Yes (the first button).
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
+                    .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault()?.PerformClick();
+                answer.Start();
+                view.Show();
+                ((dynamic)Field<object>(view, "chkCompare")).Checked = true;
+                Scan(view, "txtScan", bag);
+                Scan(view, "txtScan", "210001");
+                Scan(view, "txtScan", "210002");
+                ((dynamic)Field<object>(view, "chkLockDesOrg")).Checked = true;
+                Assert.True(((dynamic)Field<object>(view, "chkLockDesOrg")).Checked);
+                Scan(view, "txtScan", "21000101");
+                ((dynamic)Field<object>(view, "chkLockEmp")).Checked = true;
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", waybill);
+                var detail = Assert.Single(FrmTakingAndBuild.SourceList);
+                Assert.Equal(bag, detail.ContainerNo);
+
+                // Scanned again before the upload, so only the view's own list can refuse it.
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", waybill);
+                Assert.Single(FrmTakingAndBuild.SourceList);
+
+                // The view's upload thread sends it.
+                for (int i = 0; i < 100 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.Equal(2, detail.UploadStatus);
+                Assert.Equal(bag, (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"][waybill]["ContainerNo"]);
+                Assert.Equal(2, new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
+
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvDataList").ClearSelection();
+                Field<Control>(view, "txtScan").Text = waybill;
+                Call(view, "btnDelete_Click");
+                Assert.Empty(FrmTakingAndBuild.SourceList);
+                Assert.Null(JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]?[waybill]);
+                Assert.Null(new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
+            }
+        }
+
         private static string Stamp(int digits) => (DateTime.Now.Ticks / 10000 % (long)Math.Pow(10, digits)).ToString("D" + digits);
 
         private static void Scan(Form view, string box, string text)
         {
-            Field<TextBox>(view, box).Text = text;
+            Field<Control>(view, box).Text = text;
             Call(view, box + "_KeyDown", new KeyEventArgs(Keys.Enter));
         }
 
