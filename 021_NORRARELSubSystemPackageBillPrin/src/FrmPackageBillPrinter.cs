@@ -30,6 +30,7 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
+using NORRAREL.SubSystem.Common.BaseModel;
 using NORRAREL.SubSystem.Common.UserControl;
 using NORRAREL.Framework.Core;
 using NORRAREL.SubSystem.Mdm.Client;

@@ -679,7 +679,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
                 return result;
             WaybillCheck check = new WaybillCheck();
             string msg = "";
-            if (!check.IsNorrarelWaybillNo(wayBillNo, true, false, AuthManager.AuthUserInfo.StationId, out msg))
+            if (!check.IsNorrarelWaybillNo(wayBillNo, true, false, AuthManager.AuthUserInfo.StationId, ref msg))
             {
                 if (string.IsNullOrEmpty(msg))
                 {

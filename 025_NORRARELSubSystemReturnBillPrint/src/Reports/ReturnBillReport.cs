@@ -1,0 +1,32 @@
+/*
+ * The one-part return slip (退回件), one row of View_ReturnBillInfo: the waybill's bar code, the
+ * three-segment code, where the parcel goes back to, the customer and the clerk.
+ */
+using DevExpress.XtraReports.UI;
+
+namespace NORRAREL.SubSystem.ReturnBillPrinter
+{
+    public class ReturnBillReport : XtraReport
+    {
+        public ReturnBillReport() : this(1) { }
+
+        protected ReturnBillReport(int parts)
+        {
+            var detail = SlipLayout.Page(this, parts);
+            for (int i = 0; i < parts; i++)
+            {
+                var top = i * SlipLayout.PartHeight;
+                SlipLayout.Head(detail, top);
+                SlipLayout.Label(detail, 0, top + 224, 374, 18, "客户：[CustomerName]    业务员：[BizUserName]");
+                SlipLayout.Foot(detail, top);
+            }
+            if (parts > 1) SlipLayout.Cut(detail);
+        }
+    }
+
+    /// <summary>The two-part return slip: the same part twice on one page, to be cut apart.</summary>
+    public class ReturnBillMultiReport : ReturnBillReport
+    {
+        public ReturnBillMultiReport() : base(2) { }
+    }
+}
