@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace StubServer
 {
-    public static class Program
+    public static partial class Program
     {
         private static readonly Store store = new Store();
         private static JObject masterData, dws;
@@ -101,6 +101,8 @@ namespace StubServer
                 Reply(context, Op(path, body));
             else if (path.StartsWith("/check/"))
                 Reply(context, Check(path, request));
+            else if (path.StartsWith("/bagPrint/") || path.StartsWith("/newReturnAndforward/") || path == "/external/delayPrint" || path == "/external/query/smartParse.action")
+                Reply(context, Printing(path, request, body));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))
