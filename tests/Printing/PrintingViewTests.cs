@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.PackageBillPrinter;
+using NORRAREL.SubSystem.ReturnBillPrinter;
+using NORRAREL.SubSystem.Service.Contract.Model;
+using NORRAREL.WinForm.Startup;
+using Xunit;
+
+namespace Tests.Printing
+{
+    /// <summary>
+    /// Signs in through the sign-in stand-in against the server stand-in on a free loopback port
+    /// (ServiceConfigs.xml written next to the tests, the former one put back), with the local
+    /// databases and the master data as the client's sign-in leaves them.
+    /// </summary>
+    public class PrintingFixture : IDisposable
+    {
+        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
+        private readonly string former;
+        public readonly int Port;
+
+        public PrintingFixture()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { Port.ToString() })) { IsBackground = true }.Start();
+            former = File.Exists(path) ? File.ReadAllText(path) : null;
+            File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
+                .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
+            LocalDatabase.Create(LocalDatabase.Folder, Parts.Load());
+            using (var login = new FrmLogin())
+            {
+                login.Login("admin", "123456");
+            }
+            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
+        }
+
+        public void Dispose()
+        {
+            AuthManager.SignOut();
+            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+        }
+
+        public string Post(string path, string json)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                return client.UploadString("http://127.0.0.1:" + Port + path, json);
+        }
+
+        public string Store(string family)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
+        }
+    }
+
+    /// <summary>
+    /// 025 退回件打印 and 更址件打印, 021 包签打印 as the main window opens them: scans and clicks go
+    /// through the forms' own handlers, records reach the server stand-in, and the slips and labels
+    /// land as pages in the print folder.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class PrintingViewTests : IClassFixture<PrintingFixture>, IDisposable
+    {
+        private readonly PrintingFixture fixture;
+        private readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 200 };
+
+        public PrintingViewTests(PrintingFixture fixture)
+        {
+            this.fixture = fixture;
+            // Message boxes (no printer, no scale) are closed as they come.
+            dismiss.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    box.Close();
+            };
+            dismiss.Start();
+        }
+
+        public void Dispose() => dismiss.Dispose();
+
+        [Fact]
+        public void ReturnSlipGoesBackToTheTakingStationAndIsPrintedAndReprinted()
+        {
+            fixture.Post("/op/taking", "{\"waybillNo\":\"770000000031\",\"orgCode\":\"210002\",\"empCode\":\"21000101\",\"empName\":\"张三\",\"customerName\":\"K00000001\"}");
+            using (var view = Open(new FrmReturnBillPrinter()))
+            {
+                Scan(view, "770000000031");
+                Assert.Equal("", Text(view, "lblShowErrorMsg"));
+                Assert.Equal("210002", Text(view, "txtDesOrgCode"));
+                Assert.Equal("210-002", Text(view, "txt3SegCode"));
+                Control(view, "txtInputWeight").Text = "1.5";
+                Field<RadioGroup>(view, "rgPrintType").SelectedIndex = 1;
+                var pages = Printed(() => Call(view, "btnSave2Print_Click"));
+                Assert.Equal(new[] { "ReturnBillMultiReport" }, pages);
+                Assert.Equal("", Text(view, "txtWaybillNo"));
+
+                Field<RadioGroup>(view, "rgPrintType").SelectedIndex = 0;
+                Control(view, "txtPrintWayBillNo").Text = "770000000031";
+                pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
+                Assert.Equal(new[] { "ReturnBillReport" }, pages);
+            }
+            Assert.Contains("\"threeCode\": \"210-002\"", fixture.Store("/newReturnAndforward/uploadExpReturn"));
+            var saved = new GenericSqlSugarClient<OpRecordReturnBillDO>("SubSystemOP.db").FindAll().Single(o => o.WaybillNo == "770000000031");
+            Assert.Equal("210002", saved.DestOrgCode);
+            Assert.Equal(1.5m, saved.InputWeight);
+        }
+
+        [Fact]
+        public void ChangeOfAddressSlipIsParsedSavedPrintedAndReprinted()
+        {
+            using (var view = Open(new ChangeAddressBillPrinter()))
+            {
+                Control(view, "txtNewDetailAddress").Text = "李四 13800000000 北京市朝阳区东城路1号";
+                Call(view, "btnResolveAddress_Click");
+                Assert.Equal("李四", Text(view, "txtReceiver"));
+                Assert.Equal("13800000000", Text(view, "txtReceiverPhone"));
+                Assert.Equal("东城路1号", Text(view, "txtDetailAddress"));
+                Assert.Equal("210-001", Text(view, "txt3SegCode"));
+                Assert.Equal("210001", Control(view, "txtDesOrgCode").Tag);
+
+                Scan(view, "770000000032");
+                Assert.Equal("", Text(view, "lblShowErrorMsg"));
+                Control(view, "txtInputWeight").Text = "2";
+                var pages = Printed(() => Call(view, "btnSave2Print_Click"));
+                Assert.Equal(new[] { "ChangeAddressBillReport" }, pages);
+
+                Field<RadioGroup>(view, "rgPrintType").SelectedIndex = 1;
+                Control(view, "txtPrintWayBillNo").Text = "770000000032";
+                pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
+                Assert.Equal(new[] { "ChangeAddressBillMultiReport" }, pages);
+            }
+            var held = fixture.Store("/external/forWardUpload");
+            Assert.Contains("770000000032", held);
+            Assert.Contains("\"linkman\": \"李四\"", held);
+        }
+
+        [Fact]
+        public void OwedBagLabelsAreListedPrintedAndShownInTheHistory()
+        {
+            using (var view = Open(new FrmPackageBillPrinter()))
+            {
+                Call(view, "btnQuery_Click");
+                var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvPackage");
+                Assert.True(Until(() => (grid.DataSource as List<PackageNotPrintNumInfo>)?.Count == 1));
+                var row = ((List<PackageNotPrintNumInfo>)grid.DataSource).Single();
+                Assert.Equal("华南包", row.PackageName);
+                Assert.Equal(5, row.NotPrintNum);
+                row.CheckState = true;
+                row.NotPrintNum = 2;
+
+                var pages = Printed(() => Call(view, "btnPrint_Click"));
+                Assert.Equal(new[] { "PackageBillReport", "PackageBillReport" }, pages);
+
+                Field<DevExpress.XtraTab.XtraTabControl>(view, "tcPackage").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(view, "tpOpRecordList");
+                Call(view, "btnQuery_Click");
+                var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
+                Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 2));
+                Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
+            }
+            Assert.Contains("华南包-310", fixture.Store("/bagPrint/print"));
+        }
+
+        private static T Open<T>(T view) where T : Form
+        {
+            view.Show();
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            return view;
+        }
+
+        /// <summary>The report names of the pages the action prints.</summary>
+        private static string[] Printed(Action action)
+        {
+            var before = Directory.Exists(PrinterStandIn.PrintFolder) ? Directory.GetFiles(PrinterStandIn.PrintFolder) : new string[0];
+            action();
+            return Directory.GetFiles(PrinterStandIn.PrintFolder).Except(before).OrderBy(f => f)
+                .Select(f => Path.GetFileNameWithoutExtension(f).Split('_')[2]).ToArray();
+        }
+
+        private static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        private static void Scan(Form view, string code)
+        {
+            Control(view, "txtScan").Text = code;
+            Call(view, "txtScan_KeyDown", null, new KeyEventArgs(Keys.Enter));
+        }
+
+        private static void Call(Form view, string method, params object[] args) =>
+            view.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        private static Control Control(Form view, string name) => Field<Control>(view, name);
+
+        private static string Text(Form view, string name) => Control(view, name).Text;
+    }
+}
