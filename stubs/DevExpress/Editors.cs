@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors
         bool settingValue;
         protected Control Inner;
 
-        public BaseEdit() { properties = CreateRepositoryItem(); properties.Attach(this); }
+        public BaseEdit() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); properties = CreateRepositoryItem(); properties.Attach(this); }
         protected virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
         public RepositoryItem Properties => properties;
         /// <summary>The grid column's repository item this editor edits a cell for; it hears the editor's events.</summary>
