@@ -242,7 +242,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BestFitColumns()
         {
             if (Grid == null) return;
-            foreach (DataGridViewColumn col in Grid.Columns)
+            foreach (var col in Grid.Columns.Cast<DataGridViewColumn>().ToList())
                 if (col.Tag is GridColumn c) c.Width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
         }
 

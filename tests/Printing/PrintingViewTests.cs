@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,6 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.PackageBillPrinter;
 using NORRAREL.SubSystem.ReturnBillPrinter;
 using NORRAREL.SubSystem.Service.Contract.Model;
@@ -37,15 +39,32 @@ namespace Tests.Printing
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             new Thread(() => StubServer.Program.Main(new[] { Port.ToString() })) { IsBackground = true }.Start();
+            for (int i = 0; i < 100 && !Listening(Port); i++) Thread.Sleep(100);
             former = File.Exists(path) ? File.ReadAllText(path) : null;
             File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            LocalDatabase.Create(LocalDatabase.Folder, Parts.Load());
+            // SubSystem.db from the schema 009 ships (the sign-in then adds only what it lacks).
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
+            File.Delete(Path.Combine(folder, "SubSystem.db"));
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "SubSystem.db")))
+            using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(folder, "SubSystem.sql")), connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
             using (var login = new FrmLogin())
             {
                 login.Login("admin", "123456");
             }
             new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
+            DataCache.Clear();
+            BarcodeHelper.Reset();
+        }
+
+        private static bool Listening(int port)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
         }
 
         public void Dispose()
@@ -86,6 +105,9 @@ namespace Tests.Printing
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     box.Close();
+                // The history's query dialog is answered with its own range (the last week).
+                foreach (var dialog in Application.OpenForms.OfType<FrmQueryCondition>().Where(f => f.Modal).ToList())
+                    dialog.DialogResult = DialogResult.OK;
             };
             dismiss.Start();
         }
@@ -113,10 +135,10 @@ namespace Tests.Printing
                 pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
                 Assert.Equal(new[] { "ReturnBillReport" }, pages);
             }
-            Assert.Contains("\"threeCode\": \"210-002\"", fixture.Store("/newReturnAndforward/uploadExpReturn"));
-            var saved = new GenericSqlSugarClient<OpRecordReturnBillDO>("SubSystemOP.db").FindAll().Single(o => o.WaybillNo == "770000000031");
-            Assert.Equal("210002", saved.DestOrgCode);
-            Assert.Equal(1.5m, saved.InputWeight);
+            var held = fixture.Store("/newReturnAndforward/uploadExpReturn");
+            Assert.Contains("\"destOrgCode\":\"210002\"", held);
+            Assert.Contains("\"threeCode\":\"210-002\"", held);
+            Assert.Contains("\"inputWeight\":\"1.5\"", held);
         }
 
         [Fact]
@@ -145,7 +167,7 @@ namespace Tests.Printing
             }
             var held = fixture.Store("/external/forWardUpload");
             Assert.Contains("770000000032", held);
-            Assert.Contains("\"linkman\": \"李四\"", held);
+            Assert.Contains("\"linkman\":\"李四\"", held);
         }
 
         [Fact]
@@ -165,8 +187,7 @@ namespace Tests.Printing
                 var pages = Printed(() => Call(view, "btnPrint_Click"));
                 Assert.Equal(new[] { "PackageBillReport", "PackageBillReport" }, pages);
 
-                Field<DevExpress.XtraTab.XtraTabControl>(view, "tcPackage").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(view, "tpOpRecordList");
-                Call(view, "btnQuery_Click");
+                Call(view, "btnQueryPrinted_Click");
                 var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
                 Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 2));
                 Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
