@@ -4,7 +4,8 @@
  * three-segment code is its branch part and its own part, "210-001". Addresses are parsed into
  * province, city and district, a mobile number and a name, and routed to the station whose name
  * (less "网点") they mention. Bag labels: each bag rule of the station owes BagQuota labels a day,
- * less those printed today; printing hands out bag numbers B+9 digits, kept for the history.
+ * less those printed today (a bag's name is the rule's name and number, "华南包-1"); printing
+ * hands out bag numbers B+9 digits, kept for the history.
  */
 using System;
 using System.Linq;
@@ -98,8 +99,8 @@ namespace StubServer
                 long done = store.All("/bagPrint/print").Count(p => Store.OrgOf(p) == org && Store.Get(p, "takeApartOrgCode") == dest && ((string)p["createTime"]).StartsWith(today));
                 return new JObject
                 {
-                    ["waybillNo"] = "", ["packageName"] = Store.Get(r, "BuildPageName"), ["websiteCode"] = dest, ["takeApartOrgName"] = Store.Get(Station(dest), "Name"),
-                    ["NotprintNum"] = Math.Max(0, BagQuota - done), ["printNum"] = done, ["OneSegNo"] = dest?.Substring(0, 3), ["PackageShowName"] = Store.Get(r, "BuildPageName"),
+                    ["waybillNo"] = "", ["packageName"] = Store.Get(r, "BuildPageName") + "-" + Store.Get(r, "BuildDetailId"), ["websiteCode"] = dest,
+                    ["takeApartOrgName"] = Store.Get(Station(dest), "Name"), ["NotprintNum"] = Math.Max(0, BagQuota - done), ["printNum"] = done,
                 };
             }).ToList();
         }

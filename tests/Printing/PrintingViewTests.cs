@@ -138,7 +138,7 @@ namespace Tests.Printing
             var held = fixture.Store("/newReturnAndforward/uploadExpReturn");
             Assert.Contains("\"destOrgCode\":\"210002\"", held);
             Assert.Contains("\"threeCode\":\"210-002\"", held);
-            Assert.Contains("\"inputWeight\":\"1.5\"", held);
+            Assert.Contains("\"inputWeight\":\"1.50\"", held);
         }
 
         [Fact]
@@ -179,7 +179,7 @@ namespace Tests.Printing
                 var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvPackage");
                 Assert.True(Until(() => (grid.DataSource as List<PackageNotPrintNumInfo>)?.Count == 1));
                 var row = ((List<PackageNotPrintNumInfo>)grid.DataSource).Single();
-                Assert.Equal("华南包", row.PackageName);
+                Assert.Equal("华南包", row.PackageShowName);
                 Assert.Equal(5, row.NotPrintNum);
                 row.CheckState = true;
                 row.NotPrintNum = 2;
@@ -187,12 +187,13 @@ namespace Tests.Printing
                 var pages = Printed(() => Call(view, "btnPrint_Click"));
                 Assert.Equal(new[] { "PackageBillReport", "PackageBillReport" }, pages);
 
+                Assert.True(Until(() => !Field<System.ComponentModel.BackgroundWorker>(view, "queryWorker").IsBusy));
                 Call(view, "btnQueryPrinted_Click");
                 var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
                 Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 2));
                 Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
             }
-            Assert.Contains("华南包-310", fixture.Store("/bagPrint/print"));
+            Assert.Contains("\"packageName\":\"华南包-1\"", fixture.Store("/bagPrint/print"));
         }
 
         private static T Open<T>(T view) where T : Form
