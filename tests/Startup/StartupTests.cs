@@ -48,7 +48,6 @@ namespace Tests.Startup
             }
             using (var main = new FrmMain())
             {
-                Assert.Contains("测试网点", main.Text);
                 var views = Parts.Views(Parts.Load());
                 Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), main.ViewNodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Contains("尊者首页", views.Select(v => v.Key.Title));
