@@ -1,7 +1,8 @@
 /*
- * The plain layout the return and change-of-address slips share: one part is 100 mm wide and
- * 78 mm high (report units of 1/100 inch); a two-part slip stacks two parts on one page with a
- * dashed cutting line between them. Labels take their text from the row by [Field].
+ * The plain layout the return and change-of-address slips share, on the paper the views name: the
+ * one-part slip 76 x 130 mm, the two-part slip 100 x 180 mm with the two parts stacked and a
+ * dashed cutting line between them (report units of 1/100 inch). Labels take their text from the
+ * row by [Field].
  */
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -15,51 +16,51 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
 {
     internal static class SlipLayout
     {
-        internal const float PartHeight = 310;
-        const float Width = 374;
+        internal const float PartHeight = 344;
 
         /// <summary>Sets the page and the detail band for the given number of parts; returns the band.</summary>
         internal static DetailBand Page(XtraReport report, int parts)
         {
             var detail = new DetailBand { HeightF = PartHeight * parts };
             report.Margins = new Margins(10, 10, 10, 10);
-            report.PageWidth = 394;
-            report.PageHeight = (int)(PartHeight * parts) + 20;
+            report.PageWidth = parts == 1 ? 299 : 394;
+            report.PageHeight = parts == 1 ? 512 : 709;
             report.Font = new Font("SimSun", 9f);
             report.Bands.Add(detail);
             return detail;
         }
 
         /// <summary>The head of a part at top: title, tag, amount, waybill bar code and three-segment code.</summary>
-        internal static void Head(Band band, float top)
+        internal static void Head(Band band, float top, float width)
         {
-            Label(band, 0, top, 280, 22, "[Title]", 12, true);
-            Label(band, 0, top + 22, 280, 20, "货款金额：[RMBAmount]");
-            var tag = Label(band, 294, top, 80, 40, "[Tag]", 18, true);
+            Label(band, 0, top, width - 94, 22, "[Title]", 12, true);
+            Label(band, 0, top + 22, width - 94, 20, "货款金额：[RMBAmount]");
+            var tag = Label(band, width - 80, top, 80, 40, "[Tag]", 18, true);
             tag.Borders = BorderSide.All;
             tag.TextAlignment = TextAlignment.MiddleCenter;
-            var barCode = new XRBarCode { LocationFloat = new PointFloat(0, top + 45), SizeF = new SizeF(Width, 70), Symbology = new Code128Generator() };
+            var barCode = new XRBarCode { LocationFloat = new PointFloat(0, top + 45), SizeF = new SizeF(width, 70), Symbology = new Code128Generator() };
             barCode.DataBindings.Add("Text", null, "BarCode");
             band.Controls.Add(barCode);
-            var code = Label(band, 0, top + 118, Width, 32, "[ThreeSegmentCode]", 18, true);
+            var code = Label(band, 0, top + 118, width, 32, "[ThreeSegmentCode]", 18, true);
             code.TextAlignment = TextAlignment.MiddleCenter;
-            Label(band, 0, top + 152, Width, 18, "目的网点：[DestOrgCode] [DestOrgName]");
-            Label(band, 0, top + 170, Width, 18, "收件人：[ReceiverName]  [ReceiverMobilePhone]");
-            Label(band, 0, top + 188, Width, 34, "收件地址：[ReceiverAddress]");
+            Label(band, 0, top + 152, width, 18, "目的网点：[DestOrgCode] [DestOrgName]");
+            Label(band, 0, top + 170, width, 18, "收件人：[ReceiverName]  [ReceiverMobilePhone]");
+            Label(band, 0, top + 188, width, 34, "收件地址：[ReceiverAddress]");
         }
 
         /// <summary>The foot of a part: sender's address, source station, weight and print time.</summary>
-        internal static void Foot(Band band, float top)
+        internal static void Foot(Band band, float top, float width)
         {
-            Label(band, 0, top + 242, Width, 18, "寄件地址：[SenderDistrict]");
-            Label(band, 0, top + 260, Width, 18, "始发网点：[SourceOrgCode] [SourceOrgName]");
-            Label(band, 0, top + 278, Width, 18, "重量：[InputWeight]kg    打印时间：[PrintTime]");
+            Label(band, 0, top + 242, width, 18, "寄件地址：[SenderDistrict]");
+            Label(band, 0, top + 260, width, 18, "始发网点：[SourceOrgCode] [SourceOrgName]");
+            Label(band, 0, top + 278, width, 18, "重量：[InputWeight]kg");
+            Label(band, 0, top + 296, width, 18, "打印时间：[PrintTime]");
         }
 
         /// <summary>The dashed line the two parts are cut apart at.</summary>
-        internal static void Cut(Band band)
+        internal static void Cut(Band band, float width)
         {
-            band.Controls.Add(new XRLine { LocationFloat = new PointFloat(0, PartHeight - 8), SizeF = new SizeF(Width, 4), LineStyle = DashStyle.Dash });
+            band.Controls.Add(new XRLine { LocationFloat = new PointFloat(0, PartHeight - 8), SizeF = new SizeF(width, 4), LineStyle = DashStyle.Dash });
         }
 
         internal static XRLabel Label(Band band, float x, float y, float w, float h, string text, float size = 9, bool bold = false)
