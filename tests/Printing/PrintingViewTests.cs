@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -43,15 +42,9 @@ namespace Tests.Printing
             former = File.Exists(path) ? File.ReadAllText(path) : null;
             File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
                 .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            // SubSystem.db from the schema 009 ships (the sign-in then adds only what it lacks).
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
-            File.Delete(Path.Combine(folder, "SubSystem.db"));
-            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "SubSystem.db")))
-            using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(folder, "SubSystem.sql")), connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            // A fresh SubSystem.db, made by the client's start from the entity classes.
+            SqlSugarClientFactory.DeleteDataBase("SubSystem.db");
+            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
             using (var login = new FrmLogin())
             {
                 login.Login("admin", "123456");

@@ -37,7 +37,7 @@ namespace Tests.Upload
             new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
             string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName);
             File.WriteAllText(path, File.ReadAllText(shipped).Replace("127.0.0.1:8099", "127.0.0.1:" + port));
-            LocalDatabase.Create(LocalDatabase.Folder, Parts.Load());
+            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
         }
 
         public void Dispose()
