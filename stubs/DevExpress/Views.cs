@@ -242,8 +242,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BestFitColumns()
         {
             if (Grid == null) return;
-            foreach (var col in Grid.Columns.Cast<DataGridViewColumn>().ToList())
-                if (col.Tag is GridColumn c) c.Width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+            // Measured from the header and the cells' text (Mono's GetPreferredWidth gives the minimum),
+            // all before any width is set, since setting one rebuilds the grid's columns.
+            var widths = Grid.Columns.Cast<DataGridViewColumn>().Where(col => col.Tag is GridColumn).Select(col => new
+            {
+                Column = (GridColumn)col.Tag,
+                Width = Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[col.Index].FormattedValue?.ToString() ?? "").Append(col.HeaderText ?? "")
+                    .Max(text => TextRenderer.MeasureText(text, Grid.Font).Width) + 16
+            }).ToList();
+            foreach (var w in widths) w.Column.Width = w.Width;
         }
 
         public virtual int[] GetSelectedRows() { return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0]; }
