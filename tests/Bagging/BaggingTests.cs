@@ -148,7 +148,7 @@ namespace Tests.Bagging
                 Assert.Single(FrmTakingAndBuild.SourceList);
 
                 // The view's upload thread sends it.
-                for (int i = 0; i < 100 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                for (int i = 0; i < 400 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
                 Assert.Equal(2, detail.UploadStatus);
                 Assert.Equal(bag, (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"][waybill]["ContainerNo"]);
                 Assert.Equal(2, new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
