@@ -125,8 +125,8 @@ namespace NORRAREL.WinForm.Startup
                 page = new TabPage(node.Text) { Name = node.FullPath, Tag = view };
                 page.Controls.Add(view);
                 tabViews.TabPages.Add(page);
-                // The page is shown first, so the view loads before it is shown, as a window does
-                // (views hook Shown in their Load).
+                // Shown only once its page is the visible one: a form first shown on a hidden
+                // page is created later without its Shown event (Mono), and views start in Shown.
                 tabViews.SelectedTab = page;
                 view.Show();
             }

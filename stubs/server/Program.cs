@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace StubServer
 {
-    public static class Program
+    public static partial class Program
     {
         private static readonly Store store = new Store();
         private static JObject masterData, dws;
@@ -103,6 +103,8 @@ namespace StubServer
                 Reply(context, Check(path, request));
             else if (path == "/oneKeyAction/load")
                 Reply(context, OneKeyLoad(request));
+            else if (path.StartsWith("/bagPrint/") || path.StartsWith("/newReturnAndforward/") || path == "/external/delayPrint" || path == "/external/query/smartParse.action")
+                Reply(context, Printing(path, request, body));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))
@@ -189,7 +191,8 @@ namespace StubServer
         }
 
         /// <summary>Stores (or, for AuxOpCode DELETE and the del* paths, removes) each record and answers
-        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else with the ids stored.</summary>
+        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else (and for the bag
+        /// list of /op/container/addPackage) with the ids stored and the code of a failed record.</summary>
         private static JObject Op(string path, JToken body)
         {
             bool batch = path.EndsWith("/batch");
@@ -209,6 +212,7 @@ namespace StubServer
                 list = new JArray(single.Properties().Select(p => p.Value).OfType<JObject>());
             string firstCode = null, firstMessage = null;
             var records = list?.OfType<JObject>().ToList() ?? new List<JObject> { single ?? new JObject() };
+            bool bagList = path == "/op/container/addPackage";
             var success = new JArray();
             var errors = new JArray();
             var details = new JObject();
@@ -235,11 +239,11 @@ namespace StubServer
                     details[id ?? ""] = $"Code:{code},Message:{message}";
                 }
                 if (code != "200" && firstCode == null) { firstCode = code; firstMessage = message; }
-                if (list != null) { code = "200"; message = "成功"; }
+                if (list != null && !bagList) { code = "200"; message = "成功"; }
             }
             if (idAnswer)
                 return Body(firstCode ?? "200", firstMessage ?? "成功", success);
-            if ((list != null || batch) && path.StartsWith("/op/"))
+            if ((list != null || batch) && path.StartsWith("/op/") && !bagList)
                 return Body("200", "成功", new JObject { ["SuccessList"] = success, ["ErrorList"] = errors, ["ErrorDetails"] = details });
             return Body(code, message, success);
         }
