@@ -63,16 +63,18 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
         }
 
+        /// <summary>
+        /// F2 and F3 also reach the view's own key handlers (views with KeyPreview handle them there).
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            switch (keyData)
+            if (keyData == Keys.F2)
             {
-                case Keys.F2:
-                    HotKeyF2();
-                    return true;
-                case Keys.F3:
-                    HotKeyF3();
-                    return true;
+                HotKeyF2();
+            }
+            else if (keyData == Keys.F3)
+            {
+                HotKeyF3();
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
