@@ -3,7 +3,7 @@
 # The last line it prints is "N passed, N failed"; it exits non-zero when the build or a test fails.
 set -e
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+export MONO_IOMAP=all ALSA_CONFIG_PATH="$PWD/stubs/sound/alsa-null.conf"
 if [ -f stubs/native/Makefile ]; then make -s -C stubs/native; fi
 dotnet build NORRAREL.sln -v q -nologo -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')

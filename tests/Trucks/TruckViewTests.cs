@@ -30,11 +30,8 @@ namespace Tests.Trucks
         public TruckFixture()
         {
             // With no sound card, Mono's SoundPlayer spins a pool thread for every prompt, and the
-            // views' requests then wait for a free one: ALSA's null device takes the prompts, and
-            // the pool grows at once for the prompts played before.
-            string alsa = Path.Combine(Path.GetTempPath(), "trucks-alsa-null.conf");
-            File.WriteAllText(alsa, "pcm.!default { type null }\n");
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+            // views' requests then wait for a free one: build.sh gives ALSA's null device
+            // (stubs/sound), and the pool grows at once for the prompts played before.
             ThreadPool.SetMinThreads(64, 64);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
