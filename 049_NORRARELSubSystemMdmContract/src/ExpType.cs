@@ -14,6 +14,9 @@ namespace NORRAREL.SubSystem.Mdm.Contract
         [EnumDescription("件")]
         件 = 10,
 
+        /// <summary>揽收件（024 的名称）</summary>
+        E_Commerce_Express = 件,
+
         [EnumDescription("包")]
         包 = 20,
 
