@@ -29,7 +29,6 @@ using NORRAREL.SubSystem.BaseSetting;
 
 namespace NORRAREL.SubSystem.TakingAndUpTruck
 {
-    [View("/TruckLoading/FrmNewTakingAndUpTruck", Title = "揽发合一")]
     public partial class FrmNewTakingAndUpTruck : FrmBase
     {
         #region private method
@@ -829,8 +828,8 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
             try
             {
                 //对象动态解析
-                var meterCode = ((dynamic)data)["meterialCode"].ToString();
-                // The material code is read from the reply's Data under the key "meterialCode" and
+                var meterCode = (data as TakingCheckResult)?.MeterialCode;
+                // The material code is read from the reply's Data (a TakingCheckResult) and
                 // passed to CheckMaterialCanTaking. When it is refused, the operator is warned and
                 // the refusal is reported for the bill with code "655" before the method returns
                 // false.
