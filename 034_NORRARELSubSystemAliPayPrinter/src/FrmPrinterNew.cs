@@ -344,7 +344,7 @@
                       {
                           for (int i = 1; i <= clearCount; i++)
                           {
-                              OpRecordTakingList.RemoveAt(OpRecordTakingList.Count - i);
+                              OpRecordTakingList.RemoveAt(OpRecordTakingList.Count - 1);
                           }
                       }
                       opRecordTakingInfoBindingSource.DataSource = OpRecordTakingList;

@@ -11,10 +11,9 @@ using System.Collections.Generic;
 using System.Linq;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.Framework.Core;
-using NORRAREL.SubSystem.Common.Util;
 using NORRAREL.Framework.Client.Net;
 using Newtonsoft.Json;
-using NORRAREL.SubSystem.Common.Model;
+using NORRAREL.SubSystem.Common;
 
 namespace NORRAREL.SubSystem.AliPayPrinter
 {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Mdm.Client;
-using NORRAREL.SubSystem.Common.Model;
+using NORRAREL.SubSystem.Common;
 using NORRAREL.Framework.Core;
 
 namespace NORRAREL.SubSystem.AliPayPrinter

@@ -4,7 +4,6 @@
  * listeners. Exceptions are logged, and it always returns true.
  */
 using System;
-using NORRAREL.SubSystem.Store;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
 using NORRAREL.Framework.Client.CoreManager;
