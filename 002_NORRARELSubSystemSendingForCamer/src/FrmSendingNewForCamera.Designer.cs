@@ -301,6 +301,8 @@ namespace NORRAREL.SubSystem.SendingForCamera
             this.txtSenderCode.TabIndex = 92;
             this.txtSenderCode.TriggersEnabled = true;
             this.txtSenderCode.EditValueChanged += new System.EventHandler(this.txtSenderCode_EditValueChanged);
+            this.txtSenderCode.ItemSelected += new System.Action<object>(this.txtSenderCode_ItemSelected);
+            this.txtSenderCode.Leave += new System.EventHandler(this.txtSenderCode_Leave);
             // 
             // chkThirdCodeLocker
             // 
@@ -651,6 +653,7 @@ namespace NORRAREL.SubSystem.SendingForCamera
             this.txtScan.Properties.AutoHeight = false;
             this.txtScan.Size = new System.Drawing.Size(430, 40);
             this.txtScan.TabIndex = 51;
+            this.txtScan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtScan_KeyDown);
             // 
             // panelControl3
             // 

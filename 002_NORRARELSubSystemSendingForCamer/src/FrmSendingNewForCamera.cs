@@ -691,7 +691,7 @@ namespace NORRAREL.SubSystem.SendingForCamera
                     }
                     // Matched on the exact upper-cased scan text, so a number scanned with a
                     // prefix or '*' suffix will not find the stored, stripped waybill.
-                    var info = sendBiz.GetSendingBillInfos<NORRAREL.SubSystem.Service.Contract.Model.BillSendingInfo>(s => s.WaybillNo == billcode);
+                    var info = sendBiz.GetSendingBillInfos(s => s.WaybillNo == billcode);
                     if (info == null)
                     {
                         Sounder.Warning();

@@ -27,7 +27,6 @@ using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract;
-using NORRAREL.SubSystem.Service.Contract.Enum;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.Signature
@@ -228,7 +227,7 @@ namespace NORRAREL.SubSystem.Signature
         /// </summary>
         /// <param name="billcode"></param>
         /// <returns></returns>
-        public bool SignCheck(string billcode)
+        public bool SignCheck(string billcode, bool flag)
         {
             string error = string.Empty;
             // Removes one four-character prefix, for example R02T12345 becomes 12345; SaveData
@@ -254,13 +253,13 @@ namespace NORRAREL.SubSystem.Signature
             if (this.tabPContainer.SelectedPageIndex == 0)
             {
                 model.Add("opCode", ((int)NORRAREL.SecurityCenter.Core.Constant.Function.NormalQianshouuploadNew).ToString());
-                BodyResponse<object> validrst = signatureBiz.NormalSignatureCheck(model);
+                BodyResponse<object> validrst = signatureBiz.NormalSignatureCheck(model, flag);
                 return this.VaildedAction(validrst);
             }
             else if (this.tabPContainer.SelectedPageIndex == 1)
             {
                 model.Add("opCode", ((int)NORRAREL.SecurityCenter.Core.Constant.Function.YichangQianshouuploadNew).ToString());
-                BodyResponse<object> validRts = signatureBiz.AbnormalSignatureCheck(model);
+                BodyResponse<object> validRts = signatureBiz.AbnormalSignatureCheck(model, flag);
                 return this.VaildedAction(validRts);
             }
             return true;
@@ -369,7 +368,7 @@ namespace NORRAREL.SubSystem.Signature
                 }
 
                 //验证
-                if (this.ValidateData() && this.SignCheck(TimeLineSpliter(billNoProperty)))
+                if (this.ValidateData() && this.SignCheck(TimeLineSpliter(billNoProperty), flag))
                 {
                     // Reached only when ValidateData passed and then SignCheck accepted the
                     // number; ValidateData runs first, so no server call is made while a required

@@ -148,10 +148,10 @@ namespace NORRAREL.SubSystem.Sending
             try
             {
                 NPOI.HSSF.UserModel.HSSFWorkbook wk = new NPOI.HSSF.UserModel.HSSFWorkbook();
-                NPOI.HSSF.UserModel.HSSFSheet sheet = wk.CreateSheet();
+                NPOI.HSSF.UserModel.HSSFSheet sheet = (NPOI.HSSF.UserModel.HSSFSheet)wk.CreateSheet();
                 //设置表头
 
-                NPOI.HSSF.UserModel.HSSFRow rowhead = sheet.CreateRow(0);
+                NPOI.HSSF.UserModel.HSSFRow rowhead = (NPOI.HSSF.UserModel.HSSFRow)sheet.CreateRow(0);
                 rowhead.CreateCell(0).SetCellValue("运单号码");
                 rowhead.CreateCell(1).SetCellValue("三段码");
                 rowhead.CreateCell(2).SetCellValue("地址信息");
@@ -164,7 +164,7 @@ namespace NORRAREL.SubSystem.Sending
                     for (int i = 0; i < data.Count; i++)
                     {
                         // Data starts at sheet row 1 because row 0 holds the header.
-                        NPOI.HSSF.UserModel.HSSFRow row = sheet.CreateRow(i + 1);
+                        NPOI.HSSF.UserModel.HSSFRow row = (NPOI.HSSF.UserModel.HSSFRow)sheet.CreateRow(i + 1);
                         
                         row.CreateCell(0).SetCellValue(data[i].WaybillNo);
                         row.CreateCell(1).SetCellValue(data[i].Datoubi);

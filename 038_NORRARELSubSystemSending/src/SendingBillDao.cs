@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using NPOI.HSSF.Record.Formula.Functions;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
@@ -165,7 +164,7 @@ namespace NORRAREL.SubSystem.Sending
             using (var sugarDao = SqlSugarClientFactory.GetInstance("SubSystemOP.db"))
             {
                 // Deletes, in one command, the rows whose primary key is among ids.
-                sugarDao.Deleteable<T>().In(ids).ExecuteCommand();
+                sugarDao.Deleteable<OneKeyBillSendingInfo>().In(ids).ExecuteCommand();
             }
         }
 

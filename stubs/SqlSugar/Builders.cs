@@ -16,6 +16,7 @@ namespace SqlSugar
         private string _select;
         private string _orderBy;
         private int _take;
+        internal string From;
 
         internal SugarQueryable(AdoProvider ado, EntityInfo table)
         {
@@ -27,6 +28,12 @@ namespace SqlSugar
         {
             _wheres.Add(new ExpressionToSql(_parameters).Where(expression));
             return this;
+        }
+
+        /// <summary>Adds raw SQL as a condition, with its parameters.</summary>
+        public SugarQueryable<T> Where(string whereString, object parameters = null)
+        {
+            return WhereIF(true, whereString, parameters);
         }
 
         /// <summary>Adds raw SQL as a condition, with its parameters, when isWhere is true.</summary>
@@ -54,7 +61,7 @@ namespace SqlSugar
         /// <summary>Reads only the chosen column(s): x => x.A, or x => new { x.A, x.B }.</summary>
         public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, TResult>> expression)
         {
-            var query = new SugarQueryable<TResult>(_ado, _table) { _orderBy = _orderBy, _take = _take };
+            var query = new SugarQueryable<TResult>(_ado, _table) { _orderBy = _orderBy, _take = _take, From = From };
             query._wheres.AddRange(_wheres);
             query._parameters.AddRange(_parameters);
             var body = expression.Body as NewExpression;
@@ -117,7 +124,7 @@ namespace SqlSugar
 
         private string Sql(string columns, int take)
         {
-            var sql = "SELECT " + columns + " FROM " + SqlParameters.Quote(_table.TableName);
+            var sql = "SELECT " + columns + " FROM " + (From ?? SqlParameters.Quote(_table.TableName));
             if (_wheres.Count > 0) sql += " WHERE " + string.Join(" AND ", _wheres);
             if (!string.IsNullOrEmpty(_orderBy)) sql += " ORDER BY " + _orderBy;
             if (take > 0) sql += " LIMIT " + take;

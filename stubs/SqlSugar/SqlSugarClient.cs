@@ -23,6 +23,12 @@ namespace SqlSugar
             return new SugarQueryable<T>(Ado, EntityInfo.Get(typeof(T)));
         }
 
+        /// <summary>A query over the rows of raw SQL; like the others, it runs only when read.</summary>
+        public SugarQueryable<T> SqlQueryable<T>(string sql) where T : class, new()
+        {
+            return new SugarQueryable<T>(Ado, EntityInfo.Get(typeof(T))) { From = "(" + sql + ")" };
+        }
+
         public Insertable<T> Insertable<T>(T insertObj) where T : class, new()
         {
             return new Insertable<T>(Ado, new List<T> { insertObj });
@@ -127,6 +133,12 @@ namespace SqlSugar
         {
             var value = Run(sql, SqlParameters.From(parameters), cmd => cmd.ExecuteScalar());
             return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
+        }
+
+        /// <summary>The rows of raw SQL, its values given as parameters.</summary>
+        public List<T> SqlQuery<T>(string sql, object parameters = null)
+        {
+            return Query<T>(sql, SqlParameters.From(parameters));
         }
 
         internal TResult InTran<TResult>(Func<TResult> work)

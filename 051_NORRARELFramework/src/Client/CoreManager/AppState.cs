@@ -101,6 +101,12 @@ namespace NORRAREL.Framework.Client.CoreManager
             Message = message;
             ErrorCode = errorCode;
         }
+
+        public void SetFail(string message, int errorCode, T returnObject)
+        {
+            SetFail(message, errorCode);
+            ReturnObject = returnObject;
+        }
     }
 
     /// <summary>

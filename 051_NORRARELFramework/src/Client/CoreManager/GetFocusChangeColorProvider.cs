@@ -25,6 +25,15 @@ namespace NORRAREL.Framework.Client.CoreManager
         private readonly Dictionary<Control, IsChange> _controls = new Dictionary<Control, IsChange>();
         private readonly Dictionary<Control, Color> _saved = new Dictionary<Control, Color>();
 
+        public GetFocusChangeColorProvider()
+        {
+        }
+
+        public GetFocusChangeColorProvider(IContainer container)
+        {
+            container.Add(this);
+        }
+
         public bool CanExtend(object extendee)
         {
             return extendee is Control && !(extendee is Form);

@@ -10,7 +10,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <summary>
         /// 表格设为只读
         /// </summary>
-        public static void Readonly(GridView view)
+        public static void Readonly(this GridView view)
         {
             view.OptionsBehavior.Editable = false;
         }
