@@ -31,7 +31,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         public GetFocusChangeColorProvider(IContainer container)
         {
-            container?.Add(this);
+            container.Add(this);
         }
 
         public bool CanExtend(object extendee)
