@@ -253,9 +253,12 @@ namespace NORRAREL.SubSystem.Common
         {
             try
             {
-                // SoundPlayer.Play starts playback without blocking the calling thread.
+                // The wave is loaded here, so a missing file fails inside this try (Mono's Play
+                // would load it on a pool thread, outside it); Play then starts playback without
+                // blocking the calling thread.
                 using ( SoundPlayer player = new SoundPlayer(soundpath) )
                 {
+                     player.Load();
                      player.Play();
                 }               
             }

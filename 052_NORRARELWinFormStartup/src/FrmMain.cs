@@ -125,6 +125,9 @@ namespace NORRAREL.WinForm.Startup
                 page = new TabPage(node.Text) { Name = node.FullPath, Tag = view };
                 page.Controls.Add(view);
                 tabViews.TabPages.Add(page);
+                // Shown only once its page is the visible one: a form first shown on a hidden
+                // page is created later without its Shown event (Mono), and views start in Shown.
+                tabViews.SelectedTab = page;
                 view.Show();
             }
             tabViews.SelectedTab = page;

@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
+using Xunit;
+using static Tests.Trucks.TruckViewTests;
+
+namespace Tests.Pickup
+{
+    /// <summary>
+    /// The pickup views as the main window opens them, signed in against the server stand-in
+    /// (the trucks' fixture): a scan with a weight goes through the form's scan box, the row is
+    /// stored in SubSystemOP.db, shown and uploaded by the view's worker; a second scan is refused;
+    /// Delete removes it on the server and locally.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class PickupViewTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public PickupViewTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>Answers the next message boxes with No (the work-site and scale set-up questions).</summary>
+        public static void AnswerNo(int count)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    if (--count == 0) timer.Stop();
+                    box.DialogResult = DialogResult.No;
+                }
+            };
+            timer.Start();
+        }
+
+        public static FrmBase Open(FrmMain main, string route)
+        {
+            AnswerNo(2);
+            main.Show();
+            main.OpenView(route);
+            var view = main.OpenViews.Last();
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            return view;
+        }
+
+        /// <summary>A static of the view's own type (the main window loads the part by path).</summary>
+        public static object Static(Form view, string name) => view.GetType().GetProperty(name).GetValue(null);
+
+        public static void ScanBox(Form form, string code)
+        {
+            var box = (Control)Field(form, "txtScan");
+            box.Text = code;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+        }
+
+        public static string LocalStatus(string table, string id)
+        {
+            using (var connection = new SQLiteConnection(SqlSugarClientFactory.ConnectionStringBuilder("SubSystemOP.db")))
+            using (var command = new SQLiteCommand($"SELECT UploadStatus FROM {table} WHERE Id = @id", connection))
+            {
+                command.Parameters.AddWithValue("@id", id);
+                connection.Open();
+                return command.ExecuteScalar()?.ToString();
+            }
+        }
+
+        /// <summary>Deletes the row of a waybill typed into the scan box, confirming the question.</summary>
+        public static void DeleteTyped(Form view, string waybillNo)
+        {
+            ((Control)Field(view, "txtScan")).Text = waybillNo;
+            AnswerYes();
+            ((Button)Field(view, "btnDelete")).PerformClick();
+        }
+
+        [Fact]
+        public void TakingStoresUploadsRefusesARepeatAndDeletes()
+        {
+            const string waybillNo = "770000000011";
+            using (var main = new FrmMain())
+            {
+                var view = Open(main, "/Pickup/FrmTaking");
+                Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
+                var list = (IList)Static(view, "OpRecordTakingList");
+                ScanBox(view, "21000101");
+                ScanBox(view, "210002");
+                ScanBox(view, waybillNo + ",1.5");
+                Assert.True(list.Count == 1, Message(view));
+                dynamic row = list[0];
+                Assert.Equal(1.5, (double)row.WeighWeight);
+                Assert.True(Until(() => row.UploadStatus == "2"), (string)row.UploadResult);
+                Assert.True(Until(() => LocalStatus("OpRecordTaking", (string)row.Id) == "2"));
+                Assert.Contains(waybillNo, fixture.Store("/op/taking"));
+
+                ScanBox(view, waybillNo + ",1.5");
+                Assert.Equal(1, list.Count);
+                Assert.Contains("揽收", Message(view) + ((Control)Field(view, "lblShowRepeatMsg")).Text);
+
+                DeleteTyped(view, waybillNo);
+                Assert.True(Until(() => list.Count == 0), Message(view));
+                Assert.Null(LocalStatus("OpRecordTaking", (string)row.Id));
+                Assert.DoesNotContain(waybillNo, fixture.Store("/op/taking"));
+            }
+        }
+    }
+}
