@@ -42,7 +42,7 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
         }
 
         /// <summary>
-        /// 车签校验：返回 msg（不可装车的原因），或 status=1 与车签的 containerNo、lineNo、nextOrgCode、frequencyNo
+        /// 车签校验：失败时返回 msg，成功时返回服务器所知的车签信息（status、containerNo、lineNo、nextOrgCode、frequencyNo …）
         /// </summary>
         public static IDictionary<string, string> CheckInCarService(string containerNo)
         {
@@ -50,7 +50,7 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                 new Dictionary<string, string> { { "containerNo", containerNo }, { "orgCode", AuthManager.AuthUserInfo.StationId } });
             if (result == null || result.code != PdaHttpStatus.SERVER_SUCCESS)
                 return new Dictionary<string, string> { { "msg", result?.message ?? "车签校验失败" } };
-            var dictionary = new Dictionary<string, string> { { "status", "1" } };
+            var dictionary = new Dictionary<string, string>();
             foreach (var property in result.Data?.Properties() ?? Enumerable.Empty<JProperty>())
             {
                 if (property.Value.Type != JTokenType.Object && property.Value.Type != JTokenType.Array)

@@ -58,7 +58,9 @@ namespace SqlSugar
 
         public EntityColumn Column(MemberInfo member)
         {
-            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name);
+            // A public field backing a property (status for Status) stands for the property's column.
+            var column = Columns.FirstOrDefault(c => c.Property.Name == member.Name)
+                ?? (member is FieldInfo ? Columns.FirstOrDefault(c => string.Equals(c.Property.Name, member.Name, StringComparison.OrdinalIgnoreCase)) : null);
             if (column == null) throw new NotSupportedException(member.Name + " is not a column of " + TableName);
             return column;
         }

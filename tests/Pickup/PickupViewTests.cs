@@ -115,5 +115,38 @@ namespace Tests.Pickup
                 Assert.DoesNotContain(waybillNo, fixture.Store("/op/taking"));
             }
         }
+
+        [Fact]
+        public void TakingAndLoadingStoresUploadsRefusesARepeatAndDeletes()
+        {
+            const string waybillNo = "770000000012";
+            using (var main = new FrmMain())
+            {
+                var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
+                Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
+                var list = (IList)Static(view, "TakingAndUpTruckInfoList");
+                ScanBox(view, "C210000001");
+                ScanBox(view, "L2100001");
+                // The frequency as picked from the line's frequency list.
+                ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
+                ScanBox(view, "21000101");
+                ScanBox(view, "210002");
+                ScanBox(view, waybillNo + ",2.5");
+                Assert.True(list.Count == 1, Message(view));
+                dynamic row = list[0];
+                Assert.Equal("C210000001", (string)row.ContainerNo);
+                Assert.True(Until(() => row.UploadStatus == 2), (string)row.UploadResult);
+                Assert.True(Until(() => LocalStatus("OpRecordTakingAndUpTruck", (string)row.Id) == "2"));
+                Assert.Contains(waybillNo, fixture.Store("/op/takingAndLoad"));
+
+                ScanBox(view, waybillNo + ",2.5");
+                Assert.Equal(1, list.Count);
+
+                DeleteTyped(view, waybillNo);
+                Assert.True(Until(() => list.Count == 0), Message(view));
+                Assert.Null(LocalStatus("OpRecordTakingAndUpTruck", (string)row.Id));
+                Assert.DoesNotContain(waybillNo, fixture.Store("/op/takingAndLoad"));
+            }
+        }
     }
 }
