@@ -148,5 +148,34 @@ namespace Tests.Pickup
                 Assert.DoesNotContain(waybillNo, fixture.Store("/op/takingAndLoad"));
             }
         }
+
+        [Fact]
+        public void TakingImportsAFileOfWaybillsAndUploadsThem()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "770000000021,1.2", "770000000022" });
+            string result = null;
+            using (var main = new FrmMain())
+            {
+                var view = Open(main, "/Pickup/FrmTaking");
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FrmTakingImport");
+                    if (dialog == null) return;
+                    timer.Stop();
+                    ((Control)Field(dialog, "txtFile")).Text = file;
+                    ((Button)Field(dialog, "btnImport")).PerformClick();
+                    result = ((Control)Field(dialog, "lblMsg")).Text;
+                    dialog.Close();
+                };
+                timer.Start();
+                ((Button)Field(view, "btnImportTaking")).PerformClick();
+            }
+            File.Delete(file);
+            Assert.Equal("导入2单，上传成功2单，已上传跳过0单", result);
+            Assert.Contains("770000000021", fixture.Store("/op/taking"));
+            Assert.Contains("770000000022", fixture.Store("/op/taking"));
+        }
     }
 }
