@@ -52,6 +52,7 @@ namespace Tests.Pickup
             main.Show();
             main.OpenView(route);
             var view = main.OpenViews.Last();
+            Assert.True(view.GetType().GetCustomAttribute<ViewAttribute>().Route == route, main.Status);
             for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             return view;
         }
@@ -113,6 +114,7 @@ namespace Tests.Pickup
                 Assert.True(Until(() => list.Count == 0), Message(view));
                 Assert.Null(LocalStatus("OpRecordTaking", (string)row.Id));
                 Assert.DoesNotContain(waybillNo, fixture.Store("/op/taking"));
+                view.Close();
             }
         }
 
@@ -132,7 +134,7 @@ namespace Tests.Pickup
                 ScanBox(view, "21000101");
                 ScanBox(view, "210002");
                 ScanBox(view, waybillNo + ",2.5");
-                Assert.True(list.Count == 1, Message(view));
+                Assert.True(list.Count == 1, Message(view) + ((Control)Field(view, "txtLineName")).Text + "/" + ((Control)Field(view, "txtNexOrg")).Text);
                 dynamic row = list[0];
                 Assert.Equal("C210000001", (string)row.ContainerNo);
                 Assert.True(Until(() => row.UploadStatus == 2), (string)row.UploadResult);
@@ -146,14 +148,16 @@ namespace Tests.Pickup
                 Assert.True(Until(() => list.Count == 0), Message(view));
                 Assert.Null(LocalStatus("OpRecordTakingAndUpTruck", (string)row.Id));
                 Assert.DoesNotContain(waybillNo, fixture.Store("/op/takingAndLoad"));
+                view.Close();
             }
         }
 
         [Fact]
         public void TakingImportsAFileOfWaybillsAndUploadsThem()
         {
+            string first = "77" + (DateTime.Now.Ticks / 10 % 10000000000).ToString("D10"), second = (long.Parse(first) + 1).ToString();
             string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "770000000021,1.2", "770000000022" });
+            File.WriteAllLines(file, new[] { first + ",1.2", second });
             string result = null;
             using (var main = new FrmMain())
             {
@@ -171,11 +175,12 @@ namespace Tests.Pickup
                 };
                 timer.Start();
                 ((Button)Field(view, "btnImportTaking")).PerformClick();
+                view.Close();
             }
             File.Delete(file);
             Assert.Equal("导入2单，上传成功2单，已上传跳过0单", result);
-            Assert.Contains("770000000021", fixture.Store("/op/taking"));
-            Assert.Contains("770000000022", fixture.Store("/op/taking"));
+            Assert.Contains(first, fixture.Store("/op/taking"));
+            Assert.Contains(second, fixture.Store("/op/taking"));
         }
     }
 }
