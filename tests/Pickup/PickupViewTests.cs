@@ -11,6 +11,7 @@ using NORRAREL.WinForm.Startup;
 using Tests.Trucks;
 using Xunit;
 using static Tests.Trucks.TruckViewTests;
+using static Tests.Pickup.PickupViewTests;
 
 namespace Tests.Pickup
 {
@@ -117,6 +118,18 @@ namespace Tests.Pickup
                 view.Close();
             }
         }
+    }
+
+    /// <summary>揽发合一 from the main window, against a server stand-in of its own.</summary>
+    [Collection("ServiceConfigs")]
+    public class TakingAndLoadingViewTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public TakingAndLoadingViewTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
+        }
 
         [Fact]
         public void TakingAndLoadingStoresUploadsRefusesARepeatAndDeletes()
@@ -150,6 +163,18 @@ namespace Tests.Pickup
                 Assert.DoesNotContain(waybillNo, fixture.Store("/op/takingAndLoad"));
                 view.Close();
             }
+        }
+    }
+
+    /// <summary>揽收扫描's import dialog, against a server stand-in of its own.</summary>
+    [Collection("ServiceConfigs")]
+    public class TakingImportTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public TakingImportTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
         }
 
         [Fact]
