@@ -200,12 +200,18 @@ namespace Tests.Pickup
                 };
                 timer.Start();
                 ((Button)Field(view, "btnImportTaking")).PerformClick();
+                File.Delete(file);
+                Assert.Equal("导入2单，上传成功2单，已上传跳过0单", result);
+                Assert.Contains(first, fixture.Store("/op/taking"));
+                Assert.Contains(second, fixture.Store("/op/taking"));
+
+                // The imported rows are in the local store: the view's delete takes them off the server.
+                DeleteTyped(view, first);
+                Assert.True(Until(() => !fixture.Store("/op/taking").Contains(first)), Message(view));
+                DeleteTyped(view, second);
+                Assert.True(Until(() => !fixture.Store("/op/taking").Contains(second)), Message(view));
                 view.Close();
             }
-            File.Delete(file);
-            Assert.Equal("导入2单，上传成功2单，已上传跳过0单", result);
-            Assert.Contains(first, fixture.Store("/op/taking"));
-            Assert.Contains(second, fixture.Store("/op/taking"));
         }
     }
 }
