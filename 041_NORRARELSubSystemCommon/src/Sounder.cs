@@ -256,6 +256,9 @@ namespace NORRAREL.SubSystem.Common
                 // SoundPlayer.Play starts playback without blocking the calling thread.
                 using ( SoundPlayer player = new SoundPlayer(soundpath) )
                 {
+                     // Loaded first so that a missing file throws here, as on .NET; Mono would
+                     // load it on a pool thread, where the error ends the process.
+                     player.Load();
                      player.Play();
                 }               
             }

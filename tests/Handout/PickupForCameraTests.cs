@@ -1,0 +1,34 @@
+using System.Linq;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.PickupForCamera;
+using Xunit;
+
+namespace Tests.Handout
+{
+    public class PickupForCameraTests
+    {
+        [Fact]
+        public void AScannedWaybillIsCheckedStoredUploadedAndDeleted()
+        {
+            using (var main = ClientSession.Start())
+            {
+                const string bill = "770000000101";
+                var view = ClientSession.Open<FrmPickingForCamera>(main, "/Picking/FrmPickingForCamera");
+                ClientSession.Scan(ClientSession.Field<DevExpress.XtraEditors.TextEdit>(view, "txtScan"), bill);
+                Assert.Equal("", ClientSession.Field<DevExpress.XtraEditors.LabelControl>(view, "lblShowErrorMsg").Text);
+                var info = Assert.Single(FrmPickingForCamera.ScanPickUpList);
+                Assert.True(new PickingForCameraBiz().ExistWaybillNo(bill));
+                Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
+                Assert.Contains(bill, ClientSession.Store("/op/pickup"));
+
+                ClientSession.Field<DevExpress.XtraEditors.TextEdit>(view, "txtScan").Text = bill;
+                ClientSession.Field<DevExpress.XtraEditors.SimpleButton>(view, "btnDelete").PerformClick();
+                Assert.Empty(FrmPickingForCamera.ScanPickUpList);
+                Assert.False(new PickingForCameraBiz().ExistWaybillNo(bill));
+                Assert.DoesNotContain(bill, ClientSession.Store("/op/pickup"));
+                view.Close();
+            }
+            AuthManager.SignOut();
+        }
+    }
+}
