@@ -1,0 +1,41 @@
+using System.Linq;
+using DevExpress.XtraEditors;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.Signature;
+using Xunit;
+
+namespace Tests.Handout
+{
+    public class SignatureTests
+    {
+        [Fact]
+        public void ASignOffAndAFailedDeliveryAreCheckedRecordedAndUploaded()
+        {
+            using (var main = ClientSession.Start())
+            {
+                var view = ClientSession.Open<FrmSignature>(main, "/Signature/FrmSignature");
+                var scan = ClientSession.Field<TextEdit>(view, "txtScanningArea");
+                var message = ClientSession.Field<LabelControl>(view, "lblShowErrorMsg");
+                ClientSession.Field<TextEdit>(view, "textReceiverSignoff").Text = "张三";
+                ClientSession.Scan(scan, "770000000201");
+                Assert.Equal("", message.Text);
+
+                ClientSession.Field<DevExpress.XtraBars.Navigation.TabPane>(view, "tabPContainer").SelectedPageIndex = 1;
+                ClientSession.Scan(scan, "770000000202");
+                Assert.Equal("", message.Text);
+
+                Assert.Equal(new[] { "异常签收", "正常签收" }, FrmSignature.ScanedList.Select(s => s.ContactResult));
+                Assert.True(ClientSession.Until(() => FrmSignature.ScanedList.All(s => s.UploadStatus == 2)), string.Join(";", FrmSignature.ScanedList.Select(s => s.UploadResult)));
+                Assert.Contains("770000000201", ClientSession.Store("/op/normalSignature"));
+                Assert.Contains("770000000202", ClientSession.Store("/op/abnormalSignature"));
+
+                ClientSession.Field<DevExpress.XtraBars.Navigation.TabPane>(view, "tabPContainer").SelectedPageIndex = 0;
+                ClientSession.Field<TextEdit>(view, "textReceiverSignoff").Text = "张三";
+                ClientSession.Scan(scan, "770000000201");
+                Assert.Contains("已签收", message.Text);
+                view.Close();
+            }
+            AuthManager.SignOut();
+        }
+    }
+}
