@@ -49,6 +49,25 @@ namespace Tests.Handout
             return main;
         }
 
+        /// <summary>
+        /// Answers the message boxes a view shows while the returned timer runs: Yes where it asks, else OK. The
+        /// captions and texts shown are collected in Shown.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerMessageBoxes()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    var buttons = box.Controls.OfType<Button>().ToList();
+                    (buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes) ?? buttons.First()).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static T Open<T>(FrmMain main, string route) where T : FrmBase
         {
             main.OpenView(route);
