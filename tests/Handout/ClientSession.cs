@@ -68,6 +68,32 @@ namespace Tests.Handout
             return timer;
         }
 
+        /// <summary>Answers a save dialog, while the returned timer runs, with this file (through the Mono dialog's own controls).</summary>
+        public static System.Windows.Forms.Timer SaveAs(FileDialog dialog, string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var name = (Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (name.FindForm()?.Visible == true)
+                {
+                    name.Text = path;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static void Post(string path, string json)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                client.UploadString("http://127.0.0.1:" + Port + path, json);
+            }
+        }
+
         public static T Open<T>(FrmMain main, string route) where T : FrmBase
         {
             main.OpenView(route);
