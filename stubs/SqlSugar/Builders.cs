@@ -181,10 +181,10 @@ namespace SqlSugar
             _items = items;
         }
 
-        /// <summary>Writes only these columns: x => x.A, or x => new { x.A, x.B }.</summary>
+        /// <summary>Writes only these columns: x => x.A, or x => new { x.A, x.B }; as in SqlSugar, one the entity ignores is not written.</summary>
         public Updateable<T> UpdateColumns(Expression<Func<T, object>> columns)
         {
-            _columns = ExpressionToSql.Columns(columns);
+            _columns = ExpressionToSql.Columns(columns, true);
             return this;
         }
 

@@ -24,11 +24,13 @@ namespace SqlSugar
             return Condition(lambda.Body);
         }
 
-        /// <summary>Column names of x => x.A or x => new { x.A, x.B }.</summary>
-        public static List<EntityColumn> Columns(LambdaExpression lambda)
+        /// <summary>Column names of x => x.A or x => new { x.A, x.B }; skipIgnored leaves out the members the entity marks IsIgnore.</summary>
+        public static List<EntityColumn> Columns(LambdaExpression lambda, bool skipIgnored = false)
         {
             var body = StripConvert(lambda.Body);
             var members = body is NewExpression n ? n.Arguments.Select(StripConvert) : new[] { body };
+            if (skipIgnored)
+                members = members.Where(m => !(m is MemberExpression me && me.Member.GetCustomAttribute<SugarColumnAttribute>()?.IsIgnore == true));
             return members.Select(m => m is MemberExpression me && me.Expression is ParameterExpression p
                     ? EntityInfo.Get(p.Type).Column(me.Member)
                     : throw new NotSupportedException("Not a column: " + m)).ToList();

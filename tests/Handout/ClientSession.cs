@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.WinForm.Startup;
 
 namespace Tests.Handout
@@ -25,6 +24,8 @@ namespace Tests.Handout
         public static FrmMain Start()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // The backend stand-in answers on pool threads, which other tests' workers may hold.
+            ThreadPool.SetMinThreads(32, 32);
             if (Port == 0)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -42,10 +43,13 @@ namespace Tests.Handout
             {
                 login.Login("admin", "123456");
             }
-            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
             var main = new FrmMain();
             main.Show();
-            Application.DoEvents();
+            // The main window downloads master data on a thread of its own and reports to its status bar.
+            if (!Until(() => main.Status == "基础资料下载完成"))
+            {
+                throw new TimeoutException(main.Status);
+            }
             return main;
         }
 

@@ -1,6 +1,8 @@
 using System.Linq;
 using DevExpress.XtraEditors;
 using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Signature;
 using Xunit;
 
@@ -8,6 +10,15 @@ namespace Tests.Handout
 {
     public class SignatureTests
     {
+        /// <summary>The sign-offs recorded in SubSystemOP.db with this upload status.</summary>
+        private static int Stored(int uploadStatus)
+        {
+            using (var db = SqlSugarClientFactory.GetInstance("SubSystemOP.db"))
+            {
+                return db.Queryable<SignatureInfo>().Count(s => s.UploadStatus == uploadStatus);
+            }
+        }
+
         [Fact]
         public void ASignOffAndAFailedDeliveryAreCheckedRecordedAndUploaded()
         {
@@ -26,6 +37,7 @@ namespace Tests.Handout
 
                 Assert.Equal(new[] { "异常签收", "正常签收" }, FrmSignature.ScanedList.Select(s => s.ContactResult));
                 Assert.True(ClientSession.Until(() => FrmSignature.ScanedList.All(s => s.UploadStatus == 2)), string.Join(";", FrmSignature.ScanedList.Select(s => s.UploadResult)));
+                Assert.True(ClientSession.Until(() => Stored(2) == 2));
                 Assert.Contains("770000000201", ClientSession.Store("/op/normalSignature"));
                 Assert.Contains("770000000202", ClientSession.Store("/op/abnormalSignature"));
 
