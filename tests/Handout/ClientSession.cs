@@ -24,8 +24,6 @@ namespace Tests.Handout
         public static FrmMain Start()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            // The backend stand-in answers on pool threads, which other tests' workers may hold.
-            ThreadPool.SetMinThreads(32, 32);
             if (Port == 0)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);

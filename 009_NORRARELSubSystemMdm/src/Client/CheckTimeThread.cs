@@ -49,11 +49,15 @@ namespace NORRAREL.SubSystem.Mdm.Client
             try
             {
                 var req = (HttpWebRequest)WebRequest.Create(ServiceConfigs.GetServiceElement("timeServiceURL")?.ServiceAddress);
-                var resp = req.GetResponse();
-                var respStream = resp.GetResponseStream();
-                //Json解析
-
-                string jsonResult = new StreamReader(respStream).ReadToEnd();                
+                string jsonResult;
+                // The response is closed once read: an open one holds one of the few connections
+                // allowed to the server, and the other requests to it wait.
+                using (var resp = req.GetResponse())
+                using (var respStream = resp.GetResponseStream())
+                {
+                    //Json解析
+                    jsonResult = new StreamReader(respStream).ReadToEnd();
+                }
                 // The JSON body is read into the DateServerTime shape, and the time comes from
                 // Data.ServerTime through Convert.ToDateTime.
                 var result = JsonConvert.DeserializeObject<InitSystemTimeTask.DateServerTime>(jsonResult);
