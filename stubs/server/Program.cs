@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace StubServer
 {
-    public static class Program
+    public static partial class Program
     {
         private static readonly Store store = new Store();
         private static JObject masterData, dws;
@@ -101,6 +101,8 @@ namespace StubServer
                 Reply(context, Op(path, body));
             else if (path.StartsWith("/check/"))
                 Reply(context, Check(path, request));
+            else if (path.StartsWith("/bagPrint/") || path.StartsWith("/newReturnAndforward/") || path == "/external/delayPrint" || path == "/external/query/smartParse.action")
+                Reply(context, Printing(path, request, body));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))
@@ -187,7 +189,8 @@ namespace StubServer
         }
 
         /// <summary>Stores (or, for AuxOpCode DELETE and the del* paths, removes) each record and answers
-        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else with the ids stored.</summary>
+        /// per record: a batch or list under /op/ with SuccessList/ErrorList/ErrorDetails, else (and for the bag
+        /// list of /op/container/addPackage) with the ids stored and the code of a failed record.</summary>
         private static JObject Op(string path, JToken body)
         {
             bool batch = path.EndsWith("/batch");
@@ -202,6 +205,7 @@ namespace StubServer
             var single = body as JObject;
             var list = body as JArray ?? (single != null && Store.KeyOf(single) == null ? single.Properties().Select(p => p.Value).OfType<JArray>().FirstOrDefault() : null);
             var records = list?.OfType<JObject>().ToList() ?? new List<JObject> { single ?? new JObject() };
+            bool bagList = path == "/op/container/addPackage";
             var success = new JArray();
             var errors = new JArray();
             var details = new JObject();
@@ -227,9 +231,9 @@ namespace StubServer
                     errors.Add(id);
                     details[id ?? ""] = $"Code:{code},Message:{message}";
                 }
-                if (list != null) { code = "200"; message = "成功"; }
+                if (list != null && !bagList) { code = "200"; message = "成功"; }
             }
-            if ((list != null || batch) && path.StartsWith("/op/"))
+            if ((list != null || batch) && path.StartsWith("/op/") && !bagList)
                 return Body("200", "成功", new JObject { ["SuccessList"] = success, ["ErrorList"] = errors, ["ErrorDetails"] = details });
             return Body(code, message, success);
         }
