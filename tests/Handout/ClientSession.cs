@@ -42,20 +42,23 @@ namespace Tests.Handout
                 login.Login("admin", "123456");
             }
             var main = new FrmMain();
-            main.Show();
-            // The main window downloads master data on a thread of its own and reports to its status bar.
-            if (!Until(() => main.Status == "基础资料下载完成"))
+            // The main window downloads master data on a thread of its own and reports to its status bar;
+            // its startup tasks' questions (an operation site to set) are answered No.
+            using (AnswerMessageBoxes(DialogResult.No))
             {
-                throw new TimeoutException(main.Status);
+                main.Show();
+                if (!Until(() => main.Status == "基础资料下载完成"))
+                {
+                    throw new TimeoutException(main.Status);
+                }
             }
             return main;
         }
 
         /// <summary>
-        /// Answers the message boxes a view shows while the returned timer runs: Yes where it asks, else OK. The
-        /// captions and texts shown are collected in Shown.
+        /// Answers the message boxes shown while the returned timer runs: the given answer where it asks, else OK.
         /// </summary>
-        public static System.Windows.Forms.Timer AnswerMessageBoxes()
+        public static System.Windows.Forms.Timer AnswerMessageBoxes(DialogResult answer = DialogResult.Yes)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -63,7 +66,7 @@ namespace Tests.Handout
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     var buttons = box.Controls.OfType<Button>().ToList();
-                    (buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes) ?? buttons.First()).PerformClick();
+                    (buttons.FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString()) ?? buttons.First()).PerformClick();
                 }
             };
             timer.Start();

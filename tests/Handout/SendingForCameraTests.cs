@@ -12,8 +12,8 @@ namespace Tests.Handout
         [Fact]
         public void ACourierAndAWaybillScannedAreCheckedStoredUploadedAndDeleted()
         {
-            using (ClientSession.AnswerMessageBoxes())
             using (var main = ClientSession.Start())
+            using (ClientSession.AnswerMessageBoxes())
             {
                 var view = ClientSession.Open<FrmSendingNewForCamera>(main, "/Send/FrmSendingForCamera");
                 var scan = ClientSession.Field<TextEdit>(view, "txtScan");

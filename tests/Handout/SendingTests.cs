@@ -18,11 +18,11 @@ namespace Tests.Handout
         {
             string xls = Path.Combine(Path.GetTempPath(), "handout-failures.xls");
             File.Delete(xls);
-            using (ClientSession.AnswerMessageBoxes())
             using (var main = ClientSession.Start())
+            using (ClientSession.AnswerMessageBoxes())
             {
-                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"100001\"}");
-                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"100001\"}");
+                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"210001\"}");
+                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"210001\"}");
                 var view = ClientSession.Open<FrmSendingImport>(main, "/Sending/FrmSendingImport");
                 ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
                 Assert.Equal("2", ClientSession.Field<LabelControl>(view, "lb_NoEmpNum").Text);
@@ -47,8 +47,9 @@ namespace Tests.Handout
                 {
                     toSend.Show();
                     var grid = ClientSession.Field<GridView>(toSend, "grvSendInfo");
-                    grid.FocusedRowHandle = 0;
-                    grid.SelectRow(0);
+                    grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(i => ((SendDisplay)grid.GetRow(i)).EmpCode == "21000101");
+                    grid.ClearSelection();
+                    grid.SelectRow(grid.FocusedRowHandle);
                     ClientSession.Field<SimpleButton>(toSend, "btnSelect").PerformClick();
                     Assert.StartsWith("合计批量派件成功1条，派件不成功0条", ClientSession.Field<LabelControl>(toSend, "lblMsg").Text);
                 }
