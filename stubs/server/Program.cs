@@ -23,7 +23,8 @@ namespace StubServer
 {
     public static partial class Program
     {
-        private static readonly Store store = new Store();
+        // One store for the process; each server started begins with an empty one.
+        private static Store store = new Store();
         private static JObject masterData, dws;
         private static JArray containers;
         private static string updateFolder, dataFolder;
@@ -47,6 +48,7 @@ namespace StubServer
 
         public static void Main(string[] args)
         {
+            store = new Store();
             port = int.Parse(args[0]);
             updateFolder = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["UpdateFolder"];
             dataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");

@@ -124,11 +124,14 @@ namespace Tests.Bagging
             using (var view = new FrmTakingAndBuild())
             using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
             {
-                // Answers the view's questions as the operator would: OK, Yes (the first button).
+                // Answers the view's questions as the operator would: OK, Yes (the first button); while it
+                // loads, No (the last) to setting up a scale that is not connected.
+                bool loaded = false;
                 answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
-                    .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault()?.PerformClick();
+                    .Select(f => f.Controls.OfType<Button>()).Select(b => loaded ? b.FirstOrDefault() : b.LastOrDefault()).FirstOrDefault()?.PerformClick();
                 answer.Start();
                 view.Show();
+                loaded = true;
                 ((dynamic)Field<object>(view, "chkCompare")).Checked = true;
                 Scan(view, "txtScan", bag);
                 Scan(view, "txtScan", "210001");

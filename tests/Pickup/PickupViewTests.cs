@@ -31,30 +31,22 @@ namespace Tests.Pickup
             this.fixture = fixture;
         }
 
-        /// <summary>Answers the next message boxes with No (the work-site and scale set-up questions).</summary>
-        public static void AnswerNo(int count)
+        /// <summary>Answers the message boxes with No (the work-site and scale set-up questions) while the view opens.</summary>
+        public static FrmBase Open(FrmMain main, string route)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    if (--count == 0) timer.Stop();
-                    box.DialogResult = DialogResult.No;
-                }
+                if (box != null) box.DialogResult = DialogResult.No;
             };
             timer.Start();
-        }
-
-        public static FrmBase Open(FrmMain main, string route)
-        {
-            AnswerNo(2);
             main.Show();
             main.OpenView(route);
             var view = main.OpenViews.Last();
             Assert.True(view.GetType().GetCustomAttribute<ViewAttribute>().Route == route, main.Status);
             for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            timer.Stop();
             return view;
         }
 
