@@ -76,6 +76,8 @@ namespace Tests.Handout
         /// <summary>Answers a save dialog, while the returned timer runs, with this file (through the Mono dialog's own controls).</summary>
         public static System.Windows.Forms.Timer SaveAs(FileDialog dialog, string path)
         {
+            // Mono's dialog would open in the folder it last saved to, which may be gone.
+            dialog.InitialDirectory = Path.GetDirectoryName(path);
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {

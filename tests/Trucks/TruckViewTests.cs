@@ -340,13 +340,13 @@ namespace Tests.Trucks
                         {
                             var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != wanted);
                             var save = dialog?.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
-                            // The file name is typed with its folder: the dialog opens where the last one saved.
-                            var name = dialog?.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                            if (name != null) name.Text = Path.Combine(folder, "wanted.xls");
                             if (save != null) save.PerformClick();
                             else if (dialog != null) dialog.DialogResult = DialogResult.OK;
                         };
                         timer.Start();
+                        // Mono's save dialog opens in the folder it last saved to (kept in ~/.mono/mwf_config).
+                        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public)
+                            .Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
                         Call(wanted, "btn_ExportNoEmp_Click", null, EventArgs.Empty);
                         timer.Stop();
                     }
