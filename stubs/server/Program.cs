@@ -23,8 +23,7 @@ namespace StubServer
 {
     public static partial class Program
     {
-        // One store for the process; each server started begins with an empty one.
-        private static Store store = new Store();
+        private static readonly Store store = new Store();
         private static JObject masterData, dws;
         private static JArray containers;
         private static string updateFolder, dataFolder;
@@ -48,7 +47,6 @@ namespace StubServer
 
         public static void Main(string[] args)
         {
-            store = new Store();
             port = int.Parse(args[0]);
             updateFolder = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["UpdateFolder"];
             dataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
