@@ -56,6 +56,8 @@ namespace DevExpress.XtraGrid
             {
                 dataSource = value;
                 binding.DataSource = value is BindingSource ? null : value;
+                // A BindingSource given its list later: the rows are bound again, with the list's item properties.
+                if (value is BindingSource source) source.DataSourceChanged += (s, e) => { Grid.DataSource = null; mainView?.Bind(); };
                 mainView?.Bind();
                 mainView?.OnDataSourceChanged();
             }
