@@ -5,7 +5,11 @@
  * province, city and district, a mobile number and a name, and routed to the station whose name
  * (less "网点") they mention. Bag labels: each bag rule of the station owes BagQuota labels a day,
  * less those printed today (a bag's name is the rule's name and number, "华南包-1"); printing
- * hands out bag numbers B+9 digits, kept for the history.
+ * hands out bag numbers B+9 digits, kept for the history. Alipay (034): the materials of each code
+ * type and the service orders come from data/alipay.json; binding a code to a material hands back
+ * its order with the waybill number (the code itself for a personalised code, a new 779+9 digits
+ * for a blank one), the station its address routes to and the label's print data (the order as
+ * base64, signed with its SHA-1).
  */
 using System;
 using System.Linq;
@@ -78,6 +82,36 @@ namespace StubServer
                         .Select(r => { var o = (JObject)r.DeepClone(); o.Remove("__time"); return o; }).Reverse().ToList();
                     return Page(history, request);
             }
+        }
+
+        private static JObject Alipay(string path, JObject request)
+        {
+            var seed = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(dataFolder, "alipay.json")));
+            if (path.EndsWith("/getAlipayitem"))
+                return Body("200", "成功", seed["materials"][Store.Get(request, "Itemstyle") ?? ""] ?? new JObject());
+            var model = request["Model"] as JObject ?? request;
+            string flag = Store.Get(model, "barFlag"), barCode = Store.Get(model, "barCode");
+            var materials = (JObject)seed["materials"][flag == "XKM" ? "1" : flag == "MIX" ? "2" : "0"];
+            if (materials[Store.Get(model, "itemId") ?? ""] == null)
+                return Body("601", "物料编码不存在", null);
+            var held = Held(path, barCode);
+            if (held != null)
+                return Body("200", "成功", held);
+            var order = (JObject)seed["orders"].OfType<JObject>().FirstOrDefault(o => string.Equals(Store.Get(o, "BarCode"), barCode, StringComparison.OrdinalIgnoreCase))?.DeepClone();
+            if (order == null)
+                return Body("604", barCode + "未找到支付宝服务订单", null);
+            order["LogisticsNo"] = flag == "GXM" ? barCode : flag == "MIX" ? Store.Get(model, "Province") : "779" + (System.Threading.Interlocked.Increment(ref bagSequence) % 1000000000).ToString("D9");
+            order["ItemId"] = Store.Get(model, "itemId");
+            order["ItemName"] = (string)materials[Store.Get(model, "itemId")];
+            order["Amount"] = 1;
+            order["DesOrgcode"] = Store.Get(ParseAddress(Store.Get(order, "ToProvince") + Store.Get(order, "ToCity") + Store.Get(order, "ToDistrict") + Store.Get(order, "ToAddress")), "destOrgCode");
+            order["Datoubi"] = ThreeCode(Store.Get(order, "DesOrgcode"));
+            string encrypted = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(order.ToString(Newtonsoft.Json.Formatting.None)));
+            string signature = BitConverter.ToString(System.Security.Cryptography.SHA1.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(encrypted))).Replace("-", "");
+            order["PrintData"] = new JObject { ["templateURL"] = $"http://127.0.0.1:{port}/norrarelAlipayZfb/template/{flag}", ["signature"] = signature, ["encryptedData"] = encrypted }.ToString(Newtonsoft.Json.Formatting.None);
+            order["orgCode"] = Store.Get(model, "orgCode");
+            store.Put(path, order, barCode);
+            return Body("200", "成功", order);
         }
 
         private static JObject Held(string family, string bill)

@@ -107,6 +107,8 @@ namespace StubServer
                 Reply(context, OneKeyLoad(request));
             else if (path.StartsWith("/bagPrint/") || path.StartsWith("/newReturnAndforward/") || path == "/external/delayPrint" || path == "/external/query/smartParse.action")
                 Reply(context, Printing(path, request, body));
+            else if (path.StartsWith("/norrarelAlipayZfb/"))
+                Reply(context, Alipay(path, request));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))

@@ -47,6 +47,8 @@ namespace Tests.Pickup
             Assert.True(view.GetType().GetCustomAttribute<ViewAttribute>().Route == route, main.Status);
             for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             timer.Stop();
+            // The main window's master-data download reports to it from a thread of its own: it ends before the window goes.
+            Assert.True(Until(() => main.Status == "基础资料下载完成"), main.Status);
             return view;
         }
 

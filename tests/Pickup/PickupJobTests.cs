@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.SubSystem.Mdm.Client;
+using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
+using Xunit;
+using static Tests.Pickup.PickupViewTests;
+using static Tests.Trucks.TruckViewTests;
+
+namespace Tests.Pickup
+{
+    /// <summary>
+    /// 支付宝打印 (034) from the main window: a personalised code bound to a material at the server
+    /// stand-in prints its label through the cloud-print plugin stand-in, and the row is stored and uploaded.
+    /// </summary>
+    [Collection("ServiceConfigs")]
+    public class AliPayPrintViewTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public AliPayPrintViewTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void APersonalisedCodeIsBoundPrintedToTheCloudPrinterStoredAndUploaded()
+        {
+            const string waybillNo = "770000000051";
+            string folder = Path.Combine(Path.GetTempPath(), "cloudprint-" + Guid.NewGuid().ToString("N"));
+            // The plugin listens where 041's CloudPrinterHelper looks for it: port 13528 on this machine.
+            var plugin = StartStandIn("stubs/cloudprint/plugin.py 13528 " + folder);
+            try
+            {
+                using (var main = new FrmMain())
+                {
+                    var view = Open(main, "/Printer/FrmTaking");
+                    Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
+                    var list = (IList)Static(view, "OpRecordTakingList");
+                    var material = (Control)Field(view, "txtMaterialName");
+                    material.Text = "ZFB001";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(material, new object[] { EventArgs.Empty });
+                    Assert.Equal("支付宝个性码信封", material.Text);
+                    ((Control)Field(view, "txtInputWeight")).Text = "1.5";
+                    ScanBox(view, "21000101");
+                    ScanBox(view, waybillNo);
+
+                    Assert.True(Until(() => Directory.Exists(folder) && Directory.GetFiles(folder, "*_" + waybillNo + ".json").Any()), Message(view));
+                    string label = File.ReadAllText(Directory.GetFiles(folder).Single());
+                    Assert.Contains("encryptedData", label);
+                    Assert.True(Until(() => list.Count == 1), Message(view));
+                    dynamic row = list[0];
+                    Assert.Equal("210002", (string)row.DesOrgCode);
+                    Assert.True(Until(() => LocalStatus("OpRecordTaking", (string)row.Id) == "2"), (string)row.UploadResult);
+                    Assert.Contains(waybillNo, fixture.Store("/op/taking"));
+                    view.Close();
+                }
+            }
+            finally
+            {
+                plugin.Kill();
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>A stand-in script of stubs/, started from the repository, once it says it listens.</summary>
+        public static Process StartStandIn(string arguments)
+        {
+            var process = Process.Start(new ProcessStartInfo("python3", "-u " + arguments)
+            {
+                WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."),
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            process.StandardOutput.ReadLine();
+            return process;
+        }
+    }
+
+    /// <summary>揽发合一's import dialog, opened by its 批量揽发 button once the truck tag, line, frequency and next station are given.</summary>
+    [Collection("ServiceConfigs")]
+    public class TakingAndLoadingImportTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public TakingAndLoadingImportTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void TakingAndLoadingImportsAFileOnTheTruckTagAndUploadsIt()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "770000000061,3.2", "770000000062" });
+            string result = null;
+            using (var main = new FrmMain())
+            {
+                var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
+                Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
+                ScanBox(view, "C210000001");
+                ScanBox(view, "L2100001");
+                ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FrmTakingAndUpTruckImport");
+                    if (dialog == null) return;
+                    timer.Stop();
+                    ((Control)Field(dialog, "txtFile")).Text = file;
+                    ((Button)Field(dialog, "btnImport")).PerformClick();
+                    result = ((Control)Field(dialog, "lblMsg")).Text;
+                    dialog.Close();
+                };
+                timer.Start();
+                ((Button)Field(view, "btnImportTaking")).PerformClick();
+                timer.Stop();
+                File.Delete(file);
+                Assert.True("导入2单，上传成功2单" == result, result + Message(view));
+                string store = fixture.Store("/op/takingAndLoad");
+                Assert.Contains("770000000061", store);
+                Assert.Contains("C210000001", store);
+                using (var connection = new SQLiteConnection(SqlSugarClientFactory.ConnectionStringBuilder("SubSystemOP.db")))
+                using (var command = new SQLiteCommand("SELECT UploadStatus FROM OpRecordTakingAndUpTruck WHERE WaybillNo = '770000000062'", connection))
+                {
+                    connection.Open();
+                    Assert.Equal("2", command.ExecuteScalar()?.ToString());
+                }
+                view.Close();
+            }
+        }
+    }
+
+    /// <summary>揽收扫描 weighs with the serial scale stand-in: a waybill scanned alone takes the scale's stable weight.</summary>
+    [Collection("ServiceConfigs")]
+    public class TakingScaleTests : IClassFixture<TruckFixture>
+    {
+        public TakingScaleTests(TruckFixture fixture)
+        {
+        }
+
+        [Fact]
+        public void AWaybillScannedAloneTakesTheScalesWeight()
+        {
+            string tty = "/tmp/tty" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string settings = Path.Combine(Application.StartupPath, "Config", "Setting.xml");
+            string former = File.ReadAllText(settings);
+            var scale = AliPayPrintViewTests.StartStandIn($"stubs/scale/scale.py {tty} 0012.50");
+            try
+            {
+                File.WriteAllText(settings, System.Text.RegularExpressions.Regex.Replace(former, "<PortName>.*</PortName>", $"<PortName>{tty}</PortName>"));
+                // The scale's settings are read again at the next use.
+                ElectrictWeightHelper.Instance.Reset();
+                using (var main = new FrmMain())
+                {
+                    var view = Open(main, "/Pickup/FrmTaking");
+                    Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
+                    Assert.True(Until(() => ElectrictWeightHelper.Instance.GetStableWeight() == 12.5));
+                    var list = (IList)Static(view, "OpRecordTakingList");
+                    ScanBox(view, "21000101");
+                    ScanBox(view, "210002");
+                    ScanBox(view, "770000000071");
+                    Assert.True(list.Count == 1, Message(view));
+                    Assert.Equal(12.5, (double)((dynamic)list[0]).WeighWeight);
+                    view.Close();
+                }
+            }
+            finally
+            {
+                ElectrictWeightHelper.Instance.Reset();
+                File.WriteAllText(settings, former);
+                scale.Kill();
+            }
+        }
+    }
+}
