@@ -18,7 +18,8 @@ namespace Tests.Pickup
 {
     /// <summary>
     /// 支付宝打印 (034) from the main window: a personalised code bound to a material at the server
-    /// stand-in prints its label through the cloud-print plugin stand-in, and the row is stored and uploaded.
+    /// stand-in prints its label through the cloud-print plugin stand-in, and the row is stored and uploaded;
+    /// a blank code gets its waybill number from the binding and its label is printed locally.
     /// </summary>
     [Collection("ServiceConfigs")]
     public class AliPayPrintViewTests : IClassFixture<TruckFixture>
@@ -66,6 +67,47 @@ namespace Tests.Pickup
             finally
             {
                 plugin.Kill();
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ABlankCodeGetsItsWaybillFromTheServerAndPrintsOnThePrinter()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ipp-" + Guid.NewGuid().ToString("N"));
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            // Mono prints through CUPS: the printer stand-in is the CUPS server.
+            var printer = StartStandIn($"stubs/printer/ipp.py {port} {folder}");
+            Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
+            try
+            {
+                using (var main = new FrmMain())
+                {
+                    var view = Open(main, "/Printer/FrmTaking");
+                    Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
+                    var list = (IList)Static(view, "OpRecordTakingList");
+                    ((DevExpress.XtraEditors.LookUpEdit)Field(view, "lueCodeFlag")).EditValue = "XKM";
+                    var material = (Control)Field(view, "txtMaterialName");
+                    material.Text = "ZFB101";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(material, new object[] { EventArgs.Empty });
+                    ((DevExpress.XtraEditors.LookUpEdit)Field(view, "lueProv")).EditValue = "上海";
+                    ((Control)Field(view, "txtInputWeight")).Text = "1.5";
+                    ScanBox(view, "21000101");
+                    ScanBox(view, "8800000000000001");
+                    Assert.True(Until(() => list.Count == 1), Message(view));
+                    Assert.StartsWith("779", (string)((dynamic)list[0]).WaybillNo);
+                    // 034 prints the label itself (PrintManager) on the printer stand-in: a page in its folder.
+                    Assert.True(Until(() => Directory.Exists(folder) && Directory.GetFiles(folder).Any()), Message(view));
+                    view.Close();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+                printer.Kill();
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
