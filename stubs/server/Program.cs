@@ -151,7 +151,7 @@ namespace StubServer
                 Reply(context, Body("200", "成功", new JArray(store.All(path))));
         }
 
-        /// <summary>Print, return-bill, change-address, Alipay-material and device paths: a list is
+        /// <summary>Print, return-bill, change-address and device paths: a list is
         /// stored record by record and handed back; a page query pages through the records posted
         /// under the same first path segment for the station; any other record is stored and handed
         /// back with what the store holds for its waybill.</summary>
