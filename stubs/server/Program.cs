@@ -105,6 +105,8 @@ namespace StubServer
                 Reply(context, OneKeyLoad(request));
             else if (path.StartsWith("/bagPrint/") || path.StartsWith("/newReturnAndforward/") || path == "/external/delayPrint" || path == "/external/query/smartParse.action")
                 Reply(context, Printing(path, request, body));
+            else if (path.StartsWith("/norrarelAlipayZfb/"))
+                Reply(context, Alipay(path, request));
             else if (path == "/oneKeyAction/handon")
                 Reply(context, OneKeyHandon(request));
             else if (path.EndsWith("ossAuthorizeToken"))
@@ -147,7 +149,7 @@ namespace StubServer
                 Reply(context, Body("200", "成功", new JArray(store.All(path))));
         }
 
-        /// <summary>Print, return-bill, change-address, Alipay-material and device paths: a list is
+        /// <summary>Print, return-bill, change-address and device paths: a list is
         /// stored record by record and handed back; a page query pages through the records posted
         /// under the same first path segment for the station; any other record is stored and handed
         /// back with what the store holds for its waybill.</summary>
