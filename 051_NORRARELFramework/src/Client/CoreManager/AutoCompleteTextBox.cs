@@ -30,13 +30,22 @@ namespace NORRAREL.Framework.Client.CoreManager
             Grid
         }
 
+        /// <summary>The list: shown on the box's form, over its other controls; it never takes the focus from the box.</summary>
+        private class PopupGrid : DataGridView
+        {
+            public PopupGrid()
+            {
+                SetStyle(ControlStyles.Selectable, false);
+            }
+        }
+
         private readonly DataGridView _grid;
-        private readonly ToolStripDropDown _popup;
 
         public AutoCompleteTextBox()
         {
-            _grid = new DataGridView
+            _grid = new PopupGrid
             {
+                Visible = false,
                 ReadOnly = true,
                 AllowUserToAddRows = false,
                 AllowUserToResizeRows = false,
@@ -49,8 +58,6 @@ namespace NORRAREL.Framework.Client.CoreManager
                 BindingContext = new BindingContext()
             };
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) TakeCurrent(); };
-            _popup = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty };
-            _popup.Items.Add(new ToolStripControlHost(_grid) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
         }
 
         /// <summary>
@@ -129,9 +136,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var rows = (AutoCompleteGetData?.GetDataSource(Text) as IEnumerable)?.Cast<object>().ToList();
             ItemCount = rows?.Count ?? 0;
-            if (ItemCount == 0)
+            var form = FindForm();
+            if (ItemCount == 0 || form == null)
             {
-                _popup.Close();
+                _grid.Hide();
                 return;
             }
             _grid.Columns.Clear();
@@ -143,9 +151,14 @@ namespace NORRAREL.Framework.Client.CoreManager
             _grid.DefaultCellStyle.SelectionBackColor = PopupSelectionBackColor;
             _grid.DefaultCellStyle.SelectionForeColor = PopupSelectionForeColor;
             _grid.DataSource = rows;
-            var host = (ToolStripControlHost)_popup.Items[0];
-            host.Size = new Size(PopupWidth > 0 ? PopupWidth : Width, _grid.ColumnHeadersHeight + Math.Min(ItemCount, 10) * _grid.RowTemplate.Height + 3);
-            _popup.Show(this, new Point(PopupOffset.X, Height + PopupOffset.Y));
+            if (_grid.Parent != form)
+            {
+                form.Controls.Add(_grid);
+            }
+            _grid.Size = new Size(PopupWidth > 0 ? PopupWidth : Width, (_grid.ColumnHeadersVisible ? _grid.ColumnHeadersHeight : 0) + Math.Min(ItemCount, 10) * _grid.RowTemplate.Height + 3);
+            _grid.Location = form.PointToClient(PointToScreen(new Point(PopupOffset.X, Height + PopupOffset.Y)));
+            _grid.Show();
+            _grid.BringToFront();
             Focus();
         }
 
@@ -162,7 +175,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (_popup.Visible && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) && _grid.RowCount > 0)
+            if (_grid.Visible && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) && _grid.RowCount > 0)
             {
                 int row = (_grid.CurrentCell?.RowIndex ?? -1) + (e.KeyCode == Keys.Down ? 1 : -1);
                 _grid.CurrentCell = _grid.Rows[Math.Max(0, Math.Min(_grid.RowCount - 1, row))].Cells[0];
@@ -190,7 +203,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         protected override void OnLeave(EventArgs e)
         {
-            _popup.Close();
+            _grid.Hide();
             base.OnLeave(e);
         }
 
@@ -202,7 +215,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     ShowList();
                     break;
                 case TriggerState.NextCell:
-                    if (_popup.Visible)
+                    if (_grid.Visible)
                     {
                         TakeCurrent();
                     }
@@ -212,7 +225,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     }
                     break;
                 case TriggerState.ListToTextBox:
-                    _popup.Close();
+                    _grid.Hide();
                     Focus();
                     break;
             }
@@ -221,7 +234,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         private void TakeCurrent()
         {
             var row = _grid.CurrentRow ?? (_grid.RowCount > 0 ? _grid.Rows[0] : null);
-            _popup.Close();
+            _grid.Hide();
             if (row == null)
             {
                 return;
@@ -246,7 +259,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             if (disposing)
             {
-                _popup.Dispose();
+                _grid.Dispose();
             }
             base.Dispose(disposing);
         }
