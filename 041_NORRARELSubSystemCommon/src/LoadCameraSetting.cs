@@ -105,11 +105,10 @@ namespace NORRAREL.SubSystem.Common
             }
             //保存根目录的第一个字符串，判断根目录是否还有存储空间
             string discStr = BaseImageSavePath.Substring(0, 1);
-            // The first character of the base path is taken as the drive letter; e.g. "D:\Images"
-            // gives "D", and IsCanLogin reports whole gigabytes free on "D:\", so 4 or less fails.
-            // A path that does not start with a drive letter matches no drive, gets 0 and is
-            // refused.
-            if (IsCanLogin(discStr) <5)
+            // The disk is the root of the base path; e.g. "D:\Images" gives "D:\", and IsCanLogin
+            // reports whole gigabytes free on it, so 4 or less fails. A path with no root (a
+            // relative one) matches no drive, gets 0 and is refused.
+            if (IsCanLogin(Path.GetPathRoot(BaseImageSavePath)) <5)
             {
                 msg = "自动化存图空间不足5G（" + discStr + "盘）,导致扫描的图片无法保存，请清理电脑空间后再操作!";
                 return false;
@@ -987,9 +986,8 @@ namespace NORRAREL.SubSystem.Common
         public static long IsCanLogin(string str_HardDiskName)
         {
             long freeSpace = 0;
-            // A letter such as "D" becomes "D:\", the form DriveInfo.Name takes. The comparison is
-            // case-sensitive, so "d" matches no drive and the result stays 0.
-            str_HardDiskName = str_HardDiskName + ":\\";
+            // The root is compared in the form DriveInfo.Name takes ("D:\", or "/" on Unix). The
+            // comparison is case-sensitive, so "d:\" matches no drive and the result stays 0.
             //定义一个DriveInfo对象,用于判断判断驱动器属性的类
             DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
             foreach (DriveInfo drive in drives)
