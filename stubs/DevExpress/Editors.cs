@@ -490,7 +490,7 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             Host(box);
-            box.CheckStateChanged += (s, e) => { TakeValue(box.Checked); CheckedChanged?.Invoke(this, e); };
+            box.CheckedChanged += (s, e) => { TakeValue(box.Checked); CheckedChanged?.Invoke(this, e); };
             base.EditValue = false;
             Size = new Size(75, 19);
         }

@@ -263,10 +263,12 @@ namespace StubServer
                 var found = repeat.Item1.Select(f => store.Find(f, waybillNo)).FirstOrDefault(r => r != null);
                 if (found == null)
                     return Body("200", "成功", new JObject { ["WaybillNo"] = waybillNo });
-                bool same = string.Equals(Store.Get(found, repeat.Item2), Store.Get(request, repeat.Item2), StringComparison.OrdinalIgnoreCase);
+                // A station is named orgCode in the check and createOrgCode (or another of OrgOf's names) in a record.
+                Func<JObject, string> key = r => repeat.Item2 == "orgCode" ? Store.OrgOf(r) : Store.Get(r, repeat.Item2);
+                bool same = string.Equals(key(found), key(request), StringComparison.OrdinalIgnoreCase);
                 var data = (JObject)found.DeepClone();
                 data["OneHourLater"] = (DateTime.Now - (DateTime)found["__time"] > TimeSpan.FromHours(1)).ToString();
-                return Body(same ? repeat.Item3 : repeat.Item4, $"{waybillNo}{repeat.Item5}:{Store.Get(found, repeat.Item2)}", data);
+                return Body(same ? repeat.Item3 : repeat.Item4, $"{waybillNo}{repeat.Item5}:{key(found)}", data);
             }
             string containerNo = Store.Get(request, "containerNo");
             if (containerNo == null)

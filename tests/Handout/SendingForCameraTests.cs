@@ -28,7 +28,7 @@ namespace Tests.Handout
                 Assert.NotNull(new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301"));
                 Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
                 Assert.Contains("770000000301", ClientSession.Store("/op/handon"));
-                Assert.Equal(2, new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301").UploadStatus);
+                Assert.True(ClientSession.Until(() => new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301").UploadStatus == 2));
 
                 scan.Text = "770000000301";
                 ClientSession.Field<SimpleButton>(view, "btnDelete").PerformClick();

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.WinForm.Startup;
+using Tests.Handout;
 using Tests.Trucks;
 using Xunit;
 using static Tests.Trucks.TruckViewTests;
@@ -101,9 +102,12 @@ namespace Tests.Pickup
                 Assert.True(Until(() => LocalStatus("OpRecordTaking", (string)row.Id) == "2"));
                 Assert.Contains(waybillNo, fixture.Store("/op/taking"));
 
-                ScanBox(view, waybillNo + ",1.5");
+                // The server knows it taken here and asks whether to take it again: No.
+                using (ClientSession.AnswerMessageBoxes(DialogResult.No))
+                {
+                    ScanBox(view, waybillNo + ",1.5");
+                }
                 Assert.Equal(1, list.Count);
-                Assert.Contains("揽收", Message(view) + ((Control)Field(view, "lblShowRepeatMsg")).Text);
 
                 DeleteTyped(view, waybillNo);
                 Assert.True(Until(() => list.Count == 0), Message(view));
@@ -148,7 +152,11 @@ namespace Tests.Pickup
                 Assert.True(Until(() => LocalStatus("OpRecordTakingAndUpTruck", (string)row.Id) == "2"));
                 Assert.Contains(waybillNo, fixture.Store("/op/takingAndLoad"));
 
-                ScanBox(view, waybillNo + ",2.5");
+                // The server knows it taken here and asks whether to take it again: No.
+                using (ClientSession.AnswerMessageBoxes(DialogResult.No))
+                {
+                    ScanBox(view, waybillNo + ",2.5");
+                }
                 Assert.Equal(1, list.Count);
 
                 DeleteTyped(view, waybillNo);

@@ -83,7 +83,7 @@ namespace Tests.Pickup
                         Assert.Equal(ClientSession.Field<PictureBox>(view, "pctbx_imgBigShow").Handle.ToString(), (string)JObject.Parse(preview.Result)["Data"]);
                         Assert.Contains(Directory.GetDirectories(images), d => d.EndsWith("揽收扫描_SaveImage"));
 
-                        // 是否含有一分四 ticked as a click does (Mono's CheckBox raises CheckStateChanged, which the stand-in hears, only then).
+                        // 是否含有一分四 ticked as a click does.
                         var quarterSorting = ClientSession.Field<CheckEdit>(view, "chkIsAuarterSorting").Controls.OfType<CheckBox>().Single();
                         typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quarterSorting, new object[] { EventArgs.Empty });
                         var scan = ClientSession.Field<TextEdit>(view, "txtScan");
