@@ -1,88 +1,45 @@
 /*
- * 到车扫描: the start of the arrival part. A truck tag scanned into txtScan is stored locally (once)
- * and put at the top of ScanedList, which the UploadArriveCar worker uploads in the background.
- * Delete (F2 or the button) deletes the selected tag on the server and marks it deleted locally.
+ * 到车扫描: the start of the arrival part (the scan itself: FrmTruckTagScanBase). A truck tag is
+ * stored locally (once) and put at the top of ScanedList, which the UploadArriveCar worker uploads
+ * in the background. Delete (F2 or the button) deletes the selected tag on the server and marks it
+ * deleted locally.
  */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Consts;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Mdm.Contract;
-using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.TruckArrive
 {
     [View("/TruckArrive/FrmNewArriveTruck", Title = "到车扫描")]
-    public class FrmNewArriveTruck : FrmBase
+    public class FrmNewArriveTruck : FrmTruckTagScanBase<ArriveCarInfo>
     {
-        private static readonly object syncObj = new object();
-
         /// <summary>
         /// 本次扫描的到车记录，最新的在前；上传线程从中取待上传的
         /// </summary>
         public static IList<ArriveCarInfo> ScanedList { get; private set; }
 
         private readonly ArriveCarBiz arriveCarBiz = new ArriveCarBiz();
-        private readonly TextBox txtScan = new TextBox { Dock = DockStyle.Top };
-        private readonly Label lblShowErrorMsg = new Label { Dock = DockStyle.Top, Height = 28, ForeColor = Color.Red };
-        private readonly Button btnDelete = new Button { Dock = DockStyle.Top, Text = "删除(F2)" };
-        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-        private readonly BindingSource bindingSource = new BindingSource();
 
-        public FrmNewArriveTruck()
+        public FrmNewArriveTruck() : base("到车扫描", false)
         {
-            Text = "到车扫描";
-            ScanedList = new List<ArriveCarInfo>();
-            bindingSource.DataSource = ScanedList;
-            grid.DataSource = bindingSource;
-            Controls.Add(grid);
-            Controls.Add(btnDelete);
-            Controls.Add(lblShowErrorMsg);
-            Controls.Add(txtScan);
-            txtScan.KeyDown += txtScan_KeyDown;
-            btnDelete.Click += (s, e) => HotKeyF2();
-            Shown += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Init<UploadArriveCar>(1);
-                ThreadHelper.CreateInstance().Event<UploadArriveCar>(DoRefresh);
-                ThreadHelper.CreateInstance().Start<UploadArriveCar>();
-            };
-            FormClosed += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Stop<UploadArriveCar>();
-                ScanedList = new List<ArriveCarInfo>();
-            };
         }
 
-        private void txtScan_KeyDown(object sender, KeyEventArgs e)
+        protected override IList<ArriveCarInfo> ScanList { get => ScanedList; set => ScanedList = value; }
+
+        protected override void StartWorkers()
         {
-            if (e.KeyCode != Keys.Enter)
-            {
-                return;
-            }
-            string tag = txtScan.Text.ToUpper().Trim();
-            lblShowErrorMsg.Text = string.Empty;
-            if (BarcodeHelper.GetBarCodeType(tag) != BarCodeType.CarSign)
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = "请扫描车签号";
-                txtScan.SelectAll();
-                return;
-            }
-            if (arriveCarBiz.ExistContainerNo(tag))
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = tag + "已到车扫描";
-                txtScan.SelectAll();
-                return;
-            }
-            var info = new ArriveCarInfo
+            StartWorker<UploadArriveCar>(1, DoRefresh);
+        }
+
+        protected override bool ExistTag(string tag) => arriveCarBiz.ExistContainerNo(tag);
+
+        protected override ArriveCarInfo NewInfo(string tag)
+        {
+            return new ArriveCarInfo
             {
                 Id = Guid.NewGuid().ToString(),
                 WaybillNo = tag,
@@ -100,48 +57,10 @@ namespace NORRAREL.SubSystem.TruckArrive
                 ExpType = "40",
                 DeleteTag = 0
             };
-            arriveCarBiz.Stroe(info);
-            lock (syncObj)
-            {
-                ScanedList.Insert(0, info);
-            }
-            bindingSource.ResetBindings(false);
-            Sounder.Success();
-            txtScan.Text = string.Empty;
         }
 
-        /// <summary>
-        /// 删除选中的到车记录
-        /// </summary>
-        protected override void HotKeyF2()
-        {
-            var info = grid.CurrentRow?.DataBoundItem as ArriveCarInfo;
-            if (info == null)
-            {
-                lblShowErrorMsg.Text = "请选择需要删除的数据";
-                return;
-            }
-            string msg = string.Empty;
-            if (!arriveCarBiz.AsyncDelete(info, ref msg))
-            {
-                Sounder.Failed();
-                lblShowErrorMsg.Text = info.WaybillNo + msg;
-                return;
-            }
-            lock (syncObj)
-            {
-                ScanedList.Remove(info);
-            }
-            bindingSource.ResetBindings(false);
-            lblShowErrorMsg.Text = info.WaybillNo + " 删除成功";
-        }
+        protected override void Store(ArriveCarInfo info) => arriveCarBiz.Stroe(info);
 
-        private void DoRefresh(object item)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((Action)(() => bindingSource.ResetBindings(false)));
-            }
-        }
+        protected override bool Delete(ArriveCarInfo info, ref string msg) => arriveCarBiz.AsyncDelete(info, ref msg);
     }
 }

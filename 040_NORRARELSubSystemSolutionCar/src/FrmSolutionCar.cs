@@ -1,121 +1,53 @@
 /*
- * 解封车扫描: the start of the unsealing part. Seals scanned into txtScan are held until a truck tag
- * is scanned; the tag is checked with the server (SolutionCarBiz.CheckSolutionCar), stored locally
- * with the seals and put at the top of ScanedList, which the UploadSolutionCar worker uploads in
- * the background; ClearSolutionCar trims the list. Delete (F2 or the button) deletes the selected
- * tag on the server and locally.
+ * 解封车扫描: the start of the unsealing part (the scan itself: FrmTruckTagScanBase). Seals are held
+ * until a truck tag is scanned; the tag is checked with the server (SolutionCarBiz.CheckSolutionCar),
+ * stored locally with the seals and put at the top of ScanedList, which the UploadSolutionCar worker
+ * uploads in the background; ClearSolutionCar trims the list. Delete (F2 or the button) deletes the
+ * selected tag on the server and locally.
  */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Consts;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Mdm.Contract;
-using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.SolutionCar
 {
     [View("/SolutionCar/FrmSolutionCar", Title = "解封车扫描")]
-    public class FrmSolutionCar : FrmBase
+    public class FrmSolutionCar : FrmTruckTagScanBase<StartCarInfo>
     {
-        private static readonly object syncObj = new object();
-
         /// <summary>
         /// 本次扫描的记录，最新的在前；上传线程从中取待上传的
         /// </summary>
         public static IList<StartCarInfo> ScanedList { get; private set; }
 
         private readonly SolutionCarBiz solutionCarBiz = new SolutionCarBiz();
-        private readonly TextBox txtScan = new TextBox { Dock = DockStyle.Top };
-        private readonly Label lblShowErrorMsg = new Label { Dock = DockStyle.Top, Height = 28, ForeColor = Color.Red };
-        private readonly Button btnDelete = new Button { Dock = DockStyle.Top, Text = "删除(F2)" };
-        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-        private readonly BindingSource bindingSource = new BindingSource();
 
-        /// <summary>
-        /// 已扫描的后门、中门铅封，随下一个车签保存
-        /// </summary>
-        private string backGateSealNo, midGateSealNo;
-
-        public FrmSolutionCar()
+        public FrmSolutionCar() : base("解封车扫描", true)
         {
-            Text = "解封车扫描";
-            ScanedList = new List<StartCarInfo>();
-            bindingSource.DataSource = ScanedList;
-            grid.DataSource = bindingSource;
-            Controls.Add(grid);
-            Controls.Add(btnDelete);
-            Controls.Add(lblShowErrorMsg);
-            Controls.Add(txtScan);
-            txtScan.KeyDown += txtScan_KeyDown;
-            btnDelete.Click += (s, e) => HotKeyF2();
-            Shown += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Init<UploadSolutionCar>(1);
-                ThreadHelper.CreateInstance().Event<UploadSolutionCar>(DoRefresh);
-                ThreadHelper.CreateInstance().Start<UploadSolutionCar>();
-                ThreadHelper.CreateInstance().Init<ClearSolutionCar>(600);
-                ThreadHelper.CreateInstance().Event<ClearSolutionCar>(DoClear);
-                ThreadHelper.CreateInstance().Start<ClearSolutionCar>();
-            };
-            FormClosed += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Stop<UploadSolutionCar>();
-                ThreadHelper.CreateInstance().Stop<ClearSolutionCar>();
-                ScanedList = new List<StartCarInfo>();
-            };
         }
 
-        private void txtScan_KeyDown(object sender, KeyEventArgs e)
+        protected override IList<StartCarInfo> ScanList { get => ScanedList; set => ScanedList = value; }
+
+        protected override void StartWorkers()
         {
-            if (e.KeyCode != Keys.Enter)
-            {
-                return;
-            }
-            string tag = txtScan.Text.ToUpper().Trim();
-            lblShowErrorMsg.Text = string.Empty;
-            if (BarcodeHelper.GetBarCodeType(tag) == BarCodeType.LeadSeal)
-            {
-                if (string.IsNullOrEmpty(backGateSealNo))
-                {
-                    backGateSealNo = tag;
-                }
-                else
-                {
-                    midGateSealNo = tag;
-                }
-                lblShowErrorMsg.Text = $"后门铅封 {backGateSealNo} 中门铅封 {midGateSealNo}";
-                txtScan.Text = string.Empty;
-                return;
-            }
-            if (BarcodeHelper.GetBarCodeType(tag) != BarCodeType.CarSign)
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = "请扫描车签号或铅封号";
-                txtScan.SelectAll();
-                return;
-            }
-            if (solutionCarBiz.ExistWaybillNo(tag))
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = tag + "已解封车扫描";
-                txtScan.SelectAll();
-                return;
-            }
+            StartWorker<UploadSolutionCar>(1, DoRefresh);
+            StartWorker<ClearSolutionCar>(600, DoClear);
+        }
+
+        protected override bool ExistTag(string tag) => solutionCarBiz.ExistWaybillNo(tag);
+
+        protected override string Check(string tag)
+        {
             var check = solutionCarBiz.CheckSolutionCar(tag, true);
-            if (check != null && check.code != PdaHttpStatus.SERVER_SUCCESS)
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = check.message;
-                txtScan.SelectAll();
-                return;
-            }
-            var info = new StartCarInfo
+            return check != null && check.code != PdaHttpStatus.SERVER_SUCCESS ? check.message ?? string.Empty : null;
+        }
+
+        protected override StartCarInfo NewInfo(string tag)
+        {
+            return new StartCarInfo
             {
                 Id = Guid.NewGuid().ToString(),
                 WaybillNo = tag,
@@ -135,69 +67,19 @@ namespace NORRAREL.SubSystem.SolutionCar
                 ExpType = "40",
                 DeleteTag = 0
             };
-            solutionCarBiz.Store(info);
-            backGateSealNo = midGateSealNo = null;
-            lock (syncObj)
-            {
-                ScanedList.Insert(0, info);
-            }
-            bindingSource.ResetBindings(false);
-            Sounder.Success();
-            txtScan.Text = string.Empty;
         }
 
-        /// <summary>
-        /// 删除选中的记录
-        /// </summary>
-        protected override void HotKeyF2()
+        protected override void Store(StartCarInfo info) => solutionCarBiz.Store(info);
+
+        protected override bool Delete(StartCarInfo info, ref string msg)
         {
-            var info = grid.CurrentRow?.DataBoundItem as StartCarInfo;
-            if (info == null)
-            {
-                lblShowErrorMsg.Text = "请选择需要删除的数据";
-                return;
-            }
-            string msg = string.Empty;
             info.AuxOpCode = "DELETE";
-            if (!solutionCarBiz.DeleteSolutionCarInfo(info, true, ref msg))
+            if (solutionCarBiz.DeleteSolutionCarInfo(info, true, ref msg))
             {
-                info.AuxOpCode = "NEW";
-                Sounder.Failed();
-                lblShowErrorMsg.Text = info.WaybillNo + msg;
-                return;
+                return true;
             }
-            lock (syncObj)
-            {
-                ScanedList.Remove(info);
-            }
-            bindingSource.ResetBindings(false);
-            lblShowErrorMsg.Text = info.WaybillNo + " 删除成功";
-        }
-
-        private void DoRefresh(object item)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((Action)(() => bindingSource.ResetBindings(false)));
-            }
-        }
-
-        private void DoClear(object item)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((Action)(() =>
-                {
-                    lock (syncObj)
-                    {
-                        while (ScanedList.Count > (int)item)
-                        {
-                            ScanedList.RemoveAt(ScanedList.Count - 1);
-                        }
-                    }
-                    bindingSource.ResetBindings(false);
-                }));
-            }
+            info.AuxOpCode = "NEW";
+            return false;
         }
     }
 }

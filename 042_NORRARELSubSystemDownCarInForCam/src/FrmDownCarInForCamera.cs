@@ -1,34 +1,27 @@
 /*
- * 进港下车扫描: the start of the camera line's inbound-unloading part. A bag or truck tag scanned
- * into txtScan is checked with the server and becomes the current container; each parcel scanned
- * after it is checked with the server, stored locally (the container's main record once, then the
- * parcel) and put at the top of ScanDownCarInList, which the UploadDownCarInForCamera worker
- * uploads in the background; ClearDownCarInForCamera trims the list. Delete (F2 or the button)
- * deletes the selected parcel on the server and locally.
+ * 进港下车扫描(摄像头): the start of the camera line's inbound-unloading part (the scan itself:
+ * FrmContainerScanBase). Parcels go into ScanDownCarInList, which the UploadDownCarInForCamera
+ * worker uploads in the background; ClearDownCarInForCamera trims the list. Delete (F2 or the
+ * button) deletes the selected parcel on the server and locally.
  */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Consts;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
-using NORRAREL.SubSystem.Mdm.Contract;
-using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.DownCarInForCamera
 {
     [View("/DownCarInForCamera/FrmDownCarInForCamera", Title = "进港下车扫描(摄像头)")]
-    public class FrmDownCarInForCamera : FrmBase
+    public class FrmDownCarInForCamera : FrmContainerScanBase<DownCarInInfo>
     {
-        private static readonly object syncObj = new object();
-
         /// <summary>
         /// 本次扫描的下车记录，最新的在前；上传线程从中取待上传的
         /// </summary>
-        public static List<DownCarInInfo> ScanDownCarInList { get; private set; }
+        public static IList<DownCarInInfo> ScanDownCarInList { get; private set; }
 
         /// <summary>
         /// 服务器已有当前容器的主记录（上传线程在主记录上传成功后置位）
@@ -36,124 +29,32 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
         public static bool isHaveService;
 
         private readonly DownCarInForCameraBiz downCarInBiz = new DownCarInForCameraBiz();
-        private readonly TextBox txtScan = new TextBox { Dock = DockStyle.Top };
-        private readonly Label lblContainer = new Label { Dock = DockStyle.Top, Height = 28 };
-        private readonly Label lblShowErrorMsg = new Label { Dock = DockStyle.Top, Height = 28, ForeColor = Color.Red };
-        private readonly Button btnDelete = new Button { Dock = DockStyle.Top, Text = "删除(F2)" };
-        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-        private readonly BindingSource bindingSource = new BindingSource();
-        private string containerNo;
-        private bool localHaveMainRecord;
 
-        public FrmDownCarInForCamera()
+        public FrmDownCarInForCamera() : base("进港下车扫描(摄像头)", "已下车扫描")
         {
-            Text = "进港下车扫描(摄像头)";
-            ScanDownCarInList = new List<DownCarInInfo>();
-            bindingSource.DataSource = ScanDownCarInList;
-            grid.DataSource = bindingSource;
-            Controls.Add(grid);
-            Controls.Add(btnDelete);
-            Controls.Add(lblShowErrorMsg);
-            Controls.Add(lblContainer);
-            Controls.Add(txtScan);
-            txtScan.KeyDown += txtScan_KeyDown;
-            btnDelete.Click += (s, e) => HotKeyF2();
-            Shown += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Init<UploadDownCarInForCamera>(1);
-                ThreadHelper.CreateInstance().Event<UploadDownCarInForCamera>(DoRefresh);
-                ThreadHelper.CreateInstance().Start<UploadDownCarInForCamera>();
-                ThreadHelper.CreateInstance().Init<ClearDownCarInForCamera>(600);
-                ThreadHelper.CreateInstance().Event<ClearDownCarInForCamera>(DoClear);
-                ThreadHelper.CreateInstance().Start<ClearDownCarInForCamera>();
-            };
-            FormClosed += (s, e) =>
-            {
-                ThreadHelper.CreateInstance().Stop<UploadDownCarInForCamera>();
-                ThreadHelper.CreateInstance().Stop<ClearDownCarInForCamera>();
-                ScanDownCarInList = new List<DownCarInInfo>();
-            };
         }
 
-        private void txtScan_KeyDown(object sender, KeyEventArgs e)
+        protected override IList<DownCarInInfo> ScanList { get => ScanDownCarInList; set => ScanDownCarInList = value; }
+
+        protected override bool HaveService { get => isHaveService; set => isHaveService = value; }
+
+        protected override void StartWorkers()
         {
-            if (e.KeyCode != Keys.Enter)
-            {
-                return;
-            }
-            string code = txtScan.Text.ToUpper().Trim();
-            lblShowErrorMsg.Text = string.Empty;
-            txtScan.SelectAll();
-            switch (BarcodeHelper.GetBarCodeType(code))
-            {
-                case BarCodeType.Bag:
-                case BarCodeType.CarSign:
-                    var check = downCarInBiz.CheckDownCarIn(code, true);
-                    if (check != null && check.code != PdaHttpStatus.SERVER_SUCCESS)
-                    {
-                        Sounder.Warning();
-                        lblShowErrorMsg.Text = check.message;
-                        return;
-                    }
-                    containerNo = code;
-                    localHaveMainRecord = false;
-                    isHaveService = false;
-                    lblContainer.Text = "容器：" + code;
-                    txtScan.Text = string.Empty;
-                    break;
-                case BarCodeType.BillCode:
-                case BarCodeType.DBillCode:
-                    SaveData(code);
-                    break;
-                default:
-                    Sounder.Warning();
-                    lblShowErrorMsg.Text = "条码错误";
-                    break;
-            }
+            StartWorker<UploadDownCarInForCamera>(1, DoRefresh);
+            StartWorker<ClearDownCarInForCamera>(600, DoClear);
         }
 
-        private void SaveData(string waybillNo)
-        {
-            if (string.IsNullOrEmpty(containerNo))
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = "请先扫描车签或包签";
-                return;
-            }
-            if (downCarInBiz.ExistWaybillNo(waybillNo))
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = waybillNo + "已下车扫描";
-                return;
-            }
-            var check = downCarInBiz.CheckDownCarInDetail(containerNo, waybillNo, null, true);
-            if (check != null && check.code != PdaHttpStatus.SERVER_SUCCESS)
-            {
-                Sounder.Warning();
-                lblShowErrorMsg.Text = check.message;
-                return;
-            }
-            if (!localHaveMainRecord && downCarInBiz.CountDataDownCarByNo(containerNo) <= 0 && !isHaveService)
-            {
-                var main = NewInfo("170");
-                main.WaybillNo = string.Empty;
-                downCarInBiz.AddDownCarContainer(main);
-                localHaveMainRecord = true;
-            }
-            var info = NewInfo("171");
-            info.WaybillNo = waybillNo;
-            info.IsHaveService = isHaveService;
-            downCarInBiz.AddDownCarContainer(info);
-            lock (syncObj)
-            {
-                ScanDownCarInList.Insert(0, info);
-            }
-            bindingSource.ResetBindings(false);
-            Sounder.Success();
-            txtScan.Text = string.Empty;
-        }
+        protected override BodyResponse<object> CheckContainer(string containerNo) => downCarInBiz.CheckDownCarIn(containerNo, true);
 
-        private DownCarInInfo NewInfo(string opCode)
+        protected override BodyResponse<object> CheckWaybill(string waybillNo) => downCarInBiz.CheckDownCarInDetail(containerNo, waybillNo, null, true);
+
+        protected override bool ExistWaybillNo(string waybillNo) => downCarInBiz.ExistWaybillNo(waybillNo);
+
+        protected override int CountMain() => downCarInBiz.CountDataDownCarByNo(containerNo);
+
+        protected override void Store(DownCarInInfo info) => downCarInBiz.AddDownCarContainer(info);
+
+        protected override DownCarInInfo NewInfo(string opCode)
         {
             return new DownCarInInfo
             {
@@ -169,62 +70,20 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
                 OrgCode = AuthManager.AuthUserInfo.StationId,
                 SourceOrgCode = AuthManager.AuthUserInfo.StationId,
                 OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG
+                ExpressContentCode = ExpressContentConst.PKG,
+                IsHaveService = isHaveService
             };
         }
 
-        /// <summary>
-        /// 删除选中的下车记录
-        /// </summary>
-        protected override void HotKeyF2()
+        protected override bool Delete(DownCarInInfo info, ref string msg)
         {
-            var info = grid.CurrentRow?.DataBoundItem as DownCarInInfo;
-            if (info == null)
-            {
-                lblShowErrorMsg.Text = "请选择需要删除的数据";
-                return;
-            }
-            string msg = string.Empty;
             info.AuxOpCode = "DELETE";
-            if (!downCarInBiz.DeleteDownCarInDetail(info, ref msg, true))
+            if (downCarInBiz.DeleteDownCarInDetail(info, ref msg, true))
             {
-                info.AuxOpCode = "NEW";
-                Sounder.Failed();
-                lblShowErrorMsg.Text = info.WaybillNo + msg;
-                return;
+                return true;
             }
-            lock (syncObj)
-            {
-                ScanDownCarInList.Remove(info);
-            }
-            bindingSource.ResetBindings(false);
-            lblShowErrorMsg.Text = info.WaybillNo + " 删除成功";
-        }
-
-        private void DoRefresh(object item)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((Action)(() => bindingSource.ResetBindings(false)));
-            }
-        }
-
-        private void DoClear(object item)
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((Action)(() =>
-                {
-                    lock (syncObj)
-                    {
-                        while (ScanDownCarInList.Count > (int)item)
-                        {
-                            ScanDownCarInList.RemoveAt(ScanDownCarInList.Count - 1);
-                        }
-                    }
-                    bindingSource.ResetBindings(false);
-                }));
-            }
+            info.AuxOpCode = "NEW";
+            return false;
         }
     }
 }
