@@ -1,22 +1,19 @@
 /*
- * 进港下车扫描: the start of the inbound-unloading part (the scan itself: FrmContainerScanBase).
- * Parcels go into ScanDownCarInList, which the UploadDownCarIn worker uploads in the background;
- * ClearDownCarIn trims the list. Delete (F2 or the button) deletes the selected parcel on the
- * server and locally.
+ * 进港下车扫描: the start of the inbound-unloading part (the scan itself: FrmContainerScanBase,
+ * FrmDownCarInBase). Parcels go into ScanDownCarInList, which the UploadDownCarIn worker uploads in
+ * the background; ClearDownCarIn trims the list. Delete (F2 or the button) deletes the selected
+ * parcel on the server and locally.
  */
-using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Consts;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.DownCarIn
 {
     [View("/DownCarIn/FrmDownCarIn", Title = "进港下车扫描")]
-    public class FrmDownCarIn : FrmContainerScanBase<DownCarInInfo>
+    public class FrmDownCarIn : FrmDownCarInBase
     {
         /// <summary>
         /// 本次扫描的下车记录，最新的在前；上传线程从中取待上传的
@@ -30,7 +27,7 @@ namespace NORRAREL.SubSystem.DownCarIn
 
         private readonly DownCarInBiz downCarInBiz = new DownCarInBiz();
 
-        public FrmDownCarIn() : base("进港下车扫描", "已下车扫描")
+        public FrmDownCarIn() : base("进港下车扫描")
         {
         }
 
@@ -54,36 +51,6 @@ namespace NORRAREL.SubSystem.DownCarIn
 
         protected override void Store(DownCarInInfo info) => downCarInBiz.AddDownCarContainer(info);
 
-        protected override DownCarInInfo NewInfo(string opCode)
-        {
-            return new DownCarInInfo
-            {
-                Id = Guid.NewGuid().ToString(),
-                ContainerNo = containerNo,
-                OpCode = opCode,
-                AuxOpCode = "NEW",
-                UploadStatus = (int)UploadStatus.NotUpload,
-                CreateTime = CoreTime.GetSystemTime,
-                CreateOrgCode = AuthManager.AuthUserInfo.StationId,
-                CreateUserCode = AuthManager.AuthUserInfo.LoginName,
-                CreateUserName = AuthManager.AuthUserInfo.UserName,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                SourceOrgCode = AuthManager.AuthUserInfo.StationId,
-                OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG,
-                IsHaveService = isHaveService
-            };
-        }
-
-        protected override bool Delete(DownCarInInfo info, ref string msg)
-        {
-            info.AuxOpCode = "DELETE";
-            if (downCarInBiz.DeleteDownCarInDetail(info, ref msg, true))
-            {
-                return true;
-            }
-            info.AuxOpCode = "NEW";
-            return false;
-        }
+        protected override bool DeleteDownCarInDetail(DownCarInInfo info, ref string msg) => downCarInBiz.DeleteDownCarInDetail(info, ref msg, true);
     }
 }

@@ -1,22 +1,19 @@
 /*
  * 进港下车扫描(摄像头): the start of the camera line's inbound-unloading part (the scan itself:
- * FrmContainerScanBase). Parcels go into ScanDownCarInList, which the UploadDownCarInForCamera
- * worker uploads in the background; ClearDownCarInForCamera trims the list. Delete (F2 or the
- * button) deletes the selected parcel on the server and locally.
+ * FrmContainerScanBase, FrmDownCarInBase). Parcels go into ScanDownCarInList, which the
+ * UploadDownCarInForCamera worker uploads in the background; ClearDownCarInForCamera trims the list.
+ * Delete (F2 or the button) deletes the selected parcel on the server and locally.
  */
-using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Consts;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.DownCarInForCamera
 {
     [View("/DownCarInForCamera/FrmDownCarInForCamera", Title = "进港下车扫描(摄像头)")]
-    public class FrmDownCarInForCamera : FrmContainerScanBase<DownCarInInfo>
+    public class FrmDownCarInForCamera : FrmDownCarInBase
     {
         /// <summary>
         /// 本次扫描的下车记录，最新的在前；上传线程从中取待上传的
@@ -30,7 +27,7 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
 
         private readonly DownCarInForCameraBiz downCarInBiz = new DownCarInForCameraBiz();
 
-        public FrmDownCarInForCamera() : base("进港下车扫描(摄像头)", "已下车扫描")
+        public FrmDownCarInForCamera() : base("进港下车扫描(摄像头)")
         {
         }
 
@@ -54,36 +51,6 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
 
         protected override void Store(DownCarInInfo info) => downCarInBiz.AddDownCarContainer(info);
 
-        protected override DownCarInInfo NewInfo(string opCode)
-        {
-            return new DownCarInInfo
-            {
-                Id = Guid.NewGuid().ToString(),
-                ContainerNo = containerNo,
-                OpCode = opCode,
-                AuxOpCode = "NEW",
-                UploadStatus = (int)UploadStatus.NotUpload,
-                CreateTime = CoreTime.GetSystemTime,
-                CreateOrgCode = AuthManager.AuthUserInfo.StationId,
-                CreateUserCode = AuthManager.AuthUserInfo.LoginName,
-                CreateUserName = AuthManager.AuthUserInfo.UserName,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                SourceOrgCode = AuthManager.AuthUserInfo.StationId,
-                OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG,
-                IsHaveService = isHaveService
-            };
-        }
-
-        protected override bool Delete(DownCarInInfo info, ref string msg)
-        {
-            info.AuxOpCode = "DELETE";
-            if (downCarInBiz.DeleteDownCarInDetail(info, ref msg, true))
-            {
-                return true;
-            }
-            info.AuxOpCode = "NEW";
-            return false;
-        }
+        protected override bool DeleteDownCarInDetail(DownCarInInfo info, ref string msg) => downCarInBiz.DeleteDownCarInDetail(info, ref msg, true);
     }
 }
