@@ -1,22 +1,19 @@
 /*
- * 发车扫描: the start of the departure part (the scan itself: FrmTruckTagScanBase). A truck tag is
- * checked with the server (StartCarBiz.CheckTruck), stored locally and put at the top of
- * ScanedList, which the UploadStartCarThread worker uploads in the background; ClearStartTruck
- * trims the list. Delete (F2 or the button) deletes the selected tag on the server and marks it
- * deleted locally.
+ * 发车扫描: the start of the departure part (the scan itself: FrmStartCarScanBase). A truck tag is
+ * checked with the server (StartCarBiz.CheckTruck), stored locally with its next station and put at
+ * the top of ScanedList, which the UploadStartCarThread worker uploads in the background;
+ * ClearStartTruck trims the list. Delete (F2 or the button) deletes the selected tag on the server
+ * and marks it deleted locally.
  */
-using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Consts;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.TruckStart
 {
     [View("/TruckStart/FrmNewStartTruck", Title = "发车扫描")]
-    public class FrmNewStartTruck : FrmTruckTagScanBase<StartCarInfo>
+    public class FrmNewStartTruck : FrmStartCarScanBase
     {
         /// <summary>
         /// 本次扫描的发车记录，最新的在前；上传线程从中取待上传的
@@ -30,7 +27,7 @@ namespace NORRAREL.SubSystem.TruckStart
         /// </summary>
         private string nextOrgCode;
 
-        public FrmNewStartTruck() : base("发车扫描", false)
+        public FrmNewStartTruck() : base("发车扫描", false, "140")
         {
         }
 
@@ -57,25 +54,9 @@ namespace NORRAREL.SubSystem.TruckStart
 
         protected override StartCarInfo NewInfo(string tag)
         {
-            return new StartCarInfo
-            {
-                Id = Guid.NewGuid().ToString(),
-                WaybillNo = tag,
-                ContainerNo = tag,
-                NextOrgCode = nextOrgCode,
-                OpCode = "140",
-                AuxOpCode = "NEW",
-                UploadStatus = (int)UploadStatus.NotUpload,
-                CreateTime = CoreTime.GetSystemTime,
-                CreateOrgCode = AuthManager.AuthUserInfo.StationId,
-                CreateUserCode = AuthManager.AuthUserInfo.LoginName,
-                CreateUserName = AuthManager.AuthUserInfo.UserName,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG,
-                ExpType = "40",
-                DeleteTag = 0
-            };
+            var info = base.NewInfo(tag);
+            info.NextOrgCode = nextOrgCode;
+            return info;
         }
 
         protected override void Store(StartCarInfo info) => startCarBiz.Stroe(info);

@@ -1,22 +1,19 @@
 /*
- * 到车解封扫描: the start of the arrival-and-unsealing part (the scan itself: FrmTruckTagScanBase).
+ * 到车解封扫描: the start of the arrival-and-unsealing part (the scan itself: FrmStartCarScanBase).
  * Seals are held until a truck tag is scanned; the tag is stored locally with the seals (once) and
  * put at the top of ScanedList, which the UploadArriveAndSolution worker uploads in the background;
  * ClearArriveAndSolution trims the list. Delete (F2 or the button) deletes the selected tag on the
  * server and locally.
  */
-using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Consts;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.ArriveAndSolution
 {
     [View("/ArriveAndSolution/FrmArriveAndSolution", Title = "到车解封扫描")]
-    public class FrmArriveAndSolution : FrmTruckTagScanBase<StartCarInfo>
+    public class FrmArriveAndSolution : FrmStartCarScanBase
     {
         /// <summary>
         /// 本次扫描的记录，最新的在前；上传线程从中取待上传的
@@ -25,7 +22,7 @@ namespace NORRAREL.SubSystem.ArriveAndSolution
 
         private readonly ArriveAndSolutionBiz arriveAndSolutionBiz = new ArriveAndSolutionBiz();
 
-        public FrmArriveAndSolution() : base("到车解封扫描", true)
+        public FrmArriveAndSolution() : base("到车解封扫描", true, "160")
         {
         }
 
@@ -41,27 +38,9 @@ namespace NORRAREL.SubSystem.ArriveAndSolution
 
         protected override StartCarInfo NewInfo(string tag)
         {
-            return new StartCarInfo
-            {
-                Id = Guid.NewGuid().ToString(),
-                WaybillNo = tag,
-                ContainerNo = tag,
-                BackGateSealNo = backGateSealNo,
-                MidGateSealNo = midGateSealNo,
-                OpCode = "160",
-                BusinessTypeCode = "到解合一",
-                AuxOpCode = "NEW",
-                UploadStatus = (int)UploadStatus.NotUpload,
-                CreateTime = CoreTime.GetSystemTime,
-                CreateOrgCode = AuthManager.AuthUserInfo.StationId,
-                CreateUserCode = AuthManager.AuthUserInfo.LoginName,
-                CreateUserName = AuthManager.AuthUserInfo.UserName,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG,
-                ExpType = "40",
-                DeleteTag = 0
-            };
+            var info = base.NewInfo(tag);
+            info.BusinessTypeCode = "到解合一";
+            return info;
         }
 
         protected override void Store(StartCarInfo info) => arriveAndSolutionBiz.Store(info);

@@ -1,22 +1,19 @@
 /*
- * 解封车扫描: the start of the unsealing part (the scan itself: FrmTruckTagScanBase). Seals are held
+ * 解封车扫描: the start of the unsealing part (the scan itself: FrmStartCarScanBase). Seals are held
  * until a truck tag is scanned; the tag is checked with the server (SolutionCarBiz.CheckSolutionCar),
  * stored locally with the seals and put at the top of ScanedList, which the UploadSolutionCar worker
  * uploads in the background; ClearSolutionCar trims the list. Delete (F2 or the button) deletes the
  * selected tag on the server and locally.
  */
-using System;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Consts;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
 namespace NORRAREL.SubSystem.SolutionCar
 {
     [View("/SolutionCar/FrmSolutionCar", Title = "解封车扫描")]
-    public class FrmSolutionCar : FrmTruckTagScanBase<StartCarInfo>
+    public class FrmSolutionCar : FrmStartCarScanBase
     {
         /// <summary>
         /// 本次扫描的记录，最新的在前；上传线程从中取待上传的
@@ -25,7 +22,7 @@ namespace NORRAREL.SubSystem.SolutionCar
 
         private readonly SolutionCarBiz solutionCarBiz = new SolutionCarBiz();
 
-        public FrmSolutionCar() : base("解封车扫描", true)
+        public FrmSolutionCar() : base("解封车扫描", true, "169")
         {
         }
 
@@ -43,30 +40,6 @@ namespace NORRAREL.SubSystem.SolutionCar
         {
             var check = solutionCarBiz.CheckSolutionCar(tag, true);
             return check != null && check.code != PdaHttpStatus.SERVER_SUCCESS ? check.message ?? string.Empty : null;
-        }
-
-        protected override StartCarInfo NewInfo(string tag)
-        {
-            return new StartCarInfo
-            {
-                Id = Guid.NewGuid().ToString(),
-                WaybillNo = tag,
-                ContainerNo = tag,
-                BackGateSealNo = backGateSealNo,
-                MidGateSealNo = midGateSealNo,
-                OpCode = "169",
-                AuxOpCode = "NEW",
-                UploadStatus = (int)UploadStatus.NotUpload,
-                CreateTime = CoreTime.GetSystemTime,
-                CreateOrgCode = AuthManager.AuthUserInfo.StationId,
-                CreateUserCode = AuthManager.AuthUserInfo.LoginName,
-                CreateUserName = AuthManager.AuthUserInfo.UserName,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                OpOrgType = AuthManager.AuthUserInfo.StationType,
-                ExpressContentCode = ExpressContentConst.PKG,
-                ExpType = "40",
-                DeleteTag = 0
-            };
         }
 
         protected override void Store(StartCarInfo info) => solutionCarBiz.Store(info);
