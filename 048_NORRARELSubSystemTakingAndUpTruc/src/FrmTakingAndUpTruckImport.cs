@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
@@ -36,53 +34,21 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
     /// 揽发合一批量导入：读取文本文件中的运单号（每行一单，可在逗号或制表符后带重量），
     /// 以导入参数装车并上传，连同上传结果存入本地库
     /// </summary>
-    public class FrmTakingAndUpTruckImport : Form
+    public class FrmTakingAndUpTruckImport : FrmWaybillFileImport
     {
         private readonly FrmTakingAndUpTruckImportArgs args;
         private readonly TakingAndUpTruckBiz takingAndUpTruckBiz = new TakingAndUpTruckBiz();
-        private readonly TextBox txtFile = new TextBox { Left = 12, Top = 14, Width = 380, ReadOnly = true };
-        private readonly Button btnBrowse = new Button { Left = 400, Top = 12, Width = 80, Text = "选择文件" };
-        private readonly Button btnImport = new Button { Left = 488, Top = 12, Width = 80, Text = "导入" };
-        private readonly Label lblMsg = new Label { Left = 12, Top = 44, Width = 556, Height = 20 };
-        private readonly DataGridView grdResult = new DataGridView { Left = 12, Top = 68, Width = 556, Height = 280, ReadOnly = true, AllowUserToAddRows = false };
 
-        public FrmTakingAndUpTruckImport(FrmTakingAndUpTruckImportArgs args)
+        public FrmTakingAndUpTruckImport(FrmTakingAndUpTruckImportArgs args) : base("揽发合一导入 " + args.CarTagNo)
         {
             this.args = args;
-            Text = "揽发合一导入 " + args.CarTagNo;
-            Width = 596;
-            Height = 400;
-            Controls.AddRange(new Control[] { txtFile, btnBrowse, btnImport, lblMsg, grdResult });
-            btnBrowse.Click += (s, e) =>
-            {
-                using (var dlg = new OpenFileDialog { Filter = "文本文件|*.txt;*.csv|所有文件|*.*" })
-                {
-                    if (dlg.ShowDialog(this) == DialogResult.OK)
-                        txtFile.Text = dlg.FileName;
-                }
-            };
-            btnImport.Click += (s, e) => ImportFile(txtFile.Text);
         }
 
-        private void ImportFile(string path)
+        protected override void Import(Dictionary<string, double> weights)
         {
-            if (string.IsNullOrWhiteSpace(path) || !File.Exists(path))
-            {
-                lblMsg.Text = "请选择导入文件";
-                return;
-            }
             var list = new List<OpRecordTakingAndUpTruckInfo>();
-            foreach (var line in File.ReadAllLines(path))
-            {
-                var parts = line.Split(',', '\t');
-                var waybillNo = parts[0].Trim().ToUpper();
-                double weight = 0;
-                if (waybillNo.Length == 0 || list.Any(m => m.WaybillNo == waybillNo) || takingAndUpTruckBiz.ExistWaybillNo(waybillNo))
-                    continue;
-                if (parts.Length > 1)
-                    double.TryParse(parts[1].Trim(), out weight);
-                list.Add(NewInfo(waybillNo, weight, args.BuildMainRecord && list.Count == 0 ? "130" : "131"));
-            }
+            foreach (var item in weights.Where(m => !takingAndUpTruckBiz.ExistWaybillNo(m.Key)))
+                list.Add(NewInfo(item.Key, item.Value, args.BuildMainRecord && list.Count == 0 ? "130" : "131"));
             if (list.Count == 0)
             {
                 lblMsg.Text = "没有需要导入的运单";
