@@ -3,14 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.BaseSetting;
-using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.BaseSetting
@@ -22,29 +20,17 @@ namespace Tests.BaseSetting
     /// Message boxes are answered as they open.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class BaseSettingTests : IDisposable
+    public class BaseSettingTests : IClassFixture<TruckFixture>, IDisposable
     {
-        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
         private readonly string settingFile = Path.Combine(Application.StartupPath, "Config", "Setting.xml");
-        private readonly string former, formerSetting;
+        private readonly string formerSetting;
         private readonly int port;
         private readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
 
-        public BaseSettingTests()
+        public BaseSettingTests(TruckFixture fixture)
         {
-            former = File.Exists(path) ? File.ReadAllText(path) : null;
+            port = fixture.Port;
             formerSetting = File.Exists(settingFile) ? File.ReadAllText(settingFile) : null;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
-            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName);
-            File.WriteAllText(path, File.ReadAllText(shipped).Replace("127.0.0.1:8099", "127.0.0.1:" + port));
-            using (var login = new FrmLogin())
-            {
-                login.Login("admin", "123456");
-            }
             answer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms)
@@ -56,8 +42,6 @@ namespace Tests.BaseSetting
         public void Dispose()
         {
             answer.Dispose();
-            AuthManager.SignOut();
-            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
             if (formerSetting == null) File.Delete(settingFile); else File.WriteAllText(settingFile, formerSetting);
         }
 

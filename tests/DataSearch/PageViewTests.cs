@@ -1,13 +1,11 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.DataSearch;
 using NORRAREL.SubSystem.HomePage;
-using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.DataSearch
@@ -18,42 +16,23 @@ namespace Tests.DataSearch
     /// for that station and user.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class PageViewTests : IDisposable
+    public class PageViewTests : IClassFixture<TruckFixture>
     {
-        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
-        private readonly string former;
-        private readonly int port;
+        private readonly TruckFixture fixture;
 
-        public PageViewTests()
+        public PageViewTests(TruckFixture fixture)
         {
-            former = File.Exists(path) ? File.ReadAllText(path) : null;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
-            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName);
-            File.WriteAllText(path, File.ReadAllText(shipped).Replace("127.0.0.1:8099", "127.0.0.1:" + port));
-        }
-
-        public void Dispose()
-        {
-            AuthManager.SignOut();
-            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+            this.fixture = fixture;
         }
 
         [Fact]
         public void EachPageShowsWhatTheServerBuildsForTheSignedInStation()
         {
-            using (var login = new FrmLogin())
-            {
-                login.Login("admin", "123456");
-            }
             foreach (var view in new FrmBase[] { new FrmHomeIndex(), new FrmMyOPDataSearch(), new FrmOrgOPDataSearch(), new FrmEmpOPDataSearch() })
             {
                 using (view)
                 {
-                    Assert.StartsWith("http://127.0.0.1:" + port + "/appManager/pc/", view.PageUrl);
+                    Assert.StartsWith("http://127.0.0.1:" + fixture.Port + "/appManager/pc/", view.PageUrl);
                     Assert.Contains("pcBaseVoStr=", view.PageUrl);
                     string page = WebUtility.HtmlDecode(Download(view.PageUrl));
                     Assert.Contains(AuthManager.AuthUserInfo.StationName, page);

@@ -3,94 +3,32 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
-using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.PackageBillPrinter;
 using NORRAREL.SubSystem.ReturnBillPrinter;
 using NORRAREL.SubSystem.Service.Contract.Model;
-using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Printing
 {
-    /// <summary>
-    /// Signs in through the sign-in stand-in against the server stand-in on a free loopback port
-    /// (ServiceConfigs.xml written next to the tests, the former one put back), with the local
-    /// databases and the master data as the client's sign-in leaves them.
-    /// </summary>
-    public class PrintingFixture : IDisposable
-    {
-        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
-        private readonly string former;
-        public readonly int Port;
-
-        public PrintingFixture()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { Port.ToString() })) { IsBackground = true }.Start();
-            for (int i = 0; i < 100 && !Listening(Port); i++) Thread.Sleep(100);
-            former = File.Exists(path) ? File.ReadAllText(path) : null;
-            File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
-                .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            // A fresh SubSystem.db, made by the client's start from the entity classes.
-            SqlSugarClientFactory.DeleteDataBase("SubSystem.db");
-            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
-            using (var login = new FrmLogin())
-            {
-                login.Login("admin", "123456");
-            }
-            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
-            DataCache.Clear();
-            BarcodeHelper.Reset();
-        }
-
-        private static bool Listening(int port)
-        {
-            try { using (new TcpClient("127.0.0.1", port)) return true; }
-            catch (SocketException) { return false; }
-        }
-
-        public void Dispose()
-        {
-            AuthManager.SignOut();
-            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
-        }
-
-        public string Post(string path, string json)
-        {
-            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-                return client.UploadString("http://127.0.0.1:" + Port + path, json);
-        }
-
-        public string Store(string family)
-        {
-            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-                return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
-        }
-    }
-
     /// <summary>
     /// 025 退回件打印 and 更址件打印, 021 包签打印 as the main window opens them: scans and clicks go
     /// through the forms' own handlers, records reach the server stand-in, and the slips and labels
     /// land as pages in the print folder.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class PrintingViewTests : IClassFixture<PrintingFixture>, IDisposable
+    public class PrintingViewTests : IClassFixture<TruckFixture>, IDisposable
     {
-        private readonly PrintingFixture fixture;
+        private readonly TruckFixture fixture;
         private readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 200 };
 
-        public PrintingViewTests(PrintingFixture fixture)
+        public PrintingViewTests(TruckFixture fixture)
         {
             this.fixture = fixture;
             // Message boxes (no printer, no scale) are closed as they come.
@@ -110,7 +48,8 @@ namespace Tests.Printing
         [Fact]
         public void ReturnSlipGoesBackToTheTakingStationAndIsPrintedAndReprinted()
         {
-            fixture.Post("/op/taking", "{\"waybillNo\":\"770000000031\",\"orgCode\":\"210002\",\"empCode\":\"21000101\",\"empName\":\"张三\",\"customerName\":\"K00000001\"}");
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000031\",\"orgCode\":\"210002\",\"empCode\":\"21000101\",\"empName\":\"张三\",\"customerName\":\"K00000001\"}");
             using (var view = Open(new FrmReturnBillPrinter()))
             {
                 Scan(view, "770000000031");
