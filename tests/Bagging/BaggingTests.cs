@@ -1,20 +1,16 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.BuildPackage;
 using Newtonsoft.Json.Linq;
 using FrmTakingAndBuild = NORRAREL.SubSystem.TakingAndBuildPackage.FrmTakingAndBuild;
 using NORRAREL.SubSystem.Mdm.Client;
-using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using FrmEditCardNo = NORRAREL.SubSystem.TakingAndBuildGreenPackage.FrmEditCardNo;
 using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Bagging
@@ -25,30 +21,13 @@ namespace Tests.Bagging
     /// client's tables and the master data in the DB folder beside the parts.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class BaggingTests : IDisposable
+    public class BaggingTests : IClassFixture<TruckFixture>
     {
-        private static readonly int Port = StartServer();
-        private readonly string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServiceConfigs.FileName);
-        private readonly string former;
+        private readonly TruckFixture fixture;
 
-        public BaggingTests()
+        public BaggingTests(TruckFixture fixture)
         {
-            former = File.Exists(path) ? File.ReadAllText(path) : null;
-            File.WriteAllText(path, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
-                .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            AuthManager.Authenticate("admin", "123456");
-            LocalDatabase.Create(SqlSugarClientFactory.GetPath, Parts.Load());
-            AuthManager.DownloadFlag = true;
-            new SqliteBasicDataManager().DownloadAllByOneVersionRequestNoInThread();
-            DataCache.Clear();
-            BarcodeHelper.Reset();
-        }
-
-        public void Dispose()
-        {
-            AuthManager.SignOut();
-            AuthManager.DownloadFlag = false;
-            if (former == null) File.Delete(path); else File.WriteAllText(path, former);
+            this.fixture = fixture;
         }
 
         [Fact]
@@ -74,7 +53,7 @@ namespace Tests.Bagging
                 Scan(view, "txtWaybillNo", waybill);
                 var detail = Assert.Single(view.Details);
                 Assert.Equal(2, detail.UploadStatus);
-                Assert.Contains(waybill, Store("/op/container/addPackage"));
+                Assert.Contains(waybill, fixture.Store("/op/container/addPackage"));
                 Assert.Equal(2, new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
 
                 Scan(view, "txtWaybillNo", waybill);
@@ -84,7 +63,7 @@ namespace Tests.Bagging
                 Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
                 Call(view, "btnDelete_Click");
                 Assert.Empty(view.Details);
-                Assert.DoesNotContain(waybill, Store("/op/container/addPackage"));
+                Assert.DoesNotContain(waybill, fixture.Store("/op/container/addPackage"));
                 Assert.Null(new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
 
                 // A bag scanned with a chip number goes through 001's green-bag service.
@@ -92,10 +71,10 @@ namespace Tests.Bagging
                 Scan(view, "txtContainerNo", greenBag);
                 Scan(view, "txtWaybillNo", greenWaybill);
                 Assert.Equal("970123456789ABCD", Assert.Single(view.Details).GreenPkgCardNo);
-                Assert.Contains("970123456789ABCD", Store("/op/container/addPackage"));
+                Assert.Contains("970123456789ABCD", fixture.Store("/op/container/addPackage"));
                 Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
                 Call(view, "btnDelete_Click");
-                Assert.DoesNotContain(greenWaybill, Store("/op/container/addPackage"));
+                Assert.DoesNotContain(greenWaybill, fixture.Store("/op/container/addPackage"));
             }
         }
 
@@ -108,11 +87,11 @@ namespace Tests.Bagging
                 Field<Control>(frm, "txtCardNo").Text = "970123456789ABCD";
                 Call(frm, "btnEdit_Click");
                 Assert.Equal("操作成功", Field<Control>(frm, "lblMsg").Text);
-                Assert.Equal("970123456789ABCD", (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
+                Assert.Equal("970123456789ABCD", (string)JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
 
                 Call(frm, "btnDelCardNo_Click");
                 Assert.Equal("操作成功", Field<Control>(frm, "lblMsg").Text);
-                Assert.Equal("", (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
+                Assert.Equal("", (string)JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"]["B210000001"]["GreenPkgCardNo"]);
             }
         }
 
@@ -153,14 +132,14 @@ namespace Tests.Bagging
                 // The view's upload thread sends it.
                 for (int i = 0; i < 400 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
                 Assert.Equal(2, detail.UploadStatus);
-                Assert.Equal(bag, (string)JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"][waybill]["ContainerNo"]);
+                Assert.Equal(bag, (string)JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"][waybill]["ContainerNo"]);
                 Assert.Equal(2, new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
 
                 Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvDataList").ClearSelection();
                 Field<Control>(view, "txtScan").Text = waybill;
                 Call(view, "btnDelete_Click");
                 Assert.Empty(FrmTakingAndBuild.SourceList);
-                Assert.Null(JObject.Parse(Store("/op/takingAndPackage"))["/op/takingAndPackage"]?[waybill]);
+                Assert.Null(JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"]?[waybill]);
                 Assert.Null(new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
             }
         }
@@ -182,36 +161,6 @@ namespace Tests.Bagging
         private static void Call(object o, string name, EventArgs e = null)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, e ?? EventArgs.Empty });
-        }
-
-        private static string Store(string family)
-        {
-            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-            {
-                return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
-            }
-        }
-
-        private static int StartServer()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
-            for (int i = 0; i < 50; i++)
-            {
-                try
-                {
-                    new WebClient().DownloadString("http://127.0.0.1:" + port + "/__store");
-                    break;
-                }
-                catch (WebException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-            return port;
         }
     }
 }
