@@ -1,27 +1,14 @@
-using System;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Core;
 
 namespace NORRAREL.SubSystem.Taking
 {
     /// <summary>
     /// 上传揽件数据线程
     /// </summary>
-    public class UploadTakingThread : ProccessThread
+    public class UploadTakingThread : StepThread
     {
-        private readonly OpRecordTakingBiz takingBiz = new OpRecordTakingBiz();
-
-        public override bool DoSomeThing()
+        public UploadTakingThread() : base(new OpRecordTakingBiz().UploadTakingInfo, "上传揽收数据线程异常:")
         {
-            try
-            {
-                OnDoRefresh(takingBiz.UploadTakingInfo());
-            }
-            catch (Exception ex)
-            {
-                Logger.Write("上传揽收数据线程异常:" + ex);
-            }
-            return true;
         }
     }
 }

@@ -69,21 +69,10 @@ namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
     /// <summary>
     /// 上传环保袋揽建合一记录的线程
     /// </summary>
-    public class UploadTakingAndBuildGreenThread : ProccessThread
+    public class UploadTakingAndBuildGreenThread : StepThread
     {
-        TakingAndBuildPackageGreenBiz theBiz = new TakingAndBuildPackageGreenBiz();
-
-        public override bool DoSomeThing()
+        public UploadTakingAndBuildGreenThread() : base(new TakingAndBuildPackageGreenBiz().UploadTakingAndBuild, "上传环保袋揽建合一数据线程异常:")
         {
-            try
-            {
-                OnDoRefresh(theBiz.UploadTakingAndBuild());
-            }
-            catch (Exception e)
-            {
-                Logger.Write("上传环保袋揽建合一数据线程异常:" + e);
-            }
-            return true;
         }
     }
 }

@@ -1,50 +1,24 @@
-/*
- * Background step that runs UpCarBiz.UploadInCarInfo and passes the resulting list to the base
- * thread's refresh; exceptions are logged rather than rethrown, and it always returns true.
- */
-using System;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Core;
 
 namespace NORRAREL.SubSystem.TruckLoading
 {
     /// <summary>
     /// 定时上传
     /// </summary>
-    public class UploadTruckLoading : ProccessThread
+    public class UploadTruckLoading : StepThread
     {
-        private readonly UpCarBiz upCarBiz = new UpCarBiz();
-
-        public override bool DoSomeThing()
+        public UploadTruckLoading() : base(new UpCarBiz().UploadInCarInfo, "上传上车数据线程异常:")
         {
-            try
-            {
-                OnDoRefresh(upCarBiz.UploadInCarInfo());
-            }
-            catch (Exception ex)
-            {
-                Logger.Write("上传上车数据线程异常:" + ex);
-            }
-            return true;
         }
     }
 
     /// <summary>
     /// 定时清理列表：每次清 1000 条
     /// </summary>
-    public class ClearUploadTruck : ProccessThread
+    public class ClearUploadTruck : StepThread
     {
-        public override bool DoSomeThing()
+        public ClearUploadTruck() : base(() => 1000, "清除上车数据线程异常:")
         {
-            try
-            {
-                OnDoRefresh(1000);
-            }
-            catch (Exception ex)
-            {
-                Logger.Write("清除上车数据线程异常:" + ex);
-            }
-            return true;
         }
     }
 }

@@ -67,6 +67,34 @@ namespace NORRAREL.Framework.Client.CoreManager
     }
 
     /// <summary>
+    /// 每次执行一步（上传一批、清理若干行），结果交给订阅方；异常以子类给的前缀记日志，线程继续
+    /// </summary>
+    public abstract class StepThread : ProccessThread
+    {
+        private readonly Func<object> _step;
+        private readonly string _failure;
+
+        protected StepThread(Func<object> step, string failure)
+        {
+            _step = step;
+            _failure = failure;
+        }
+
+        public override bool DoSomeThing()
+        {
+            try
+            {
+                OnDoRefresh(_step());
+            }
+            catch (Exception ex)
+            {
+                Logger.Write(_failure + ex);
+            }
+            return true;
+        }
+    }
+
+    /// <summary>
     /// 后台线程管理：每种线程一个实例
     /// </summary>
     public class ThreadHelper
