@@ -12,16 +12,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
 
         protected ChangeAddressBillReport(int parts)
         {
-            var detail = SlipLayout.Page(this, parts);
-            float width = PageWidth - 20;
-            for (int i = 0; i < parts; i++)
-            {
-                var top = i * SlipLayout.PartHeight;
-                SlipLayout.Head(detail, top, width);
-                SlipLayout.Label(detail, 0, top + 224, width, 18, "寄件人：[SenderName]");
-                SlipLayout.Foot(detail, top, width);
-            }
-            if (parts > 1) SlipLayout.Cut(detail, width);
+            SlipLayout.Build(this, parts, "寄件人：[SenderName]");
         }
     }
 

@@ -12,16 +12,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
 
         protected ReturnBillReport(int parts)
         {
-            var detail = SlipLayout.Page(this, parts);
-            float width = PageWidth - 20;
-            for (int i = 0; i < parts; i++)
-            {
-                var top = i * SlipLayout.PartHeight;
-                SlipLayout.Head(detail, top, width);
-                SlipLayout.Label(detail, 0, top + 224, width, 18, "客户：[CustomerName]  业务员：[BizUserName]");
-                SlipLayout.Foot(detail, top, width);
-            }
-            if (parts > 1) SlipLayout.Cut(detail, width);
+            SlipLayout.Build(this, parts, "客户：[CustomerName]  业务员：[BizUserName]");
         }
     }
 

@@ -18,6 +18,21 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
     {
         internal const float PartHeight = 344;
 
+        /// <summary>Lays out the page with the given number of parts: each the head, the slip's own line and the foot.</summary>
+        internal static void Build(XtraReport report, int parts, string line)
+        {
+            var detail = Page(report, parts);
+            float width = report.PageWidth - 20;
+            for (int i = 0; i < parts; i++)
+            {
+                var top = i * PartHeight;
+                Head(detail, top, width);
+                Label(detail, 0, top + 224, width, 18, line);
+                Foot(detail, top, width);
+            }
+            if (parts > 1) Cut(detail, width);
+        }
+
         /// <summary>Sets the page and the detail band for the given number of parts; returns the band.</summary>
         internal static DetailBand Page(XtraReport report, int parts)
         {
