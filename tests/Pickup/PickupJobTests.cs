@@ -141,31 +141,10 @@ namespace Tests.Pickup
         [Fact]
         public void TakingAndLoadingImportsAFileOnTheTruckTagAndUploadsIt()
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "770000000061,3.2", "770000000062" });
-            string result = null;
             using (var main = new FrmMain())
             {
-                var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
-                Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
-                ScanBox(view, "C210000001");
-                ScanBox(view, "L2100001");
-                ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FrmTakingAndUpTruckImport");
-                    if (dialog == null) return;
-                    timer.Stop();
-                    ((Control)Field(dialog, "txtFile")).Text = file;
-                    ((Button)Field(dialog, "btnImport")).PerformClick();
-                    result = ((Control)Field(dialog, "lblMsg")).Text;
-                    dialog.Close();
-                };
-                timer.Start();
-                ((Button)Field(view, "btnImportTaking")).PerformClick();
-                timer.Stop();
-                File.Delete(file);
+                var view = OpenTakingAndLoading(main);
+                string result = Import(view, "FrmTakingAndUpTruckImport", "770000000061,3.2", "770000000062");
                 Assert.True("导入2单，上传成功2单" == result, result + Message(view));
                 string store = fixture.Store("/op/takingAndLoad");
                 Assert.Contains("770000000061", store);

@@ -83,6 +83,40 @@ namespace Tests.Pickup
             ((Button)Field(view, "btnDelete")).PerformClick();
         }
 
+        /// <summary>揽发合一 with truck tag C210000001 on line L2100001, the frequency picked from the line's frequency list.</summary>
+        public static FrmBase OpenTakingAndLoading(FrmMain main)
+        {
+            var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
+            Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
+            ScanBox(view, "C210000001");
+            ScanBox(view, "L2100001");
+            ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
+            return view;
+        }
+
+        /// <summary>Imports these lines through the dialog the view's 批量 button opens; returns the dialog's message.</summary>
+        public static string Import(Form view, string dialogType, params string[] lines)
+        {
+            string file = Path.GetTempFileName(), result = null;
+            File.WriteAllLines(file, lines);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialogType);
+                if (dialog == null) return;
+                timer.Stop();
+                ((Control)Field(dialog, "txtFile")).Text = file;
+                ((Button)Field(dialog, "btnImport")).PerformClick();
+                result = ((Control)Field(dialog, "lblMsg")).Text;
+                dialog.Close();
+            };
+            timer.Start();
+            ((Button)Field(view, "btnImportTaking")).PerformClick();
+            timer.Stop();
+            File.Delete(file);
+            return result;
+        }
+
         [Fact]
         public void TakingStoresUploadsRefusesARepeatAndDeletes()
         {
@@ -135,13 +169,8 @@ namespace Tests.Pickup
             const string waybillNo = "770000000012";
             using (var main = new FrmMain())
             {
-                var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
-                Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
+                var view = OpenTakingAndLoading(main);
                 var list = (IList)Static(view, "TakingAndUpTruckInfoList");
-                ScanBox(view, "C210000001");
-                ScanBox(view, "L2100001");
-                // The frequency as picked from the line's frequency list.
-                ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
                 ScanBox(view, "21000101");
                 ScanBox(view, "210002");
                 ScanBox(view, waybillNo + ",2.5");
@@ -183,26 +212,10 @@ namespace Tests.Pickup
         public void TakingImportsAFileOfWaybillsAndUploadsThem()
         {
             string first = "77" + (DateTime.Now.Ticks / 10 % 10000000000).ToString("D10"), second = (long.Parse(first) + 1).ToString();
-            string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { first + ",1.2", second });
-            string result = null;
             using (var main = new FrmMain())
             {
                 var view = Open(main, "/Pickup/FrmTaking");
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FrmTakingImport");
-                    if (dialog == null) return;
-                    timer.Stop();
-                    ((Control)Field(dialog, "txtFile")).Text = file;
-                    ((Button)Field(dialog, "btnImport")).PerformClick();
-                    result = ((Control)Field(dialog, "lblMsg")).Text;
-                    dialog.Close();
-                };
-                timer.Start();
-                ((Button)Field(view, "btnImportTaking")).PerformClick();
-                File.Delete(file);
+                string result = Import(view, "FrmTakingImport", first + ",1.2", second);
                 Assert.Equal("导入2单，上传成功2单，已上传跳过0单", result);
                 Assert.Contains(first, fixture.Store("/op/taking"));
                 Assert.Contains(second, fixture.Store("/op/taking"));
