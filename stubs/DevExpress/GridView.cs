@@ -224,8 +224,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             appearance.BackColor = e.CellStyle.BackColor;
             if (ButtonsOf(Grid.Columns[e.ColumnIndex]) != null) { base.PaintCell(e); return; }
             CustomDrawCell(this, new RowCellCustomDrawEventArgs(appearance, e.RowIndex));
-            e.PaintBackground(e.ClipBounds, Grid.Rows[e.RowIndex].Selected);
             var selected = Grid.Rows[e.RowIndex].Selected;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | (selected ? DataGridViewPaintParts.SelectionBackground : 0));
             TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString() ?? "", appearance.Font ?? Grid.Font, e.CellBounds,
                 selected ? e.CellStyle.SelectionForeColor : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             e.Handled = true;
@@ -296,14 +296,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!(Grid.Columns[e.ColumnIndex].Tag is GridColumn c) || !(c.ColumnEdit is RepositoryItemTextEdit item) || c.ColumnEdit is RepositoryItemLookUpEditBase) return;
             e.Cancel = true;
             PostEditor();
+            CloseInplace();
             inplace = item.CreateEditor();
-            inplace.Source = item;
             inplaceRow = e.RowIndex;
             inplaceColumn = c;
             inplace.EditValue = GetRowCellValue(e.RowIndex, c.FieldName)?.ToString();
+            inplace.Source = item;
             inplace.Bounds = Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            inplace.KeyDown += (s, k) => { if (k.KeyCode == Keys.Enter || k.KeyCode == Keys.Escape) { if (k.KeyCode == Keys.Enter) PostEditor(); else CloseInplace(); Grid.Focus(); } };
-            inplace.Leave += (s, a) => PostEditor();
+            inplace.KeyDown += (s, k) => { if (k.KeyCode == Keys.Enter || k.KeyCode == Keys.Escape) { if (k.KeyCode == Keys.Enter) PostEditor(); CloseInplace(); Grid.Focus(); } };
+            inplace.Leave += (s, a) => { PostEditor(); CloseInplace(); };
             Grid.Controls.Add(inplace);
             inplace.Focus();
         }
@@ -312,10 +313,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (inplace == null) { base.PostEditor(); return; }
             var value = inplace.EditValue;
-            var row = inplaceRow;
-            var column = inplaceColumn;
-            CloseInplace();
-            if (!Equals(GetRowCellValue(row, column.FieldName)?.ToString(), value?.ToString())) SetRowCellValue(row, column.FieldName, value);
+            if (!Equals(GetRowCellValue(inplaceRow, inplaceColumn.FieldName)?.ToString(), value?.ToString())) SetRowCellValue(inplaceRow, inplaceColumn.FieldName, value);
         }
 
         void CloseInplace()

@@ -108,7 +108,7 @@ namespace Tests.Printing
         public void Dispose() => dismiss.Dispose();
 
         [Fact]
-        public void ReturnSlipGoesBackToTheTakingStationAndIsPrintedAndReprinted()
+        public void ReturnSlipGoesBackToTheTakingStationAndIsPreviewedPrintedAndReprinted()
         {
             fixture.Post("/op/taking", "{\"waybillNo\":\"770000000031\",\"orgCode\":\"210002\",\"empCode\":\"21000101\",\"empName\":\"张三\",\"customerName\":\"K00000001\"}");
             using (var view = Open(new FrmReturnBillPrinter()))
@@ -118,6 +118,7 @@ namespace Tests.Printing
                 Assert.Equal("210002", Text(view, "txtDesOrgCode"));
                 Assert.Equal("210-002", Text(view, "txt3SegCode"));
                 Control(view, "txtInputWeight").Text = "1.5";
+                Assert.Equal(("ReturnBillReport", 1), Previewed(() => Call(view, "btnSave2Preview_Click")));
                 Field<RadioGroup>(view, "rgPrintType").SelectedIndex = 1;
                 var pages = Printed(() => Call(view, "btnSave2Print_Click"));
                 Assert.Equal(new[] { "ReturnBillMultiReport" }, pages);
@@ -135,7 +136,7 @@ namespace Tests.Printing
         }
 
         [Fact]
-        public void ChangeOfAddressSlipIsParsedSavedPrintedAndReprinted()
+        public void ChangeOfAddressSlipIsParsedSavedPreviewedPrintedAndReprinted()
         {
             using (var view = Open(new ChangeAddressBillPrinter()))
             {
@@ -150,6 +151,7 @@ namespace Tests.Printing
                 Scan(view, "770000000032");
                 Assert.Equal("", Text(view, "lblShowErrorMsg"));
                 Control(view, "txtInputWeight").Text = "2";
+                Assert.Equal(("ChangeAddressBillReport", 1), Previewed(() => Call(view, "btnSave2Preview_Click")));
                 var pages = Printed(() => Call(view, "btnSave2Print_Click"));
                 Assert.Equal(new[] { "ChangeAddressBillReport" }, pages);
 
@@ -164,7 +166,7 @@ namespace Tests.Printing
         }
 
         [Fact]
-        public void OwedBagLabelsAreListedPrintedAndShownInTheHistory()
+        public void OwedBagLabelsAreListedPreviewedPrintedAndShownInTheHistory()
         {
             using (var view = Open(new FrmPackageBillPrinter()))
             {
@@ -175,7 +177,14 @@ namespace Tests.Printing
                 Assert.Equal("华南包", row.PackageShowName);
                 Assert.Equal(5, row.NotPrintNum);
                 row.CheckState = true;
-                row.NotPrintNum = 2;
+                // The count is typed into the grid's own editor, as at the station.
+                var cells = Field<DevExpress.XtraGrid.GridControl>(view, "gcPackageList").Controls.OfType<DataGridView>().First();
+                cells.CurrentCell = cells.Rows[0].Cells["egPrintNum"];
+                cells.BeginEdit(true);
+                cells.Controls.OfType<MemoEdit>().Single().EditValue = "2";
+                Assert.Equal(2, row.NotPrintNum);
+
+                Assert.Equal(("PackageBillReport", 2), Previewed(() => Call(view, "btnPreview_Click")));
 
                 var pages = Printed(() => Call(view, "btnPrint_Click"));
                 Assert.Equal(new[] { "PackageBillReport", "PackageBillReport" }, pages);
@@ -183,7 +192,7 @@ namespace Tests.Printing
                 Assert.True(Until(() => !Field<System.ComponentModel.BackgroundWorker>(view, "queryWorker").IsBusy));
                 Call(view, "btnQueryPrinted_Click");
                 var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
-                Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 2));
+                Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 4));
                 Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
             }
             Assert.Contains("\"packageName\":\"华南包-1\"", fixture.Store("/bagPrint/print"));
@@ -203,6 +212,16 @@ namespace Tests.Printing
             action();
             return Directory.GetFiles(PrinterStandIn.PrintFolder).Except(before).OrderBy(f => f)
                 .Select(f => Path.GetFileNameWithoutExtension(f).Split('_')[2]).ToArray();
+        }
+
+        /// <summary>The report and the number of pages of the preview window the action opens, which is closed again.</summary>
+        private static (string, int) Previewed(Action action)
+        {
+            action();
+            var preview = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "PreviewForm");
+            var pages = preview.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<PictureBox>().Count();
+            preview.Close();
+            return (preview.Text.Replace("打印预览 - ", ""), pages);
         }
 
         private static bool Until(Func<bool> condition)
