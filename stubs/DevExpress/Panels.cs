@@ -28,7 +28,9 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             if (Appearance.Options.UseTextOptions || Appearance.TextOptions.HAlignment != HorzAlignment.Default) TextAlign = Appearance.Alignment;
-            base.OnPaint(e);
+            if (!AllowHtmlString) { base.OnPaint(e); return; }
+            // The text without its formatting tags (<size=…>, <color=…>, <b>…).
+            TextRenderer.DrawText(e.Graphics, System.Text.RegularExpressions.Regex.Replace(Text, "<[^>]*>", ""), Font, ClientRectangle, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
         }
     }
 
