@@ -1,6 +1,6 @@
 /*
- * The online calls of green-bag pickup-and-bagging: the bag check and the batch upload of
- * OpRecordTakingAndBuildPackage records, on the same paths as 020's pickup-and-bagging. The check
+ * The online calls of green-bag pickup-and-bagging: the bag check (001's green-bag check) and the batch
+ * upload of OpRecordTakingAndBuildPackage records, on the same paths as 020's pickup-and-bagging. The check
  * returns null when the call throws; the upload writes each record's outcome onto the objects
  * passed in and returns whether those outcomes are to be saved.
  */
@@ -13,6 +13,7 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
+using NORRAREL.SubSystem.BuildGreenPackage;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
 
@@ -30,23 +31,9 @@ namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
         }
 
         /// <summary>
-        /// 校验环保袋包签
+        /// 校验环保袋包签（环保袋建包的校验）
         /// </summary>
-        public static BodyResponse<PackageValidateResult> CheckPackage(PackageValidateInput input)
-        {
-            BodyResponse<PackageValidateResult> result = null;
-            try
-            {
-                Stopwatch sw = Stopwatch.StartNew();
-                result = NetHelper.SendJsonDataForSearch<BodyResponse<PackageValidateResult>>(string.Format("{0}/check/container/package", baseURLForSearch.TrimEnd('/')), input, 10);
-                Logger.Write("包签号为：" + input.ContainerNo + "调用环保袋包签校验接口耗时：" + sw.ElapsedMilliseconds + "毫秒，接口返回值:" + JsonConvert.SerializeObject(result));
-            }
-            catch (Exception e)
-            {
-                Logger.Write("校验环保袋包签发生异常:" + e);
-            }
-            return result;
-        }
+        public static BodyResponse<PackageValidateResult> CheckPackage(PackageValidateInput input) => OpBuildGreenPackageService.CheckPackage(input);
 
         /// <summary>
         /// 上传环保袋揽建合一记录
