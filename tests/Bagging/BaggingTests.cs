@@ -133,7 +133,10 @@ namespace Tests.Bagging
                 for (int i = 0; i < 400 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
                 Assert.Equal(2, detail.UploadStatus);
                 Assert.Equal(bag, (string)JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"][waybill]["ContainerNo"]);
-                Assert.Equal(2, new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
+                // The outcome is stamped on the row before the thread writes it to SubSystemOP.db.
+                Func<int?> stored = () => new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus;
+                for (int i = 0; i < 100 && stored() != 2; i++) Thread.Sleep(50);
+                Assert.Equal(2, stored());
 
                 Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvDataList").ClearSelection();
                 Field<Control>(view, "txtScan").Text = waybill;
