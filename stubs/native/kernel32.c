@@ -1,7 +1,8 @@
 /*
- * Stand-in for the two kernel32.dll functions the code calls through DllImport on Windows:
- * GetPrivateProfileString (044 Config reads updater.ini) and RtlMoveMemory (005 CopyMemory).
- * Mapped by <dllmap> (stubs/native/native.targets); both do the real work.
+ * Stand-in for the kernel32.dll functions the code calls through DllImport on Windows:
+ * GetPrivateProfileString (044 Config reads updater.ini) and RtlMoveMemory (005 CopyMemory), which
+ * do the real work, and SetLocalTime (036 GetWebTime), which sets nothing.
+ * Mapped by <dllmap> (stubs/native/native.targets).
  */
 #include <ctype.h>
 #include <stdio.h>
@@ -67,4 +68,12 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 void RtlMoveMemory(void *dst, const void *src, int len)
 {
     if (len > 0) memmove(dst, src, (size_t)len);
+}
+
+/* A station's try does not set this machine's clock: SetLocalTime fails (FALSE), as it does on
+   Windows for a process without the right to change the time. 036 logs and goes on either way. */
+int SetLocalTime(const void *time)
+{
+    (void)time;
+    return 0;
 }

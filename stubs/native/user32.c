@@ -2,7 +2,8 @@
  * Stand-in for the user32.dll calls the code makes through DllImport, done on the X display that
  * Mono's WinForms draws on (libX11/libXtst loaded at first use; without a display they do nothing):
  * ReleaseCapture/SendMessage(WM_NCLBUTTONDOWN, HTCAPTION) (044 FrmDownView drags its window) and
- * SetCursorPos/mouse_event (041 ControlUtil simulates clicks).
+ * SetCursorPos/mouse_event (041 ControlUtil simulates clicks), RegisterHotKey/UnregisterHotKey
+ * (036 in hidden mode).
  */
 #include <dlfcn.h>
 #include <stddef.h>
@@ -106,5 +107,20 @@ int mouse_event(int flags, int dx, int dy, int data, int extra)
     if (flags & MOUSEEVENTF_LEFTDOWN) pXTestFakeButtonEvent(dpy, 1, 1, 0);
     if (flags & MOUSEEVENTF_LEFTUP) pXTestFakeButtonEvent(dpy, 1, 0, 0);
     pXFlush(dpy);
+    return 0;
+}
+
+/* A hot key would reach the window as WM_HOTKEY, which no X event brings into Mono's message queue:
+   registering fails (FALSE), as it does on Windows for a hot key that cannot be had, and so there
+   is none to unregister. 036 goes on without the result either way. */
+int RegisterHotKey(XID hwnd, int id, unsigned modifiers, unsigned key)
+{
+    (void)hwnd; (void)id; (void)modifiers; (void)key;
+    return 0;
+}
+
+int UnregisterHotKey(XID hwnd, int id)
+{
+    (void)hwnd; (void)id;
     return 0;
 }
