@@ -12,6 +12,7 @@ namespace BarcodeScaner
         private System.Windows.Forms.TextBox textBoxBarcode;
         private System.Windows.Forms.Label labelManualBarcodeTime;
         private System.Windows.Forms.Label ktpbtimefistfram;
+        private System.Windows.Forms.Button btnCameraParams;
         private readonly object deviceListLocker = new object();
         private readonly object locker = new object();
         private string goodId;
@@ -49,6 +50,7 @@ namespace BarcodeScaner
             this.label14 = new System.Windows.Forms.Label();
             this.ckbManualBarcode = new System.Windows.Forms.CheckBox();
             this.btnCfg = new System.Windows.Forms.Button();
+            this.btnCameraParams = new System.Windows.Forms.Button();
             this.pcheng = new System.Windows.Forms.Panel();
             this.label18 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
@@ -125,6 +127,8 @@ namespace BarcodeScaner
             this.btnStop.Size = new System.Drawing.Size(90, 36);
             this.btnCfg.Text = "配置";
             this.btnCfg.Size = new System.Drawing.Size(90, 36);
+            this.btnCameraParams.Text = "相机参数";
+            this.btnCameraParams.Size = new System.Drawing.Size(90, 36);
             this.btnStartDownload.Text = "开始卸车";
             this.btnStartDownload.Size = new System.Drawing.Size(90, 36);
             this.btnStopDownload.Text = "结束卸车";
@@ -141,7 +145,7 @@ namespace BarcodeScaner
             this.button2.Size = new System.Drawing.Size(36, 36);
             this.button4.Text = "×";
             this.button4.Size = new System.Drawing.Size(36, 36);
-            bar.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnStart, this.btnStop, this.btnCfg, this.btnStartDownload, this.btnStopDownload, this.btnCarInfo, this.btnMember, this.btnAttence, this.button1, this.button2, this.button4 });
+            bar.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnStart, this.btnStop, this.btnCfg, this.btnCameraParams, this.btnStartDownload, this.btnStopDownload, this.btnCarInfo, this.btnMember, this.btnAttence, this.button1, this.button2, this.button4 });
             this.banben.AutoSize = true;
             this.labelOffline.AutoSize = true;
             this.labelser.AutoSize = true;
@@ -272,6 +276,7 @@ namespace BarcodeScaner
             this.btnStart.Click += this.btnStart_Click;
             this.btnStop.Click += this.btnStop_Click;
             this.btnCfg.Click += this.button1_Click;
+            this.btnCameraParams.Click += this.btnCameraParams_Click;
             this.btnStartDownload.Click += this.btnStartDownload_Click;
             this.btnStopDownload.Click += this.btnStopDownload_Click;
             this.btnCarInfo.Click += this.btnCarInfo_Click;
