@@ -1,13 +1,15 @@
 /*
  * Console harness that exercises the SDK by hand. Main builds a WMS upload for a fixed parcel and
  * signs it with an uppercase MD5 of the concatenated fields plus a suffix. It posts the upload
- * through a DWSSDK made with the three-argument constructor, the one that sets sortingClient. The
+ * through a DWSSDK made with the three-argument constructor, the one that sets sortingClient, to the
+ * address of the running program's appSetting HttpClient.baseURL (baseURL when unset). The
  * private instance methods are other manual checks that Main does not call.
  */
 namespace HttpClient
 {
     using HttpClient;
     using System;
+    using System.Configuration;
     using System.Threading;
 
     public class Program
@@ -49,7 +51,8 @@ namespace HttpClient
             string signMd5Str =MD5Encrypt32(_sign);
 		
 			
-            DWSSDK sdk = new DWSSDK(baseURL, key, secret);
+            string url = ConfigurationManager.AppSettings["HttpClient.baseURL"];
+            DWSSDK sdk = new DWSSDK(string.IsNullOrEmpty(url) ? baseURL : url, key, secret);
            
             sdk.wmsRestful(_appId,_no,_weigh, _size,_datetime,signMd5Str);
 
