@@ -238,7 +238,7 @@ namespace BarcodeScaner
                     Codelist.Add("405326021717");
                     
                     Codelist.Add("400226021717");
-                    var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref packageNum, ref result);
+                    var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref result, ref packageNum);
                     
                     // The server counts as reachable only when the reply text contains the
                     // expected marker; a null or different reply counts as unreachable.
@@ -294,7 +294,7 @@ namespace BarcodeScaner
                 Codelist.Add("405326021717");
 
                 Codelist.Add("400226021717");
-                var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref packageNum, ref result);
+                var resultInt = _checkOfflineSDK.Admittance(Codelist.ToArray(), ref result, ref packageNum);
 
                 if (result != null && result.Contains("上传多个"))
                 {

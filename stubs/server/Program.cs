@@ -344,11 +344,17 @@ namespace StubServer
             });
         }
 
-        /// <summary>The sorting station's services: admittance and sort codes from the seed data and the complements sent, the rest stored.</summary>
+        /// <summary>The sorting station's services: admittance (one code a parcel; more are refused) and sort codes from the seed
+        /// data and the complements sent, the rest stored.</summary>
         private static JObject Dws(string path, JObject request)
         {
             string action = path.Substring(path.LastIndexOf('/') + 1);
             var billCodes = (request["billCodes"] as JArray)?.Select(b => b.ToString()).ToList() ?? new List<string>();
+            if (action == "admittance" && billCodes.Count > 1)
+            {
+                store.Put(path, request, billCodes[0]);
+                return new JObject { ["status"] = 0, ["data"] = null, ["errorCode"] = "MULTIPLE_BILLCODES", ["errorInfo"] = "上传多个单号：" + string.Join(",", billCodes), ["attachInfo"] = "" };
+            }
             string bill = billCodes.FirstOrDefault();
             string port = Store.Get(store.Find("/dws/complement", bill), "sortCode") ?? Store.Get((JObject)dws["bills"], bill ?? "");
             JToken data = new JObject();
