@@ -78,6 +78,58 @@ namespace Tests.Station
             }
         }
 
+        [Fact]
+        public void CfgDialogWritesItsChoicesToDWSCfgAndOpensWithThem()
+        {
+            string cfg = Path.Combine(Path.GetTempPath(), "dwscfg-" + Guid.NewGuid().ToString("N") + ".ini");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cfg", "DWSCfg.ini"), cfg);
+            string oldPath = ConfigController.DWSCfgPath;
+            ConfigController.DWSCfgPath = cfg;
+            try
+            {
+                using (var dialog = new FrmCfg())
+                {
+                    Assert.True(dialog.IsUploadInfoSer);
+                    Assert.Equal(1, dialog.logger);
+                    ((CheckBox)Field(dialog, "chkUpload")).Checked = false;
+                    ((CheckBox)Field(dialog, "chkOffline")).Checked = true;
+                    ((CheckBox)Field(dialog, "chkSorting")).Checked = true;
+                    ((ComboBox)Field(dialog, "cmbLogger")).SelectedItem = "DEBUG";
+                    ((TextBox)Field(dialog, "txtHuiLiu")).Text = "R09";
+                    dialog.Show();
+                    ((Button)dialog.AcceptButton).PerformClick();
+                    Assert.Equal(2, dialog.logger);
+                }
+                Cfgs saved = ConfigController.DWSCfg;
+                Assert.Equal(new[] { "0", "1", "1", "DEBUG", "R09" }, new[] { saved.UploadInfo.Enable, saved.ControlInfo.IsOfflineMode, saved.SortingServerInfo.Enable, saved.LogInfo.rootLogger, saved.SortingServerInfo.HuiLiuSortCode });
+                using (var reopened = new FrmCfg())
+                    Assert.Equal(new object[] { false, true, true, 2, "R09" }, new object[] { reopened.IsUploadInfoSer, reopened.IsOfflineMode, reopened.IsSortingServer, reopened.logger, reopened.huiliuSortcode });
+            }
+            finally
+            {
+                ConfigController.DWSCfgPath = oldPath;
+                File.Delete(cfg);
+            }
+        }
+
+        [Fact]
+        public void OfflineProbeFindsTheServerReachable()
+        {
+            int port = FreePort();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            var form = (MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainForm));
+            GC.SuppressFinalize(form);
+            Field(form, "_checkOfflineSDK", new HttpClient.DWSSDK("http://127.0.0.1:" + port, "station", "station", "P01", "0", false));
+            try
+            {
+                Assert.True(Until(() => (bool)form.GetType().GetMethod("CheckOfflineModeOnce", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null)));
+            }
+            finally
+            {
+                GlobalInfo.IsUnblockedSer = true;
+            }
+        }
+
         /// <summary>What Start does once the camera SDK runs: the upload client and the worker loops.</summary>
         private static List<Thread> BehindTheDongle(MainForm form)
         {
