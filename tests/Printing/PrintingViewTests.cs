@@ -84,6 +84,8 @@ namespace Tests.Printing
                 Assert.Equal("李四", Text(view, "txtReceiver"));
                 Assert.Equal("13800000000", Text(view, "txtReceiverPhone"));
                 Assert.Equal("东城路1号", Text(view, "txtDetailAddress"));
+                // The district's city and province from 041's area table.
+                Assert.Equal(new[] { "北京市", "北京市", "朝阳区" }, new[] { "ucProvince", "ucCity", "ucDistrict" }.Select(n => Field<NORRAREL.SubSystem.Common.UserControl.CustomCheckedListBoxControlExt>(view, n).Text));
                 Assert.Equal("210-001", Text(view, "txt3SegCode"));
                 Assert.Equal("210001", Control(view, "txtDesOrgCode").Tag);
 
