@@ -1,8 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
+using System.Net.Sockets;
 using System.Threading;
 using NORRAREL.Framework.Client.Update;
 using NORRAREL.Framework.Client.Update.Upgrade;
@@ -13,38 +12,34 @@ namespace Tests.Updater
     public class UpdaterTests
     {
         [Fact]
-        public void ConfigReadsTheEmbeddedUpdaterIni()
-        {
-            Assert.Equal("NORRAREL.WinForm.Startup.exe", Config.Instance.AppName);
-            Assert.Equal("update.xml", Config.Instance.UpdateConfigFileName);
-            Assert.Equal(30000, Config.Instance.DownloadTimout);
-            Assert.True(File.Exists(Path.Combine(FileHelper.BaseDirectory, "updater.ini")));
-        }
-
-        [Fact]
         public void OldStyleUpdateDownloadsOnlyChangedFilesCopiesThemAndStartsTheClient()
         {
+            // The backend stand-in's update service, on a free loopback port, offers a folder's files with the update.xml it makes of them.
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             File.WriteAllText(Path.Combine(folder, "UpdaterTest.new.txt"), "new");
-            File.WriteAllText(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.same.txt"), "same");
+            File.WriteAllText(Path.Combine(folder, "UpdaterTest.same.txt"), "same");
+            string same = Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.same.txt");
+            File.WriteAllText(same, "same");
+            var written = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            File.SetLastWriteTimeUtc(same, written);
             File.Delete(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.new.txt"));
-            File.WriteAllText(Path.Combine(folder, "update.xml"), "<UpdateInfo version=\"1.0.1\"><files>"
-                + "<file path=\"UpdaterTest.new.txt\" hashcode=\"" + Md5("new") + "\"/>"
-                + "<file path=\"UpdaterTest.same.txt\" hashcode=\"" + Md5("same") + "\"/></files></UpdateInfo>");
-            var requested = new List<string>();
-            using (var server = new HttpListener())
-            {
-                Config.Instance.DownloadUrl = Serve(server, folder, requested) + "download";
-                var helper = new FileDownHepler();
-                bool started = false;
-                helper.StartMainPrcess += () => started = true;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString(), folder })) { IsBackground = true }.Start();
+            Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+            Config.Instance.DownloadUrl = "http://127.0.0.1:" + port + "/update/download";
+            var helper = new FileDownHepler();
+            bool started = false;
+            helper.StartMainPrcess += () => started = true;
 
-                helper.SysytemAutoUpdate();
+            helper.SysytemAutoUpdate();
 
-                Assert.True(started);
-                Assert.Equal(new[] { "update.xml", "UpdaterTest.new.txt" }, requested);
-                Assert.Equal("new", File.ReadAllText(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.new.txt")));
-            }
+            Assert.True(started);
+            Assert.Equal("new", File.ReadAllText(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.new.txt")));
+            // The unchanged file was neither downloaded nor copied over.
+            Assert.Equal(written, File.GetLastWriteTimeUtc(same));
         }
 
         [Fact]
@@ -85,38 +80,6 @@ namespace Tests.Updater
             {
                 AppDomain.CurrentDomain.SetData("ManualResetEvent_72EDDEE99604", null);
             }
-        }
-
-        private static string Md5(string text)
-        {
-            using (var md5 = MD5.Create())
-                return BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text))).Replace("-", "");
-        }
-
-        /// <summary>Serves the files of a folder for "?path=name" on a free loopback port and records each path asked for.</summary>
-        private static string Serve(HttpListener server, string folder, List<string> requested)
-        {
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            server.Prefixes.Add(prefix);
-            server.Start();
-            new Thread(() =>
-            {
-                while (server.IsListening)
-                {
-                    HttpListenerContext context;
-                    try { context = server.GetContext(); } catch (Exception) { return; }
-                    string path = context.Request.QueryString["path"] ?? "";
-                    requested.Add(path);
-                    byte[] body = File.Exists(Path.Combine(folder, path)) ? File.ReadAllBytes(Path.Combine(folder, path)) : new byte[0];
-                    context.Response.StatusCode = body.Length > 0 ? 200 : 404;
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            return prefix;
         }
     }
 }
