@@ -31,11 +31,6 @@ namespace NORRAREL.WinForm.Startup
             btnLogin.Click += (sender, e) => Login(txtLoginName.Text.Trim(), txtPassword.Text);
         }
 
-        /// <summary>
-        /// 登录失败时显示提供程序的消息
-        /// </summary>
-        public string Message => lblMessage.Text;
-
         public void Login(string loginName, string password)
         {
             try

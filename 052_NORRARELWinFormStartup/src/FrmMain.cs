@@ -40,21 +40,6 @@ namespace NORRAREL.WinForm.Startup
             tvViews.NodeMouseClick += (sender, e) => Open(e.Node);
         }
 
-        /// <summary>
-        /// 视图列表
-        /// </summary>
-        public TreeNodeCollection ViewNodes => tvViews.Nodes;
-
-        /// <summary>
-        /// 已打开的视图
-        /// </summary>
-        public IEnumerable<FrmBase> OpenViews => tabViews.TabPages.Cast<TabPage>().Select(p => (FrmBase)p.Tag);
-
-        /// <summary>
-        /// 状态栏消息（启动任务、基础资料下载）
-        /// </summary>
-        public string Status => lblStatus.Text;
-
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

@@ -46,7 +46,7 @@ namespace Tests.Bagging
             using (var main = new FrmMain())
             {
                 main.OpenView("/Package/BuildPackage");
-                var view = main.OpenViews.OfType<FrmBuildPackage>().Single();
+                var view = Tests.Handout.ClientSession.Views(main).OfType<FrmBuildPackage>().Single();
 
                 string bag = "B2" + Stamp(8), waybill = "77" + Stamp(10), greenBag = "B3" + Stamp(8), greenWaybill = "78" + Stamp(10);
                 Scan(view, "txtContainerNo", bag);

@@ -1,58 +1,61 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.WinForm.Startup;
+using Tests.Trucks;
+using Xunit;
 
 namespace Tests.Handout
 {
     /// <summary>
-    /// The client as a station runs it, for the view tests: the backend stand-in on a free loopback port (one per
-    /// process, since the services read their addresses once), ServiceConfigs.xml pointing at it, fresh operation
-    /// records, admin signed in through the sign-in stand-in, master data downloaded, and the main window.
+    /// The client's main window as a station sees it after sign-in, for the view tests: the backend stand-in,
+    /// ServiceConfigs.xml, the sign-in and the master data are TruckFixture's (one for the tests of a class).
     /// </summary>
+    [Collection("ServiceConfigs")]
+    public partial class HandoutTests : IClassFixture<TruckFixture>
+    {
+        private readonly TruckFixture fixture;
+
+        public HandoutTests(TruckFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+    }
+
     public static class ClientSession
     {
-        public static int Port { get; private set; }
-
         public static FrmMain Start()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            if (Port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                new Thread(() => StubServer.Program.Main(new[] { Port.ToString() })) { IsBackground = true }.Start();
-                File.Delete(Path.Combine(dir, "DB", "SubSystemOP.db"));
-            }
-            File.WriteAllText(Path.Combine(dir, ServiceConfigs.FileName), File.ReadAllText(Path.Combine(dir, "..", "..", "..", "052_NORRARELWinFormStartup", ServiceConfigs.FileName))
-                .Replace("127.0.0.1:8099", "127.0.0.1:" + Port));
-            Environment.CurrentDirectory = dir;
-            LocalDatabase.Create(Path.Combine(dir, "DB"), Parts.Load());
-            using (var login = new FrmLogin())
-            {
-                login.Login("admin", "123456");
-            }
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             var main = new FrmMain();
             // The main window downloads master data on a thread of its own and reports to its status bar;
             // its startup tasks' questions (an operation site to set) are answered No.
             using (AnswerMessageBoxes(DialogResult.No))
             {
                 main.Show();
-                if (!Until(() => main.Status == "基础资料下载完成"))
+                if (!Until(() => Status(main) == "基础资料下载完成"))
                 {
-                    throw new TimeoutException(main.Status);
+                    throw new TimeoutException(Status(main));
                 }
             }
             return main;
+        }
+
+        /// <summary>The main window's status bar (startup tasks, master data download).</summary>
+        public static string Status(FrmMain main)
+        {
+            return Field<ToolStripStatusLabel>(main, "lblStatus").Text;
+        }
+
+        /// <summary>The views open in the main window's pages.</summary>
+        public static IEnumerable<FrmBase> Views(FrmMain main)
+        {
+            return Field<TabControl>(main, "tabViews").TabPages.Cast<TabPage>().Select(p => (FrmBase)p.Tag);
         }
 
         /// <summary>
@@ -92,19 +95,10 @@ namespace Tests.Handout
             return timer;
         }
 
-        public static void Post(string path, string json)
-        {
-            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                client.UploadString("http://127.0.0.1:" + Port + path, json);
-            }
-        }
-
         public static T Open<T>(FrmMain main, string route) where T : FrmBase
         {
             main.OpenView(route);
-            var view = main.OpenViews.OfType<T>().Single();
+            var view = Views(main).OfType<T>().Single();
             view.CreateControl();
             Application.DoEvents();
             return view;
@@ -120,14 +114,6 @@ namespace Tests.Handout
         public static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        public static string Store(string family)
-        {
-            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-            {
-                return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
-            }
         }
 
         public static bool Until(Func<bool> condition)

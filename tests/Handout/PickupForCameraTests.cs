@@ -1,11 +1,10 @@
 using System.Linq;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.PickupForCamera;
 using Xunit;
 
 namespace Tests.Handout
 {
-    public class PickupForCameraTests
+    public partial class HandoutTests
     {
         [Fact]
         public void AScannedWaybillIsCheckedStoredUploadedAndDeleted()
@@ -19,16 +18,15 @@ namespace Tests.Handout
                 var info = Assert.Single(FrmPickingForCamera.ScanPickUpList);
                 Assert.True(new PickingForCameraBiz().ExistWaybillNo(bill));
                 Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
-                Assert.Contains(bill, ClientSession.Store("/op/pickup"));
+                Assert.Contains(bill, fixture.Store("/op/pickup"));
 
                 ClientSession.Field<DevExpress.XtraEditors.TextEdit>(view, "txtScan").Text = bill;
                 ClientSession.Field<DevExpress.XtraEditors.SimpleButton>(view, "btnDelete").PerformClick();
                 Assert.Empty(FrmPickingForCamera.ScanPickUpList);
                 Assert.False(new PickingForCameraBiz().ExistWaybillNo(bill));
-                Assert.DoesNotContain(bill, ClientSession.Store("/op/pickup"));
+                Assert.DoesNotContain(bill, fixture.Store("/op/pickup"));
                 view.Close();
             }
-            AuthManager.SignOut();
         }
     }
 }

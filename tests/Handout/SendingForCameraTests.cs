@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.SendingForCamera;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using Xunit;
 
 namespace Tests.Handout
 {
-    public class SendingForCameraTests
+    public partial class HandoutTests
     {
         [Fact]
         public void ACourierAndAWaybillScannedAreCheckedStoredUploadedAndDeleted()
@@ -27,17 +26,16 @@ namespace Tests.Handout
                 Assert.Equal("21000101", info.EmpCode);
                 Assert.NotNull(new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301"));
                 Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
-                Assert.Contains("770000000301", ClientSession.Store("/op/handon"));
+                Assert.Contains("770000000301", fixture.Store("/op/handon"));
                 Assert.True(ClientSession.Until(() => new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301").UploadStatus == 2));
 
                 scan.Text = "770000000301";
                 ClientSession.Field<SimpleButton>(view, "btnDelete").PerformClick();
                 Assert.Empty(ClientSession.Field<List<BillSendingInfo>>(view, "dataSource"));
                 Assert.Null(new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301"));
-                Assert.DoesNotContain("770000000301", ClientSession.Store("/op/handon"));
+                Assert.DoesNotContain("770000000301", fixture.Store("/op/handon"));
                 view.Close();
             }
-            AuthManager.SignOut();
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Sending;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NPOI.HSSF.UserModel;
@@ -11,7 +10,7 @@ using Xunit;
 
 namespace Tests.Handout
 {
-    public class SendingTests
+    public partial class HandoutTests
     {
         [Fact]
         public void ParcelsAreDownloadedGivenACourierUploadedAndTheFailuresExported()
@@ -21,8 +20,8 @@ namespace Tests.Handout
             using (var main = ClientSession.Start())
             using (ClientSession.AnswerMessageBoxes())
             {
-                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"210001\"}");
-                ClientSession.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"210001\"}");
+                fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"210001\"}");
+                fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"210001\"}");
                 var view = ClientSession.Open<FrmSendingImport>(main, "/Sending/FrmSendingImport");
                 ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
                 Assert.Equal("2", ClientSession.Field<LabelControl>(view, "lb_NoEmpNum").Text);
@@ -53,7 +52,7 @@ namespace Tests.Handout
                     ClientSession.Field<SimpleButton>(toSend, "btnSelect").PerformClick();
                     Assert.StartsWith("合计批量派件成功1条，派件不成功0条", ClientSession.Field<LabelControl>(toSend, "lblMsg").Text);
                 }
-                Assert.Contains("770000000401", ClientSession.Store("/op/handon"));
+                Assert.Contains("770000000401", fixture.Store("/op/handon"));
                 Assert.Equal("上传成功", biz.GetOneKeyBillSending(new OneKeyBillSendingInfo { EmpCode = "21000101" }, 2).Single().UploadResult);
 
                 // The other parcel refused by the server, as the batch upload records a refusal.
@@ -65,7 +64,6 @@ namespace Tests.Handout
                 }
                 view.Close();
             }
-            AuthManager.SignOut();
             using (var stream = File.OpenRead(xls))
             {
                 var row = new HSSFWorkbook(stream).GetSheetAt(0).GetRow(1);

@@ -1,6 +1,5 @@
 using System.Linq;
 using DevExpress.XtraEditors;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Signature;
@@ -8,7 +7,7 @@ using Xunit;
 
 namespace Tests.Handout
 {
-    public class SignatureTests
+    public partial class HandoutTests
     {
         /// <summary>The sign-offs recorded in SubSystemOP.db with this upload status.</summary>
         private static int Stored(int uploadStatus)
@@ -38,8 +37,8 @@ namespace Tests.Handout
                 Assert.Equal(new[] { "异常签收", "正常签收" }, FrmSignature.ScanedList.Select(s => s.ContactResult));
                 Assert.True(ClientSession.Until(() => FrmSignature.ScanedList.All(s => s.UploadStatus == 2)), string.Join(";", FrmSignature.ScanedList.Select(s => s.UploadResult)));
                 Assert.True(ClientSession.Until(() => Stored(2) == 2));
-                Assert.Contains("770000000201", ClientSession.Store("/op/normalSignature"));
-                Assert.Contains("770000000202", ClientSession.Store("/op/abnormalSignature"));
+                Assert.Contains("770000000201", fixture.Store("/op/normalSignature"));
+                Assert.Contains("770000000202", fixture.Store("/op/abnormalSignature"));
 
                 ClientSession.Field<DevExpress.XtraBars.Navigation.TabPane>(view, "tabPContainer").SelectedPageIndex = 0;
                 ClientSession.Field<TextEdit>(view, "textReceiverSignoff").Text = "张三";
@@ -47,7 +46,6 @@ namespace Tests.Handout
                 Assert.Contains("已签收", message.Text);
                 view.Close();
             }
-            AuthManager.SignOut();
         }
     }
 }

@@ -11,7 +11,6 @@ using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.WinForm.Startup;
 using Tests.Trucks;
 using Xunit;
-using static Tests.Pickup.PickupViewTests;
 using static Tests.Trucks.TruckViewTests;
 
 namespace Tests.Pickup
@@ -21,16 +20,8 @@ namespace Tests.Pickup
     /// stand-in prints its label through the cloud-print plugin stand-in, and the row is stored and uploaded;
     /// a blank code gets its waybill number from the binding and its label is printed locally.
     /// </summary>
-    [Collection("ServiceConfigs")]
-    public class AliPayPrintViewTests : IClassFixture<TruckFixture>
+    public partial class PickupViewTests
     {
-        private readonly TruckFixture fixture;
-
-        public AliPayPrintViewTests(TruckFixture fixture)
-        {
-            this.fixture = fixture;
-        }
-
         [Fact]
         public void APersonalisedCodeIsBoundPrintedToTheCloudPrinterStoredAndUploaded()
         {
@@ -125,19 +116,8 @@ namespace Tests.Pickup
             process.StandardOutput.ReadLine();
             return process;
         }
-    }
 
-    /// <summary>揽发合一's import dialog, opened by its 批量揽发 button once the truck tag, line, frequency and next station are given.</summary>
-    [Collection("ServiceConfigs")]
-    public class TakingAndLoadingImportTests : IClassFixture<TruckFixture>
-    {
-        private readonly TruckFixture fixture;
-
-        public TakingAndLoadingImportTests(TruckFixture fixture)
-        {
-            this.fixture = fixture;
-        }
-
+        /// <summary>揽发合一's import dialog, opened by its 批量揽发 button once the truck tag, line, frequency and next station are given.</summary>
         [Fact]
         public void TakingAndLoadingImportsAFileOnTheTruckTagAndUploadsIt()
         {
@@ -158,23 +138,15 @@ namespace Tests.Pickup
                 view.Close();
             }
         }
-    }
 
-    /// <summary>揽收扫描 weighs with the serial scale stand-in: a waybill scanned alone takes the scale's stable weight.</summary>
-    [Collection("ServiceConfigs")]
-    public class TakingScaleTests : IClassFixture<TruckFixture>
-    {
-        public TakingScaleTests(TruckFixture fixture)
-        {
-        }
-
+        /// <summary>揽收扫描 weighs with the serial scale stand-in: a waybill scanned alone takes the scale's stable weight.</summary>
         [Fact]
         public void AWaybillScannedAloneTakesTheScalesWeight()
         {
             string tty = "/tmp/tty" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string settings = Path.Combine(Application.StartupPath, "Config", "Setting.xml");
             string former = File.ReadAllText(settings);
-            var scale = AliPayPrintViewTests.StartStandIn($"stubs/scale/scale.py {tty} 0012.50");
+            var scale = StartStandIn($"stubs/scale/scale.py {tty} 0012.50");
             try
             {
                 File.WriteAllText(settings, System.Text.RegularExpressions.Regex.Replace(former, "<PortName>.*</PortName>", $"<PortName>{tty}</PortName>"));

@@ -23,7 +23,7 @@ namespace Tests.Pickup
     /// Delete removes it on the server and locally.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class PickupViewTests : IClassFixture<TruckFixture>
+    public partial class PickupViewTests : IClassFixture<TruckFixture>
     {
         private readonly TruckFixture fixture;
 
@@ -44,12 +44,12 @@ namespace Tests.Pickup
             timer.Start();
             main.Show();
             main.OpenView(route);
-            var view = main.OpenViews.Last();
-            Assert.True(view.GetType().GetCustomAttribute<ViewAttribute>().Route == route, main.Status);
+            var view = ClientSession.Views(main).Last();
+            Assert.True(view.GetType().GetCustomAttribute<ViewAttribute>().Route == route, ClientSession.Status(main));
             for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             timer.Stop();
             // The main window's master-data download reports to it from a thread of its own: it ends before the window goes.
-            Assert.True(Until(() => main.Status == "基础资料下载完成"), main.Status);
+            Assert.True(Until(() => ClientSession.Status(main) == "基础资料下载完成"), ClientSession.Status(main));
             return view;
         }
 
@@ -150,19 +150,8 @@ namespace Tests.Pickup
                 view.Close();
             }
         }
-    }
 
-    /// <summary>揽发合一 from the main window, against a server stand-in of its own.</summary>
-    [Collection("ServiceConfigs")]
-    public class TakingAndLoadingViewTests : IClassFixture<TruckFixture>
-    {
-        private readonly TruckFixture fixture;
-
-        public TakingAndLoadingViewTests(TruckFixture fixture)
-        {
-            this.fixture = fixture;
-        }
-
+        /// <summary>揽发合一 from the main window.</summary>
         [Fact]
         public void TakingAndLoadingStoresUploadsRefusesARepeatAndDeletes()
         {
@@ -195,19 +184,8 @@ namespace Tests.Pickup
                 view.Close();
             }
         }
-    }
 
-    /// <summary>揽收扫描's import dialog, against a server stand-in of its own.</summary>
-    [Collection("ServiceConfigs")]
-    public class TakingImportTests : IClassFixture<TruckFixture>
-    {
-        private readonly TruckFixture fixture;
-
-        public TakingImportTests(TruckFixture fixture)
-        {
-            this.fixture = fixture;
-        }
-
+        /// <summary>揽收扫描's import dialog.</summary>
         [Fact]
         public void TakingImportsAFileOfWaybillsAndUploadsThem()
         {

@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Newtonsoft.Json.Linq;
-using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.TakingForThirdPart;
 using Tests.Handout;
@@ -23,7 +22,7 @@ namespace Tests.Pickup
     /// 第三方自动化揽收 from the main window: the camera engine (a listener of the test's) is joined as the view
     /// loads, the 一分四 sorter drives are the Modbus responder on a pseudo-terminal (stubs/modbus).
     /// </summary>
-    public class TakingForThirdPartTests
+    public partial class PickupViewTests
     {
         [Fact]
         public void AWaybillIsStoredUploadedSortedToItsChuteRefusedAgainAndDeleted()
@@ -94,8 +93,8 @@ namespace Tests.Pickup
                         Assert.Equal(1.5, row.InputWeight);
                         Assert.True(new OpRecordTakingForThirdPartBiz().ExistWaybillNo(waybillNo));
                         Assert.True(ClientSession.Until(() => row.UploadStatus == "2"), row.UploadResult);
-                        Assert.True(ClientSession.Until(() => PickupViewTests.LocalStatus("OpRecordTaking", row.Id) == "2"));
-                        Assert.Contains(waybillNo, ClientSession.Store("/op/taking"));
+                        Assert.True(ClientSession.Until(() => LocalStatus("OpRecordTaking", row.Id) == "2"));
+                        Assert.Contains(waybillNo, fixture.Store("/op/taking"));
                         // Chute 3: drive 1 forward, then drive 3 back (-20000 pulses).
                         Assert.True(ClientSession.Until(() => commands.Contains("slave 3 fc 16 @80 = 65535 45536")), string.Join("\n", commands));
                         Assert.Contains("slave 1 fc 16 @80 = 0 20000", commands);
@@ -113,14 +112,13 @@ namespace Tests.Pickup
                         }
                         Assert.Empty(FrmTakingNewForThirdPart.OpRecordTakingForCameraList);
                         Assert.False(new OpRecordTakingForThirdPartBiz().ExistWaybillNo(waybillNo));
-                        Assert.DoesNotContain(waybillNo, ClientSession.Store("/op/taking"));
+                        Assert.DoesNotContain(waybillNo, fixture.Store("/op/taking"));
                         view.Close();
                     }
                 }
             }
             finally
             {
-                AuthManager.SignOut();
                 appSettings.Remove("CameraEnginePort");
                 engine.Stop();
                 sorter.Kill();

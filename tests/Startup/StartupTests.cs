@@ -8,10 +8,17 @@ using C5.Common.Client;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.WinForm.Startup;
+using Tests.Handout;
 using Xunit;
 
 namespace Tests.Startup
 {
+    /// <summary>The tests that write ServiceConfigs.xml next to the tests run one at a time.</summary>
+    [CollectionDefinition("ServiceConfigs", DisableParallelization = true)]
+    public class ServiceConfigsCollection
+    {
+    }
+
     /// <summary>
     /// The client's start as Program.Main joins it: the sign-in form, then the main window.
     /// Each test writes the program's ServiceConfigs.xml next to the tests and puts the former one back.
@@ -40,7 +47,7 @@ namespace Tests.Startup
             using (var login = new FrmLogin())
             {
                 login.Login("admin", "wrong");
-                Assert.Equal("用户名或密码错误", login.Message);
+                Assert.Equal("用户名或密码错误", ClientSession.Field<Label>(login, "lblMessage").Text);
                 Assert.NotEqual(DialogResult.OK, login.DialogResult);
 
                 login.Login("admin", "123456");
@@ -49,11 +56,11 @@ namespace Tests.Startup
             using (var main = new FrmMain())
             {
                 var views = Parts.Views(Parts.Load());
-                Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), main.ViewNodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(views.Select(v => v.Key.Title ?? v.Key.Route), ClientSession.Field<TreeView>(main, "tvViews").Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Contains("尊者首页", views.Select(v => v.Key.Title));
 
                 main.OpenView(FrmMain.HomeRoute);
-                Assert.Contains("/appManager/pc/homePage?pcBaseVoStr=", Assert.Single(main.OpenViews).PageUrl);
+                Assert.Contains("/appManager/pc/homePage?pcBaseVoStr=", Assert.Single(ClientSession.Views(main)).PageUrl);
             }
         }
 
@@ -114,7 +121,7 @@ namespace Tests.Startup
             using (var login = new FrmLogin())
             {
                 login.Login("admin", "123456");
-                Assert.Equal("您的网络异常，请重新登录尊者或者重新启动电脑。", login.Message);
+                Assert.Equal("您的网络异常，请重新登录尊者或者重新启动电脑。", ClientSession.Field<Label>(login, "lblMessage").Text);
                 Assert.NotEqual(DialogResult.OK, login.DialogResult);
             }
         }

@@ -77,6 +77,15 @@ namespace Tests.Trucks
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
                 return client.DownloadString("http://127.0.0.1:" + Port + "/__store?family=" + Uri.EscapeDataString(family));
         }
+
+        public void Post(string path, string json)
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                client.UploadString("http://127.0.0.1:" + Port + path, json);
+            }
+        }
     }
 
     /// <summary>
