@@ -5,6 +5,7 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using OpRecordTakingService = NORRAREL.SubSystem.TakingForThirdPart.OpRecordTakingForThirdPartService;
 
 namespace NORRAREL.SubSystem.Taking
 {

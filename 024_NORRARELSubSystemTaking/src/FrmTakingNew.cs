@@ -20,6 +20,7 @@ using NORRAREL.SecurityCenter.Core;
 using DevExpress.XtraGrid.Views.Grid;
 using NORRAREL.SubSystem.BaseSetting;
 using C5.Common.Client;
+using OpRecordTakingService = NORRAREL.SubSystem.TakingForThirdPart.OpRecordTakingForThirdPartService;
 
 namespace NORRAREL.SubSystem.Taking
 {
