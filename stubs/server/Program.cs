@@ -80,7 +80,14 @@ namespace StubServer
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
-                Reply(context, Body("500", "服务端异常:" + ex.Message, null), 500);
+                try
+                {
+                    Reply(context, Body("500", "服务端异常:" + ex.Message, null), 500);
+                }
+                catch (ObjectDisposedException)
+                {
+                    // the listener has answered already (411 for a POST with no body)
+                }
             }
         }
 
