@@ -81,7 +81,7 @@ namespace NORRAREL.WinForm.Startup
         }
 
         /// <summary>
-        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；实体未标主键时 Id 为表的主键（SqlSugar 由表读取主键），
+        /// 列名与其定义：列名取 SugarColumn 的 ColumnName，IsIgnore 的属性不建列；实体未标主键时 Id 属性的列（不论其列名）为表的主键（SqlSugar 由表读取主键），
         /// 实体标了主键时表上不加约束（版本行都以 Id 0 存入）
         /// </summary>
         private static IEnumerable<KeyValuePair<string, string>> Columns(Type entity)
@@ -96,7 +96,7 @@ namespace NORRAREL.WinForm.Startup
                     continue;
                 }
                 string name = column?.ColumnName ?? property.Name;
-                string key = tableKey && name == "Id" ? " PRIMARY KEY" : "";
+                string key = tableKey && property.Name == "Id" ? " PRIMARY KEY" : "";
                 yield return new KeyValuePair<string, string>(name, $"\"{name}\" {SqliteType(property.PropertyType)}{key}");
             }
         }

@@ -66,14 +66,14 @@ namespace SqlSugar
         }
 
         /// <summary>Key columns marked on the entity, else the table's own primary key, else (a table made without
-        /// key constraints) the entity's Id column.</summary>
+        /// key constraints) the column of the entity's Id property.</summary>
         public List<EntityColumn> PrimaryKeys(AdoProvider ado)
         {
             var marked = Columns.Where(c => c.IsPrimaryKey).ToList();
             if (marked.Count > 0) return marked;
             var names = ado.TablePrimaryKeys(TableName);
             var keys = Columns.Where(c => names.Any(n => string.Equals(n, c.Name, StringComparison.OrdinalIgnoreCase))).ToList();
-            if (keys.Count == 0) keys = Columns.Where(c => c.Name == "Id").ToList();
+            if (keys.Count == 0) keys = Columns.Where(c => c.Property.Name == "Id").ToList();
             if (keys.Count == 0) throw new InvalidOperationException("No primary key for " + TableName);
             return keys;
         }

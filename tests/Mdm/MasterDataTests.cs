@@ -82,6 +82,7 @@ namespace Tests.Mdm
             Assert.True(download.Completed);
             Assert.Equal(9, new ScanRuleDao().FindScanRole().Count);
             Assert.Equal("东城网点", OrgDataService.FindOrgName("210001"));
+            Assert.Equal("合作方运单", new ThirdScanRuleDao().FindThirdScanRole().Single().ThirdRuleName);
             var versions = new VersionDao().GetAllVersion(new DataVersionInfo { StationCode = AuthManager.AuthUserInfo.StationId });
             Assert.Equal(9, versions.Single(v => v.BasicDataType == "SCAN_RULE").Version);
         }
