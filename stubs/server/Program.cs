@@ -96,6 +96,8 @@ namespace StubServer
             var request = body as JObject ?? new JObject();
             if (path == "/__store")
                 Reply(context, store.Dump(context.Request.QueryString["family"]));
+            else if (path == "" && context.Request.HttpMethod == "POST")
+                Reply(context, ElecCard(request));
             else if (path == "/update/version")
                 Reply(context, UpdateVersion());
             else if (path == "/update/download")
@@ -185,6 +187,20 @@ namespace StubServer
             merged.Remove("__time");
             store.Put(path, request);
             return Body("200", "成功", merged);
+        }
+
+        /// <summary>001's green-bag chip calls, posted to the root: PackageNo with ElecCardNo binds the chip to the bag,
+        /// PackageNo alone removes it (family "/", keyed by the bag); data false for a bag that neither the seed nor a record holds.</summary>
+        private static JObject ElecCard(JObject request)
+        {
+            string packageNo = Store.Get(request, "packageNo");
+            if (packageNo == null || Container(packageNo) == null)
+                return Body("606", packageNo + "未找到此包", false);
+            if (Store.Get(request, "elecCardNo") == null)
+                store.Remove("/", packageNo);
+            else
+                store.Put("/", request, packageNo);
+            return Body("200", "成功", true);
         }
 
         private static JObject Body(string code, string message, JToken data) =>
