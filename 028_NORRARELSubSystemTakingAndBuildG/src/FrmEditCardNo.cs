@@ -19,6 +19,8 @@ using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Mdm.Contract;
 using NORRAREL.SubSystem.Mdm.Service;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using PackageValidateInput = NORRAREL.SubSystem.BuildGreenPackage.PackageValidateInput;
+using PackageValidateResult = NORRAREL.SubSystem.BuildGreenPackage.PackageValidResult;
 
 namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
 {

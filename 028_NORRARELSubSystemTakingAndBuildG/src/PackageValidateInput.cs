@@ -1,9 +1,7 @@
 /*
- * The green-bag label check's request and reply are 001's (the same check as green-bag bagging), under the
- * names 028's views use; the operation code and double-scan type of 028's records.
+ * The operation code and double-scan type of 028's records. The green-bag label check's request and
+ * reply are 001's (the same check as green-bag bagging); the files that use them name them by alias.
  */
-global using PackageValidateInput = NORRAREL.SubSystem.BuildGreenPackage.PackageValidateInput;
-global using PackageValidateResult = NORRAREL.SubSystem.BuildGreenPackage.PackageValidResult;
 
 namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
 {

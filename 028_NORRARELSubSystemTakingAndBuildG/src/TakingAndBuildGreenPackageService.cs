@@ -16,6 +16,8 @@ using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SubSystem.BuildGreenPackage;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using PackageValidateInput = NORRAREL.SubSystem.BuildGreenPackage.PackageValidateInput;
+using PackageValidateResult = NORRAREL.SubSystem.BuildGreenPackage.PackageValidResult;
 
 namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
 {
