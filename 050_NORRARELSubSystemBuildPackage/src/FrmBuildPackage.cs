@@ -55,9 +55,7 @@ namespace NORRAREL.SubSystem.BuildPackage
             btnEditCardNo.Click += btnEditCardNo_Click;
         }
 
-        public IList<OpRecordBuildPackageDetailInfo> Details => lstDetails.Items.Cast<OpRecordBuildPackageDetailInfo>().ToList();
-
-        public string Message => lblMsg.Text;
+        private IList<OpRecordBuildPackageDetailInfo> Details => lstDetails.Items.Cast<OpRecordBuildPackageDetailInfo>().ToList();
 
         private void txtContainerNo_KeyDown(object sender, KeyEventArgs e)
         {

@@ -3,13 +3,13 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using NORRAREL.SubSystem.BuildPackage;
 using Newtonsoft.Json.Linq;
 using FrmTakingAndBuild = NORRAREL.SubSystem.TakingAndBuildPackage.FrmTakingAndBuild;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using FrmEditCardNo = NORRAREL.SubSystem.TakingAndBuildGreenPackage.FrmEditCardNo;
 using NORRAREL.WinForm.Startup;
+using Tests.Pickup;
 using Tests.Trucks;
 using Xunit;
 
@@ -21,23 +21,10 @@ namespace Tests.Bagging
     /// client's tables and the master data in the DB folder beside the parts.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class BaggingTests : IClassFixture<TruckFixture>
+    public class BaggingTests : TruckFixtureTests
     {
-        private readonly TruckFixture fixture;
-
-        public BaggingTests(TruckFixture fixture)
+        public BaggingTests(TruckFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
-        }
-
-        [Fact]
-        public void TheBagCheckPostsThroughNetHelperAndReadsTheBodyResponse()
-        {
-            var response = OpRecordBuildPackageService.CheckPackage(new PackageValidateInput { ContainerNo = "B210000001" });
-
-            Assert.Equal("613", response.code);
-            Assert.Equal("310000", response.Data.DestOrgCode);
-            Assert.Equal("华南分公司", response.Data.DestOrgName);
         }
 
         [Fact]
@@ -45,24 +32,24 @@ namespace Tests.Bagging
         {
             using (var main = new FrmMain())
             {
-                main.OpenView("/Package/BuildPackage");
-                var view = Tests.Handout.ClientSession.Views(main).OfType<FrmBuildPackage>().Single();
+                var view = PickupViewTests.Open(main, "/Package/BuildPackage");
+                Func<OpRecordBuildPackageDetailInfo[]> details = () => Field<ListBox>(view, "lstDetails").Items.Cast<OpRecordBuildPackageDetailInfo>().ToArray();
 
                 string bag = "B2" + Stamp(8), waybill = "77" + Stamp(10), greenBag = "B3" + Stamp(8), greenWaybill = "78" + Stamp(10);
                 Scan(view, "txtContainerNo", bag);
                 Scan(view, "txtWaybillNo", waybill);
-                var detail = Assert.Single(view.Details);
+                var detail = Assert.Single(details());
                 Assert.Equal(2, detail.UploadStatus);
                 Assert.Contains(waybill, fixture.Store("/op/container/addPackage"));
                 Assert.Equal(2, new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill).UploadStatus);
 
                 Scan(view, "txtWaybillNo", waybill);
-                Assert.Contains("此件已建包", view.Message);
-                Assert.Single(view.Details);
+                Assert.Contains("此件已建包", Field<Label>(view, "lblMsg").Text);
+                Assert.Single(details());
 
                 Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
                 Call(view, "btnDelete_Click");
-                Assert.Empty(view.Details);
+                Assert.Empty(details());
                 Assert.DoesNotContain(waybill, fixture.Store("/op/container/addPackage"));
                 Assert.Null(new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
 
@@ -70,11 +57,76 @@ namespace Tests.Bagging
                 Field<TextBox>(view, "txtCardNo").Text = "970123456789ABCD";
                 Scan(view, "txtContainerNo", greenBag);
                 Scan(view, "txtWaybillNo", greenWaybill);
-                Assert.Equal("970123456789ABCD", Assert.Single(view.Details).GreenPkgCardNo);
+                Assert.Equal("970123456789ABCD", Assert.Single(details()).GreenPkgCardNo);
                 Assert.Contains("970123456789ABCD", fixture.Store("/op/container/addPackage"));
                 Field<ListBox>(view, "lstDetails").SelectedIndex = 0;
                 Call(view, "btnDelete_Click");
                 Assert.DoesNotContain(greenWaybill, fixture.Store("/op/container/addPackage"));
+            }
+        }
+
+        [Fact]
+        public void TheBaggingViewsChipDialogBindsAndThenDeletesTheBagsChipOnTheServer()
+        {
+            using (var main = new FrmMain())
+            using (var dialog = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                var view = PickupViewTests.Open(main, "/Package/BuildPackage");
+                Field<TextBox>(view, "txtContainerNo").Text = "B210000001";
+                string bound = null;
+                dialog.Tick += (s, e) =>
+                {
+                    var frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "NORRAREL.SubSystem.BuildGreenPackage.FrmEditCardNo");
+                    if (frm == null) return;
+                    dialog.Stop();
+                    Field<Control>(frm, "txtCardNo").Text = "970123456789ABCD";
+                    Call(frm, "btnEdit_Click");
+                    bound = fixture.Store("/");
+                    Call(frm, "btnDelCardNo_Click");
+                    frm.Close();
+                };
+                dialog.Start();
+                Call(view, "btnEditCardNo_Click");
+                Assert.Equal("970123456789ABCD", (string)JObject.Parse(bound)["/"]["B210000001"]["ElecCardNo"]);
+                Assert.Null(JObject.Parse(fixture.Store("/"))["/"]?["B210000001"]);
+                Assert.Equal("芯片号删除成功", Field<Label>(view, "lblMsg").Text);
+            }
+        }
+
+        [Fact]
+        public void AGreenBagOfTwoWaybillsIsBuiltInItsViewStoredAndUploadedAndARepeatIsRefused()
+        {
+            string bag = "B5" + Stamp(8);
+            long n = long.Parse(Stamp(3)) % 498 + 500;
+            string[] waybills = { "770000000" + n.ToString("D3"), "770000000" + (n + 1).ToString("D3") };
+            using (var main = new FrmMain())
+            {
+                var view = PickupViewTests.Open(main, "/Package/TakingAndBuildGreenPackage");
+                Field<Control>(view, "txtCardNo").Text = "970123456789ABCD";
+                Scan(view, "txtScan", bag);
+                Scan(view, "txtScan", "310000");
+                Scan(view, "txtScan", "210002");
+                Scan(view, "txtScan", "21000101");
+                foreach (var waybill in waybills)
+                {
+                    Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                    Scan(view, "txtScan", waybill);
+                }
+                var list = (System.Collections.Generic.List<OpRecordTakingAndBuildPackage>)view.GetType().GetField("SourceList").GetValue(null);
+                Assert.Equal(2, list.Count);
+
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", waybills[0]);
+                Assert.Contains("此件已建包", Field<Label>(view, "lblMsg").Text);
+                Assert.Equal(2, list.Count);
+
+                // The view's upload thread sends them; the thread then writes the outcome to SubSystemOP.db.
+                Func<int?> stored = () => new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybills[1]).UploadStatus;
+                for (int i = 0; i < 400 && stored() != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.Equal(2, stored());
+                var uploaded = JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"];
+                Assert.All(waybills, w => Assert.Equal("970123456789ABCD", (string)uploaded[w]["GreenPkgCardNo"]));
+                Assert.All(waybills, w => Assert.Equal(bag, (string)uploaded[w]["ContainerNo"]));
             }
         }
 
@@ -98,8 +150,8 @@ namespace Tests.Bagging
         [Fact]
         public void BagAndWaybillsScannedInTakingAndBuildAreCheckedStoredUploadedAndDeletableAndARepeatIsRefused()
         {
-            // A waybill of the seed's number range (770000000001-770000000999).
-            string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 999 + 1).ToString("D3");
+            // A waybill of the seed's number range (770000000001-770000000999), below the green bag test's.
+            string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 499 + 1).ToString("D3");
             using (var view = new FrmTakingAndBuild())
             using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
             {

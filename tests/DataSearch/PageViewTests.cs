@@ -16,13 +16,10 @@ namespace Tests.DataSearch
     /// for that station and user.
     /// </summary>
     [Collection("ServiceConfigs")]
-    public class PageViewTests : IClassFixture<TruckFixture>
+    public class PageViewTests : TruckFixtureTests
     {
-        private readonly TruckFixture fixture;
-
-        public PageViewTests(TruckFixture fixture)
+        public PageViewTests(TruckFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
         }
 
         [Fact]
