@@ -16,14 +16,10 @@ namespace Tests.Handout
     /// The client's main window as a station sees it after sign-in, for the view tests: the backend stand-in,
     /// ServiceConfigs.xml, the sign-in and the master data are TruckFixture's (one for the tests of a class).
     /// </summary>
-    [Collection("ServiceConfigs")]
-    public partial class HandoutTests : IClassFixture<TruckFixture>
+    public partial class HandoutTests : TruckFixtureTests
     {
-        private readonly TruckFixture fixture;
-
-        public HandoutTests(TruckFixture fixture)
+        public HandoutTests(TruckFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
         }
     }
 

@@ -22,14 +22,10 @@ namespace Tests.Pickup
     /// stored in SubSystemOP.db, shown and uploaded by the view's worker; a second scan is refused;
     /// Delete removes it on the server and locally.
     /// </summary>
-    [Collection("ServiceConfigs")]
-    public partial class PickupViewTests : IClassFixture<TruckFixture>
+    public partial class PickupViewTests : TruckFixtureTests
     {
-        private readonly TruckFixture fixture;
-
-        public PickupViewTests(TruckFixture fixture)
+        public PickupViewTests(TruckFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
         }
 
         /// <summary>Answers the message boxes with No (the work-site and scale set-up questions) while the view opens.</summary>
