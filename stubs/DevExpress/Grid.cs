@@ -55,6 +55,8 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
+                // The first row becomes current, so Mono's DataGridView moves to no row a shorter list lacks.
+                binding.Position = 0;
                 binding.DataSource = value is BindingSource ? null : value;
                 // A BindingSource given its list later: the rows are bound again, with the list's item properties.
                 if (value is BindingSource source) source.DataSourceChanged += (s, e) => { Grid.DataSource = null; mainView?.Bind(); };

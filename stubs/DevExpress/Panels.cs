@@ -20,8 +20,18 @@ namespace DevExpress.XtraEditors
         public LabelAutoSizeMode AutoSizeMode
         {
             get => autoSizeMode;
-            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); }
         }
+        /// <summary>Vertical auto-size: the label keeps its width and takes the height of its text (none when empty).</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (autoSizeMode == LabelAutoSizeMode.Vertical)
+                height = Text.Length == 0 ? 0 : TextRenderer.MeasureText(Text, Font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+        void FitHeight() { if (autoSizeMode == LabelAutoSizeMode.Vertical) SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Height); }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeight(); }
         /// <summary>The text shown while the mouse rests on the label.</summary>
         public string ToolTip { get => tip?.GetToolTip(this) ?? ""; set { if (tip == null) tip = new System.Windows.Forms.ToolTip(); tip.SetToolTip(this, value); } }
         System.Windows.Forms.ToolTip tip;

@@ -212,6 +212,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var row = GetRow(rowHandle);
             var p = Property(row, fieldName);
             if (p == null) return;
+            // An empty cell posts as no value.
+            if (value as string == "" && p.PropertyType != typeof(string)) value = null;
             p.SetValue(row, value == null || p.PropertyType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
             Grid.InvalidateRow(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());

@@ -223,16 +223,18 @@ namespace StubServer
             {
                 string key = Store.KeyOf(record);
                 string id = Store.Get(record, "id") ?? key;
+                // A truck tag is kept once per operation (封车, 发车, 到车, 解封车).
+                string held = family == "/op/truck" && Store.Get(record, "opCode") != null ? key + "/" + Store.Get(record, "opCode") : key;
                 if (key == null)
                 {
                     code = "608"; message = "运单号为空";
                 }
                 else if (deletePath || "DELETE".Equals(Store.Get(record, "auxOpCode", "aux_op_code"), StringComparison.OrdinalIgnoreCase))
                 {
-                    if (!store.Remove(family, key)) { code = "626"; message = key + "记录不存在,不能删除"; }
+                    if (!store.Remove(family, held)) { code = "626"; message = key + "记录不存在,不能删除"; }
                 }
                 else
-                    store.Put(family, record);
+                    store.Put(family, record, held);
                 if (code == "200")
                     success.Add(id);
                 else
@@ -258,7 +260,8 @@ namespace StubServer
             if (Store.Get(destStation, "IsStopSend") == "Y")
                 return Body("656", $"{destination}{Store.Get(destStation, "Name")}已停发,不能操作", null);
             string waybillNo = Store.Get(request, "waybillNo", "billCode");
-            if (repeats.TryGetValue(path, out var repeat))
+            // A repeat check names a waybill; with a container only, it checks the container.
+            if (repeats.TryGetValue(path, out var repeat) && waybillNo != null)
             {
                 var found = repeat.Item1.Select(f => store.Find(f, waybillNo)).FirstOrDefault(r => r != null);
                 if (found == null)
@@ -280,6 +283,9 @@ namespace StubServer
                     : Body("613", containerNo + "已建包", container);
             if (container == null)
                 return path == "/check/solutionCar" ? Body("606", containerNo + "未找到此包", null) : Body("632", containerNo + "未找到此车签", null);
+            // The truck tag's check: status 1, the server holds the tag.
+            if (path == "/check/container/inCar")
+                container["status"] = "1";
             return Body("200", "成功", container);
         }
 
