@@ -89,6 +89,7 @@ namespace Tests.Pickup
             var view = Open(main, "/TruckLoading/FrmNewTakingAndUpTruck");
             Assert.True(Until(() => Static(view, "TakingAndUpTruckInfoList") != null));
             ScanBox(view, "C210000001");
+            Assert.Equal("L2100001", ((Control)Field(view, "txtLine")).Text);
             ScanBox(view, "L2100001");
             ((DevExpress.XtraEditors.LookUpEdit)Field(view, "txtLineFreq")).EditValue = "F21000101";
             return view;
@@ -126,6 +127,10 @@ namespace Tests.Pickup
                 var view = Open(main, "/Pickup/FrmTaking");
                 Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
                 var list = (IList)Static(view, "OpRecordTakingList");
+                // A bad code's message is seen: the empty repeat label over it takes no room.
+                ScanBox(view, "ABC123");
+                Assert.Equal("条码错误", Message(view));
+                Assert.False(((Control)Field(view, "lblShowRepeatMsg")).Bounds.IntersectsWith(((Control)Field(view, "lblShowErrorMsg")).Bounds));
                 ScanBox(view, "21000101");
                 ScanBox(view, "210002");
                 ScanBox(view, waybillNo + ",1.5");

@@ -98,6 +98,7 @@ namespace Tests.Printing
                 Control(view, "txtPrintWayBillNo").Text = "770000000032";
                 pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
                 Assert.Equal(new[] { "ChangeAddressBillMultiReport" }, pages);
+                Assert.EndsWith("东城路1号", OpRecordChangeAddressService.GetExpChangeAddressBill(new GetExpChangeAddressBillRequest { WaybillNo = "770000000032" }).Data.ReceiverDetailAddress);
             }
             var held = fixture.Store("/external/forWardUpload");
             Assert.Contains("770000000032", held);
@@ -120,6 +121,8 @@ namespace Tests.Printing
                 var cells = Field<DevExpress.XtraGrid.GridControl>(view, "gcPackageList").Controls.OfType<DataGridView>().First();
                 cells.CurrentCell = cells.Rows[0].Cells["egPrintNum"];
                 cells.BeginEdit(true);
+                cells.Controls.OfType<MemoEdit>().Single().EditValue = "250";
+                Assert.Equal(0, row.NotPrintNum);
                 cells.Controls.OfType<MemoEdit>().Single().EditValue = "2";
                 Assert.Equal(2, row.NotPrintNum);
 
