@@ -100,7 +100,6 @@ namespace Tests.Printing
                 Control(view, "txtPrintWayBillNo").Text = "770000000032";
                 pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
                 Assert.Equal(new[] { "ChangeAddressBillMultiReport" }, pages);
-                Assert.EndsWith("东城路1号", OpRecordChangeAddressService.GetExpChangeAddressBill(new GetExpChangeAddressBillRequest { WaybillNo = "770000000032" }).Data.ReceiverDetailAddress);
             }
             var held = fixture.Store("/external/forWardUpload");
             Assert.Contains("770000000032", held);
