@@ -13,10 +13,17 @@ cp "$packages"/xunit.runner.console/2.9.3/tools/net48/*.* tests/bin/Debug/
 # One runner process per test namespace: the views keep statics, threads and windows for the life of the
 # process, and WinForms on Mono does not bear them all in one; a namespace that hangs is stopped after 10 minutes.
 rc=0
+# Mono may end a runner while it unloads the tests' AppDomain (its timer thread aborted mid-sort), after the tests
+# ran but before it writes their results: such a namespace runs once more.
 for ns in $(grep -ho "^namespace Tests\.[A-Za-z]*" tests/*/*.cs | cut -d' ' -f2 | sort -u); do
-  LD_PRELOAD="$PWD/stubs/native/bin/libptyserial.so" timeout 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/bin/Debug/xunit.console.exe \
-    tests/bin/Debug/Tests.dll -noshadow -namespace "$ns" -xml "TestResults/$ns.xml" || rc=$?
-  [ -s "TestResults/$ns.xml" ] || { echo "$ns: the runner ended without results"; rc=1; }
+  for try in 1 2; do
+    r=0
+    LD_PRELOAD="$PWD/stubs/native/bin/libptyserial.so" timeout 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/bin/Debug/xunit.console.exe \
+      tests/bin/Debug/Tests.dll -noshadow -namespace "$ns" -xml "TestResults/$ns.xml" || r=$?
+    [ -s "TestResults/$ns.xml" ] && break
+    echo "$ns: the runner ended without results"; r=1
+  done
+  [ $r = 0 ] || rc=$r
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET
