@@ -1489,6 +1489,7 @@ namespace NORRAREL.SubSystem.TruckLoading
                         Sounder.Failed();
                         lblShowErrorMsg.Text = txtScan.Text.ToUpper().Trim() + @" 删除失败" + retdata;
                         txtScan.SelectAll();
+                        return;
                     }
                     //存在服务器上
                     if (localinfo != null && localinfo.Count != 0)

@@ -311,6 +311,12 @@ namespace Tests.Trucks
                 Assert.True(list.Count == 0, Message(form));
                 Assert.DoesNotContain("770000000005", fixture.Store("/op/container/load"));
                 Assert.False(biz.ExistWaybillNo("770000000005"));
+
+                // A typed number held nowhere: the server's refusal is what the view shows.
+                ((Control)Field(form, "txtScan")).Text = "770000000005";
+                AnswerYes();
+                Call(form, "btnDelete_Click", null, EventArgs.Empty);
+                Assert.StartsWith("770000000005 删除失败", Message(form));
             }
         }
     
