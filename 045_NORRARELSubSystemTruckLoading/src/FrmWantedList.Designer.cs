@@ -114,7 +114,7 @@ namespace NORRAREL.SubSystem.TruckLoading
             // colDatoubi
             // 
             this.colDatoubi.Caption = "目的网点";
-            this.colDatoubi.FieldName = "Datoubi";
+            this.colDatoubi.FieldName = "DesOrgCode";
             this.colDatoubi.Name = "colDatoubi";
             this.colDatoubi.Visible = true;
             this.colDatoubi.VisibleIndex = 1;

@@ -350,6 +350,8 @@ namespace Tests.Trucks
                     using (var wanted = new NORRAREL.SubSystem.TruckLoading.FrmWantedList(import.WantedList))
                     {
                         wanted.Show();
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(wanted, "gridView1");
+                        Assert.Equal("310001", view.GetRowCellValue(0, (DevExpress.XtraGrid.Columns.GridColumn)Field(wanted, "colDatoubi")));
                         var timer = new System.Windows.Forms.Timer { Interval = 200 };
                         timer.Tick += (s, e) =>
                         {
