@@ -145,6 +145,7 @@ namespace NORRAREL.SubSystem.TruckLoading
         private void Show(List<UpCarInfo> list)
         {
             grid.DataSource = list.Select(p => new { 运单号码 = p.WaybillNo, 目的网点 = p.DesOrgCode, 车签号 = p.ContainerNo, 上传结果 = p.UploadResult }).ToList();
+            grid.AutoResizeColumns();
         }
     }
 }
