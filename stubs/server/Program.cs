@@ -342,7 +342,7 @@ namespace StubServer
             var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
             var waiting = store.All("/op/taking", "/op/container/addPackage", "/op/container/inboundUnload")
                 .Where(r => Store.Get(r, "waybillNo", "billCode") != null && Store.OrgOf(r) == org && store.Find("/op/container/load", Store.KeyOf(r)) == null)
-                .Select(r => new JObject { ["WaybillNo"] = Store.KeyOf(r), ["DesOrgCode"] = Store.Get(r, "desOrgCode", "destOrgCode"), ["UnloadTime"] = r["__time"] })
+                .Select(r => new JObject { ["WaybillNo"] = Store.KeyOf(r), ["DesOrgCode"] = Store.Get(r, "desOrgCode", "destOrgCode"), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
                 .GroupBy(r => Store.KeyOf(r)).Select(g => g.First()).ToList();
             int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;
             var rows = waiting.Skip(page * 50).Take(50).ToList();
