@@ -18,7 +18,7 @@ namespace SqlSugar
             _parameters = parameters;
         }
 
-        /// <summary>A condition: comparisons, &&, ||, !, bool columns, string and list methods.</summary>
+        /// <summary>A condition: comparisons, &&, ||, !, bool columns, string and list methods, DateTime.Parse.</summary>
         public string Where(LambdaExpression lambda)
         {
             return Condition(lambda.Body);
@@ -124,6 +124,8 @@ namespace SqlSugar
             }
             if (name == "ToString" && c.Arguments.Count == 0)
                 return "CAST(" + Sql(c.Object) + " AS TEXT)";
+            if (name == "Parse" && c.Method.DeclaringType == typeof(DateTime) && c.Arguments.Count == 1)
+                return "DATETIME(" + Sql(c.Arguments[0]) + ")";
             if (name == "Contains")
             {
                 // list.Contains(x.Col) or Enumerable.Contains(list, x.Col): an IN list.

@@ -56,5 +56,22 @@ namespace Tests.Upload
             Assert.Contains("770000000011", store);
             Assert.Contains("770000000012", store);
         }
+
+        [Fact]
+        public void SignDetailListsTheWaitingAndEarlierFailedSignatures()
+        {
+            var db = new GenericSqlSugarClient<SignatureInfo>("SubSystemOP.db");
+            db.Delete(o => o.UploadStatus == 1 || o.UploadStatus == 2 || o.UploadStatus == 4);
+            string earlier = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss");
+            db.Insert(new SignatureInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000021", OpCode = "745", UploadStatus = 1, CreateTime = earlier }, false);
+            db.Insert(new SignatureInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000022", OpCode = "746", UploadStatus = 4, CreateTime = earlier, UploadTime = earlier }, false);
+            var uploader = new NORRAREL.SubSystem.Upload.Servers.SignUploader().InitDate(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
+
+            using (var detail = new FrmUnUploadDetail(uploader))
+            {
+                var rows = (System.Collections.Generic.IList<UploadBaseInfo>)Field<DataGridView>(detail, "grdDetail").DataSource;
+                Assert.Equal(new[] { "770000000021", "770000000022" }, rows.Select(o => o.WaybillNo).OrderBy(o => o));
+            }
+        }
     }
 }
