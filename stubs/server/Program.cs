@@ -70,6 +70,8 @@ namespace StubServer
             try
             {
                 string path = context.Request.Url.AbsolutePath.TrimEnd('/');
+                // The batch upload service (baseURLForUploadBatch, under /uploadBatch) answers every record list as a batch.
+                if (path.StartsWith("/uploadBatch/")) path = path.Substring(12) + (path.EndsWith("/batch") ? "" : "/batch");
                 string text;
                 using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                     text = reader.ReadToEnd();

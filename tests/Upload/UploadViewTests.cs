@@ -12,8 +12,8 @@ using static Tests.Handout.ClientSession;
 namespace Tests.Upload
 {
     /// <summary>
-    /// 006 上传管理 as the main window opens it: the arrivals waiting in SubSystemOP.db are counted for
-    /// the range and uploaded in a batch; the backend stand-in holds them and the rows are marked uploaded.
+    /// 006 上传管理 as the main window opens it: the arrivals and inbound unloads waiting in SubSystemOP.db are counted for
+    /// the range and uploaded in batches; the backend stand-in holds them and the rows are marked uploaded.
     /// </summary>
     [Collection("ServiceConfigs")]
     public class UploadViewTests : IClassFixture<TruckFixture>
@@ -34,14 +34,19 @@ namespace Tests.Upload
             {
                 db.Insert(new ArriveCarInfo { Id = Guid.NewGuid().ToString(), WaybillNo = waybill, ContainerNo = "C000000011", UploadStatus = 1, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, false);
             }
+            var unloads = new GenericSqlSugarClient<DownCarInInfo>("SubSystemOP.db");
+            unloads.Delete(o => o.UploadStatus == 1 || o.UploadStatus == 2 || o.UploadStatus == 4);
+            unloads.Insert(new DownCarInInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000013", ContainerNo = "C000000011", UploadStatus = 1, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, false);
 
             using (var view = new FrmUpload())
             {
                 view.Show();
                 Application.DoEvents();
                 Field<CheckEdit>(view, "chkArriveCar").Checked = true;
+                Field<CheckEdit>(view, "chkInDownCar").Checked = true;
                 Field<SimpleButton>(view, "btnSearch").PerformClick();
-                var row = ((System.Collections.IList)Field<DevExpress.XtraGrid.GridControl>(view, "grdUploadDatas").DataSource).Cast<UploadInfoBaseData>().Single();
+                var rows = ((System.Collections.IList)Field<DevExpress.XtraGrid.GridControl>(view, "grdUploadDatas").DataSource).Cast<UploadInfoBaseData>().ToList();
+                var row = rows.Single(o => o.TypeName == "到车");
                 Assert.Equal("到车", row.TypeName);
                 Assert.Equal(2, row.UnUploadTotal);
                 Assert.Equal("等待上传", row.Status);
@@ -50,8 +55,10 @@ namespace Tests.Upload
                 Assert.Equal(2, row.UploadedNo);
                 Assert.Equal(0, row.UnUploadTotal);
                 Assert.Equal("上传完成", row.Status);
+                Assert.Equal(1, rows.Single(o => o.TypeName == "进港下车").UploadedNo);
             }
             Assert.All(db.FindAll(), o => Assert.Equal(2, o.UploadStatus));
+            Assert.Contains("770000000013", fixture.Store("/op/container/inboundUnload"));
             string store = fixture.Store("/op/truck");
             Assert.Contains("770000000011", store);
             Assert.Contains("770000000012", store);
