@@ -55,8 +55,9 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
-                // The first row becomes current, so Mono's DataGridView moves to no row a shorter list lacks.
-                binding.Position = 0;
+                // The first row becomes current, so Mono's DataGridView moves to no row a shorter list lacks;
+                // a former list emptied in place has none: the grid drops its rows first.
+                if (binding.Count > 0) binding.Position = 0; else binding.ResetBindings(false);
                 binding.DataSource = value is BindingSource ? null : value;
                 // A BindingSource given its list later: the rows are bound again, with the list's item properties.
                 if (value is BindingSource source) source.DataSourceChanged += (s, e) => { Grid.DataSource = null; mainView?.Bind(); };

@@ -56,6 +56,12 @@ namespace Tests.Upload
                 Assert.Equal(0, row.UnUploadTotal);
                 Assert.Equal("上传完成", row.Status);
                 Assert.Equal(1, rows.Single(o => o.TypeName == "进港下车").UploadedNo);
+                // 查询 once more, from the last row, for a shorter list: the view empties the list the grid
+                // shows before it binds the new one.
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvUploadInfo").FocusedRowHandle = 1;
+                Field<CheckEdit>(view, "chkInDownCar").Checked = false;
+                Field<SimpleButton>(view, "btnSearch").PerformClick();
+                Assert.Equal("已无需要上传的数据", row.Status);
             }
             Assert.All(db.FindAll(), o => Assert.Equal(2, o.UploadStatus));
             Assert.Contains("770000000013", fixture.Store("/op/container/inboundUnload"));
