@@ -36,6 +36,8 @@ namespace NORRAREL.SubSystem.Upload.Servers
             dbClient = new GenericSqlSugarClient<SignatureInfo>("SubSystemOP.db");
             normalUploader = new SignInfoUploader();
             abnormalUploader = new SignErrorInfoUploader();
+            normalUploader.OnMessage += SendMessage;
+            abnormalUploader.OnMessage += SendMessage;
             FreshTotal();
         }
 
@@ -70,8 +72,6 @@ namespace NORRAREL.SubSystem.Upload.Servers
                     action?.Invoke();
                     FreshTotal();
                 };
-                normalUploader.OnMessage +=SendMessage;
-                abnormalUploader.OnMessage += SendMessage;
                 normalUploader.Start(freshAndSend);
                 abnormalUploader.Start(freshAndSend);
                 Status = "上传完成";
