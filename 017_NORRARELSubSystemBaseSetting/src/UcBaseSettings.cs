@@ -713,7 +713,9 @@ namespace NORRAREL.SubSystem.BaseSetting
         {
             // Type 1 fills the camera, display, barcode-connection, MAC and image fields, and type
             // 2 fills the conveyor fields. Both end by raising SaveScanDeviceSetting; any other
-            // type raises it with ScanDeviceSetting unchanged.
+            // type raises it with an empty ScanDeviceSetting. Each save starts from a new settings
+            // object, so the cameras of an earlier save are not written again.
+            ScanDeviceSetting = new ScanDeviceSettings();
             switch (type)
             {
                 case 1:

@@ -16,14 +16,16 @@ namespace Tests.BaseSetting
     /// <summary>
     /// 017 基础设置 as the main window opens it, signed in, against the backend stand-in: settings saved
     /// on a page come back when the view is opened again (Config\Setting.xml), the scanner cameras found
-    /// are applied for at the server, and the scale test shows the weight the scale stand-in sends.
-    /// Message boxes are answered as they open.
+    /// are saved (Config\SettingDoc.xml) and applied for at the server, and the scale test shows the
+    /// weight the scale stand-in sends. Message boxes are answered as they open.
     /// </summary>
     [Collection("ServiceConfigs")]
     public class BaseSettingTests : IClassFixture<TruckFixture>, IDisposable
     {
         private readonly string settingFile = Path.Combine(Application.StartupPath, "Config", "Setting.xml");
         private readonly string formerSetting;
+        private readonly string settingDocFile = Path.Combine(Application.StartupPath, "Config", "SettingDoc.xml");
+        private readonly string formerSettingDoc;
         private readonly int port;
         private readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
 
@@ -31,6 +33,7 @@ namespace Tests.BaseSetting
         {
             port = fixture.Port;
             formerSetting = File.Exists(settingFile) ? File.ReadAllText(settingFile) : null;
+            formerSettingDoc = File.Exists(settingDocFile) ? File.ReadAllText(settingDocFile) : null;
             answer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms)
@@ -43,6 +46,7 @@ namespace Tests.BaseSetting
         {
             answer.Dispose();
             if (formerSetting == null) File.Delete(settingFile); else File.WriteAllText(settingFile, formerSetting);
+            if (formerSettingDoc == null) File.Delete(settingDocFile); else File.WriteAllText(settingDocFile, formerSettingDoc);
         }
 
         [Fact]
@@ -86,11 +90,15 @@ namespace Tests.BaseSetting
                 Field<SimpleButton>(control, "dtnLoadCarmer").PerformClick();
                 var found = Field<CheckedListBox>(control, "ckbl_Camera");
                 Assert.Equal(new[] { "Line1(SN0001)", "Line2(SN0002)" }, found.Items.Cast<string>());
+                // Saved after each choice, the file names the cameras chosen.
+                Field<ComboBoxEdit>(control, "cbxCarmerPort").Text = "COM3";
                 for (int i = 0; i < found.Items.Count; i++)
                 {
                     found.SelectedIndex = i;
                     found.SetItemChecked(i, true);
+                    Field<SimpleButton>(control, "btnSaveCarmer").PerformClick();
                 }
+                Assert.Equal(new[] { "Line1(SN0001)", "Line2(SN0002)" }, new NORRAREL.SubSystem.Common.LoadCameraSetting().LoadCameraConfigFile().MacAddr.MacAddrInfos.Select(m => m.DisplayName));
                 control.SetSelectNavigatIndex(4);
                 Field<SimpleButton>(control, "btnSetUp").PerformClick();
                 Assert.Equal("申请成功，待审核！", Field<LabelControl>(control, "lblSetUpStatus").Text);
