@@ -134,7 +134,10 @@ namespace StubServer
                 Reply(context, Op(path, body));
             else if (path == "/autoDevice/queryScanDevice")
             {
-                var applied = store.All("/autoDevice/scanDeviceUpload").Where(r => Store.Get(r, "deviceNo") == Store.Get(request, "deviceNo")).ToList();
+                // deviceNo lists the devices, comma-separated; an application not yet reviewed has status 0 (审核中).
+                var devices = (Store.Get(request, "deviceNo") ?? "").Split(',');
+                var applied = store.All("/autoDevice/scanDeviceUpload").Where(r => devices.Contains(Store.Get(r, "deviceNo")))
+                    .Select(r => { var c = (JObject)r.DeepClone(); c["Status"] = Store.Get(r, "status") ?? "0"; return c; }).ToList();
                 Reply(context, applied.Count == 0 ? Body("604", "此设备尚未申请", null) : Body("200", "成功", new JArray(applied)));
             }
             else if (path.EndsWith("/GetServiceSystemParms"))

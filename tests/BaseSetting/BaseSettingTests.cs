@@ -102,6 +102,8 @@ namespace Tests.BaseSetting
                 control.SetSelectNavigatIndex(4);
                 Field<SimpleButton>(control, "btnSetUp").PerformClick();
                 Assert.Equal("申请成功，待审核！", Field<LabelControl>(control, "lblSetUpStatus").Text);
+                Field<SimpleButton>(control, "btnSetUp").PerformClick();
+                Assert.Equal("审核中", Field<LabelControl>(control, "lblSetUpStatus").Text);
             }
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
             {
