@@ -472,7 +472,13 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
-        protected override Control CreateInner() { var t = (TextBox)base.CreateInner(); t.Multiline = true; t.ScrollBars = ScrollBars.Vertical; return t; }
+        protected override Control CreateInner()
+        {
+            var t = (TextBox)base.CreateInner(); t.Multiline = true; t.ScrollBars = ScrollBars.Vertical;
+            // Mono gives the box's new window one line's height: it fills the editor again once the window is there.
+            t.HandleCreated += (s, e) => t.BeginInvoke((Action)PerformLayout);
+            return t;
+        }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoEdit(); }
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         protected internal override void OnPropertiesChanged()
