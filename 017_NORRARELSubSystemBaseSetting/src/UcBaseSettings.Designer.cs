@@ -314,7 +314,7 @@ namespace NORRAREL.SubSystem.BaseSetting
             // 
             // navigationPage4
             // 
-            this.navigationPage4.Caption = "扫描相机";
+            this.navigationPage4.Caption = "总部相机配置";
             this.navigationPage4.Name = "navigationPage4";
             this.navigationPage4.Controls.AddRange(new System.Windows.Forms.Control[] {this.labelControl23, this.radioGroup_Device_Type, this.labelControl24, this.checkBox_code, this.checkBox_weight, this.checkbox_Panorama, this.labelControl25, this.cbxCarmerPort, this.labelControl26, this.radioGroup_Read_Code, this.labelControl29, this.bteImagePath, this.labelControl30, this.lueSaveDays, this.chkIsUploadImg, this.labelControl31, this.ckbl_Camera, this.labelControl32, this.ckbl_Camera_Choose, this.dtnLoadCarmer, this.btnSaveCarmer});
             // 
