@@ -106,6 +106,13 @@ namespace DevExpress.XtraEditors
         public bool HotTrackItems { get; set; }
         public new BorderStyles BorderStyle { get; set; }
         public int ItemCount => Items.Count;
+
+        /// <summary>A mouse click comes with its mouse arguments, as DevExpress's list raises it (Mono's ListBox passes EventArgs.Empty).</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            var p = PointToClient(MousePosition);
+            base.OnClick(e == EventArgs.Empty ? new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) : e);
+        }
     }
 
     /// <summary>A checked list box; its ItemCheck comes after the check has changed.</summary>

@@ -79,6 +79,13 @@ namespace Tests.Printing
         {
             using (var view = Open(new ChangeAddressBillPrinter()))
             {
+                // A province picked from the 省 list with the mouse (Mono's ListBox raises that Click with EventArgs.Empty).
+                var province = Field<NORRAREL.SubSystem.Common.UserControl.CustomCheckedListBoxControlExt>(view, "ucProvince");
+                var list = Field<ListBoxControl>(province, "listData1");
+                list.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                Assert.Equal("北京市", province.Text);
+
                 Control(view, "txtNewDetailAddress").Text = "李四 13800000000 北京市朝阳区东城路1号";
                 Call(view, "btnResolveAddress_Click");
                 Assert.Equal("李四", Text(view, "txtReceiver"));
