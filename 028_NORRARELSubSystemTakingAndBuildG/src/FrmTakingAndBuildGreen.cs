@@ -139,7 +139,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
 
         /// <summary>
         /// The bag is checked as a green bag; its unpacking place and chip number come from the check
-        /// when it has them. A change of bag clears the waybill-side fields the bag does not keep.
+        /// when it has them. A change of bag clears the former bag's weight, unpacking place and chip.
         /// </summary>
         private bool ValidScanBagCode(string packageNo)
         {
@@ -158,7 +158,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
             }
             if (packageNo != txtContainerNo.Text)
             {
-                txtInputWeigh.Text = txtTagPlaceCode.Text = lblTagPlaceName.Text = string.Empty;
+                txtInputWeigh.Text = txtTagPlaceCode.Text = lblTagPlaceName.Text = txtCardNo.Text = string.Empty;
             }
             txtContainerNo.Text = packageNo;
             if (!string.IsNullOrWhiteSpace(apiResult.Data.GreenPkgCardNo))

@@ -102,11 +102,11 @@ namespace Tests.Bagging
             using (var main = new FrmMain())
             {
                 var view = PickupViewTests.Open(main, "/Package/TakingAndBuildGreenPackage");
-                Field<Control>(view, "txtCardNo").Text = "970123456789ABCD";
                 Scan(view, "txtScan", bag);
                 Scan(view, "txtScan", "310000");
                 Scan(view, "txtScan", "210002");
                 Scan(view, "txtScan", "21000101");
+                Field<Control>(view, "txtCardNo").Text = "970123456789ABCD";
                 foreach (var waybill in waybills)
                 {
                     Field<Control>(view, "txtInputWeigh").Text = "1.5";
@@ -119,6 +119,12 @@ namespace Tests.Bagging
                 Scan(view, "txtScan", waybills[0]);
                 Assert.Contains("此件已建包", Field<Label>(view, "lblMsg").Text);
                 Assert.Equal(2, list.Count);
+
+                // The next bag (the seed's, which has no chip) doesn't take the former bag's chip.
+                Scan(view, "txtScan", "B210000001");
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", "770000000" + (n + 2).ToString("D3"));
+                Assert.Equal("", list[0].GreenPkgCardNo);
 
                 // The view's upload thread sends them; the thread then writes the outcome to SubSystemOP.db.
                 Func<int?> stored = () => new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybills[1]).UploadStatus;
