@@ -317,7 +317,7 @@ namespace StubServer
             return Body("200", "成功", container);
         }
 
-        /// <summary>A bag or truck tag from the seed data and the records that name it; null when nothing does.</summary>
+        /// <summary>A bag or truck tag from the seed data and the records that name it (its count, weight, unpacking place and chip); null when nothing does.</summary>
         private static JObject Container(string containerNo)
         {
             var seed = containers.OfType<JObject>().FirstOrDefault(c => string.Equals(Store.Get(c, "ContainerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
@@ -331,6 +331,9 @@ namespace StubServer
             result["TotalWeight"] = ((double?)result["TotalWeight"] ?? 0) + items.Sum(r => double.TryParse(Store.Get(r, "weight"), out var w) ? w : 0);
             result["DestOrgCode"] = Store.Get(result, "DestOrgCode") ?? items.Select(r => Store.Get(r, "destOrgCode")).FirstOrDefault(d => d != null);
             result["DestOrgName"] = Store.Get(Station(Store.Get(result, "DestOrgCode")), "Name");
+            // The bag's chip is the one its latest record names (a waybill's or a chip change's GreenPkgCardNo, 001's bound ElecCardNo).
+            var latest = items.Concat(new[] { store.Find("/", containerNo) }).Where(r => r != null).OrderBy(r => (DateTime)r["__time"]).LastOrDefault();
+            result["GreenPkgCardNo"] = Store.Get(latest, "greenPkgCardNo", "elecCardNo");
             var header = store.All("/op/container/load").FirstOrDefault(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase) && Store.Get(r, "nextOrgCode") != null);
             result["nextOrgCode"] = Store.Get(header, "nextOrgCode") ?? Store.Get(result, "DestOrgCode");
             return result;
