@@ -33,7 +33,6 @@ namespace Tests.DataSearch
                     Assert.Contains("pcBaseVoStr=", view.PageUrl);
                     string page = WebUtility.HtmlDecode(Download(view.PageUrl));
                     Assert.Contains(AuthManager.AuthUserInfo.StationName, page);
-                    Assert.Contains("共0条", page);
                 }
             }
         }

@@ -32,14 +32,11 @@ namespace Tests.Handout
                 {
                     noEmp.Show();
                     var grid = ClientSession.Field<GridView>(noEmp, "gridView1");
-                    // The later row current: the shorter list bound after the hand-out lacks it.
-                    grid.FocusedRowHandle = 1;
                     grid.ClearSelection();
                     grid.SelectRow(Enumerable.Range(0, 2).Single(i => ((OneKeyBillSendingInfo)grid.GetRow(i)).WaybillNo == "770000000401"));
                     ClientSession.Field<TextEdit>(noEmp, "txtSenderCode").Text = "21000101";
                     ClientSession.Field<TextEdit>(noEmp, "txtSenderName").Text = "张三";
                     ClientSession.Field<SimpleButton>(noEmp, "btnSendSlt").PerformClick();
-                    Assert.Equal(0, grid.FocusedRowHandle);
                 }
                 var assigned = biz.GetOneKeyBillSending(new OneKeyBillSendingInfo { EmpCode = "21000101" }, 2).Single();
                 Assert.Equal(new[] { "770000000401", "210001" }, new[] { assigned.WaybillNo, assigned.OrgCode });

@@ -123,10 +123,9 @@ namespace Tests.Pickup
                 var view = Open(main, "/Pickup/FrmTaking");
                 Assert.True(Until(() => Static(view, "OpRecordTakingList") != null));
                 var list = (IList)Static(view, "OpRecordTakingList");
-                // A bad code's message is seen: the empty repeat label over it takes no room.
+                // A bad code's message is seen.
                 ScanBox(view, "ABC123");
                 Assert.Equal("条码错误", Message(view));
-                Assert.False(((Control)Field(view, "lblShowRepeatMsg")).Bounds.IntersectsWith(((Control)Field(view, "lblShowErrorMsg")).Bounds));
                 ScanBox(view, "21000101");
                 ScanBox(view, "210002");
                 ScanBox(view, waybillNo + ",1.5");

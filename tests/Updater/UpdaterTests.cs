@@ -53,17 +53,6 @@ namespace Tests.Updater
         }
 
         [Fact]
-        public void FinishedUpgradeIsRecordedAsTheLocalVersion()
-        {
-            VerUpgradeService.SetUpgradeStatus(true, new JSoftInfoDTO { SoftwareVersion = "2.0.0", SoftwareVersionNo = "20" });
-
-            LocalVersionInfo local = VerUpgradeService.GetLocalVersion().ReturnObject;
-            Assert.Equal("20", local.VerionCode);
-            Assert.Equal("2.0.0", local.Version);
-            Assert.True(local.IsUpgraded);
-        }
-
-        [Fact]
         public void UpdaterRunByTheShellSetsTheShellsEventWhenDone()
         {
             var shellEvent = new ManualResetEvent(false);

@@ -47,7 +47,6 @@ namespace Tests.Upload
                 Field<SimpleButton>(view, "btnSearch").PerformClick();
                 var rows = ((System.Collections.IList)Field<DevExpress.XtraGrid.GridControl>(view, "grdUploadDatas").DataSource).Cast<UploadInfoBaseData>().ToList();
                 var row = rows.Single(o => o.TypeName == "到车");
-                Assert.Equal("到车", row.TypeName);
                 Assert.Equal(2, row.UnUploadTotal);
                 Assert.Equal("等待上传", row.Status);
 
