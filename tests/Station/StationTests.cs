@@ -130,6 +130,37 @@ namespace Tests.Station
             }
         }
 
+        [Fact]
+        public void KeyUInTheBarcodeBoxPostsTheTestRecordToTheConfiguredServer()
+        {
+            int port = FreePort();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            Assert.True(Until(() => Store(port, "/cz/kd") != null));
+            // The station's program reads HttpClient.baseURL from its config file: a domain of its own reads this one.
+            string config = Path.Combine(Path.GetTempPath(), "station-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"HttpClient.baseURL\" value=\"http://127.0.0.1:" + port + "\" /></appSettings></configuration>");
+            AppDomain station = AppDomain.CreateDomain("station", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                station.DoCallBack(PressU);
+            }
+            finally
+            {
+                AppDomain.Unload(station);
+                File.Delete(config);
+            }
+            Assert.Contains("54687974", Store(port, "/cz/kd"));
+        }
+
+        /// <summary>U typed in the 条码 box, Enter for the test post's prompt.</summary>
+        private static void PressU()
+        {
+            var form = (MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainForm));
+            GC.SuppressFinalize(form);
+            Console.SetIn(new StringReader(Environment.NewLine));
+            form.GetType().GetMethod("tbBarcode_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new KeyEventArgs(Keys.U) });
+        }
+
         /// <summary>What Start does once the camera SDK runs: the upload client and the worker loops.</summary>
         private static List<Thread> BehindTheDongle(MainForm form)
         {
