@@ -23,11 +23,11 @@ namespace NORRAREL.SubSystem.TruckLoading
         private readonly Button btnLoad = new Button { Text = "确认上车", Dock = DockStyle.Right, Width = 100 };
         private readonly Button btnWanted = new Button { Text = "通缉件", Dock = DockStyle.Right, Width = 100 };
 
-        public List<UpCarInfo> LoadList { get; private set; } = new List<UpCarInfo>();
+        private List<UpCarInfo> LoadList { get; set; } = new List<UpCarInfo>();
 
-        public List<UpCarInfo> WantedList { get; private set; } = new List<UpCarInfo>();
+        private List<UpCarInfo> WantedList { get; set; } = new List<UpCarInfo>();
 
-        public LoadingBatchResult Result { get; private set; }
+        private LoadingBatchResult Result { get; set; }
 
         public FrmLoadingImport(LoadingImportArgus argus)
         {
@@ -54,7 +54,7 @@ namespace NORRAREL.SubSystem.TruckLoading
         /// <summary>
         /// 查询待上车快件（逐页直到最后一页）
         /// </summary>
-        public void Query()
+        private void Query()
         {
             try
             {
@@ -82,7 +82,7 @@ namespace NORRAREL.SubSystem.TruckLoading
         /// <summary>
         /// 全部上车：批量上传，结果写回各条并存入本地
         /// </summary>
-        public void LoadAll()
+        private void LoadAll()
         {
             if (LoadList.Count == 0)
             {

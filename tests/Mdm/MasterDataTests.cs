@@ -60,7 +60,6 @@ namespace Tests.Mdm
 
         public void Dispose()
         {
-            AuthManager.SignOut();
             AuthManager.DownloadFlag = false;
             if (formerConfig == null) File.Delete(configPath); else File.WriteAllText(configPath, formerConfig);
         }

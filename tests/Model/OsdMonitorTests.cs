@@ -22,7 +22,6 @@ namespace Tests.Model
 
         public void Dispose()
         {
-            AuthManager.SignOut();
             DataCache.ClearCurrentKey("MonitorCamera");
             if (former == null) File.Delete(configs); else File.WriteAllText(configs, former);
             File.Delete(cameraFile);

@@ -37,7 +37,6 @@ namespace Tests.Startup
 
         public void Dispose()
         {
-            AuthManager.SignOut();
             if (former == null) File.Delete(path); else File.WriteAllText(path, former);
         }
 

@@ -68,7 +68,6 @@ namespace Tests.Trucks
                         client.UploadString("http://127.0.0.1:" + Port + family.Name, new Newtonsoft.Json.Linq.JObject { ["waybillNo"] = record.Name, ["auxOpCode"] = "DELETE" }.ToString());
                     }
             }
-            AuthManager.SignOut();
             if (former == null) File.Delete(path); else File.WriteAllText(path, former);
         }
 
@@ -330,58 +329,84 @@ namespace Tests.Trucks
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
                 client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"" + AuthManager.AuthUserInfo.StationId + "\",\"desOrgCode\":\"310001\"}");
             }
-            var argus = new NORRAREL.SubSystem.TruckLoading.LoadingImportArgus { ContainerNo = "C210000002", NextOrgCode = "210000", NextOrgName = "华东分公司", LineNo = "L2100001", FrequencyNo = "F21000101" };
-            using (var import = new NORRAREL.SubSystem.TruckLoading.FrmLoadingImport(argus))
+            string folder = Path.Combine(Path.GetTempPath(), "trucks-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string former = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
             {
-                import.Query();
-                Assert.Equal(new[] { "770000000006" }, import.LoadList.Select(p => p.WaybillNo));
-                Assert.Equal(new[] { "770000000009" }, import.WantedList.Select(p => p.WaybillNo));
-                import.LoadAll();
-                Assert.Single(import.Result.SuccessList);
+                string[] listed = null;
+                string loaded = null;
+                object wantedDesOrg = null;
+                using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
+                {
+                    form.Show();
+                    Scan(form, "C210000001");
+                    Scan(form, "L2100001");
+                    ((dynamic)Field(form, "txtLineFreq")).ItemIndex = 1;
+                    // 一键上车's dialog lists the parcels on its Load; its buttons load them and open the wanted ones.
+                    OnOpen<NORRAREL.SubSystem.TruckLoading.FrmLoadingImport>(import =>
+                    {
+                        listed = ((DataGridView)Field(import, "grid")).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+                        ((Button)Field(import, "btnLoad")).PerformClick();
+                        loaded = ((Control)Field(import, "lblInfo")).Text;
+                        OnOpen<NORRAREL.SubSystem.TruckLoading.FrmWantedList>(wanted =>
+                        {
+                            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(wanted, "gridView1");
+                            wantedDesOrg = view.GetRowCellValue(0, (DevExpress.XtraGrid.Columns.GridColumn)Field(wanted, "colDatoubi"));
+                            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                            timer.Tick += (s, e) =>
+                            {
+                                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != wanted);
+                                var save = dialog?.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
+                                if (save != null) save.PerformClick();
+                                else if (dialog != null) dialog.DialogResult = DialogResult.OK;
+                            };
+                            timer.Start();
+                            // Mono's save dialog opens in the folder it last saved to (kept in ~/.mono/mwf_config).
+                            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public)
+                                .Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
+                            Call(wanted, "btn_ExportNoEmp_Click", null, EventArgs.Empty);
+                            timer.Stop();
+                        });
+                        ((Button)Field(import, "btnWanted")).PerformClick();
+                    });
+                    ((DevExpress.XtraEditors.SimpleButton)Field(form, "btnOneLoad")).PerformClick();
+                    Assert.True(listed != null, Message(form));
+                }
+                Assert.Equal(new[] { "770000000006" }, listed);
+                Assert.Equal("上车成功 1 件，失败 0 件", loaded);
                 Assert.Contains("770000000006", fixture.Store("/op/container/load"));
                 Assert.True(new NORRAREL.SubSystem.TruckLoading.UpCarBiz().ExistWaybillNo("770000000006"));
-
-                string folder = Path.Combine(Path.GetTempPath(), "trucks-export-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(folder);
-                string former = Environment.CurrentDirectory;
-                Environment.CurrentDirectory = folder;
-                try
+                Assert.Equal("310001", wantedDesOrg);
+                string file = Directory.GetFiles(folder).Single();
+                using (var stream = File.OpenRead(file))
                 {
-                    using (var wanted = new NORRAREL.SubSystem.TruckLoading.FrmWantedList(import.WantedList))
-                    {
-                        wanted.Show();
-                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(wanted, "gridView1");
-                        Assert.Equal("310001", view.GetRowCellValue(0, (DevExpress.XtraGrid.Columns.GridColumn)Field(wanted, "colDatoubi")));
-                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                        timer.Tick += (s, e) =>
-                        {
-                            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != wanted);
-                            var save = dialog?.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
-                            if (save != null) save.PerformClick();
-                            else if (dialog != null) dialog.DialogResult = DialogResult.OK;
-                        };
-                        timer.Start();
-                        // Mono's save dialog opens in the folder it last saved to (kept in ~/.mono/mwf_config).
-                        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public)
-                            .Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
-                        Call(wanted, "btn_ExportNoEmp_Click", null, EventArgs.Empty);
-                        timer.Stop();
-                    }
-                    string file = Directory.GetFiles(folder).Single();
-                    using (var stream = File.OpenRead(file))
-                    {
-                        var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
-                        Assert.Equal("运单号码", sheet.GetRow(0).GetCell(0).StringCellValue);
-                        Assert.Equal("770000000009", sheet.GetRow(1).GetCell(0).StringCellValue);
-                        Assert.Equal("310001", sheet.GetRow(1).GetCell(1).StringCellValue);
-                    }
-                }
-                finally
-                {
-                    Environment.CurrentDirectory = former;
-                    Directory.Delete(folder, true);
+                    var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
+                    Assert.Equal("运单号码", sheet.GetRow(0).GetCell(0).StringCellValue);
+                    Assert.Equal("770000000009", sheet.GetRow(1).GetCell(0).StringCellValue);
+                    Assert.Equal("310001", sheet.GetRow(1).GetCell(1).StringCellValue);
                 }
             }
+            finally
+            {
+                Environment.CurrentDirectory = former;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Once a T opens (a modal dialog), acts in it and closes it.</summary>
+        private static void OnOpen<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try { act(form); } finally { form.Close(); }
+            };
+            timer.Start();
         }
 
         [Fact]

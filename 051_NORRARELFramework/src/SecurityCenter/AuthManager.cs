@@ -58,12 +58,6 @@ namespace NORRAREL.SecurityCenter.Core
             return provider.Authenticate(loginName, password, stationId);
         }
 
-        public static void SignOut()
-        {
-            provider?.SignOut();
-            provider = null;
-        }
-
         public static IDictionary<string, bool> HasFunctionRight(string url)
         {
             return Provider.HasFunctionRight(url);
