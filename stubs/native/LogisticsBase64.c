@@ -1,6 +1,6 @@
 /*
- * Stand-in for the camera SDK LogisticsBase64.dll (called through 005's LogisticsAPI), with every
- * entry point 005 declares. There is no camera and no licence dongle here:
+ * Stand-in for the camera SDK LogisticsBase64.dll (called through 005's LogisticsAPI), with the
+ * entry points a program path calls. There is no camera and no licence dongle here:
  * vslbInitBaseApp only checks that the settings file can be read (-9 when it cannot), and vslbRun
  * answers the SDK's "no dongle" code, -1, so the station stops with its own message. The rest
  * answer as a camera system that never started: callbacks are kept and dropped, stop and finish
@@ -16,7 +16,6 @@ typedef void (*callback)(void);
 struct app {
     callback run;
     callback disconnect;
-    callback realImage, allCodes, ipcCombine, realError;
     char key[65];
 };
 
@@ -84,15 +83,6 @@ int vslbDetachCameraDisconnectCB(void *handle, callback cb)
     return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->disconnect, NULL);
 }
 
-int vslbAttachRealErrorInfoCB(void *handle, callback cb) { return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->realError, cb); }
-int vslbDetachRealErrorInfoCB(void *handle, callback cb) { (void)cb; return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->realError, NULL); }
-int vslbAttachRealImageCB(void *handle, callback cb) { return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->realImage, cb); }
-int vslbDetachRealImageCB(void *handle, callback cb) { (void)cb; return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->realImage, NULL); }
-int vslbAttachAllCameraCodeinfoCB(void *handle, callback cb) { return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->allCodes, cb); }
-int vslbDetachAllCameraCodeinfoCB(void *handle, callback cb) { (void)cb; return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->allCodes, NULL); }
-int vslbAttachIpcCombineInfoCB(void *handle, callback cb) { return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->ipcCombine, cb); }
-int vslbDetachIpcCombineInfoCB(void *handle, callback cb) { (void)cb; return handle == NULL ? -1 : keep(handle, &((struct app *)handle)->ipcCombine, NULL); }
-
 /* No camera: the tags array the caller zeroed stays empty (no tags, total 0) and the key, which the
    caller reads as 64 characters, is empty. */
 const char *vslbGetWorkCameraKey(void *handle, int indexCam, void *tagsArray)
@@ -124,7 +114,6 @@ int vslbWndSendMsg(void *handle, const char *filePath, const char *barcodeInfo, 
     return -1;
 }
 int vslbSetCameraIoOutput(void *handle, int command) { (void)handle; (void)command; return -1; }
-int vslbSoftTrigger(void *handle) { (void)handle; return -1; }
 
 void vslbDestroyBaseApp(void *handle)
 {
