@@ -26,14 +26,14 @@ namespace BarcodeScaner
         {
             Text = "配置";
             cmbLogger.Items.AddRange(new object[] { "ERROR", "INFO", "DEBUG" });
-            chkUpload.Checked = cfg.UploadInfo != null && cfg.UploadInfo.Enable != "0";
-            chkOffline.Checked = cfg.ControlInfo != null && cfg.ControlInfo.IsOfflineMode == "1";
-            chkKuaiYun.Checked = cfg.ControlInfo != null && cfg.ControlInfo.IsKuaiYunMode == "1";
-            chkSorting.Checked = cfg.SortingServerInfo != null && cfg.SortingServerInfo.Enable == "1";
-            chkZhiTong.Checked = cfg.SortingServerInfo != null && cfg.SortingServerInfo.IsZhiTongMode == "1";
-            txtHuiLiu.Text = cfg.SortingServerInfo != null ? cfg.SortingServerInfo.HuiLiuSortCode : GlobalInfo.HuiLiuSortCode;
-            txtYiChang.Text = cfg.SortingServerInfo != null ? cfg.SortingServerInfo.YiChangSortCode : GlobalInfo.YiChangSortCode;
-            cmbLogger.SelectedIndex = cfg.LogInfo == null ? 1 : cfg.LogInfo.rootLogger == "DEBUG" ? 2 : cfg.LogInfo.rootLogger == "ERROR" ? 0 : 1;
+            chkUpload.Checked = cfg.UploadInfo.Enable != "0";
+            chkOffline.Checked = cfg.ControlInfo.IsOfflineMode == "1";
+            chkKuaiYun.Checked = cfg.ControlInfo.IsKuaiYunMode == "1";
+            chkSorting.Checked = cfg.SortingServerInfo.Enable == "1";
+            chkZhiTong.Checked = cfg.SortingServerInfo.IsZhiTongMode == "1";
+            txtHuiLiu.Text = cfg.SortingServerInfo.HuiLiuSortCode;
+            txtYiChang.Text = cfg.SortingServerInfo.YiChangSortCode;
+            cmbLogger.SelectedIndex = cfg.LogInfo.rootLogger == "DEBUG" ? 2 : cfg.LogInfo.rootLogger == "ERROR" ? 0 : 1;
             Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
             Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
             Button check = new Button { Text = "检测服务器", AutoSize = true };
@@ -60,10 +60,6 @@ namespace BarcodeScaner
 
         private void Save()
         {
-            if (cfg.UploadInfo == null) cfg.UploadInfo = new UploadInfo();
-            if (cfg.ControlInfo == null) cfg.ControlInfo = new ControlInfo();
-            if (cfg.SortingServerInfo == null) cfg.SortingServerInfo = new SortingServerInfo();
-            if (cfg.LogInfo == null) cfg.LogInfo = new LogInfo();
             cfg.UploadInfo.Enable = IsUploadInfoSer ? "1" : "0";
             cfg.ControlInfo.IsOfflineMode = IsOfflineMode ? "1" : "0";
             cfg.ControlInfo.IsKuaiYunMode = iskuaiyun ? "1" : "0";
