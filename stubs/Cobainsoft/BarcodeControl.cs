@@ -2,7 +2,8 @@
  * Stand-in for Cobainsoft.Windows.Forms.BarcodeControl, the bar-code control of 041's label printer
  * and 025's BarCodeTestForm, with the members they use. The bars come from ZXing.Net (Code 39 or
  * Code 128, no margin) and are drawn as rectangles filling the target's width; the data text goes
- * under the bars unless TextPosition is None. Draw paints into any Graphics in the unit given; the
+ * under the bars unless TextPosition is None. Draw paints into the rectangle given, in the Graphics'
+ * own drawing units (041's label printer names Inch for a rectangle in the page's units); the
  * control paints itself the same way, turned by Orientation. Data the symbology cannot encode is
  * drawn as text alone (InvalidDataAction.DisplayInvalid).
  */
@@ -75,17 +76,14 @@ namespace Cobainsoft.Windows.Forms
 
         public float LowerTopTextBy { get; set; }
 
-        /// <summary>Moves the text under the bars up by this many device pixels.</summary>
+        /// <summary>Moves the text under the bars up by this many of the Graphics' drawing units.</summary>
         public float RaiseBottomTextBy { get; set; }
 
-        /// <summary>Draws the bar code of Data into rect, given in unit, on g.</summary>
+        /// <summary>Draws the bar code of Data into rect on g, in g's own drawing units (where the caller
+        /// draws its other items, whatever unit it names).</summary>
         public void Draw(Graphics g, RectangleF rect, GraphicsUnit unit)
         {
             var state = g.Save();
-            // Drawn in device pixels: the rect is converted from its unit with the device's dpi.
-            g.PageUnit = GraphicsUnit.Pixel;
-            float sx = PixelsPer(unit, g.DpiX), sy = PixelsPer(unit, g.DpiY);
-            rect = new RectangleF(rect.X * sx, rect.Y * sy, rect.Width * sx, rect.Height * sy);
             float textHeight = TextPosition == BarcodeTextPosition.None ? 0 : g.MeasureString(_data, Font).Height;
             BitMatrix bars = Encode();
             if (bars != null)
@@ -110,18 +108,6 @@ namespace Cobainsoft.Windows.Forms
                     g.DrawString(_data, Font, brush, new RectangleF(rect.X, y, rect.Width, Math.Max(textHeight, rect.Height - (y - rect.Y))), format);
             }
             g.Restore(state);
-        }
-
-        private static float PixelsPer(GraphicsUnit unit, float dpi)
-        {
-            switch (unit)
-            {
-                case GraphicsUnit.Inch: return dpi;
-                case GraphicsUnit.Point: return dpi / 72;
-                case GraphicsUnit.Millimeter: return dpi / 25.4f;
-                case GraphicsUnit.Document: return dpi / 300;
-                default: return 1;
-            }
         }
 
         /// <summary>The bars as one row of modules, or null when Data is empty or not encodable.</summary>

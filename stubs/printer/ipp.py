@@ -5,7 +5,8 @@ Mono prints through CUPS: it only accepts a printer that CUPS lists (else Invali
 reads the printer's PPD, draws each page into a PostScript file and hands that to CUPS. This is a
 small IPP server on 127.0.0.1 that stands in for the CUPS server, with one printer, "StandIn"
 (the default), and a plain PPD; each document it is sent is turned into PNG pages with Ghostscript
-(gs) in FOLDER, named <time>_job<id>-<page>.png (the PostScript is kept when gs is missing).
+(gs) at the 300 dpi its PPD names, in FOLDER, named <time>_job<id>-<page>.png (the PostScript is
+kept when gs is missing).
 Point the program at it with the environment setting CUPS_SERVER=127.0.0.1:PORT; the project's code
 is not changed. One line is printed per request.
 Usage: ipp.py [PORT (default 8631)] [FOLDER (default ./Print)]
@@ -153,7 +154,7 @@ class Server(ThreadingHTTPServer):
         with tempfile.NamedTemporaryFile(suffix=".ps", delete=False) as f:
             f.write(document)
         if shutil.which("gs"):
-            subprocess.run(["gs", "-q", "-dSAFER", "-dBATCH", "-dNOPAUSE", "-sDEVICE=png16m", "-r96",
+            subprocess.run(["gs", "-q", "-dSAFER", "-dBATCH", "-dNOPAUSE", "-sDEVICE=png16m", "-r300",
                             "-sOutputFile=%s-%%d.png" % stem, f.name], check=False)
             os.remove(f.name)
         else:

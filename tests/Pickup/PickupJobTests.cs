@@ -92,6 +92,10 @@ namespace Tests.Pickup
                     Assert.StartsWith("779", (string)((dynamic)list[0]).WaybillNo);
                     // 034 prints the label itself (PrintManager) on the printer stand-in: a page in its folder.
                     Assert.True(Until(() => Directory.Exists(folder) && Directory.GetFiles(folder).Any()), Message(view));
+                    // Once the printer has written the page, its bar code reads as the waybill number.
+                    while (!printer.StandardOutput.ReadLine().StartsWith("printed")) { }
+                    using (var page = new System.Drawing.Bitmap(Directory.GetFiles(folder).Single()))
+                        Assert.Contains((string)((dynamic)list[0]).WaybillNo, new ZXing.BarcodeReader().DecodeMultiple(page)?.Select(r => r.Text) ?? new string[0]);
                     view.Close();
                 }
             }
