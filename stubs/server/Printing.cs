@@ -47,14 +47,17 @@ namespace StubServer
                 case "/newReturnAndforward/getExpReturn":
                     return Body("200", "成功", Held("/newReturnAndforward/uploadExpReturn", bill));
                 case "/external/delayPrint":
-                    // The uploaded change of address, in the fields of the reprint's reply.
+                    // The uploaded change of address, in the fields of the reprint's reply; the sender from what the
+                    // store holds for the waybill, as the upload's reply has it.
                     var moved = store.Find("/external/forWardUpload", bill);
+                    var sent = Merged(bill);
                     return Body("200", "成功", moved == null ? null : new JObject
                     {
                         ["waybillNo"] = Store.KeyOf(moved), ["opOrgCode"] = Store.OrgOf(moved), ["opTime"] = ((DateTime)moved["__time"]).ToString("yyyy-MM-dd HH:mm:ss"),
                         ["threeCode"] = Store.Get(moved, "threeCode"), ["desOrgCode"] = Store.Get(moved, "desOrgCode"), ["inputWeight"] = Store.Get(moved, "inputWeight"),
                         ["linkman"] = Store.Get(moved, "linkman"), ["contactWay"] = Store.Get(moved, "contactWay"),
                         ["receiverDetailAddress"] = string.Concat(Store.Get(moved, "province"), Store.Get(moved, "city"), Store.Get(moved, "region"), Store.Get(moved, "detail")),
+                        ["sender"] = Store.Get(sent, "sender"), ["senderTel"] = Store.Get(sent, "senderTel"), ["senderDetailAddress"] = Store.Get(sent, "senderDetailAddress"),
                     });
                 case "/external/query/smartParse.action":
                     return Body("200", "成功", ParseAddress(Store.Get(request, "detailAddress") ?? ""));

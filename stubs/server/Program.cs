@@ -184,14 +184,20 @@ namespace StubServer
                     .Where(r => org == null || Store.OrgOf(r) == org).ToList();
                 return Body("200", "成功", new JObject { ["Total"] = found.Count, ["Page"] = page, ["PageSize"] = rows, ["Rows"] = new JArray(found.Skip((int)((Math.Max(page, 1) - 1) * rows)).Take((int)rows)) });
             }
-            string key = Store.KeyOf(request);
-            var merged = new JObject();
-            foreach (var held in store.Dump(null).Properties().Select(f => ((JObject)f.Value)[key ?? ""]).OfType<JObject>())
-                merged.Merge(held);
+            var merged = Merged(Store.KeyOf(request));
             merged.Merge(request);
             merged.Remove("__time");
             store.Put(path, request);
             return Body("200", "成功", merged);
+        }
+
+        /// <summary>What the store holds for a waybill: its records of every family, merged.</summary>
+        private static JObject Merged(string key)
+        {
+            var merged = new JObject();
+            foreach (var held in store.Dump(null).Properties().Select(f => ((JObject)f.Value)[key ?? ""]).OfType<JObject>())
+                merged.Merge(held);
+            return merged;
         }
 
         /// <summary>001's green-bag chip calls, posted to the root: PackageNo with ElecCardNo binds the chip to the bag,

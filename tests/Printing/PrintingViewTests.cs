@@ -77,6 +77,8 @@ namespace Tests.Printing
         [Fact]
         public void ChangeOfAddressSlipIsParsedSavedPreviewedPrintedAndReprinted()
         {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000032\",\"orgCode\":\"210002\",\"senderDetailAddress\":\"上海市黄浦区东城路2号\"}");
             using (var view = Open(new ChangeAddressBillPrinter()))
             {
                 // A province picked from the 省 list with the mouse (Mono's ListBox raises that Click with EventArgs.Empty).
@@ -107,6 +109,9 @@ namespace Tests.Printing
                 Control(view, "txtPrintWayBillNo").Text = "770000000032";
                 pages = Printed(() => Call(view, "txtPrintWayBillNo_KeyDown", null, new KeyEventArgs(Keys.Enter)));
                 Assert.Equal(new[] { "ChangeAddressBillMultiReport" }, pages);
+                // The reprint's 寄件地址 row (report units 252 to 270, 2 pixels each) shows the address after its caption.
+                using (var page = new System.Drawing.Bitmap(Directory.GetFiles(PrinterStandIn.PrintFolder).Max()))
+                    Assert.True(Enumerable.Range(160, 200).Any(x => Enumerable.Range(504, 36).Any(y => page.GetPixel(x, y).R < 128)), "the reprint has no sender address");
             }
             var held = fixture.Store("/external/forWardUpload");
             Assert.Contains("770000000032", held);
