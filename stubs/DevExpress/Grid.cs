@@ -61,6 +61,8 @@ namespace DevExpress.XtraGrid
                 binding.DataSource = value is BindingSource ? null : value;
                 // A BindingSource given its list later: the rows are bound again, with the list's item properties.
                 if (value is BindingSource source) source.DataSourceChanged += (s, e) => { Grid.DataSource = null; mainView?.Bind(); };
+                // A new data source starts with no ticked rows.
+                (mainView as GridView)?.ClearChecks();
                 mainView?.Bind();
                 mainView?.OnDataSourceChanged();
             }

@@ -69,7 +69,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         const string SelectorName = "DX$CheckboxSelectorColumn";
-        readonly SortedSet<int> checkedRows = new SortedSet<int>();
+        // The ticked rows' items: a tick stays with its row wherever the list moves it, and leaves with it.
+        readonly HashSet<object> checkedRows = new HashSet<object>();
         BaseEdit inplace;
         int inplaceRow;
         GridColumn inplaceColumn;
@@ -128,7 +129,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override int[] GetSelectedRows()
         {
             if (Grid == null) return new int[0];
-            if (OptionsSelection.CheckBoxes) return checkedRows.Where(IsValidRowHandle).ToArray();
+            if (OptionsSelection.CheckBoxes) return Enumerable.Range(0, RowCount).Where(h => checkedRows.Contains(GetRow(h))).ToArray();
             if (OptionsSelection.MultiSelect) return Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
             return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
         }
@@ -137,13 +138,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SelectRow(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle)) return;
-            if (OptionsSelection.CheckBoxes) { if (checkedRows.Add(rowHandle)) SelectionDone(CollectionChangeAction.Add, rowHandle); }
+            if (OptionsSelection.CheckBoxes) { if (checkedRows.Add(GetRow(rowHandle))) SelectionDone(CollectionChangeAction.Add, rowHandle); }
             else Grid.Rows[rowHandle].Selected = true;
         }
         public void UnselectRow(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle)) return;
-            if (OptionsSelection.CheckBoxes) { if (checkedRows.Remove(rowHandle)) SelectionDone(CollectionChangeAction.Remove, rowHandle); }
+            if (OptionsSelection.CheckBoxes) { if (checkedRows.Remove(GetRow(rowHandle))) SelectionDone(CollectionChangeAction.Remove, rowHandle); }
             else Grid.Rows[rowHandle].Selected = false;
         }
         public void ClearSelection()
@@ -153,7 +154,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         void SelectAll()
         {
-            if (OptionsSelection.CheckBoxes) { for (int i = 0; i < RowCount; i++) checkedRows.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
+            if (OptionsSelection.CheckBoxes) { for (int i = 0; i < RowCount; i++) checkedRows.Add(GetRow(i)); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
             else Grid?.SelectAll();
         }
 
@@ -164,7 +165,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewRow row in Grid.Rows)
             {
                 var cell = row.Cells[SelectorName];
-                var on = checkedRows.Contains(row.Index);
+                var on = checkedRows.Contains(row.DataBoundItem);
                 if (!Equals(cell.Value, on)) cell.Value = on;
             }
         }
@@ -180,9 +181,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!OptionsSelection.CheckBoxes) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
+        internal void ClearChecks() { checkedRows.Clear(); }
+
         internal override void OnRowsChanged()
         {
-            checkedRows.RemoveWhere(h => !IsValidRowHandle(h));
+            checkedRows.IntersectWith(Enumerable.Range(0, RowCount).Select(GetRow));
             ShowChecks();
             base.OnRowsChanged();
         }
@@ -273,7 +276,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var dgvCol = Grid.Columns[e.ColumnIndex];
             if (dgvCol.Name == SelectorName)
             {
-                if (checkedRows.Contains(e.RowIndex)) UnselectRow(e.RowIndex); else SelectRow(e.RowIndex);
+                if (checkedRows.Contains(GetRow(e.RowIndex))) UnselectRow(e.RowIndex); else SelectRow(e.RowIndex);
                 Grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
             }
 

@@ -40,6 +40,8 @@ namespace Tests.Handout
                     ClientSession.Field<TextEdit>(noEmp, "txtSenderName").Text = "张三";
                     ClientSession.Field<SimpleButton>(noEmp, "btnSendSlt").PerformClick();
                     Assert.Equal(0, grid.FocusedRowHandle);
+                    // The reloaded list has no ticked row: a second click hands out nothing.
+                    ClientSession.Field<SimpleButton>(noEmp, "btnSendSlt").PerformClick();
                 }
                 var assigned = biz.GetOneKeyBillSending(new OneKeyBillSendingInfo { EmpCode = "21000101" }, 2).Single();
                 Assert.Equal(new[] { "770000000401", "210001" }, new[] { assigned.WaybillNo, assigned.OrgCode });
