@@ -62,6 +62,16 @@ namespace DevExpress.XtraEditors
     {
         public SimpleButton() { Appearance = new AppearanceObject(this); }
         public AppearanceObject Appearance { get; }
+
+        bool painting;
+        public override string Text { get => painting ? "" : base.Text; set => base.Text = value; }
+        /// <summary>The button's caption, centred in the whole button: Mono's Button leaves it blank on a button 20 high.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            painting = true;
+            try { base.OnPaint(e); } finally { painting = false; }
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
     }
 
     /// <summary>A panel; BeginInit/EndInit as the designer calls them.</summary>
