@@ -369,10 +369,12 @@ namespace StubServer
             });
         }
 
-        /// <summary>One-key hand-out: the waybills unloaded at the asked stations and not yet handed out, 50 to a page.</summary>
+        /// <summary>One-key hand-out: the waybills unloaded at the asked stations and not yet handed out, 50 to a page;
+        /// those the seed data lists as wanted come apart in WantedList.</summary>
         private static JObject OneKeyHandon(JObject request)
         {
             var orgs = (request.GetValue("orgCode", StringComparison.OrdinalIgnoreCase) as JArray)?.Select(o => o.ToString()).ToList() ?? new List<string>();
+            var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
             var waiting = store.All("/op/container/inboundUnload")
                 .Where(r => orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["Id"] = Guid.NewGuid().ToString("N"), ["WaybillNo"] = Store.KeyOf(r), ["OrgCode"] = Store.OrgOf(r), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
@@ -382,8 +384,8 @@ namespace StubServer
             {
                 ["CurrPage"] = page,
                 ["IsLastPage"] = (page + 1) * 50 >= waiting.Count,
-                ["HandonList"] = new JArray(waiting.Skip(page * 50).Take(50)),
-                ["WantedList"] = new JArray()
+                ["HandonList"] = new JArray(waiting.Skip(page * 50).Take(50).Where(r => !wanted.Contains(Store.KeyOf(r)))),
+                ["WantedList"] = new JArray(waiting.Skip(page * 50).Take(50).Where(r => wanted.Contains(Store.KeyOf(r))))
             });
         }
 

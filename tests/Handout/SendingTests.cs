@@ -22,9 +22,11 @@ namespace Tests.Handout
             {
                 fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"210001\"}");
                 fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"210001\"}");
+                fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"210001\"}");
                 var view = ClientSession.Open<FrmSendingImport>(main, "/Sending/FrmSendingImport");
                 ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
                 Assert.Equal("2", ClientSession.Field<LabelControl>(view, "lb_NoEmpNum").Text);
+                Assert.Equal("1", ClientSession.Field<LabelControl>(view, "lb_WantedNum").Text);
                 var biz = new SendingBillBiz();
                 Assert.Equal(new[] { "770000000401", "770000000402" }, biz.GetOneKeyBillSending(null, 0).Select(s => s.WaybillNo).OrderBy(w => w));
 
