@@ -369,7 +369,7 @@ namespace StubServer
             });
         }
 
-        /// <summary>One-key hand-out: the waybills unloaded at the asked stations and not yet handed out, 50 to a page;
+        /// <summary>One-key hand-out: the waybills unloaded at the asked stations between BeginTime and EndTime and not yet handed out, 50 to a page;
         /// those the seed data lists as wanted come apart in WantedList.</summary>
         private static JObject OneKeyHandon(JObject request)
         {
@@ -378,6 +378,7 @@ namespace StubServer
             var waiting = store.All("/op/container/inboundUnload")
                 .Where(r => orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["Id"] = Guid.NewGuid().ToString("N"), ["WaybillNo"] = Store.KeyOf(r), ["OrgCode"] = Store.OrgOf(r), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
+                .Where(r => string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "beginTime") ?? "") >= 0 && string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "endTime") ?? "~") <= 0)
                 .ToList();
             int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;
             return Body("200", "成功", new JObject
