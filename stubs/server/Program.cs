@@ -374,7 +374,7 @@ namespace StubServer
         {
             var orgs = (request.GetValue("orgCode", StringComparison.OrdinalIgnoreCase) as JArray)?.Select(o => o.ToString()).ToList() ?? new List<string>();
             var waiting = store.All("/op/container/inboundUnload")
-                .Where(r => orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
+                .Where(r => Store.Get(r, "waybillNo", "billCode") != null && orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["Id"] = Guid.NewGuid().ToString("N"), ["WaybillNo"] = Store.KeyOf(r), ["OrgCode"] = Store.OrgOf(r), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
                 .ToList();
             int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;
