@@ -328,7 +328,7 @@ namespace StubServer
         {
             var seed = containers.OfType<JObject>().FirstOrDefault(c => string.Equals(Store.Get(c, "ContainerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
             var items = store.All("/op/container/addPackage", "/op/takingAndPackage").Where(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase)).ToList();
-            bool onTruck = store.All("/op/truck", "/op/container/load").Any(r => string.Equals(Store.KeyOf(r), containerNo, StringComparison.OrdinalIgnoreCase)
+            bool onTruck = store.All("/op/truck", "/op/arriveAndSolution", "/op/container/load").Any(r => string.Equals(Store.KeyOf(r), containerNo, StringComparison.OrdinalIgnoreCase)
                                                                              || string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
             if (seed == null && items.Count == 0 && !onTruck)
                 return null;

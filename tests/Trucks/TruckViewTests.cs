@@ -209,19 +209,19 @@ namespace Tests.Trucks
         /// container's main record, the server holds the parcel, a second scan of it is refused,
         /// and Delete takes it off the server and the list.
         /// </summary>
-        private void ContainerViewJob(Form form, string list, string family, string parcel)
+        private void ContainerViewJob(Form form, string list, string family, string parcel, string container = "B210000001")
         {
             using (form)
             {
                 form.Show();
-                Scan(form, "B210000001");
+                Scan(form, container);
                 Scan(form, parcel);
                 var rows = (IList)form.GetType().GetProperty(list).GetValue(null);
                 Assert.True(rows.Count == 1, Message(form));
                 dynamic row = rows[0];
                 Assert.True(Until(() => Convert.ToString(row.UploadStatus) == "2"), (string)row.UploadResult);
                 Assert.Contains(parcel, fixture.Store(family));
-                Assert.Contains("B210000001", fixture.Store(family));
+                Assert.Contains(container, fixture.Store(family));
 
                 Scan(form, parcel);
                 Assert.Equal(1, rows.Count);
@@ -235,7 +235,9 @@ namespace Tests.Trucks
         [Fact]
         public void InboundUnloadingTakesABagAndItsParcels()
         {
-            ContainerViewJob(new NORRAREL.SubSystem.DownCarIn.FrmDownCarIn(), "ScanDownCarInList", "/op/container/inboundUnload", "770000000002");
+            // A truck the station took through 到车解封扫描 is known to the server.
+            fixture.Post("/op/arriveAndSolution", "{\"waybillNo\":\"C210000099\",\"opCode\":\"160\",\"orgCode\":\"210001\"}");
+            ContainerViewJob(new NORRAREL.SubSystem.DownCarIn.FrmDownCarIn(), "ScanDownCarInList", "/op/container/inboundUnload", "770000000002", "C210000099");
         }
 
         [Fact]
