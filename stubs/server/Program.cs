@@ -328,7 +328,7 @@ namespace StubServer
         {
             var seed = containers.OfType<JObject>().FirstOrDefault(c => string.Equals(Store.Get(c, "ContainerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
             var items = store.All("/op/container/addPackage", "/op/takingAndPackage").Where(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase)).ToList();
-            bool onTruck = store.All("/op/truck", "/op/container/load").Any(r => string.Equals(Store.KeyOf(r), containerNo, StringComparison.OrdinalIgnoreCase)
+            bool onTruck = store.All("/op/truck", "/op/arriveAndSolution", "/op/container/load").Any(r => string.Equals(Store.KeyOf(r), containerNo, StringComparison.OrdinalIgnoreCase)
                                                                              || string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
             if (seed == null && items.Count == 0 && !onTruck)
                 return null;
@@ -376,7 +376,7 @@ namespace StubServer
             var orgs = (request.GetValue("orgCode", StringComparison.OrdinalIgnoreCase) as JArray)?.Select(o => o.ToString()).ToList() ?? new List<string>();
             var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
             var waiting = store.All("/op/container/inboundUnload")
-                .Where(r => orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
+                .Where(r => Store.Get(r, "waybillNo", "billCode") != null && orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["Id"] = Guid.NewGuid().ToString("N"), ["WaybillNo"] = Store.KeyOf(r), ["OrgCode"] = Store.OrgOf(r), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
                 .Where(r => string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "beginTime") ?? "") >= 0 && string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "endTime") ?? "~") <= 0)
                 .ToList();
