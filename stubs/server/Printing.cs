@@ -78,7 +78,7 @@ namespace StubServer
                             label.Remove("printNum");
                             label["waybillNo"] = "B" + (900000000 + System.Threading.Interlocked.Increment(ref bagSequence));
                             label["printSequence"] = i + 1;
-                            label["ExpireTime"] = label["expireDateTime"] = DateTime.Now.AddDays(3).ToString("yyyy-MM-dd HH:mm:ss");
+                            label["ExpireTime"] = label["expireDateTime"] = DateTime.Now.AddDays(10).ToString("yyyy-MM-dd HH:mm:ss");
                             label["createTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             label["status"] = "已打印";
                             store.Put(path, label);
