@@ -323,11 +323,11 @@ namespace StubServer
             return Body("200", "成功", container);
         }
 
-        /// <summary>A bag or truck tag from the seed data and the records that name it (its count, weight, unpacking place and chip); null when nothing does.</summary>
+        /// <summary>A bag or truck tag from the seed data and the waybill records that name it (its count, weight, unpacking place and chip; a bag's main record, which names no waybill, is no piece); null when nothing does.</summary>
         private static JObject Container(string containerNo)
         {
             var seed = containers.OfType<JObject>().FirstOrDefault(c => string.Equals(Store.Get(c, "ContainerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
-            var items = store.All("/op/container/addPackage", "/op/takingAndPackage").Where(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase)).ToList();
+            var items = store.All("/op/container/addPackage", "/op/takingAndPackage").Where(r => string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase) && Store.Get(r, "waybillNo") != null).ToList();
             bool onTruck = store.All("/op/truck", "/op/container/load").Any(r => string.Equals(Store.KeyOf(r), containerNo, StringComparison.OrdinalIgnoreCase)
                                                                              || string.Equals(Store.Get(r, "containerNo"), containerNo, StringComparison.OrdinalIgnoreCase));
             if (seed == null && items.Count == 0 && !onTruck)
