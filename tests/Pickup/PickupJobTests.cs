@@ -167,6 +167,10 @@ namespace Tests.Pickup
                     ScanBox(view, "770000000071");
                     Assert.True(list.Count == 1, Message(view));
                     Assert.Equal(12.5, (double)((dynamic)list[0]).WeighWeight);
+                    // A second weighing view (揽发合一) binds the scale too; 揽收扫描's 称入重 still follows it.
+                    OpenTakingAndLoading(main);
+                    scale.StandardInput.WriteLine("0003.20");
+                    Assert.True(Until(() => ((Control)Field(view, "txtWeighWeight")).Text == "3.2"));
                     view.Close();
                 }
             }

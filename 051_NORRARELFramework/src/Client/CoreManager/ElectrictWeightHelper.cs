@@ -2,7 +2,7 @@
  * The electronic scale on a serial port, shared by the weighing views. Its settings come from
  * SettingIniter, which a startup task registers. The port is read by a thread of its own: the scale
  * sends frames of "=" followed by the weight text written backwards ("=00.5100" is 15.00). The
- * latest readings decide the stable weight; a bound editor shows every new reading.
+ * latest readings decide the stable weight; every bound editor (one per weighing view) shows every new reading.
  */
 using System;
 using System.Collections.Generic;
@@ -29,7 +29,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         private readonly ElecBalanceSettings setting;
         private readonly SerialPort port;
         private readonly List<double> readings = new List<double>();
-        private TextEdit boundEdit;
+        private readonly List<TextEdit> boundEdits = new List<TextEdit>();
         private volatile bool running;
 
         public static ElectrictWeightHelper Instance
@@ -93,11 +93,15 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         /// <summary>
-        /// 每次读到重量都写入编辑框
+        /// 每次读到重量都写入编辑框（各称重界面的编辑框都写入）
         /// </summary>
         public void BindElectWeight(TextEdit edit)
         {
-            boundEdit = edit;
+            lock (boundEdits)
+            {
+                boundEdits.RemoveAll(e => e.IsDisposed);
+                boundEdits.Add(edit);
+            }
         }
 
         /// <summary>
@@ -160,8 +164,12 @@ namespace NORRAREL.Framework.Client.CoreManager
                     readings.RemoveAt(0);
                 }
             }
-            var edit = boundEdit;
-            if (edit != null && edit.IsHandleCreated)
+            TextEdit[] edits;
+            lock (boundEdits)
+            {
+                edits = boundEdits.ToArray();
+            }
+            foreach (var edit in edits.Where(e => e.IsHandleCreated))
             {
                 edit.BeginInvoke(new Action(() => edit.Text = weight.ToString(CultureInfo.InvariantCulture)));
             }
