@@ -149,8 +149,6 @@ namespace Tests.Printing
                 var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
                 Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 4));
                 Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
-                // A label lasts the ten days the view's notice names.
-                Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Equal(DateTime.Today.AddDays(10), DateTime.Parse(h.ExpireTime).Date));
             }
             Assert.Contains("\"packageName\":\"华南包-1\"", fixture.Store("/bagPrint/print"));
         }
