@@ -205,7 +205,7 @@ namespace Tests.Trucks
         }
     
         /// <summary>
-        /// A container view: the bag, then a parcel go into the list its worker uploads with the
+        /// A container view: the bag (or truck tag), then a parcel go into the list its worker uploads with the
         /// container's main record, the server holds the parcel, a second scan of it is refused,
         /// and Delete takes it off the server and the list.
         /// </summary>
@@ -233,7 +233,7 @@ namespace Tests.Trucks
         }
 
         [Fact]
-        public void InboundUnloadingTakesABagAndItsParcels()
+        public void InboundUnloadingTakesATruckTagAndItsParcels()
         {
             // A truck the station took through 到车解封扫描 is known to the server.
             fixture.Post("/op/arriveAndSolution", "{\"waybillNo\":\"C210000099\",\"opCode\":\"160\",\"orgCode\":\"210001\"}");
