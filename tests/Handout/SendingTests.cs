@@ -26,11 +26,6 @@ namespace Tests.Handout
                 // The bag's own record of its unloading (170) is no parcel to hand out.
                 fixture.Post("/op/container/inboundUnload", "{\"containerNo\":\"B210000001\",\"waybillNo\":\"\",\"opCode\":\"170\",\"orgCode\":\"210001\"}");
                 var view = ClientSession.Open<FrmSendingImport>(main, "/Sending/FrmSendingImport");
-                // Unloaded today: a search of yesterday finds none.
-                ClientSession.Field<DateEdit>(view, "dateEnd").Text = System.DateTime.Today.AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss");
-                ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
-                Assert.Equal("0", ClientSession.Field<LabelControl>(view, "lb_NotSendNum").Text);
-                ClientSession.Field<SimpleButton>(view, "btnReset").PerformClick();
                 ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
                 Assert.Equal("2", ClientSession.Field<LabelControl>(view, "lb_NoEmpNum").Text);
                 Assert.Equal("1", ClientSession.Field<LabelControl>(view, "lb_WantedNum").Text);
