@@ -294,6 +294,9 @@ namespace StubServer
             if (Store.Get(destStation, "IsStopSend") == "Y")
                 return Body("656", $"{destination}{Store.Get(destStation, "Name")}已停发,不能操作", null);
             string waybillNo = Store.Get(request, "waybillNo", "billCode");
+            // A waybill the seed data lists as wanted is held back at loading (通缉件).
+            if (path == "/check/container/inCar" && waybillNo != null && JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Any(w => w.ToString() == waybillNo))
+                return Body("604", waybillNo + "为通缉件,请拦截", null);
             // A repeat check names a waybill; with a container only, it checks the container.
             if (repeats.TryGetValue(path, out var repeat) && waybillNo != null)
             {

@@ -312,6 +312,10 @@ namespace Tests.Trucks
                 Assert.True(list.Count == 0, Message(form));
                 Assert.DoesNotContain("770000000005", fixture.Store("/op/container/load"));
                 Assert.False(biz.ExistWaybillNo("770000000005"));
+                // A wanted parcel scanned directly is held back (通缉件), as 一键上车 holds it back.
+                Scan(form, "770000000009");
+                Assert.Empty(list);
+                Assert.Contains("通缉", Message(form));
 
                 // A typed number held nowhere: the server's refusal is what the view shows.
                 ((Control)Field(form, "txtScan")).Text = "770000000005";
