@@ -289,9 +289,8 @@ namespace Tests.Trucks
             using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
             {
                 form.Show();
+                // The tag the server holds brings its line and frequency.
                 Scan(form, "C210000001");
-                Scan(form, "L2100001");
-                ((dynamic)Field(form, "txtLineFreq")).ItemIndex = 1;
                 Scan(form, "770000000005");
                 var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
                 Assert.True(list.Count == 1, Message(form));
