@@ -382,7 +382,7 @@ namespace DevExpress.XtraEditors
                 foreach (var row in Combo.Items)
                     if ((RepositoryItemLookUpEditBase.GetField(row, Properties.DisplayMember)?.ToString() ?? "").StartsWith(text)
                         || (RepositoryItemLookUpEditBase.GetField(row, Properties.ValueMember)?.ToString() ?? "") == text)
-                    { Combo.SelectedItem = row; return; }
+                    { Combo.SelectedItem = row; Combo.Text = Combo.GetItemText(row); return; }
             }
         }
         public override void ShowPopup() { Combo.DroppedDown = true; }

@@ -291,6 +291,7 @@ namespace Tests.Trucks
                 form.Show();
                 // The tag the server holds brings its line and frequency.
                 Scan(form, "C210000001");
+                Assert.Equal("早班", ((Control)Field(form, "txtLineFreq")).Text);
                 Scan(form, "770000000005");
                 var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
                 Assert.True(list.Count == 1, Message(form));
