@@ -289,9 +289,9 @@ namespace Tests.Trucks
             using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
             {
                 form.Show();
+                // The tag the server holds brings its line and frequency.
                 Scan(form, "C210000001");
-                Scan(form, "L2100001");
-                ((dynamic)Field(form, "txtLineFreq")).ItemIndex = 1;
+                Assert.Equal("早班", ((Control)Field(form, "txtLineFreq")).Text);
                 Scan(form, "770000000005");
                 var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
                 Assert.True(list.Count == 1, Message(form));
@@ -312,6 +312,10 @@ namespace Tests.Trucks
                 Assert.True(list.Count == 0, Message(form));
                 Assert.DoesNotContain("770000000005", fixture.Store("/op/container/load"));
                 Assert.False(biz.ExistWaybillNo("770000000005"));
+                // A wanted parcel scanned directly is held back (通缉件), as 一键上车 holds it back.
+                Scan(form, "770000000009");
+                Assert.Empty(list);
+                Assert.Contains("通缉", Message(form));
 
                 // A typed number held nowhere: the server's refusal is what the view shows.
                 ((Control)Field(form, "txtScan")).Text = "770000000005";
