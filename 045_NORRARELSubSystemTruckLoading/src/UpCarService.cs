@@ -1,7 +1,8 @@
 /*
  * Sends the truck-loading scans to the backend as JSON: the tag and parcel checks to the search
  * address, the records and their deletes (AuxOpCode DELETE) to the container load endpoint on the
- * upload address. Exceptions of the delete and query calls are logged and reported as failures.
+ * upload address. Exceptions of the delete and query calls are logged and reported as failures; those of the
+ * two checks are logged and answered as no reply (an empty tag map, a null parcel check), so a scan goes on offline.
  */
 using System;
 using System.Collections.Generic;
@@ -32,14 +33,23 @@ namespace NORRAREL.SubSystem.TruckLoading
         /// </summary>
         public static IDictionary<string, string> CheckIncarMain(string containerNo)
         {
-            var response = NetHelper.SendJsonDataForSearch<BodyResponse<JObject>>(baseURLForSearch + "/check/container/inCar", new
-            {
-                ContainerNo = containerNo,
-                OrgCode = AuthManager.AuthUserInfo.StationId,
-                OpCode = "130",
-                InOutFlag = "1"
-            }, 10);
             var result = new Dictionary<string, string>();
+            BodyResponse<JObject> response;
+            try
+            {
+                response = NetHelper.SendJsonDataForSearch<BodyResponse<JObject>>(baseURLForSearch + "/check/container/inCar", new
+                {
+                    ContainerNo = containerNo,
+                    OrgCode = AuthManager.AuthUserInfo.StationId,
+                    OpCode = "130",
+                    InOutFlag = "1"
+                }, 10);
+            }
+            catch (Exception ex)
+            {
+                Logger.Write("车签校验接口异常:" + ex);
+                return result;
+            }
             if (response == null)
             {
                 return result;
@@ -64,7 +74,15 @@ namespace NORRAREL.SubSystem.TruckLoading
         /// </summary>
         public static BodyResponse<object> CheckUpCarDetail(IDictionary<string, string> data)
         {
-            return NetHelper.SendJsonDataForSearch<BodyResponse<object>>(baseURLForSearch + "/check/container/inCar", data, 10);
+            try
+            {
+                return NetHelper.SendJsonDataForSearch<BodyResponse<object>>(baseURLForSearch + "/check/container/inCar", data, 10);
+            }
+            catch (Exception ex)
+            {
+                Logger.Write("上车扫描校验接口异常:" + ex);
+                return null;
+            }
         }
 
         /// <summary>
