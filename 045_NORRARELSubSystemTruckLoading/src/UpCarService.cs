@@ -34,7 +34,7 @@ namespace NORRAREL.SubSystem.TruckLoading
         public static IDictionary<string, string> CheckIncarMain(string containerNo)
         {
             var result = new Dictionary<string, string>();
-            BodyResponse<JObject> response;
+            BodyResponse<JObject> response = null;
             try
             {
                 response = NetHelper.SendJsonDataForSearch<BodyResponse<JObject>>(baseURLForSearch + "/check/container/inCar", new
@@ -48,7 +48,6 @@ namespace NORRAREL.SubSystem.TruckLoading
             catch (Exception ex)
             {
                 Logger.Write("车签校验接口异常:" + ex);
-                return result;
             }
             if (response == null)
             {

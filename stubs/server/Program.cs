@@ -295,7 +295,7 @@ namespace StubServer
                 return Body("656", $"{destination}{Store.Get(destStation, "Name")}已停发,不能操作", null);
             string waybillNo = Store.Get(request, "waybillNo", "billCode");
             // A waybill the seed data lists as wanted is held back at loading (通缉件).
-            if (path == "/check/container/inCar" && waybillNo != null && JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Any(w => w.ToString() == waybillNo))
+            if (path == "/check/container/inCar" && waybillNo != null && Wanted().Contains(waybillNo))
                 return Body("604", waybillNo + "为通缉件,请拦截", null);
             // A repeat check names a waybill; with a container only, it checks the container.
             if (repeats.TryGetValue(path, out var repeat) && waybillNo != null)
@@ -357,7 +357,7 @@ namespace StubServer
         private static JObject OneKeyLoad(JObject request)
         {
             string org = Store.Get(request, "orgCode");
-            var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
+            var wanted = Wanted();
             var waiting = store.All("/op/taking", "/op/container/addPackage", "/op/container/inboundUnload")
                 .Where(r => Store.Get(r, "waybillNo", "billCode") != null && Store.OrgOf(r) == org && store.Find("/op/container/load", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["WaybillNo"] = Store.KeyOf(r), ["DesOrgCode"] = Store.Get(r, "desOrgCode", "destOrgCode"), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
@@ -373,24 +373,28 @@ namespace StubServer
             });
         }
 
+        /// <summary>The waybills the seed data lists as wanted (通缉件).</summary>
+        private static List<string> Wanted() => JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
+
         /// <summary>One-key hand-out: the waybills unloaded at the asked stations between BeginTime and EndTime and not yet handed out, 50 to a page;
         /// those the seed data lists as wanted come apart in WantedList.</summary>
         private static JObject OneKeyHandon(JObject request)
         {
             var orgs = (request.GetValue("orgCode", StringComparison.OrdinalIgnoreCase) as JArray)?.Select(o => o.ToString()).ToList() ?? new List<string>();
-            var wanted = JArray.Parse(File.ReadAllText(Path.Combine(dataFolder, "wanted.json"))).Select(w => w.ToString()).ToList();
+            var wanted = Wanted();
             var waiting = store.All("/op/container/inboundUnload")
                 .Where(r => Store.Get(r, "waybillNo", "billCode") != null && orgs.Contains(Store.OrgOf(r)) && store.Find("/op/handon", Store.KeyOf(r)) == null)
                 .Select(r => new JObject { ["Id"] = Guid.NewGuid().ToString("N"), ["WaybillNo"] = Store.KeyOf(r), ["OrgCode"] = Store.OrgOf(r), ["UnloadTime"] = ((DateTime)r["__time"]).ToString("yyyy-MM-dd HH:mm:ss") })
                 .Where(r => string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "beginTime") ?? "") >= 0 && string.CompareOrdinal((string)r["UnloadTime"], Store.Get(request, "endTime") ?? "~") <= 0)
                 .ToList();
             int page = int.TryParse(Store.Get(request, "currPage"), out var p) ? p : 0;
+            var rows = waiting.Skip(page * 50).Take(50).ToList();
             return Body("200", "成功", new JObject
             {
                 ["CurrPage"] = page,
                 ["IsLastPage"] = (page + 1) * 50 >= waiting.Count,
-                ["HandonList"] = new JArray(waiting.Skip(page * 50).Take(50).Where(r => !wanted.Contains(Store.KeyOf(r)))),
-                ["WantedList"] = new JArray(waiting.Skip(page * 50).Take(50).Where(r => wanted.Contains(Store.KeyOf(r))))
+                ["HandonList"] = new JArray(rows.Where(r => !wanted.Contains(Store.KeyOf(r)))),
+                ["WantedList"] = new JArray(rows.Where(r => wanted.Contains(Store.KeyOf(r))))
             });
         }
 

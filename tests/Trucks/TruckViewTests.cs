@@ -348,8 +348,6 @@ namespace Tests.Trucks
                 {
                     form.Show();
                     Scan(form, "C210000001");
-                    Scan(form, "L2100001");
-                    ((dynamic)Field(form, "txtLineFreq")).ItemIndex = 1;
                     // 一键上车's dialog lists the parcels on its Load; its buttons load them and open the wanted ones.
                     OnOpen<NORRAREL.SubSystem.TruckLoading.FrmLoadingImport>(import =>
                     {
