@@ -54,6 +54,7 @@ namespace DevExpress.XtraGrid
             get => dataSource;
             set
             {
+                var other = !ReferenceEquals(value, dataSource);
                 dataSource = value;
                 // The first row becomes current, so Mono's DataGridView moves to no row a shorter list lacks;
                 // a former list emptied in place has none: the grid drops its rows first.
@@ -61,8 +62,8 @@ namespace DevExpress.XtraGrid
                 binding.DataSource = value is BindingSource ? null : value;
                 // A BindingSource given its list later: the rows are bound again, with the list's item properties.
                 if (value is BindingSource source) source.DataSourceChanged += (s, e) => { Grid.DataSource = null; mainView?.Bind(); };
-                // A new data source starts with no ticked rows.
-                (mainView as GridView)?.ClearChecks();
+                // A new data source starts with no ticked rows; the same list set again keeps them.
+                if (other) (mainView as GridView)?.ClearChecks();
                 mainView?.Bind();
                 mainView?.OnDataSourceChanged();
             }
@@ -74,7 +75,16 @@ namespace DevExpress.XtraGrid
         /// <summary>Reads the list again (rows added to or removed from a plain list).</summary>
         public void RefreshDataSource()
         {
+            // The grid keeps its scroll position over a refresh, as the real grid does: Mono's DataGridView goes back
+            // to the first row and column on a reset, and follows its scroll bars only through their Scroll event.
+            var bars = Grid.Controls.OfType<ScrollBar>().Select(bar => new { bar, bar.Value }).ToList();
             Binding.ResetBindings(false);
+            foreach (var kept in bars.Where(b => b.Value > 0 && b.Value <= b.bar.Maximum))
+            {
+                kept.bar.Value = kept.Value;
+                typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(kept.bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, kept.Value) });
+            }
             mainView?.OnRowsChanged();
             Grid.Invalidate();
         }

@@ -201,16 +201,14 @@ namespace StubServer
         }
 
         /// <summary>001's green-bag chip calls, posted to the root: PackageNo with ElecCardNo binds the chip to the bag,
-        /// PackageNo alone removes it (family "/", keyed by the bag); data false for a bag that neither the seed nor a record holds.</summary>
+        /// PackageNo alone removes it (family "/", keyed by the bag, its latest call); data false for a bag that neither the seed nor a record holds.</summary>
         private static JObject ElecCard(JObject request)
         {
             string packageNo = Store.Get(request, "packageNo");
             if (packageNo == null || Container(packageNo) == null)
                 return Body("606", packageNo + "未找到此包", false);
-            if (Store.Get(request, "elecCardNo") == null)
-                store.Remove("/", packageNo);
-            else
-                store.Put("/", request, packageNo);
+            // A removal is kept as the bag's latest word on its chip: no chip until a later record names one.
+            store.Put("/", request, packageNo);
             return Body("200", "成功", true);
         }
 

@@ -72,8 +72,11 @@ namespace Tests.Bagging
             using (var dialog = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 var view = PickupViewTests.Open(main, "/Package/BuildPackage");
-                Field<TextBox>(view, "txtContainerNo").Text = "B210000001";
-                string bound = null;
+                // A green bag whose waybill's record carries its chip.
+                string bag = "B6" + Stamp(8), bound = null;
+                Field<TextBox>(view, "txtCardNo").Text = "970123456789ABC0";
+                Scan(view, "txtContainerNo", bag);
+                Scan(view, "txtWaybillNo", "79" + Stamp(10));
                 dialog.Tick += (s, e) =>
                 {
                     var frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "NORRAREL.SubSystem.BuildGreenPackage.FrmEditCardNo");
@@ -87,8 +90,8 @@ namespace Tests.Bagging
                 };
                 dialog.Start();
                 Call(view, "btnEditCardNo_Click");
-                Assert.Equal("970123456789ABCD", (string)JObject.Parse(bound)["/"]["B210000001"]["ElecCardNo"]);
-                Assert.Null(JObject.Parse(fixture.Store("/"))["/"]?["B210000001"]);
+                Assert.Equal("970123456789ABCD", (string)JObject.Parse(bound)["/"][bag]["ElecCardNo"]);
+                Assert.Null(NORRAREL.SubSystem.BuildGreenPackage.OpBuildGreenPackageService.CheckPackage(new NORRAREL.SubSystem.BuildGreenPackage.PackageValidateInput { ContainerNo = bag }).Data.GreenPkgCardNo);
                 Assert.Equal("芯片号删除成功", Field<Label>(view, "lblMsg").Text);
             }
         }

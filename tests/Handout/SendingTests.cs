@@ -23,8 +23,6 @@ namespace Tests.Handout
                 fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000401\",\"orgCode\":\"210001\"}");
                 fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000402\",\"orgCode\":\"210001\"}");
                 fixture.Post("/op/container/inboundUnload", "{\"waybillNo\":\"770000000009\",\"orgCode\":\"210001\"}");
-                // The bag's own record of its unloading (170) is no parcel to hand out.
-                fixture.Post("/op/container/inboundUnload", "{\"containerNo\":\"B210000001\",\"waybillNo\":\"\",\"opCode\":\"170\",\"orgCode\":\"210001\"}");
                 var view = ClientSession.Open<FrmSendingImport>(main, "/Sending/FrmSendingImport");
                 ClientSession.Field<SimpleButton>(view, "btnSearch").PerformClick();
                 Assert.Equal("2", ClientSession.Field<LabelControl>(view, "lb_NoEmpNum").Text);

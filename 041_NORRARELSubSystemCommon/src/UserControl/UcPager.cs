@@ -62,10 +62,12 @@ namespace NORRAREL.SubSystem.Common.UserControl
             m_PageSize = pageSize > 0 ? pageSize : m_PageSize;
             m_PageCount = Math.Max(1, (total + m_PageSize - 1) / m_PageSize);
             m_CurrentPage = Math.Max(1, Math.Min(currentPage, m_PageCount));
-            if (cboPageSize.Items.Contains(m_PageSize))
+            // The box shows the size it is handed, one outside its list too.
+            if (!cboPageSize.Items.Contains(m_PageSize))
             {
-                cboPageSize.SelectedItem = m_PageSize;
+                cboPageSize.Items.Add(m_PageSize);
             }
+            cboPageSize.SelectedItem = m_PageSize;
             lblInfo.Text = string.Format("第{0}/{1}页  共{2}条", m_CurrentPage, m_PageCount, total);
         }
     }

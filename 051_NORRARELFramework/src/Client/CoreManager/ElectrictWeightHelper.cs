@@ -29,7 +29,8 @@ namespace NORRAREL.Framework.Client.CoreManager
         private readonly ElecBalanceSettings setting;
         private readonly SerialPort port;
         private readonly List<double> readings = new List<double>();
-        private readonly List<TextEdit> boundEdits = new List<TextEdit>();
+        // Bound editors outlive a Reset: the next instance feeds them too.
+        private static readonly List<TextEdit> boundEdits = new List<TextEdit>();
         private volatile bool running;
 
         public static ElectrictWeightHelper Instance
@@ -99,7 +100,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             lock (boundEdits)
             {
-                boundEdits.RemoveAll(e => e.IsDisposed);
+                boundEdits.RemoveAll(e => e.IsDisposed || e == edit);
                 boundEdits.Add(edit);
             }
         }
