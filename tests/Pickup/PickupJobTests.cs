@@ -169,9 +169,8 @@ namespace Tests.Pickup
                     Assert.Equal(12.5, (double)((dynamic)list[0]).WeighWeight);
                     // A second weighing view (揽发合一) binds the scale too; 揽收扫描's 称入重 still follows it.
                     OpenTakingAndLoading(main);
-                    // Saved scale settings drop the instance; the next one still feeds both views' boxes.
+                    // Saved scale settings: the boxes follow the scale again without a scan.
                     ElectrictWeightHelper.Instance.Reset();
-                    Assert.True(ElectrictWeightHelper.Instance.IsInited);
                     scale.StandardInput.WriteLine("0003.20");
                     Assert.True(Until(() => ((Control)Field(view, "txtWeighWeight")).Text == "3.2"));
                     view.Close();

@@ -75,7 +75,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         /// <summary>
-        /// 关闭串口，下次取实例时按新配置重新连接
+        /// 关闭串口，按新配置重新连接（无绑定的编辑框时在下次取实例时连接）
         /// </summary>
         public void Reset()
         {
@@ -88,7 +88,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 if (instance == this)
                 {
-                    instance = null;
+                    // Views already bound follow the scale again at once, with the settings saved before the Reset.
+                    instance = boundEdits.Any(e => !e.IsDisposed) ? new ElectrictWeightHelper(SettingIniter?.Invoke()) : null;
                 }
             }
         }
