@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using FrmTakingAndBuild = NORRAREL.SubSystem.TakingAndBuildPackage.FrmTakingAndBuild;
+using NORRAREL.SubSystem.BuildGreenPackage;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using FrmEditCardNo = NORRAREL.SubSystem.TakingAndBuildGreenPackage.FrmEditCardNo;
@@ -72,7 +73,7 @@ namespace Tests.Bagging
             using (var dialog = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 var view = PickupViewTests.Open(main, "/Package/BuildPackage");
-                // A green bag whose waybill's record carries its chip.
+                // A green bag whose waybill's record carries a chip.
                 string bag = "B6" + Stamp(8), bound = null;
                 Field<TextBox>(view, "txtCardNo").Text = "970123456789ABC0";
                 Scan(view, "txtContainerNo", bag);
@@ -91,7 +92,7 @@ namespace Tests.Bagging
                 dialog.Start();
                 Call(view, "btnEditCardNo_Click");
                 Assert.Equal("970123456789ABCD", (string)JObject.Parse(bound)["/"][bag]["ElecCardNo"]);
-                Assert.Null(NORRAREL.SubSystem.BuildGreenPackage.OpBuildGreenPackageService.CheckPackage(new NORRAREL.SubSystem.BuildGreenPackage.PackageValidateInput { ContainerNo = bag }).Data.GreenPkgCardNo);
+                Assert.Null(OpBuildGreenPackageService.CheckPackage(new PackageValidateInput { ContainerNo = bag }).Data.GreenPkgCardNo);
                 Assert.Equal("芯片号删除成功", Field<Label>(view, "lblMsg").Text);
             }
         }
