@@ -79,7 +79,7 @@ namespace DevExpress.XtraGrid
             // to the first row and column on a reset, and follows its scroll bars only through their Scroll event.
             var bars = Grid.Controls.OfType<ScrollBar>().Select(bar => new { bar, bar.Value }).ToList();
             Binding.ResetBindings(false);
-            foreach (var kept in bars.Where(b => b.Value > 0 && b.Value <= b.bar.Maximum))
+            foreach (var kept in bars.Where(b => b.Value <= b.bar.Maximum))
             {
                 kept.bar.Value = kept.Value;
                 typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
