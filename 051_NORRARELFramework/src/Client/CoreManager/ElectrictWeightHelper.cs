@@ -32,6 +32,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         // Bound editors outlive a Reset: the next instance feeds them too.
         private static readonly List<TextEdit> boundEdits = new List<TextEdit>();
         private volatile bool running;
+        private Thread reader;
 
         public static ElectrictWeightHelper Instance
         {
@@ -66,7 +67,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 port = new SerialPort(setting.PortName, int.Parse(setting.BaudRate), setting.Parity, int.Parse(setting.DataBits), setting.StopBits) { ReadTimeout = 500 };
                 port.Open();
                 running = true;
-                new Thread(ReadPort) { IsBackground = true, Name = "ElectrictWeight" }.Start();
+                reader = new Thread(ReadPort) { IsBackground = true, Name = "ElectrictWeight" };
+                reader.Start();
             }
             catch (Exception ex)
             {
@@ -82,6 +84,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             lock (locker)
             {
                 running = false;
+                // The reader ends within its read timeout; a port closed under a read lets it read a reused descriptor.
+                reader?.Join();
                 if (IsInited)
                 {
                     port.Close();
