@@ -414,11 +414,11 @@ namespace NORRAREL.SubSystem.SendingForCamera
 
                 // The row is shown before the local save and removed again if the save fails.
                 dataSource.Insert(0, info);
-                // Caps the list: at 501 entries, RemoveRange(299, 201) removes indices 299 to 499,
+                // Caps the list: at 501 entries, RemoveRange(300, 201) removes indices 300 to 500,
                 // leaving 300 entries.
                 if (dataSource.Count > 500)
                 {
-                    dataSource.RemoveRange(299, dataSource.Count - 300);
+                    dataSource.RemoveRange(300, dataSource.Count - 300);
                 }
                 grdControl.RefreshDataSource();
 
@@ -478,8 +478,6 @@ namespace NORRAREL.SubSystem.SendingForCamera
                     lblShowErrorMsg.Text = string.Format("{0}\r\n保存数据失败", info.WaybillNo);
                     txtScan.SelectAll();
                 }
-
-                Sounder.Success();
             }
             catch (Exception ex)
             {
@@ -584,23 +582,26 @@ namespace NORRAREL.SubSystem.SendingForCamera
             // as uploaded is never overwritten. Each match gets the returned status, result text
             // and current time, and is saved through Updata.
             if ((rtnData == null) || (rtnData.Count == 0)) { return; }
-            foreach (var info in bdsSendBills.List.Cast<BillSendingInfo>().Where
-                (
-                    info => (info.UploadStatus == (int)Common.UploadStatus.Normal ||
-                    info.UploadStatus == (int)Common.UploadStatus.UpLoadFail)
-                ))
+            Invoke(new Action(() =>
             {
-                foreach (BillSendingReturn rtnBill in rtnData)
+                foreach (var info in bdsSendBills.List.Cast<BillSendingInfo>().Where
+                    (
+                        info => (info.UploadStatus == (int)Common.UploadStatus.Normal ||
+                        info.UploadStatus == (int)Common.UploadStatus.UpLoadFail)
+                    ))
                 {
-                    if (info.Id == rtnBill.Id)
+                    foreach (BillSendingReturn rtnBill in rtnData)
                     {
-                        info.UploadStatus = rtnBill.UploadStatus;
-                        info.UploadResult = rtnBill.UploadResult;
-                        info.UploadTime = CoreTime.GetSystemTime;
-                        sendBiz.Updata(info);
+                        if (info.Id == rtnBill.Id)
+                        {
+                            info.UploadStatus = rtnBill.UploadStatus;
+                            info.UploadResult = rtnBill.UploadResult;
+                            info.UploadTime = CoreTime.GetSystemTime;
+                            sendBiz.Updata(info);
+                        }
                     }
                 }
-            }
+            }));
 
             // The grid refresh goes through Invoke so it runs on the UI thread.
             Action act = () =>
