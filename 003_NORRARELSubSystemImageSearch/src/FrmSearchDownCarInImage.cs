@@ -104,9 +104,9 @@ namespace NORRAREL.SubSystem.ImageSearch
                 this.button_Pre.Enabled = true;
                 this.button_Pre.BackColor = Color.Blue;
                 this.pic_Image.Tag = this.ListRawImagePath[this.iCurrentImageIndex];
-                this.pic_Image.Image = Image.FromFile(this.ListRawImagePath[this.iCurrentImageIndex]);
+                this.ReplaceImage(this.pic_Image, this.ListRawImagePath[this.iCurrentImageIndex]);
                 this.pic_FullImage.Tag = this.ListFullImagePath[this.iCurrentImageIndex];
-                this.pic_FullImage.Image = Image.FromFile(this.ListFullImagePath[this.iCurrentImageIndex]);
+                this.ReplaceImage(this.pic_FullImage, this.ListFullImagePath[this.iCurrentImageIndex]);
                 if ((this.iCurrentImageIndex >= (this.ListRawImagePath.Count - 1)) || (this.iCurrentImageIndex >= (this.ListFullImagePath.Count - 1)))
                 {
                     this.button_Next.Enabled = false;
@@ -127,9 +127,9 @@ namespace NORRAREL.SubSystem.ImageSearch
                 this.button_Next.Enabled = true;
                 this.button_Next.BackColor = Color.Blue;
                 this.pic_Image.Tag = this.ListRawImagePath[this.iCurrentImageIndex];
-                this.pic_Image.Image = Image.FromFile(this.ListRawImagePath[this.iCurrentImageIndex]);
+                this.ReplaceImage(this.pic_Image, this.ListRawImagePath[this.iCurrentImageIndex]);
                 this.pic_FullImage.Tag = this.ListFullImagePath[this.iCurrentImageIndex];
-                this.pic_FullImage.Image = Image.FromFile(this.ListFullImagePath[this.iCurrentImageIndex]);
+                this.ReplaceImage(this.pic_FullImage, this.ListFullImagePath[this.iCurrentImageIndex]);
                 if (this.iCurrentImageIndex == 0)
                 {
                     this.button_Pre.Enabled = false;
@@ -180,15 +180,29 @@ namespace NORRAREL.SubSystem.ImageSearch
                 if ((this.ListRawImagePath.Count > 0) && (this.ListRawImagePath[0] != ""))
                 {
                     this.pic_Image.Tag = this.ListRawImagePath[0];
-                    this.pic_Image.Image = Image.FromFile(this.ListRawImagePath[0]);
-                    this.btn_ShowImage.Enabled = true;
+                    try
+                    {
+                        this.pic_Image.Image = Image.FromFile(this.ListRawImagePath[0]);
+                        this.btn_ShowImage.Enabled = true;
+                    }
+                    catch (Exception)
+                    {
+                        this.pic_Image.Tag = null;
+                    }
                 }
                 this.SearchFile(this.FullimageFilePath, this.tbx_ImageSearch.Text.Trim(), ref this.ListFullImagePath);
                 if ((this.ListFullImagePath.Count > 0) && (this.ListFullImagePath[0] != ""))
                 {
                     this.pic_FullImage.Tag = this.ListFullImagePath[0];
-                    this.pic_FullImage.Image = Image.FromFile(this.ListFullImagePath[0]);
-                    this.btn_ShowFullImage.Enabled = true;
+                    try
+                    {
+                        this.pic_FullImage.Image = Image.FromFile(this.ListFullImagePath[0]);
+                        this.btn_ShowFullImage.Enabled = true;
+                    }
+                    catch (Exception)
+                    {
+                        this.pic_FullImage.Tag = null;
+                    }
                 }
                 // Next is enabled from the panorama count alone; button_Next_Click still checks
                 // both lists before it moves.
@@ -270,13 +284,17 @@ namespace NORRAREL.SubSystem.ImageSearch
             this.iCurrentImageIndex = 0;
             if (this.pic_Image.Image != null)
             {
+                Image oldImage = this.pic_Image.Image;
                 this.pic_Image.Tag = null;
                 this.pic_Image.Image = null;
+                oldImage.Dispose();
             }
             if (this.pic_FullImage.Image != null)
             {
+                Image oldFullImage = this.pic_FullImage.Image;
                 this.pic_FullImage.Tag = null;
                 this.pic_FullImage.Image = null;
+                oldFullImage.Dispose();
             }
             this.btn_ShowImage.Enabled = false;
             this.btn_ShowFullImage.Enabled = false;
@@ -608,6 +626,28 @@ namespace NORRAREL.SubSystem.ImageSearch
         private void FrmSearchDownCarInImage_Load(object sender, EventArgs e)
         {
             this.tbx_ImageSearch.Focus();
+        }
+
+        /// <summary>
+        /// Loads the photo into the picture box and disposes the image it replaces, releasing its file;
+        /// a photo that cannot be read leaves the box empty.
+        /// </summary>
+        private void ReplaceImage(PictureBox box, string path)
+        {
+            Image oldImage = box.Image;
+            try
+            {
+                box.Image = Image.FromFile(path);
+            }
+            catch (Exception)
+            {
+                box.Image = null;
+                box.Tag = null;
+            }
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
     }
 }
