@@ -126,9 +126,9 @@ namespace NORRAREL.SubSystem.SealCar
         {
             using (SqlSugarClient sqlSugar = SqlSugarClientFactory.GetInstance("SubSystemOP.db"))
             {
-                // No ordering is applied before First, so the row returned is whichever match the
-                // query yields first.
-                return sqlSugar.Queryable<StartCarInfo>().First(m => m.AuxOpCode == "NEW" && m.WaybillNo == waybillNo && m.OpCode == "139");
+                // Matches are ordered newest CreateTime first before First, so the row returned is
+                // the most recently added match.
+                return sqlSugar.Queryable<StartCarInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == waybillNo && m.OpCode == "139").OrderBy("CreateTime desc").First();
             }
         }
     }
