@@ -114,8 +114,9 @@ namespace LogisticsBaseCSharp
                         BitmapData bmd = singleCameraCodeInfo.OriginalImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
                         // Copies height*width bytes, one gray value per pixel, into the locked
-                        // bitmap.
-                        LogisticsAPI.CopyMemory(bmd.Scan0, tmpVslbImage.ImageData, tmpVslbImage.height * tmpVslbImage.width);
+                        // bitmap, row by row to respect the bitmap stride.
+                        for (int row = 0; row < tmpVslbImage.height; row++)
+                            LogisticsAPI.CopyMemory(bmd.Scan0 + row * bmd.Stride, tmpVslbImage.ImageData + row * tmpVslbImage.width, tmpVslbImage.width);
                         singleCameraCodeInfo.OriginalImage.UnlockBits(bmd);
                     }
                 }
