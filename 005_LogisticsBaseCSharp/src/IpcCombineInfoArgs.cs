@@ -56,7 +56,8 @@ namespace LogisticsBaseCSharp
                 BitmapData bmd = dstbarcodeMattingImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
                 // Copies height*width bytes. A 1000x200 strip copies 200,000 bytes.
-                LogisticsAPI.CopyMemory(bmd.Scan0, tmpVslbImage.ImageData, tmpVslbImage.height * tmpVslbImage.width);
+                for (int row = 0; row < tmpVslbImage.height; row++)
+                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
 
                 dstbarcodeMattingImage.UnlockBits(bmd);
 
@@ -90,7 +91,8 @@ namespace LogisticsBaseCSharp
                 dstipcImage.Palette = ncp;
                 BitmapData bmd = dstipcImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
-                LogisticsAPI.CopyMemory(bmd.Scan0, tmpVslbImage.ImageData, tmpVslbImage.height * tmpVslbImage.width);
+                for (int row = 0; row < tmpVslbImage.height; row++)
+                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
 
                 dstipcImage.UnlockBits(bmd);
 
@@ -125,7 +127,8 @@ namespace LogisticsBaseCSharp
                 dstcombineImage.Palette = ncp;
                 BitmapData bmd = dstcombineImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
-                LogisticsAPI.CopyMemory(bmd.Scan0, tmpVslbImage.ImageData, tmpVslbImage.height * tmpVslbImage.width);
+                for (int row = 0; row < tmpVslbImage.height; row++)
+                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
 
                 dstcombineImage.UnlockBits(bmd);
 
