@@ -167,7 +167,10 @@ namespace LogisticsBaseCSharp
 
                 // Copies width*height bytes from the native buffer into the locked bitmap. For
                 // 1280x1024 that is 1,310,720 bytes.
-                LogisticsAPI.CopyMemory( bmd.Scan0, tmpVslbImage.ImageData , tmpVslbImage.height * tmpVslbImage.width);
+                for (int row = 0; row < tmpVslbImage.height; row++)
+                {
+                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
+                }
                 tmproriginalImage.UnlockBits(bmd);
 
                 return tmproriginalImage;
