@@ -215,19 +215,20 @@ namespace LogisticsBaseCSharp
         {
 
             // The three steps run in a fixed order: stop, finalise, destroy. A failure in either
-            // of the first two returns false at once, so vslbDestroyBaseApp is skipped and the
-            // native object stays allocated.
+            // of the first two makes the result false, but vslbDestroyBaseApp still runs so the
+            // native object is released.
+            bool result = true;
             if (-1 == LogisticsAPI.vslbStop(m_handle))
             {
-                return false;
+                result = false;
             }
             if (-1 == LogisticsAPI.vslbFiniBaseApp(m_handle))
             {
-                return false;
+                result = false;
             }
-            // vslbDestroyBaseApp returns nothing, so reaching this point always yields true.
+            // vslbDestroyBaseApp returns nothing, so the result reflects only stop and finalise.
             LogisticsAPI.vslbDestroyBaseApp(m_handle);
-            return true;
+            return result;
         }
 
 
