@@ -81,9 +81,13 @@ namespace LogisticsBaseCSharp
                 bmpRealImage.Palette = ncp;
                 BitmapData bmd = bmpRealImage.LockBits(new Rectangle(0, 0, imageInfo.width, imageInfo.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
-                // Copies exactly height*width bytes, one per pixel. For 640x480 that is 307,200
-                // bytes.
-                LogisticsAPI.CopyMemory(bmd.Scan0, this.imageInfo.ImageData, imageInfo.height * imageInfo.width);
+                // Copies width bytes per row into each stride-aligned bitmap row, height*width bytes
+                // in all, one per pixel. For 640x480 that is 307,200 bytes.
+                for (int y = 0; y < imageInfo.height; y++)
+                {
+                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)y * bmd.Stride),
+                        new IntPtr(this.imageInfo.ImageData.ToInt64() + (long)y * imageInfo.width), imageInfo.width);
+                }
 
                 bmpRealImage.UnlockBits(bmd);
 
