@@ -80,10 +80,13 @@ namespace NORRAREL.SubSystem.Upload.Services
                 dic.Add(fileKeyName, new FileParameter(fileBytes, fileInfo.Name, "application/x-zip-compressed"));
 
                 string userAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; SV1; Maxthon; .NET CLR 1.1.4322); Http STdns";
-                var response = FormUpload.MultipartFormDataPost(uploadUrl, userAgent, dic);
-                var reader = new StreamReader(response.GetResponseStream());
-                string str = reader.ReadToEnd();
-                response.Close();
+                string str;
+                using (var response = FormUpload.MultipartFormDataPost(uploadUrl, userAgent, dic))
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    str = reader.ReadToEnd();
+                    response.Close();
+                }
                 try
                 {
                     if (!string.IsNullOrWhiteSpace(str))
@@ -107,6 +110,7 @@ namespace NORRAREL.SubSystem.Upload.Services
             catch (Exception ex)
             {
                 Logger.Write("日志上传接口异常:" + ex);
+                result = null;
             }
             finally
             {
@@ -154,7 +158,7 @@ namespace NORRAREL.SubSystem.Upload.Services
                     // Example: version 1.2.3_试点版 gives 1.2.3 here and 123 below. A missing version
                     // attribute throws, and the catch logs it and leaves the array as it was.
                     versionArr[0] = versionInfo.Attributes["version"].Value.Replace("_试点版", "").Replace("_支付宝版", "");
-                    versionArr[1] = versionInfo.Attributes["version"].Value.Replace("_试点版", "").Replace(".", "");
+                    versionArr[1] = versionInfo.Attributes["version"].Value.Replace("_试点版", "").Replace("_支付宝版", "").Replace(".", "");
                 }
             }
             catch (Exception ex)
