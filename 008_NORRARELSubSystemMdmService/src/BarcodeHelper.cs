@@ -56,20 +56,22 @@ namespace NORRAREL.SubSystem.Mdm.Service
                         }
 
                         // Sort reorders the prefixed list in place and returns that same list,
-                        // which becomes the cache. The unprefixed rules are then appended in the
+                        // which becomes the cache once the unprefixed rules are appended in the
                         // order FindScanRole returned them.
-                        barcodeList = Sort(barcodeListPrefix);
+                        var sorted = Sort(barcodeListPrefix);
 
                         foreach (var item in barcodeListNo)
                         {
-                            barcodeList.Add(item);
+                            sorted.Add(item);
                         }
+
+                        barcodeList = sorted;
                     }
                     catch (Exception ex)
                     {
                         // On failure the exception goes to ExceptionHelper and the getter returns
-                        // whatever barcodeList holds at that moment. That can be null, the earlier
-                        // cache, or a list that was assigned before the failure.
+                        // whatever barcodeList holds at that moment. That can be null or the earlier
+                        // cache.
                         ExceptionHelper.HandleException(ex);
                         return barcodeList;
                     }                 
