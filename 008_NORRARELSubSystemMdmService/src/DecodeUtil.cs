@@ -437,9 +437,8 @@ namespace NORRAREL.SubSystem.Mdm.Service
         /// <returns></returns>
         private static bool isYtWaybill(string strNum)
         {
-            // True when the text contains YT followed by thirteen upper-case letters or digits
-            // anywhere, since the pattern has no anchors.
-            System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex("YT[A-Z0-9]{13}");
+            // True when the whole text is YT followed by thirteen upper-case letters or digits.
+            System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex("^YT[A-Z0-9]{13}\\z");
             return rx.IsMatch(strNum);
         }
 
