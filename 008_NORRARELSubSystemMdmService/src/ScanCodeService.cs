@@ -382,9 +382,10 @@ namespace NORRAREL.SubSystem.Mdm.Service
             {
                 return true;
             }
-            // The separator is split on as one character. For example, "12-34-56" with "-" gives
+            // The separator is split on as a whole string, and with no separator the barcode is
+            // one segment. For example, "12-34-56" with "-" gives
             // three segments, so it fits only when paragraphNum is 3.
-            string[] temp = barCode.Split(Convert.ToChar(separativeSign));
+            string[] temp = string.IsNullOrEmpty(separativeSign) ? new[] { barCode } : barCode.Split(new[] { separativeSign }, StringSplitOptions.None);
             if (temp.Length == paragraphNum )
             {
                 return true;
