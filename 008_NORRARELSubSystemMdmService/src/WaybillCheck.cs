@@ -54,7 +54,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                         {
                             // The loop does not stop at the first match, so when several rules
                             // share an EncryptId, the last one's key is used.
-                            if (encryptRuleInfo.EncryptId == scanResult.EncryptId)
+                            if (scanResult != null && encryptRuleInfo.EncryptId == scanResult.EncryptId)
                             {
                                 key = encryptRuleInfo.EncryptKey;
                             }
@@ -83,10 +83,12 @@ namespace NORRAREL.SubSystem.Mdm.Service
                     }
                     else if (waybillNo.Length == 12 && waybillNo.StartsWith("8"))
                     {
-                        // long.Parse needs all 12 characters to be digits. The computed digit is
+                        // The number must parse as a long, or it is rejected. The computed digit is
                         // compared with the last character; for example, 800000000005 passes only
                         // if EncryptNORRAREL returns 5.
-                        if (DecodeUtil.EncryptNORRAREL(long.Parse(waybillNo)).ToString()
+                        long waybillNumber;
+                        if (long.TryParse(waybillNo, out waybillNumber)
+                                && DecodeUtil.EncryptNORRAREL(waybillNumber).ToString()
                                 == waybillNo.Substring(waybillNo.Length - 1, 1))
                         {
                             return true;
