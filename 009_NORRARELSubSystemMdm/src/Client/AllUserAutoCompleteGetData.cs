@@ -25,8 +25,8 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 //默认读取数据库的前十条数据
                 return list.Take(10).ToList();
             }
-            // The blank check uses the trimmed keyword, but the filter uses it as given, so " 01"
-            // only matches codes or names that contain the leading space.
+            // The filter uses the trimmed keyword, as the blank check does.
+            keyValue = keyValue.Trim();
             return list.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).Take(10).ToList();
         }
 
