@@ -124,7 +124,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             // Keys must match exactly, while meterialCode only has to occur inside Name, compared
             // ordinally and case-sensitively. So code "12" matches names "12" and "A120", and the
             // first such rule in cached list order wins.
-            var ruleList = FindOrgBusinessRule().Where(info => info.Keys == key && info.Name.Contains(meterialCode));
+            var ruleList = (FindOrgBusinessRule() ?? new List<OrgBusinessRuleInfo>()).Where(info => info.Keys == key && info.Name.Contains(meterialCode));
             if (!ruleList.Any())
             {
                 return null;
