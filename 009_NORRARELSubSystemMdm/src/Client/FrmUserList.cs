@@ -89,7 +89,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 // Matching is a case-sensitive substring test on Code or Name, so the key "10"
                 // keeps an employee whose code is "A102"; a null result from the service leaves
                 // the grid empty.
-                this.gridControl1.DataSource = res?.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).ToList();
+                this.gridControl1.DataSource = res?.Where(p => (p.Code?.Contains(keyValue) ?? false) || (p.Name?.Contains(keyValue) ?? false)).ToList();
             }
             catch (Exception ex)
             {
@@ -202,6 +202,6 @@ namespace NORRAREL.SubSystem.Mdm.Client
         }
 
         #endregion
-        protected bool DesignMode { get { return false; } }
+        protected bool DesignMode { get { return base.DesignMode; } }
     }
 }
