@@ -142,9 +142,9 @@ namespace NORRAREL.SubSystem.Mdm.Client
             var allLineSection = new LineSectionDao().FindLineSection();
             if (allLineSection != null && allLineSection.Count > 0)
             {
-                // Matches by substring of the route number: a code such as "755" selects every
-                // section whose lineNo contains "TO755" anywhere.
-                return allLineSection.Where(p => p.lineNo.Contains( "TO" + code)).ToList();
+                // Matches by the end of the route number: a code such as "755" selects every
+                // section whose lineNo ends with "TO755".
+                return allLineSection.Where(p => p.lineNo.EndsWith( "TO" + code)).ToList();
             }
             return new List<LineSectionInfo>();
         }
