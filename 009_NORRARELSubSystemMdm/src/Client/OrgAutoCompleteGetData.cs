@@ -51,9 +51,9 @@ namespace NORRAREL.SubSystem.Mdm.Client
 
 
             }
-            // Contains is case-sensitive, so "sz" does not find "SZ01"; this filter expects every
-            // branch to have a non-null Code and Name.
-            return dataSource.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).ToList();
+            // Contains is case-sensitive, so "sz" does not find "SZ01"; branches that lack a code
+            // or name are skipped by the null checks.
+            return dataSource.Where(p => (p.Code != null && p.Code.Contains(keyValue)) || (p.Name != null && p.Name.Contains(keyValue))).ToList();
 
         }
         /// <summary>
@@ -158,10 +158,13 @@ namespace NORRAREL.SubSystem.Mdm.Client
         public object GetDataSource()
         {
             // ToList makes a new list so the organisation's own record can be appended; the result
-            // holds the downstream stations followed by that organisation.
+            // holds the downstream stations followed by that organisation when it is found.
             dataSource = OrgDataService.FindDownStation(orgCode).ToList();
             StationInfo info = OrgDataService.FindOrgByCode(orgCode);
-            dataSource.Add(info);
+            if (info != null)
+            {
+                dataSource.Add(info);
+            }
             return dataSource;
         }
     }
