@@ -1,7 +1,7 @@
 /*
  * Answers weight-limit questions for an organization from the weight rows the DAO returns.
  * FindOrgWeightByOrgCode calls the DAO on every use and takes the first row with the given
- * OrgCode. The two string getters cache their answer in DataCache under fixed keys. The
+ * OrgCode. The two string getters cache their answer in DataCache under per-organization keys. The
  * over-weight checks compare a weight against a limit that is read fresh each time.
  */
 using System;
@@ -45,13 +45,13 @@ namespace NORRAREL.SubSystem.Mdm.Client
             // A missing or empty cache value counts as a miss. On a miss the limit is formatted
             // with ToString, and that string is both stored and returned, so later hits return the
             // same text. With no matching organization, null is returned and nothing is cached.
-            string inputWeight = DataCache.GetData<string>("getMaxTacking");
+            string inputWeight = DataCache.GetData<string>("getMaxTacking" + orgcode);
             if (string.IsNullOrEmpty(inputWeight))
             {
                 OrgWeightInfo model = FindOrgWeightByOrgCode(orgcode);
                 if (model != null)
                 {
-                    DataCache.SetData("getMaxTacking", model.InputMaxWeight.ToString());
+                    DataCache.SetData("getMaxTacking" + orgcode, model.InputMaxWeight.ToString());
                     return model.InputMaxWeight.ToString();
                 }
                 return null;
@@ -66,13 +66,13 @@ namespace NORRAREL.SubSystem.Mdm.Client
         public static string FindPackageWeight(string orgcode)
         {
             // Same flow as FindInputMaxWeight, applied to PackageWeight under its own key.
-            string packageWeight = DataCache.GetData<string>("getPackageWeight");
+            string packageWeight = DataCache.GetData<string>("getPackageWeight" + orgcode);
             if (string.IsNullOrEmpty(packageWeight))
             {
                 OrgWeightInfo model = FindOrgWeightByOrgCode(orgcode);
                 if (model != null)
                 {
-                    DataCache.SetData("getPackageWeight", model.PackageWeight.ToString());
+                    DataCache.SetData("getPackageWeight" + orgcode, model.PackageWeight.ToString());
                     return model.PackageWeight.ToString();
                 }
                 return null;
