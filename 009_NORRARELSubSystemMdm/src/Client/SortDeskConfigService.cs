@@ -44,9 +44,9 @@ namespace NORRAREL.SubSystem.Mdm.Client
 
             list = _currentDao.FindAll();
 
-            // Unlike the other loaders, this entry is stored with an expiry time of now plus
-            // AppConst.CacheMinute seconds, passed as a DateTimeOffset.
-            DataCache.SetData(_cacheKey, list, System.DateTimeOffset.Now.AddSeconds(AppConst.CacheMinute));
+            // This entry is stored with an expiry time of now plus
+            // AppConst.CacheMinute minutes, passed as a DateTimeOffset.
+            DataCache.SetData(_cacheKey, list, System.DateTimeOffset.Now.AddMinutes(AppConst.CacheMinute));
 
             return list;
         }
