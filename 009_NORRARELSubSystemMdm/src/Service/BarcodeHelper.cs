@@ -379,6 +379,10 @@ namespace NORRAREL.SubSystem.Mdm.Service
             if (barcode.StartsWith("R02"))
             {
                 //去掉多余的前缀
+                if (barcode.Length < 4)
+                {
+                    return BarCodeType.UnKnow;
+                }
                 barcode = barcode.Substring(4).Trim();
             }
             ScanRuleInfo ruleInfo = GetParentsCode(barcode.ToUpper());
