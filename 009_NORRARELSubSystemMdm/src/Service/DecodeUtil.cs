@@ -382,9 +382,9 @@ namespace NORRAREL.SubSystem.Mdm.Service
         /// <returns></returns>
         private static bool isYtWaybill(string strNum)
         {
-            // The pattern is not anchored, so it holds whenever YT followed by 13 capitals or
-            // digits appears anywhere in the text.
-            Regex r = new Regex("YT[A-Z0-9]{13}");
+            // The pattern is anchored, so it holds only when the whole text is YT followed by 13
+            // capitals or digits.
+            Regex r = new Regex("^YT[A-Z0-9]{13}\\z");
             return r.IsMatch(strNum);
         }
         /// <summary>
