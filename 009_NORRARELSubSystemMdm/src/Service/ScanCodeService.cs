@@ -270,7 +270,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                     }
                     else if (tmp == maxLen)
                     {
-                        dic.Add(tmp.ToString(), "");
+                        dic[tmp.ToString()] = "";
                     }
                 }
             }
@@ -284,7 +284,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
 
                     foreach (var third in list)
                     {
-                        if (string.IsNullOrEmpty(third.Prefix) && maxLen == third.Prefix.Length)
+                        if (!string.IsNullOrEmpty(third.Prefix) && maxLen == third.Prefix.Length)
                         {
                             equalsLenPreInfo.Add(third);
                         }
@@ -306,7 +306,8 @@ namespace NORRAREL.SubSystem.Mdm.Service
 
         /// <summary>
         /// Chooses the candidate with the longest non-empty postfix, keeping the earliest one among
-        /// equally long postfixes, and converts it with getScanResult(ThirdScanRuleInfo).
+        /// equally long postfixes, and converts it with getScanResult(ThirdScanRuleInfo); with no
+        /// postfix among them there is no result.
         /// </summary>
         private ScanResultInfo dealWithPostfix(string barCode, List<ThirdScanRuleInfo> list)
         {
@@ -328,10 +329,15 @@ namespace NORRAREL.SubSystem.Mdm.Service
                     }
                     else if (tmp == maxLen)
                     {
-                        dic.Add(tmp.ToString(), "");
+                        dic[tmp.ToString()] = "";
                     }
                 }
 
+            }
+
+            if (maxPostScanInfo == null)
+            {
+                return default(ScanResultInfo);
             }
 
             return getScanResult(maxPostScanInfo);
@@ -425,6 +431,11 @@ namespace NORRAREL.SubSystem.Mdm.Service
             if (paragraphNum == 1)
             {
                 return true;
+            }
+
+            if (string.IsNullOrEmpty(separativeSign))
+            {
+                return false;
             }
 
             // Convert.ToChar(string) accepts only a one-character string and throws otherwise, so
