@@ -266,6 +266,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                         return true;
                     }
                     refMessage = "绑定关系不存在，请重新联系000-00000000";
+                    return false;
                 }
 
                 refMessage = "非本网点有效面单，请检查！";
