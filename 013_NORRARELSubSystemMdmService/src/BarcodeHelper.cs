@@ -372,6 +372,8 @@ namespace NORRAREL.SubSystem.Mdm.Service
             if (barcode.StartsWith("R02"))
             {
                 //去除R02前缀  R02开头的为条形码快件称
+                if (barcode.Length < 4)
+                    return BarCodeType.输入条码;
                 barcode = barcode.Substring(4).Trim();
             }
             ScanRuleInfo scaninfo = GetParentsCode(barcode.ToUpper());
