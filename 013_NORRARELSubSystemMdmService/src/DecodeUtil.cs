@@ -393,9 +393,9 @@ namespace NORRAREL.SubSystem.Mdm.Service
         /// <returns></returns>
         private static bool isYtWaybill(string strNum)
         {
-            // The pattern has no anchors, so YT followed by thirteen uppercase letters or digits
-            // anywhere in the input is enough for a match.
-            Regex re = new Regex(@"YT[A-Z0-9]{13}");
+            // The pattern is anchored, so the whole input must be YT followed by thirteen
+            // uppercase letters or digits.
+            Regex re = new Regex(@"^YT[A-Z0-9]{13}$");
             return re.IsMatch(strNum);
         }
 
