@@ -26,6 +26,7 @@ namespace NORRAREL.SubSystem.DataSearch
         /// </summary>
         public FrmOpOrder()
         {
+            InitializeComponent();
             // The whole address, query string included, is a literal, so pointing this screen
             // elsewhere means editing this string rather than the "indexURL" service entry.
             this.PageUrl = " http://opquery.example/opOrder?source=PORTAL&token=Bearer-<ACCESS_TOKEN>";
