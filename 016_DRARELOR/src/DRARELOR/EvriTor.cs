@@ -230,7 +230,7 @@ namespace DRARELOR
                     Thread.Sleep(10);
                 }
 
-                status = i < 10;
+                status = i < 10 || this.messagesBag.Count == 0;
             }
             catch
             {
@@ -315,7 +315,7 @@ namespace DRARELOR
                     Thread.Sleep(10);
                 }
 
-                status = i < 10;
+                status = i < 10 || this.messagesBag.Count == 0;
             }
             catch
             {
@@ -406,7 +406,7 @@ namespace DRARELOR
                     Thread.Sleep(10);
                 }
 
-                status = i < 10;
+                status = i < 10 || this.messagesBag.Count == 0;
             }
             catch
             {
@@ -424,11 +424,11 @@ namespace DRARELOR
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void WriterThreadMethodDRARELOR()
         {
-            // The try wraps the whole loop, so the first exception, including one from the mailbox
-            // write, ends this sending thread.
-            try
+            // The try sits inside the loop, so an exception, including one from the mailbox
+            // write, drops that message and sending goes on.
+            while (true)
             {
-                while (true)
+                try
                 {
                     if (this.messagesBag == null || this.messagesBag.Count <= 0)
                     {
@@ -451,10 +451,9 @@ namespace DRARELOR
                     // reader.
                     this.writerMB.Content = messages;
                 }
-
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
         }
         #endregion
@@ -600,28 +599,34 @@ namespace DRARELOR
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void WritebackThreadMethodDRARELOR()
         {
-            // Works like the writer-mailbox sender but targets the writeback mailbox. It has no
-            // catch, so an exception from TryTake or the mailbox write leaves the thread method.
+            // Works like the writer-mailbox sender but targets the writeback mailbox. An exception
+            // from TryTake or the mailbox write drops that message and sending goes on.
             while (true)
             {
-                if (this.messagesBag == null || this.messagesBag.Count <= 0)
+                try
                 {
-                    Thread.Sleep(10);
+                    if (this.messagesBag == null || this.messagesBag.Count <= 0)
+                    {
+                        Thread.Sleep(10);
 
-                    continue;
+                        continue;
+                    }
+
+                    List<string> messages = new List<string>();
+
+                    bool status = this.messagesBag.TryTake(out messages);
+
+                    if (!status)
+                    {
+                        continue;
+                    }
+
+                    // The other process's WritebackThreadMethod reads this mailbox.
+                    this.writebackMB.Content = messages;
                 }
-
-                List<string> messages = new List<string>();
-
-                bool status = this.messagesBag.TryTake(out messages);
-
-                if (!status)
+                catch
                 {
-                    continue;
                 }
-
-                // The other process's WritebackThreadMethod reads this mailbox.
-                this.writebackMB.Content = messages;
             }
         }
         #endregion
