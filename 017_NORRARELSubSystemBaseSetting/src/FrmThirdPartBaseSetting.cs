@@ -151,7 +151,7 @@ namespace NORRAREL.SubSystem.BaseSetting
                                 : scanDeviceSetting.ImageParam.BaseImageSavePath.value;
                 // An empty stored value shows 30 days; a non-numeric value makes Convert.ToInt32
                 // throw, which the caller's catch reports.
-                this.lue_Thirdpart_SaveDays.EditValue = string.IsNullOrWhiteSpace(scanDeviceSetting.ImageParam.SaveImgDay.value) ? 30 : Convert.ToInt32(scanDeviceSetting.ImageParam.SaveImgDay.value);
+                this.lue_Thirdpart_SaveDays.EditValue = string.IsNullOrWhiteSpace(scanDeviceSetting.ImageParam.SaveImgDay.value) ? "30" : Convert.ToInt32(scanDeviceSetting.ImageParam.SaveImgDay.value).ToString();
                 // 是否上传图片到服务器
                 if (scanDeviceSetting.ImageParam.IsUploadImg.value != null && scanDeviceSetting.ImageParam.IsUploadImg.value == "YES")
                 {
@@ -165,7 +165,7 @@ namespace NORRAREL.SubSystem.BaseSetting
 
             if (scanDeviceSetting.WeightParam != null)
             {
-                this.comboBox_PortName.EditValue = string.IsNullOrWhiteSpace(scanDeviceSetting.WeightParam.ComIndex.value) ? "" : scanDeviceSetting.WeightParam.ComIndex.value;
+                this.comboBox_PortName.EditValue = string.IsNullOrWhiteSpace(scanDeviceSetting.WeightParam.ComIndex.value) ? "" : "COM" + scanDeviceSetting.WeightParam.ComIndex.value;
                 this.comboBox_BaudRate.EditValue = string.IsNullOrWhiteSpace(scanDeviceSetting.WeightParam.Baudrate.value) ? "" : scanDeviceSetting.WeightParam.Baudrate.value;
             }
 
@@ -552,15 +552,16 @@ namespace NORRAREL.SubSystem.BaseSetting
         private void btn_Thirdpart_SaveConfig_Click(object sender, EventArgs e)
         {
 
-            // Any exception while building or saving shows the tampered-file message, including
-            // failures from Directory.CreateDirectory or from writing the file.
+            // Any exception while building or saving is logged and shown as a save failure,
+            // including failures from Directory.CreateDirectory or from writing the file.
             try
             {
                 BuildScanDeviceSetting();
             }
             catch (Exception ex)
             {
-                CommonUI.ShowMessageBox("相机配置文件被非法修改：请删除安装目录里面的Config文件SettingDoc.xml，并重新配置");
+                Logger.Write(ex);
+                CommonUI.ShowMessageBox("保存相机配置失败：" + ex.Message);
                 return;
             }
 
@@ -1021,13 +1022,14 @@ namespace NORRAREL.SubSystem.BaseSetting
         /// </summary>
         private void LoadPortData()
         {
-            // Only existing port names are offered and the first is selected; with no ports the
-            // combo is made read-only.
+            // Only existing port names are offered, and the first is selected when no stored port
+            // was loaded; with no ports the combo is made read-only.
             string[] ports = SerialPort.GetPortNames();
             if (ports.Any())
             {
                 this.comboBox_PortName.Properties.Items.AddRange(ports);
-                this.comboBox_PortName.SelectedIndex = 0;
+                if (string.IsNullOrWhiteSpace(Convert.ToString(this.comboBox_PortName.EditValue)))
+                    this.comboBox_PortName.SelectedIndex = 0;
             }
             else
             {
