@@ -27,8 +27,9 @@ namespace NORRAREL.SubSystem.BaseSetting
             {
                 nRet = MyCamera.MV_CC_EnumDevices_NET(MyCamera.MV_GIGE_DEVICE, ref m_stDevList);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Enumerate camera failed: " + ex.Message);
                 return new List<HKDeviceInfo>();
             }
             if (0 != nRet)
