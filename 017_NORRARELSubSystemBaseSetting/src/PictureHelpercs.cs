@@ -28,19 +28,22 @@ namespace NORRAREL.SubSystem.BaseSetting
         /// <returns></returns>
         public Bitmap ResizeImage(int originalWidth, int originalHeight, Image image, decimal multiple, ref bool status, bool destroyImage = false)
         {
+            Bitmap img = null;
+            Bitmap bitmap = null;
+            Graphics graphics = null;
             try
             {
                 // Draws from a copy, so the caller's image is released only when destroyImage is
                 // true.
-                Bitmap img = new Bitmap(image);
+                img = new Bitmap(image);
                 // The target size is the passed size times multiple, rounded by Convert.ToInt32 to
                 // the nearest even number on ties. For example, 1920x1080 at 0.1 gives 192x108,
                 // and 1005 at 0.1 gives 100. A result of zero makes the Bitmap constructor throw,
                 // which ends in the catch.
                 int width = Convert.ToInt32(originalWidth * multiple);
                 int height = Convert.ToInt32(originalHeight * multiple);
-                Bitmap bitmap = new Bitmap(width, height);
-                Graphics graphics = Graphics.FromImage(bitmap);
+                bitmap = new Bitmap(width, height);
+                graphics = Graphics.FromImage(bitmap);
                 graphics.InterpolationMode = InterpolationMode.High;
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 graphics.CompositingQuality = CompositingQuality.HighQuality;
@@ -65,6 +68,18 @@ namespace NORRAREL.SubSystem.BaseSetting
             {
                 // Any failure sets status false, logs the error and returns null.
                 status = false;
+                if (graphics != null)
+                {
+                    graphics.Dispose();
+                }
+                if (bitmap != null)
+                {
+                    bitmap.Dispose();
+                }
+                if (img != null)
+                {
+                    img.Dispose();
+                }
                 Logger.Write(ex);
                 return null;
             }
