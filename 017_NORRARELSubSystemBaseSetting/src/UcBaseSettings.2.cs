@@ -451,6 +451,11 @@ namespace NORRAREL.SubSystem.BaseSetting
             if (galleryControl != null && result)
             {
                 var images = sender as List<ImageCollectionInfo>;
+                foreach (GalleryItem oldItem in galleryControl.Gallery.Groups[0].Items)
+                {
+                    if (oldItem.Image != null)
+                        oldItem.Image.Dispose();
+                }
                 galleryControl.Gallery.Groups[0].Items.Clear();
                 imageDict.Clear();
                 if (images != null && images.Count > 0)
@@ -646,8 +651,16 @@ namespace NORRAREL.SubSystem.BaseSetting
 
         private void queryWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Completion only writes a console line; the UI has already been updated by
-            // CallSendSortDeskScan.
+            // On success the UI has already been updated by CallSendSortDeskScan; on an error the
+            // button and loading layer are restored and the error is shown and logged.
+            if (e.Error != null)
+            {
+                Logger.Write(e.Error);
+                btnTestSortDeskScan.ForeColor = Color.FromArgb(32, 31, 53); //DarkBlue
+                btnTestSortDeskScan.Enabled = true;
+                HideLoadingLayer();
+                CommonUI.ShowErrorMessageBox(e.Error.Message);
+            }
             Console.WriteLine("异步查询结束");
         }
 
