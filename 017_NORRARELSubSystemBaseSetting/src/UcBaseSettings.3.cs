@@ -93,6 +93,7 @@ namespace NORRAREL.SubSystem.BaseSetting
 
                         IList<CameraApplyInfo> lstChhekData =
                             JsonConvert.DeserializeObject<IList<CameraApplyInfo>>(checkResult.Data.ToString());
+                        bool rejectHandled = false;
                         // Each returned record overwrites the label, so it ends up showing the
                         // status of the last record in the response.
                         foreach (CameraApplyInfo cameraListItem in lstChhekData)
@@ -106,8 +107,13 @@ namespace NORRAREL.SubSystem.BaseSetting
                                     lblSetUpStatus.Text = "审核通过";
                                     break;
                                 case "2":
+                                    if (rejectHandled)
+                                    {
+                                        break;
+                                    }
+                                    rejectHandled = true;
                                     lblSetUpStatus.Text = "申请被驳回";
-                                    // The prompt is raised once for each rejected record, and each
+                                    // The prompt is raised only for the first rejected record, and
                                     // "Yes" resubmits the whole cameraApplyInfoList.
                                     if (CommonUI.ShowMessageBox("申请被驳回，是否继续申请？", "提示",
                                             MessageBoxStyle.YesNo) ==
