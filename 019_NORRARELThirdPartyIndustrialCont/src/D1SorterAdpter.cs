@@ -78,8 +78,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl
 
         /// <summary>
         /// true means a task was started, not that the motor moved. Parse and port exceptions
-        /// inside the task are swallowed. Each call starts its own task, with no ordering between
-        /// tasks.
+        /// inside the task are logged, not returned. Each call starts its own task, with no
+        /// ordering between tasks.
         /// </summary>
         public bool SortingGoods(int motorCylinder, int sortNo)
         {
@@ -92,8 +92,10 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                         //sortNo为转动方向。1是顺时针， 0是逆时针
                         XHSsorter.SendToSmallBelt(sortNo, int.Parse(GlobalVariable.MORTORRUNTIME), int.Parse(GlobalVariable.MORTORSPEED));
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Logger<D1SorterAdpter>.Error("SortingGoods异常", ex);
+                    }
                  
                 });
                 task.Start();
@@ -110,8 +112,10 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                        ZDSorter.sortingGoods(sortNo, int.Parse(GlobalVariable.MORTORRUNTIME), 0);
                        
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Logger<D1SorterAdpter>.Error("SortingGoods异常", ex);
+                    }
                 });
                 task.Start();
 
