@@ -88,8 +88,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                     try
                     {
                         Logger<D4SorterAdpter>.Debug("新华胜小车运行指令");
-                        // SorterControl.sortingGoods returns true even after catching its own
-                        // exception, so the catch below sees only exceptions it lets through.
+                        // SorterControl.sortingGoods catches and logs its own exceptions, so the
+                        // catch below sees only exceptions it lets through.
                         sorter.sortingGoods(sortNo);
                     }
                     catch {
@@ -115,8 +115,10 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                         if (motorCylinder == 3)
                             zdSorter.sortingGoodstwo(sortNo);
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Logger<D4SorterAdpter>.Error("中大小车运行指令异常", ex);
+                    }
 
                 });
 
