@@ -35,7 +35,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
             {
                 // Any exception from opening the port or writing to it is caught, so the method
                 // returns normally whether or not the bytes went out.
-                SerialPort serialPort = new SerialPort(SendPortName,9600, Parity.None, 8, StopBits.One);
+                using (SerialPort serialPort = new SerialPort(SendPortName,9600, Parity.None, 8, StopBits.One))
+                {
 
                 if (serialPort.IsOpen)
                 {
@@ -54,6 +55,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
                 // caught like any other failure.
                 serialPort.Write(buffer, 0, buffer.Length);
                 serialPort.Close();
+                }
 
 
             }
@@ -72,7 +74,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
         {
             try
             {
-                SerialPort serialPort = new SerialPort(strPortName, baudRate, Parity.None, 8, StopBits.One);
+                using (SerialPort serialPort = new SerialPort(strPortName, baudRate, Parity.None, 8, StopBits.One))
+                {
 
 
                 if (serialPort.IsOpen)
@@ -90,12 +93,13 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
 
                 serialPort.Write(buffer, 0, buffer.Length);
                 serialPort.Close();
+                }
 
 
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
         }
