@@ -28,6 +28,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
             {
                 // Uses the name and rate stored by SetParam, so that must run first; the port uses
                 // 8 data bits, no parity and one stop bit.
+                Close();
                 mSerialPort = new SerialPort(sendCom, baudRate, Parity.None, 8, StopBits.One);
                 if (mSerialPort != null)
                 {
@@ -37,7 +38,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl.IO
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
