@@ -61,8 +61,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl.Modbus
 
                     // Each character must be a decimal digit: outlet "12" and barcode "345" give
                     // registers 1, 2, 3, 4, 5 from StartAddr upward. Any other character makes
-                    // int.Parse throw before the write, and the exception is caught below, so
-                    // nothing is sent.
+                    // int.Parse throw before the write, so nothing is sent and the exception goes
+                    // to the caller.
                     String strData = gekouNo + billNo;
 
                     ushort[] data = new ushort[strData.Length];
@@ -80,6 +80,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl.Modbus
             }
             catch (Exception ex)
             {
+                throw;
             }
            
         }
