@@ -108,8 +108,9 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                         // not one passed in by the caller.
                         d1sorterAdpter.SortingGoods(NORRAREL.ThirdParty.IndustrialControl.Modbus.GlobalVariable.MOTORCYLINDER,sortNo);
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
+                        Log.Logger<SorterAdpter>.Error("分拣异常" + ex);
                     }
 
                 }).Start();
@@ -123,8 +124,9 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                     {
                         d4sorterAdpter.SortingGoods(NORRAREL.ThirdParty.IndustrialControl.Modbus.GlobalVariable.MOTORCYLINDER, sortNo);
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
+                        Log.Logger<SorterAdpter>.Error("分拣异常" + ex);
                     }
 
                 }).Start();
