@@ -112,7 +112,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             // Sort 1 gives motors 1 and 2 both direction 1, and sort 2 gives motor 1 direction 1
             // with motor 2 direction 0. Sort 3 gives motor 1 direction 0 with motor 3 direction 1,
             // and sort 4 gives motors 1 and 3 both direction 0. Any other number sends only the
-            // run frame, with no new configuration. Every path, the catch included, returns true.
+            // run frame, with no new configuration. Every path returns true except the catch,
+            // which logs the error and returns false.
             try
             {
                 // One info object serves both motors, because each Pc_SetDrumMotorInfo call has
@@ -213,9 +214,10 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                 Pc_RunDrumMotor(0x00);
                 return true;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-                return true;
+                Logger<SorterControl>.Debug("新华胜电动滚筒失败" + ex);
+                return false;
             }
         }
     }
