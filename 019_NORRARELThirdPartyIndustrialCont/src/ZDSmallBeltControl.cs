@@ -153,7 +153,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             if (IDSDriverSerial != null)
                 IDSDriverSerial.Close();
             if (SafeCommu_timer != null)
-                SafeCommu_timer.EndInit();
+                SafeCommu_timer.Stop();
         }
         private void IDSWrite(byte[] sendbuf)
         {
