@@ -97,16 +97,12 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             }
             else
             {
-                 try
-                {
-                    DriverON(1); //使能电机
-                    DriverON(2); //使能电机
-                    DriverON(3); //使能电机
-                }
-                catch (Exception ex)
-                {
-                    Logger<ZDSorterControl>.Debug("电动滚筒----使能---失败" + ex);
-                }
+                try { DriverON(1); } //使能电机
+                catch (Exception ex) { Logger<ZDSorterControl>.Debug("电动滚筒----使能---失败" + ex); }
+                try { DriverON(2); } //使能电机
+                catch (Exception ex) { Logger<ZDSorterControl>.Debug("电动滚筒----使能---失败" + ex); }
+                try { DriverON(3); } //使能电机
+                catch (Exception ex) { Logger<ZDSorterControl>.Debug("电动滚筒----使能---失败" + ex); }
             }
         }
 
@@ -139,8 +135,8 @@ namespace NORRAREL.ThirdParty.IndustrialControl
                     master.Transport.Retries = 2;
                     master.Transport.WaitToRetryMilliseconds = 40;
                 }
-                // The timer auto-resets, so it keeps ticking every 30 ms while the instance lives,
-                // and each tick only sets SendEnable.
+                // The timer auto-resets, so it keeps ticking every 30 ms until Unint stops it, and
+                // each tick only sets SendEnable.
                 SafeCommu_timer = new System.Timers.Timer(30);
                 SafeCommu_timer.Elapsed += new System.Timers.ElapsedEventHandler(sendDelayTimer);
                 SafeCommu_timer.Start();                
@@ -170,7 +166,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             if (IDSDriverSerial != null)
                 IDSDriverSerial.Close();
             if (SafeCommu_timer != null)
-                SafeCommu_timer.EndInit();
+                SafeCommu_timer.Stop();
         }
         private void IDSWrite(byte[] sendbuf)
         {
@@ -448,11 +444,11 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             catch (Exception)
             {
                 // All three drives are disabled on any failure, including drives this sort did not
-                // use. These calls sit outside any try, so an exception from them leaves the
-                // method, as happens when the port never opened.
-                DriverOFF(1);
-                DriverOFF(2);
-                DriverOFF(3);
+                // use. Each call is guarded on its own, so a failure on one drive does not stop the
+                // others and the method still returns false.
+                try { DriverOFF(1); } catch (Exception) { }
+                try { DriverOFF(2); } catch (Exception) { }
+                try { DriverOFF(3); } catch (Exception) { }
                 return false;
             }
         }
