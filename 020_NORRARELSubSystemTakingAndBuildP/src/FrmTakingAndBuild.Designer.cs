@@ -1115,7 +1115,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
             this.colCreateTime.AppearanceHeader.Options.UseTextOptions = true;
             this.colCreateTime.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colCreateTime.Caption = "扫描时间";
-            this.colCreateTime.DisplayFormat.FormatString = "yyyy-mm-dd HH:MM:SS";
+            this.colCreateTime.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm:ss";
             this.colCreateTime.FieldName = "CreateTime";
             this.colCreateTime.Name = "colCreateTime";
             this.colCreateTime.Visible = true;
