@@ -100,11 +100,12 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
 
             {
                 Logger.Write("查询包签打印列表接口bagPrint/getBagRuleList:" + ex);
+                result = null;
             }
             finally
             {
-                // A null reply without an exception becomes a failure carrying the network
-                // message, so the steps below never see a null result.
+                // A null reply or a failed call becomes a failure carrying the network message,
+                // so the steps below never see a null result.
                 if (result == null)
                 {
                     result = BodyResponse<GetNotPrintNumResponse>.CreateFailedResp(null);
@@ -194,6 +195,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
 
             {
                 Logger.Write("查询包签打印数量列表接口bagPrint/printRecords:" + ex);
+                result = null;
             }
             finally
             {
@@ -278,6 +280,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
 
             {
                 Logger.Write("查询已打印的包签列表接口bagPrint/queryBagPrintList异常:" + ex);
+                result = null;
             }
             finally
             {
@@ -420,6 +423,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
 
             {
                 Logger.Write("包签拉取单号打印接口bagPrint/print:" + ex);
+                result = null;
             }
             finally
             {
@@ -487,6 +491,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
 
             {
                 Logger.Write("查询包签库存总量接口bagPrint/getPrintNum发生异常:" + ex);
+                result = null;
             }
             finally
             {
