@@ -44,7 +44,7 @@ namespace HttpClient
                 {
                     if (jo["listData"] != null)
                     {
-                        string jsonListData = jo["listData"].ToString();
+                        string jsonListData = jo["listData"].ToString(Formatting.None);
                         // Flattens the listData array into plain text by deleting quotes and
                         // brackets, so entries stay comma-separated. Only CR and LF at the two
                         // ends are trimmed, and errors here are swallowed so a bad listData never
