@@ -131,7 +131,7 @@ namespace HttpClient
         {
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-            string content = Convert.ToBase64String(ms.GetBuffer());
+            string content = Convert.ToBase64String(ms.ToArray());
             UploadImageReq req = new UploadImageReq(goodsId, billCodes, imageName, content, photoTime, this.mPipeline, this.mSortingMode);
             UploadImageResp resp = new UploadImageResp();
             string retContent=string.Empty;
