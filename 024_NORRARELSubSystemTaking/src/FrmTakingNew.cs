@@ -1364,11 +1364,12 @@ namespace NORRAREL.SubSystem.Taking
 
                     // At this point takingInfo.DesOrgCode holds only what the server check filled
                     // in; the typed destination is merged later, by GetAddTakingInfo.
-                    var checkResult = OpRecordTakingService.CheckSendingWeight(takingInfo.DesOrgCode, weight.Values.Max());
+                    var checkDesOrgCode = string.IsNullOrEmpty(takingInfo.DesOrgCode) ? txtDesOrgCode.Text.ToUpper().Trim() : takingInfo.DesOrgCode;
+                    var checkResult = OpRecordTakingService.CheckSendingWeight(checkDesOrgCode, weight.Values.Max());
                     if (!checkResult.Item1)
                     {
                         NORRAREL.SubSystem.Common.Sounder.Warning();
-                        lblShowErrorMsg.Text = $"单号:{takingInfo.WaybillNo}重量超过目的网点{takingInfo.DesOrgCode}的最大派件重量{checkResult.Item2}KG！";
+                        lblShowErrorMsg.Text = $"单号:{takingInfo.WaybillNo}重量超过目的网点{checkDesOrgCode}的最大派件重量{checkResult.Item2}KG！";
                         return null;
                     }
                     // The big-package checks do not stop the save. They only warn, or play the
