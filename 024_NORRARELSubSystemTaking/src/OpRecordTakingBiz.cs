@@ -162,10 +162,9 @@ namespace NORRAREL.SubSystem.Taking
             }
             catch (Exception e1)
             {
-                // Any query failure yields an empty list, and the exception is only written to the
-                // console.
-                list = new List<NewOpRecordTakingInfo>();
+                // Any query failure is written to the console and then passed on to the caller.
                 Console.WriteLine(e1);
+                throw;
                            
             }
            
