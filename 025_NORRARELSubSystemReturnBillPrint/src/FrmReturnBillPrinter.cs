@@ -857,8 +857,8 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             switch (barCodeType)
             {
                 // Tag is set before the lookup and cleared again on failure. A known code fills
-                // the code and name and clears the scan box, while the routing code is left as it
-                // was.
+                // the code and name and clears the scan box, and when a waybill is present the
+                // routing code is fetched again for the new branch.
                 case BarCodeType.OrgCode:
                     {
                         txtDesOrgCode.Tag = inputCode;
@@ -869,6 +869,21 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
                             txtDesOrgCode.Tag = inputCode;
                             txtDesOrgName.Text = stationCode.Name;
                             txtScan.Text = "";
+                            if (!string.IsNullOrWhiteSpace(txtWaybillNo.Text))
+                            {
+                                var resp = OpRecordPrintReturnBillService.GetThreeCode(new GetThreeCodeRequest
+                                {
+                                    WaybillNo = txtWaybillNo.Text.Trim(),
+                                    DestOrgCode = inputCode,
+                                    OrgCode = AuthManager.AuthUserInfo.StationId
+                                });
+                                txt3SegCode.Text = (resp.IsRequestOK && resp.Data != null) ? resp.Data.ThreeCode : string.Empty;
+                                if (string.IsNullOrWhiteSpace(txt3SegCode.Text))
+                                {
+                                    Sounder.Warning();
+                                    lblShowErrorMsg.Text = resp.IsRequestOK ? "没有查询到该运单三段码信息" : resp.message;
+                                }
+                            }
                             break;
                         }
                         else
