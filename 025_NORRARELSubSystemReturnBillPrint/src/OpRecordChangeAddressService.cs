@@ -70,11 +70,12 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
                 // Concatenating the exception writes its full text, stack trace included;
                 // execution continues into finally and the method still returns normally.
                 Framework.Core.Logger.Write("智能解析地址接口/external/query/smartParse.action异常:" + ex);
+                response = null;
             }
             finally
             {
-                // Only a send that returned null lands here; the fallback message reports a
-                // network problem on this computer and asks the operator to retry later.
+                // Only a send that returned null or threw lands here; the fallback message reports
+                // a network problem on this computer and asks the operator to retry later.
                 if (response == null)
                 {
                     response = BodyResponse<SmartParseAddressResponse>.CreateFailedResp(null);
@@ -126,6 +127,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("更址件上传接口/external/forWardUpload:" + ex);
+                response = null;
             }
             finally
             {
@@ -181,6 +183,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("获取更址件信息接口/external/delayPrint:" + ex);
+                response = null;
             }
             finally
             {
@@ -233,6 +236,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("获取通缉件信息接口/external/query/wantend:" + ex);
+                response = null;
             }
             finally
             {
