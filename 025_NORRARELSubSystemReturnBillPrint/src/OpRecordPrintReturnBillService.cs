@@ -79,11 +79,12 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
                 // The exception text, stack trace included, goes to the log, and execution
                 // continues into finally.
                 Framework.Core.Logger.Write("查询退回补充打印信息接口newReturnAndforward/getExpReturn异常:" + ex);
+                response = null;
             }
             finally
             {
-                // Reached only when the send returned null; the operator message reports a network
-                // problem and asks for a retry later.
+                // Reached when the send returned null or threw; the operator message reports a
+                // network problem and asks for a retry later.
                 if (response == null)
                 {
                     response = BodyResponse<GetExpReturnResponse>.CreateFailedResp(null);
@@ -134,6 +135,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("获取退回目的网点和业务员接口newReturnAndforward/destOrgCodeAndEmployee:" + ex);
+                response = null;
             }
             finally
             {
@@ -190,6 +192,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("获取三段码信息接口newReturnAndforward/getThreeCode:" + ex);
+                response = null;
             }
             finally
             {
@@ -245,6 +248,7 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
             catch (Exception ex)
             {
                 Framework.Core.Logger.Write("退回单上传信息接口newReturnAndforward/uploadExpReturn:" + ex);
+                response = null;
             }
             finally
             {
