@@ -111,9 +111,10 @@ namespace NORRAREL.SubSystem.ReturnBillPrinter
         {
             using (var db = SqlSugarClientFactory.GetInstance(AppConst.SubSystemOPDB))
             {
-                // Returns every enabled row; ToList runs the query before the client is disposed.
+                // Returns every enabled row for the waybill number; ToList runs the query before
+                // the client is disposed.
                 return db.Queryable<OpRecordReturnBillDO>()
-                    .Where(m => m.Status == AppConst.Enabled.ToString()).ToList();
+                    .Where(m => m.WaybillNo == waybillNo && m.Status == AppConst.Enabled.ToString()).ToList();
             }
         }
 
