@@ -95,6 +95,10 @@ namespace AuxiliaryPlugin
         {
             lock (obj)
             {
+                if ((theBack + 1) % arrayLength == theFront)
+                {
+                    theFront = (theFront + 1) % arrayLength;
+                }
                 theBack = (theBack + 1) % arrayLength;
                 queue[theBack] = theElement;
             }
