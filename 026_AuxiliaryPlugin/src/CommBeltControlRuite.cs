@@ -83,6 +83,11 @@ namespace AuxiliaryPlugin
             {
                 Log.InfoFormat("锐特皮带称: Modbus Tcp[192.168.2.1:502] 初始化失败：{0}!", ex.ToString());
                 Log.Error(ex);
+                if (_tcpBeltControl != null)
+                {
+                    _tcpBeltControl.SocketErrorMessage -= new MySocketAsyClient.ErrorMessageEventHandler(Tcp_MyTcpError);
+                    try { _tcpBeltControl.Close(); } catch (Exception closeEx) { Log.Error(closeEx); }
+                }
                 return false;
             }
         }
@@ -246,7 +251,13 @@ namespace AuxiliaryPlugin
                         {
                             Log.Error(ex);
                             Thread.Sleep(1000);
+                            if (!_runningStatus)
+                            {
+                                break;
+                            }
                             LogSystem.Log.InfoFormat("重新连接锐特皮带称: TO OPEN MODBUS TCP!");
+                            _tcpBeltControl.SocketErrorMessage -= new MySocketAsyClient.ErrorMessageEventHandler(Tcp_MyTcpError);
+                            try { _tcpBeltControl.Close(); } catch (Exception closeEx) { Log.Error(closeEx); }
                             _tcpBeltControl = new ModbusTcpAsyClient();
                             _tcpBeltControl.SocketErrorMessage += new MySocketAsyClient.ErrorMessageEventHandler(Tcp_MyTcpError);
                             _tcpBeltControl.Connect(IP, Port);
