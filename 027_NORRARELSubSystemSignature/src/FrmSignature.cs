@@ -374,19 +374,24 @@ namespace NORRAREL.SubSystem.Signature
                     // number; ValidateData runs first, so no server call is made while a required
                     // field is empty.
                     SignatureInfo info = this.GetInfo();
-                    // Newest entries go to index 0 so they show at the top of the grid.
-                    ScanedList.Insert(0, info);
-                    this.grcScanData.RefreshDataSource();
-                    // The counter rises before AsyncStore runs, so an entry that fails to queue
-                    // still counts and stays in the list, and its fields are not reset.
-                    this.scannedNum++;
-                    this.lblScannedNo.Text = scannedNum.ToString();
                     if (signatureBiz.AsyncStore(info))
                     {
+                        // Newest entries go to index 0 so they show at the top of the grid.
+                        ScanedList.Insert(0, info);
+                        this.grcScanData.RefreshDataSource();
+                        // Only an entry that was queued is listed and counted.
+                        this.scannedNum++;
+                        this.lblScannedNo.Text = scannedNum.ToString();
                         this.ResetInfo();
                         //播放音乐
                         Voice();
                         this.lblShowErrorMsg.Text = string.Empty;
+                    }
+                    else
+                    {
+                        NORRAREL.SubSystem.Common.Sounder.Warning();
+                        this.lblShowErrorMsg.Text = "签收数据保存失败";
+                        this.txtScanningArea.SelectAll();
                     }
                 }
                 else
@@ -540,7 +545,7 @@ namespace NORRAREL.SubSystem.Signature
             // Small categories are filtered to the selected BigCode and ordered by SmallCode, and
             // the first one is selected, so changing the big category always replaces the small
             // choice.
-            string bigProblemCode = this.lueBigException.EditValue.ToString();
+            string bigProblemCode = this.lueBigException.EditValue?.ToString();
             var SmallProblems = CommonDataService.FindSmallProblem().Where(p => p.BigCode == bigProblemCode);//加载小类
             this.lueSmallException.Properties.Columns.Clear();
             this.lueSmallException.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("SmallTemplet", "异常小类"));
@@ -646,7 +651,7 @@ namespace NORRAREL.SubSystem.Signature
         private void FrmSignature_Closed(object sender, EventArgs e)
         {
             //关闭窗口后，取消关联
-            ScanedList = null;
+            ScanedList = new List<SignatureInfo>();
             this.grvSignData.RowCellStyle -= grvSignData_RowCellStyle;
             //停止上传
             NORRAREL.Framework.Client.CoreManager.ThreadHelper.CreateInstance().Stop<UploadSignatureLoading>();
@@ -696,7 +701,7 @@ namespace NORRAREL.SubSystem.Signature
 
         private void txtScanningArea_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && !e.Control)
             {
                 //校验时间
                 if (!Utils.TimeCheck(DateTime.Now, NORRAREL.Framework.Client.CoreManager.CoreTime.SystemTime))
