@@ -132,9 +132,10 @@ namespace NORRAREL.SubSystem.OsdMonitor
                     }
                     catch (Exception ex)
                     {
-                        // Only the inner exception is logged, and it may be null. The copy below
-                        // then runs against the default setting.
-                        Logger.Write("读取XML相机信息失败：" + ex.InnerException);
+                        // The whole exception is logged and empty settings are returned without
+                        // caching, so the next call reads the file again.
+                        Logger.Write("读取XML相机信息失败：" + ex);
+                        return new MonitorCameraSettings();
                     }
                     temp = new MonitorCameraSettings();
                     // If setting.MonitorCameraSetting is null, the NullReferenceException here
@@ -150,14 +151,14 @@ namespace NORRAREL.SubSystem.OsdMonitor
                     temp.IsOpenCamera = setting.MonitorCameraSetting.IsOpenCamera;
                     temp.IsSendDataToServer = setting.MonitorCameraSetting.IsSendDataToServer;
                     temp.CameraType = setting.MonitorCameraSetting.CameraType;
-                    // The settings are cached even when the file could not be read, so defaults
-                    // copied here stick for every later call.
+                    // The settings are cached only after the file was read.
                     NORRAREL.SubSystem.Mdm.Client.DataCache.SetData("MonitorCamera", temp);
                 }
                 return temp;
             }
-            catch 
+            catch (Exception ex)
             {
+                Logger.Write("读取相机配置失败：" + ex);
                 // This empty result is not cached, so the next call tries the cache and the file
                 // again.
                 MonitorCameraSettings temp = new MonitorCameraSettings();
