@@ -40,9 +40,9 @@ namespace BizEntity
 
         public override string ToString()
         {
-            // Calls data.ToString() directly, so data must be assigned before this runs; as a
-            // reference field it is null until then.
-            return string.Format("respcode:{0},respMessage:{1},data:{2}", respcode, respMessage, data.ToString());
+            // Passes data to the format as is, so a data that was never assigned (null as a
+            // reference field) shows as empty text.
+            return string.Format("respcode:{0},respMessage:{1},data:{2}", respcode, respMessage, data);
         }
     }
 
@@ -63,9 +63,9 @@ namespace BizEntity
                
         public override string ToString()
         {
-            // Same pattern one level down: opRecord must be non-null, so logging a Return_Common
-            // needs all three levels present.
-            return string.Format("serverTime:{0},opRecord:{1}", serverTime, opRecord.ToString());
+            // Same pattern one level down: a null opRecord shows as empty text, so logging a
+            // Return_Common works with any level missing.
+            return string.Format("serverTime:{0},opRecord:{1}", serverTime, opRecord);
         }
     }
 
