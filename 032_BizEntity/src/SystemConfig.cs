@@ -565,10 +565,10 @@ namespace BizEntity
         /// </summary>
         public override string ToString()
         {
-            // Calls WeigthInfo.ToString() directly, so WeigthInfo must be non-null before this
-            // runs; e.g. Mode_Type 2 with all flags off prints
+            // Passes WeigthInfo to string.Format, so a null WeigthInfo prints as empty text;
+            // e.g. Mode_Type 2 with all flags off prints
             // Mode_Type:DWSOutputType,CheckCode:False and so on, followed by the weighing text.
-            return string.Format("Mode_Type:{0},CheckCode:{1},CheckWeight:{2},WeigthInfo:{3},CheckVol:{4},IsPanorama:{5},ModeAdd_Type:{6}", this.Mode_Type, this.CheckCode, this.CheckWeight, this.WeigthInfo.ToString(), this.CheckVol, this.IsPanorama, this.ModeAdd_Type);
+            return string.Format("Mode_Type:{0},CheckCode:{1},CheckWeight:{2},WeigthInfo:{3},CheckVol:{4},IsPanorama:{5},ModeAdd_Type:{6}", this.Mode_Type, this.CheckCode, this.CheckWeight, this.WeigthInfo, this.CheckVol, this.IsPanorama, this.ModeAdd_Type);
         }
     }
 
