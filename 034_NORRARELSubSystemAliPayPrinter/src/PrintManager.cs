@@ -66,6 +66,7 @@ namespace NORRAREL.SubSystem.AliPayPrinter
             }
             catch (Exception e)
             {
+                MessageBox.Show("打印失败: " + e.Message);
             }
         }
 
@@ -89,6 +90,7 @@ namespace NORRAREL.SubSystem.AliPayPrinter
             catch (Exception ex)
             {
                 Console.WriteLine("=====" + ex.Message);
+                throw;
             }
         }
         #endregion
