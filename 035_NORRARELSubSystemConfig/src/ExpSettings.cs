@@ -113,11 +113,12 @@ namespace NORRAREL.SubSystem.Config
                 {
                     if (_instance == null)
                     {
-                        _instance = new ExpSettings();
+                        ExpSettings settings = new ExpSettings();
                         // SetDefaultsValue runs after the constructor's Read, so for every key it
                         // sets, its value replaces what Read loaded. It runs once, when the
                         // singleton is created.
-                        SetDefaultsValue(_instance);
+                        SetDefaultsValue(settings);
+                        _instance = settings;
                     }
                 }
             }
