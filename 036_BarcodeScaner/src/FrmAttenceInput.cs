@@ -166,7 +166,7 @@ namespace BarcodeScaner
             {
                 frmShow.Close();
                 // frmShow is set to null so the next successful check builds a fresh display.
-                panel1.Controls.Clear();
+                panel1.Controls.Remove(frmShow);
                 frmShow = null;
             }
             showControls(true);
