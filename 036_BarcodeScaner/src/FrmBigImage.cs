@@ -80,10 +80,10 @@ namespace BarcodeScaner
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            // instance is static, so once GetInstance has run every FrmBigImage cancels its close
-            // and hides; FrmBigImage_FormClosed then does not run and the current image stays
+            // Only the shared instance from GetInstance cancels its close and hides;
+            // FrmBigImage_FormClosed then does not run for it and its current image stays
             // alive.
-            if(instance!=null)
+            if(instance==this)
             {
                 e.Cancel = true;
                 this.Hide();
