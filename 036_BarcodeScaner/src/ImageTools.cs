@@ -79,19 +79,20 @@ namespace BarcodeScaner
                 {
                     g.DrawImage(loBMP, 0, 0);
 
-                    for (int n = 0; n < num; n++)
+                    for (int n = 0; n < allOfRect.Count; n++)
                     {
                         g.DrawString(text[n], font, brush, allOfRect[n]);
                     }//添加信息
                     loTempBMP.Save(loMemoryStream, ImageFormat.Jpeg);
                     g.Dispose();
                 }
+                loTempBMP.Dispose();
             }
             else
             {
                 Graphics logc = Graphics.FromImage(loBMP);
 
-                for (int n = 0; n < num; n++)
+                for (int n = 0; n < allOfRect.Count; n++)
                 {
                     logc.DrawString(text[n], font, brush, allOfRect[n]);
                 }//添加信息
@@ -103,6 +104,9 @@ namespace BarcodeScaner
 
             //将流保存图片
             Bitmap picture = new Bitmap(loMemoryStream);
+            font.Dispose();
+            brush.Dispose();
+            loBMP.Dispose();
 
             return picture;
         }
@@ -156,6 +160,7 @@ namespace BarcodeScaner
                     loTempBMP.Save(loMemoryStream, ImageFormat.Jpeg);
                     g.Dispose();
                 }
+                loTempBMP.Dispose();
             }
             else
             {
@@ -166,6 +171,9 @@ namespace BarcodeScaner
             }
 
             Bitmap picture = new Bitmap(loMemoryStream);
+            font.Dispose();
+            brush.Dispose();
+            loBMP.Dispose();
 
             return picture;
         }
@@ -196,9 +204,9 @@ namespace BarcodeScaner
             System.Drawing.Image sourcePicture = System.Drawing.Image.FromFile(sourcePicturePath);
             int width = sourcePicture.Width;
             int height = sourcePicture.Height;
-            // The base copy keeps the source's pixel format and DPI, so the saved file reports the
-            // same resolution as the source.
-            Bitmap picBitmap = new Bitmap(width, height, sourcePicture.PixelFormat);
+            // The base copy keeps the source's pixel format (32bpp ARGB for indexed formats) and
+            // DPI, so the saved file reports the same resolution as the source.
+            Bitmap picBitmap = new Bitmap(width, height, IsPixelFormatIndexed(sourcePicture.PixelFormat) ? PixelFormat.Format32bppArgb : sourcePicture.PixelFormat);
             picBitmap.SetResolution(sourcePicture.HorizontalResolution, sourcePicture.VerticalResolution);
 
             Graphics graph = Graphics.FromImage(picBitmap);
@@ -262,9 +270,12 @@ namespace BarcodeScaner
                 // of the saved image.
                 sourcePicture.Save(destImagePath, pictureFormat);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                // A failed save is reported only as false, and the exception detail is discarded.
+                // A failed save is reported as false after the exception detail is logged.
+                Log.Info(ex.ToString());
+                sourcePicture.Dispose();
+                png.Dispose();
                 return false;
             }
             sourcePicture.Dispose();
@@ -316,9 +327,8 @@ namespace BarcodeScaner
                 //被添加水印的图片是gif的话，就不添加水印了！！
                 return;
             }
-            // The image that is read and rewritten comes from this fixed path under Cfg, relative
-            // to the working directory.
-            string filename = ".\\Cfg\\123.jpg";
+            // The image that is read and rewritten comes from filePath.
+            string filename = filePath;
             // 25 becomes 0.25 in the alpha row of the matrix below.
             int wordsAlpha = 25;
 
@@ -328,7 +338,7 @@ namespace BarcodeScaner
             System.Drawing.Graphics g = null;
             try
             {
-                string fileW = ".\\Cfg\\456.ico";
+                string fileW = waterFile;
                 image = System.Drawing.Image.FromFile(filename, true);
                 copyImage = System.Drawing.Image.FromFile(fileW, true);
 
@@ -337,7 +347,7 @@ namespace BarcodeScaner
                 g = System.Drawing.Graphics.FromImage(p);
                 // xpos aligns the overlay's right edge with the base image's right edge.
                 int xpos = image.Width - copyImage.Width;
-                int ypos = image.Width - copyImage.Width;
+                int ypos = image.Height - copyImage.Height;
 
                 float[][] ptsArray ={ new float[] {1, 0, 0, 0, 0},
 
@@ -360,7 +370,7 @@ namespace BarcodeScaner
                 FileInfo file = new System.IO.FileInfo(filename);
                 System.Drawing.Imaging.ImageFormat imageType = System.Drawing.Imaging.ImageFormat.Gif;
 
-                // The output format follows the extension of the fixed path, and an extension not
+                // The output format follows the extension of filePath, and an extension not
                 // listed falls back to GIF.
                 switch (file.Extension.ToLower())
                 {
@@ -385,15 +395,18 @@ namespace BarcodeScaner
                 // Encodes to memory before touching the file, because FromFile keeps the file
                 // locked until image is disposed.
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
-                image.Save(ms, imageType);
+                p.Save(ms, imageType);
                 Bitmap retBitmap = new Bitmap(ms);
                 // Also writes a JPEG copy named temp1.jpg into the working directory on every
                 // call.
                 retBitmap.Save(".\\temp1.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                 byte[] imageBytes = ms.ToArray();
+                retBitmap.Dispose();
+                ms.Dispose();
                 image.Dispose();
                 copyImage.Dispose();
                 g.Dispose();
+                p.Dispose();
 
                 System.IO.FileStream fs = null;
                 // Delete then create replaces the file with the bytes encoded into the stream
@@ -507,10 +520,11 @@ namespace BarcodeScaner
                 // The size is read back from disk in MB, so 524,288 bytes gives 0.5.
                 return fi.Length / 1024d / 1024d;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception yields 0, which callers cannot tell apart from a tiny file.
-                return 0;
+                // Any exception is logged and passed on to the caller.
+                Log.Info(ex.ToString());
+                throw;
             }
         }
         /// <summary>
@@ -543,8 +557,8 @@ namespace BarcodeScaner
             foreach (var item in imageList)
             {
                 // Images at full height are drawn at the top. Others are offset by half the gap
-                // between the tallest and shortest, so in the example the 400 pixel image is drawn
-                // at y = 100, centred.
+                // between the tallest and their own height, so in the example the 400 pixel image
+                // is drawn at y = 100, centred.
                 if (item.Height == finalImageHeight)
                 {
                     g.DrawImage(item, width, 0);
@@ -552,7 +566,7 @@ namespace BarcodeScaner
                 else
                 {
                     //求差值再除以2
-                    g.DrawImage(item, width, (finalImageHeight - finalImageMin) / 2);
+                    g.DrawImage(item, width, (finalImageHeight - item.Height) / 2);
                 }
                 // The running x offset places each image directly right of the previous one, in
                 // list order.
