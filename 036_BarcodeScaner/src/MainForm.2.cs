@@ -538,8 +538,13 @@ namespace BarcodeScaner
           try
           {
             Monitor.Enter(deviceListLocker,  ref gotLock);
-            // The status pass runs only once cameralist exists; it copies STATE from the device
-            // whose NAME equals the camera's camMac.
+            if (cameralist == null)
+            {
+              cameralist = new YCameraStatus[Cameralis.Count];
+              for (int n = 0; n < Cameralis.Count; n++)
+                cameralist[n] = Cameralis[n];
+            }
+            // The status pass copies STATE from the device whose NAME equals the camera's camMac.
             if (cameralist != null)
             {
               //更新相机状态
@@ -587,10 +592,10 @@ namespace BarcodeScaner
           }
         }catch(Exception ex)
         {
-          // The error is logged and rethrown, which leaves the loop, so camera status is not sent
+          // The error is logged and the loop is left, so camera status is not sent
           // again from this thread.
           LogSystem.Log.InfoFormat("[Norrarel]UpdateYTCameraStatus发送相机的状态信息失败，"+ex.Message);
-          throw;
+          break;
         }
         //20秒更新一次相机状态
         Thread.Sleep((int)20000);
@@ -839,11 +844,11 @@ namespace BarcodeScaner
     private void Stop()
     {
       // Start also calls Stop on failures, so every thread and object is null-checked here; the
-      // result thread is aborted first and waited on until it reports Aborted.
+      // result thread is aborted first and waited on until it has ended.
       if (resultProcessThread != null)
       {
         resultProcessThread.Abort();
-        while (resultProcessThread.ThreadState != System.Threading.ThreadState.Aborted)
+        while (resultProcessThread.IsAlive)
         {
           Thread.Sleep(100);
         }
@@ -852,7 +857,7 @@ namespace BarcodeScaner
             if(UpdateYTcameraStatusThread != null)
             {
                 UpdateYTcameraStatusThread.Abort();
-                while (resultProcessThread.ThreadState != System.Threading.ThreadState.Aborted)
+                while (UpdateYTcameraStatusThread.IsAlive)
                 {
                     Thread.Sleep(100);
                 }
@@ -871,6 +876,11 @@ namespace BarcodeScaner
             {
                 UploadYTGetTokenThread.Abort();
                 UploadYTGetTokenThread.Join();
+            }
+            if (ClearImageThread != null && ClearImageThread.IsAlive)
+            {
+                ClearImageThread.Abort();
+                ClearImageThread.Join();
             }
 
             // TCP clients are stopped only if they are connected.
