@@ -570,12 +570,17 @@ namespace BarcodeScaner
         /// </summary>
         private void onLangDongMessage(object o, WeighEventArgs e)
         {
-            if (weighStatus!=e.weighStatus)
+            lock (weighStatusLocker)
             {
-                weighStatus = e.weighStatus;
-                weighStatusIsChanged = true;
+                if (weighStatus!=e.weighStatus)
+                {
+                    weighStatus = e.weighStatus;
+                    weighStatusIsChanged = true;
+                }
             }
         }
+
+        private readonly object weighStatusLocker = new object();
 
         /// <summary>
         /// Polls every 500 ms until _runningStatus is false. The loop blocks its thread, so it has
@@ -587,9 +592,17 @@ namespace BarcodeScaner
             
             while (_runningStatus)
             {
-                if (weighStatusIsChanged)
+                bool changed;
+                var status = weighStatus;
+                lock (weighStatusLocker)
                 {
-                    switch (weighStatus)
+                    changed = weighStatusIsChanged;
+                    status = weighStatus;
+                    weighStatusIsChanged = false;
+                }
+                if (changed)
+                {
+                    switch (status)
                     {
                         case WeighEventArgs.WeighStatus.Convey:
                             _bWorkMode = false;
@@ -610,7 +623,6 @@ namespace BarcodeScaner
                             }));
                             break;
                     }
-                    weighStatusIsChanged = false;
                 }
                 Thread.Sleep(500);
                 
