@@ -92,6 +92,8 @@ namespace BarcodeScaner
                                             Point[] Point = barcodeResult.AreaList[i];
                                             graph.DrawLines(pen, Point);
                                         }
+                                        pen.Dispose();
+                                        brush.Dispose();
                                     }
                                     LogSystem.Log.Info("[Norrarel]DrawImagehandle:指定句柄区域绘制原图");
                                     // Control properties must be set on the UI thread, so the swap
@@ -475,7 +477,7 @@ namespace BarcodeScaner
                                             else if (GlobalInfo.YtoutputType == "4")//allin（快手模式）
                                             {
                                                 ytobarcode = "noread";
-                                                barcodeResult.CodeList.Add(tmpresult[0]);
+                                                barcodeResult.CodeList.Add("noread");
 
                                             }
                                             else
@@ -584,6 +586,7 @@ namespace BarcodeScaner
                                 //添加圆通发送逻辑
                                 //保存第一次上报包裹信息
                                 norrarelInfo.Enqueue(ytobarcode);
+                                isStop = true;
                             }
                             //TCP模块上传
                             if (_config.TcpClientInfo != null && _config.TcpClientInfo.Enable == "1" && _config.TcpClientInfo.sendcode == "1"
@@ -597,7 +600,7 @@ namespace BarcodeScaner
                             }
                             LogSystem.Log.InfoFormat("[06]结束条码回调处理： {0}", AppendString(ref barcodeResult.CodeList));
                             // numOfCode counts only passes whose first code is not "noread".
-                            if (barcodeResult.CodeList[0] != "noread")
+                            if (barcodeResult.CodeList.Count > 0 && barcodeResult.CodeList[0] != "noread")
                             {
                                 GlobalInfo.numOfCode++;
                             }
@@ -614,6 +617,8 @@ namespace BarcodeScaner
                             // with nothing recorded, sent or displayed.
                             if (barcodeResult.CodeList[0] == "noread")//圆通第二次条码不补发包裹信息
                             {
+                                barcodeResult.OriginalImage?.Dispose();
+                                barcodeResult.waybillImage?.Dispose();
                                 continue;
                             }
                             // isMeetRequire becomes false on a weight or volume fault; that keeps
@@ -706,6 +711,7 @@ namespace BarcodeScaner
                                             if (BeltRunStatus)
                                             {
                                                 BeltRunStatus = false;//新增编辑，体积重量异常后向秤发启动命令无法启动秤
+                                                stopBeltTime = DateTime.Now;
                                             }
                                         }
                                         //在触发区是否持续发送停秤命令
@@ -917,10 +923,10 @@ namespace BarcodeScaner
                                     {
                                         CommonStruct.ExcelDataStruct stopTimeData = new CommonStruct.ExcelDataStruct();
                                         stopTimeData.Barcode.AddRange(barcodeResult.CodeList);
-                                        // The duration joins the Seconds and Milliseconds parts of
-                                        // the time since stopBeltTime with a dot: 2 s 450 ms gives
-                                        // "2.450".
-                                        stopTimeData.StopTime = (DateTime.Now - stopBeltTime).Seconds.ToString() + "." + (DateTime.Now - stopBeltTime).Milliseconds.ToString();
+                                        // The duration joins the whole seconds and the three-digit
+                                        // milliseconds of the time since stopBeltTime with a dot:
+                                        // 2 s 450 ms gives "2.450".
+                                        stopTimeData.StopTime = ((long)(DateTime.Now - stopBeltTime).TotalSeconds).ToString() + "." + (DateTime.Now - stopBeltTime).Milliseconds.ToString("D3");
                                         BeltRunStatus = true;//重置条码上传方法标志位
                                         updateExcelDataList(stopTimeData, CommonStruct.ExcelDataStatus.UpdateStopTime); //excel 表格根据excel数据结构实例化的类型会保存到excel里面
                                     }
@@ -1040,7 +1046,10 @@ namespace BarcodeScaner
                                         Point[] Point = barcodeResult.AreaList[i];
                                         graph.DrawLines(pen, Point);
                                     }
+                                    pen.Dispose();
+                                    brush.Dispose();
                                 }
+                                bmp.Dispose();
                                 if (_config.NewYTInfo != null && _config.NewYTInfo.enable == "1")
                                 { }
                                 else
