@@ -529,7 +529,7 @@ namespace BarcodeScaner
             }
             catch (Exception exception)
             {
-                LogSystem.Log.Error("创建新的EXCEL表格失败");
+                LogSystem.Log.Error("创建新的EXCEL表格失败", exception);
             }
 
             // When this section is enabled, a GEENKCommissioned object is created and its status
@@ -543,9 +543,9 @@ namespace BarcodeScaner
 
             if (_config.UploadInfo != null && _config.UploadInfo.Enable != "0")
             {
-                // The SDK used to check for lost codes in offline mode receives
-                // GlobalInfo.IsKuaiYunMode as it stands at this point, before the ControlInfo
-                // setting further down is copied into it. The secret is logged as asterisks.
+                // The SDK used to check for lost codes in offline mode receives the express mode
+                // from the ControlInfo setting or GlobalInfo.IsKuaiYunMode. The secret is logged
+                // as asterisks.
                 try
                 {
                     LogSystem.Log.InfoFormat("离线模式检测服务器专用连接 BaseUrl： {0}， Key： {1}， Secret： {2}， PipeLine： {3}， SortingMode： {4}",
@@ -553,7 +553,8 @@ namespace BarcodeScaner
                                          _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode);
                     //离线模式检测服务器丢失码
                     _checkOfflineSDK = new DWSSDK(_config.UploadInfo.BaseUrl, _config.UploadInfo.Key, _config.UploadInfo.Secret,
-                                          _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode, GlobalInfo.IsKuaiYunMode);
+                                          _config.UploadInfo.PipeLine, _config.UploadInfo.SortingMode,
+                                          (_config.ControlInfo != null && _config.ControlInfo.IsKuaiYunMode == "1") || GlobalInfo.IsKuaiYunMode);
                     // A missing DWSnum defaults to "01" before it is copied into GlobalInfo.
                     if (_config.UploadInfo.DWSnum == null)
                     {
