@@ -141,9 +141,10 @@ namespace BarcodeScaner
 			    //圆通有关的配置
 			    if (_config.NewYTInfo.enable == "1" && _YtConfig != null)
 			    {
-					    // int.Parse throws on an empty or non-numeric DeviceNum, which abandons
-					    // the rest of the method through the catch, including the final SaveXml.
-					    int nCamNum = int.Parse(_YtConfig.MacAddr.DeviceNum.value);
+					    // int.TryParse leaves 0 for an empty or non-numeric DeviceNum, so no case
+					    // below matches and the rest of the method still runs.
+					    int nCamNum;
+					    int.TryParse(_YtConfig.MacAddr.DeviceNum.value, out nCamNum);
 					    switch (nCamNum)
 					    {
 					        case 1:
@@ -661,7 +662,7 @@ namespace BarcodeScaner
         {
             // ToList copies the client keys, so the loop works on a snapshot of the clients
             // present when it starts.
-            var keyList = server.clients.Keys.ToList<string>();
+            var keyList = server != null ? server.clients.Keys.ToList<string>() : null;
             if (server != null && keyList != null)
             {
                 foreach (var key in keyList)
