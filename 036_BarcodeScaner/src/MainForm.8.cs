@@ -552,6 +552,7 @@ namespace BarcodeScaner
                 // target and method, not on the object reference.
                 frmCfg.checkServer -= new FrmCfg.CheckServer(CheckOfflineModeOnce);
             }
+            frmCfg.Dispose();
         }
 
         #endregion
@@ -628,7 +629,7 @@ namespace BarcodeScaner
         {
             DateTime now = DateTime.Now;
             TimeSpan sub = now.Subtract(beforDT);
-            string h = Convert.ToString(sub.Hours);
+            string h = Convert.ToString((int)sub.TotalHours);
             string m = Convert.ToString(sub.Minutes);
             string s = Convert.ToString(sub.Seconds);
             lbTime.Text = "运行时间:  " + h + " 时 " + m + " 分 " + s + " 秒";
@@ -753,10 +754,16 @@ namespace BarcodeScaner
                                 createTime = DateTime.Now;
                             }
                             
-                            // Rows without a stored image path are not queued and get no status
-                            // change here.
+                            // Rows without a stored image path are not queued; they are marked
+                            // '2' so the next query moves on to later rows.
                             if(imagePath == "" || imagePath == "SaveImageFunctionClose")
                             {
+                                SQLiteParameter[] skipParams = { new SQLiteParameter("@code", DbType.String), new SQLiteParameter("@time", DbType.String), new SQLiteParameter("@time1", DbType.String) };
+                                skipParams[0].Value = code;
+                                skipParams[1].Value = createTime.ToString("yyyy-MM-dd HH:mm:ss");
+                                skipParams[2].Value = createTime.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
+                                SQLiteHelper.ExecuteSql("update uploadInfo set isUpload = '2' where code = @code and createTime > @time and createTime < @time1 ", skipParams);
+                                Thread.Sleep(500);
                                 continue;
                             }
 
@@ -933,6 +940,7 @@ namespace BarcodeScaner
                 catch (Exception ex)
                 {
                     LogSystem.Log.Error("processDatabase异常", ex);
+                    Thread.Sleep(500);
                 }
             }
         }
