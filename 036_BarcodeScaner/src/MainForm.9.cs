@@ -120,7 +120,8 @@ namespace BarcodeScaner
                                 }
                                 // A return value of 0 is treated as success; any other value
                                 // leaves the row eligible for a retry.
-                                var result1 = _bestUploadSDK.UploadImage(goodId, barCodes, img, imgName, timeStamp);
+                                int result1;
+                                try { result1 = _bestUploadSDK.UploadImage(goodId, barCodes, img, imgName, timeStamp); } catch { img.Dispose(); throw; }
                                 if (result1 == 0)
                                 {
                                     LogSystem.Log.InfoFormat("百世API：条码： {0} 准入，上传图片成功， 图片名称：{1} ，时间戳：{2}", code, imgName, timeStamp); 
@@ -182,6 +183,7 @@ namespace BarcodeScaner
                                     // in the queue and is retried after the two-minute cutoff
                                     // still holds.
                                     LogSystem.Log.InfoFormat("百世API：条码： {0} 准入，上传图片失败， 图片名称：{1} ，时间戳：{2}", code, imgName, timeStamp);
+                                    img.Dispose();
                                     if (GlobalInfo.IsSave2SQLite)
                                     {
                                         var sb = new StringBuilder();
