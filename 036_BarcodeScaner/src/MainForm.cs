@@ -569,13 +569,13 @@ namespace BarcodeScaner
             }
 
 
-            // A configured check-time URL replaces the global default. Otherwise the global
-            // default is copied into the config, so both hold the same value afterwards.
+            // A configured check-time URL replaces the global default. Otherwise, when the node
+            // exists, the global default is copied into the config, so both hold the same value afterwards.
             if (_config.UploadInfo != null && _config.UploadInfo.checktimeurl != null)
             {
                 GlobalInfo.checkTimeUrl = _config.UploadInfo.checktimeurl;
             }
-            else
+            else if (_config.UploadInfo != null)
             {
                 _config.UploadInfo.checktimeurl = GlobalInfo.checkTimeUrl;
             }
