@@ -9,6 +9,7 @@ using System.Threading;
 
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.ComponentModel;
 using System.Security.Principal;
 using AuxiliaryPlugin;
 
@@ -44,6 +45,9 @@ namespace BarcodeScaner
                 {
                     // Only a copy started no later than this one counts, so a newer copy is left
                     // alone. OK kills that copy and waits for it to exit; Cancel ends this launch.
+                    // A copy this process is not allowed to read or end is skipped.
+                    try
+                    {
                     if ((process.StartTime - current.StartTime).TotalMilliseconds <= 0)
                     {
                         if (System.Windows.Forms.MessageBox.Show("程序已打开，是否关闭原有的程序？", "提示",
@@ -59,6 +63,10 @@ namespace BarcodeScaner
                         {
                             return;
                         }
+                    }
+                    }
+                    catch (Win32Exception)
+                    {
                     }
                 }
             }
