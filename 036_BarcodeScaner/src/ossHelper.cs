@@ -258,10 +258,10 @@ namespace BarcodeScaner
                     var metadata = BuildCallbackMetadata(url, uploadData, callbackBody);
 
                     int index = localFilename.LastIndexOf(@"\");
-                    // The format string is the millisecond timestamp pattern followed by the
-                    // waybill number, op code and org code. Those values therefore pass through
-                    // date formatting along with the timestamp pattern.
-                    string objectName = DateTime.Now.ToString("yyyyMMddHHmmssfff" + uploadData.waybillNo + uploadData.opCode + uploadData.opOrgCode);
+                    // The name is the millisecond timestamp followed by the waybill number, op
+                    // code and org code. Those values are appended as plain text after the
+                    // timestamp is formatted.
+                    string objectName = DateTime.Now.ToString("yyyyMMddHHmmssfff") + uploadData.waybillNo + uploadData.opCode + uploadData.opOrgCode;
                     using (var fs = System.IO.File.Open(localFilename, FileMode.Open))
                     {
                         // The object goes to the bucket named by the credential service, not to
@@ -278,7 +278,7 @@ namespace BarcodeScaner
                         recv = new recvData(recvstring);
                     }
 
-                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("Put object:{0} succeeded, callback response content:{1}", ossHelper.objectName, recvstring);
+                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("Put object:{0} succeeded, callback response content:{1}", objectName, recvstring);
                 }
             }
             catch (OssException ex)
@@ -343,15 +343,20 @@ namespace BarcodeScaner
 
         public static string GetCallbackResponse(PutObjectResult putObjectResult)
         {
-            // Makes a single Read of at most 4096 bytes and decodes it with the system's default
-            // code page. The result holds only what that one call returns. The response stream is
+            // Reads the whole reply in chunks of at most 4096 bytes and decodes it with the
+            // system's default code page. The response stream is
             // disposed here, so it cannot be read again.
             string body = null;
             using (var stream = putObjectResult.ResponseStream)
+            using (var ms = new MemoryStream())
             {
                 var data = new byte[4096];
-                var readBytes = stream.Read(data, 0, data.Length);
-                body = System.Text.Encoding.Default.GetString(data, 0, readBytes);
+                int readBytes;
+                while ((readBytes = stream.Read(data, 0, data.Length)) > 0)
+                {
+                    ms.Write(data, 0, readBytes);
+                }
+                body = System.Text.Encoding.Default.GetString(ms.ToArray());
             }
 
             return body;
@@ -445,6 +450,14 @@ namespace BarcodeScaner
             }
             catch (Exception ex)
             {
+                try
+                {
+                    client.AbortMultipartUpload(new AbortMultipartUploadRequest(ossHelper.bucketName, objectName, uploadId));
+                }
+                catch (Exception abortEx)
+                {
+                    Console.WriteLine("Abort multi part upload failed, {0}", abortEx.Message);
+                }
                 throw ex;
             }
 
@@ -536,14 +549,15 @@ namespace BarcodeScaner
                 using (var requestStream = obj.Content)
                 {
                     byte[] buf = new byte[1024];
-                    var fs = File.Open(downloadFilename, FileMode.OpenOrCreate);
-                    var len = 0;
-                    // 通过输入流将文件的内容读取到文件或者内存中。
-                    while ((len = requestStream.Read(buf, 0, 1024)) != 0)
+                    using (var fs = File.Open(downloadFilename, FileMode.Create))
                     {
-                        fs.Write(buf, 0, len);
+                        var len = 0;
+                        // 通过输入流将文件的内容读取到文件或者内存中。
+                        while ((len = requestStream.Read(buf, 0, 1024)) != 0)
+                        {
+                            fs.Write(buf, 0, len);
+                        }
                     }
-                    fs.Close();
                 }
                 Console.WriteLine("Get object succeeded");
             }

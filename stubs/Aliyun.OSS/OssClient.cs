@@ -131,6 +131,12 @@ namespace Aliyun.OSS
         public IList<PartETag> PartETags { get; } = new List<PartETag>();
     }
 
+    public class AbortMultipartUploadRequest
+    {
+        public AbortMultipartUploadRequest(string bucketName, string key, string uploadId) { UploadId = uploadId; }
+        public string UploadId;
+    }
+
     public class UploadObjectRequest
     {
         public UploadObjectRequest(string bucketName, string key, string uploadFile) { BucketName = bucketName; Key = key; UploadFile = uploadFile; }
@@ -244,6 +250,11 @@ namespace Aliyun.OSS
             SortedDictionary<int, byte[]> parts = uploads[request.UploadId];
             byte[] whole = request.PartETags.SelectMany(t => parts[t.PartNumber]).ToArray();
             Send("PUT", request.BucketName, request.Key, whole, null).Close();
+            uploads.Remove(request.UploadId);
+        }
+
+        public void AbortMultipartUpload(AbortMultipartUploadRequest request)
+        {
             uploads.Remove(request.UploadId);
         }
 
