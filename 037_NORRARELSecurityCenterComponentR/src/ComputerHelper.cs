@@ -37,8 +37,9 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             if (string.IsNullOrEmpty(_strMotherboardNumber))
             {
                 _strMotherboardNumber = "";
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_baseboard");
-                foreach (ManagementObject mo in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_baseboard"))
+                using (ManagementObjectCollection results = searcher.Get())
+                foreach (ManagementObject mo in results)
                 {
                     _strMotherboardNumber = mo["SerialNumber"].ToString();
                     break;
@@ -337,15 +338,16 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             try
             {
                 System.Net.WebRequest wr = System.Net.WebRequest.Create("http://1212.ip138.com/ic.asp");
-                System.IO.Stream s = wr.GetResponse().GetResponseStream();
-                System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.Default);
-                String all = sr.ReadToEnd(); //读取网站的数据
+                using (System.Net.WebResponse resp = wr.GetResponse())
+                using (System.IO.Stream s = resp.GetResponseStream())
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(s, System.Text.Encoding.Default))
+                {
+                    String all = sr.ReadToEnd(); //读取网站的数据
 
-                int start = all.IndexOf("您的IP是：[", StringComparison.Ordinal) + 7;
-                int end = all.IndexOf("]", start, StringComparison.Ordinal);
-                tempIp = all.Substring(start, end - start);
-                sr.Close();
-                s.Close();
+                    int start = all.IndexOf("您的IP是：[", StringComparison.Ordinal) + 7;
+                    int end = all.IndexOf("]", start, StringComparison.Ordinal);
+                    tempIp = all.Substring(start, end - start);
+                }
             }
             catch
             {
