@@ -102,7 +102,10 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
                 using (CryptoStream cs = new CryptoStream(ms, DESProvider.CreateDecryptor(key, iv), CryptoStreamMode.Read))
                 {
                     resultData = new byte[data.Length];
-                    cs.Read(resultData, 0, resultData.Length);
+                    int total = 0, n;
+                    while ((n = cs.Read(resultData, total, resultData.Length - total)) > 0)
+                        total += n;
+                    Array.Resize(ref resultData, total);
                 }
             }
 
