@@ -103,14 +103,14 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             parameters.Add("url", url);
             var result = RestHttpHelper.SendPost<BodyResponse<PageData<Object>>>(parameters,
                                             address + "/v1/Auth/HasFunctionRight", AuthManager.AuthTicket);
-            if (result.message == "success")
+            if (result.message == "success" && result.Data != null && result.Data.items != null)
             {
                 // Items arrive untyped, so each one is read dynamically by its "key" and "right"
                 // fields.
                 foreach (dynamic right in result.Data.items)
                 {
-                    var key = JsonConvert.DeserializeObject<string>(right["key"].ToString());
-                    var value = JsonConvert.DeserializeObject<string>(right["right"].ToString());
+                    string key = right["key"].ToString();
+                    string value = right["right"].ToString();
                     // The right text must be accepted by bool.Parse, and a key repeated in the
                     // reply makes Dictionary.Add throw.
                     dictionary.Add(key, bool.Parse(value));
