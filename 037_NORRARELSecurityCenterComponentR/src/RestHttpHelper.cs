@@ -147,7 +147,11 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             }
             catch (Exception ex)
             {
-                throw new Exception("连接服务器失败,失败原因：" + ex.Message);
+                if (myResponse != null)
+                {
+                    myResponse.Close();
+                }
+                throw new Exception("连接服务器失败,失败原因：" + ex.Message, ex);
             }
 
             try
@@ -219,7 +223,7 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
                         }
                         else
                         {
-                            process.WaitForExit(seconds); //等待进程结束
+                            process.WaitForExit(seconds * 1000); //等待进程结束
                         }
                         output = process.StandardOutput.ReadToEnd();//读取进程的输出
                     }
