@@ -345,9 +345,9 @@ namespace NORRAREL.SubSystem.Sending
                                         }
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    CommonUI.HandleUIException(ex);
                                 }
                         break;
                     case 1:
