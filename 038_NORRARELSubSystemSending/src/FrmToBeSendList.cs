@@ -4,7 +4,7 @@
  * creates the SendingBillBiz instance that every later query and update uses, then fills the grid
  * through SelectLine. The one-key send handler keeps fetching records still in UNUpLoad status and
  * passes each batch to UploadBatch, which writes UpLoaded or ErrorUpLoad back to the local store.
- * The handler stops when a fetch comes back empty. Row buttons open the details or
+ * The handler stops when a fetch comes back empty or holds only records already sent. Row buttons open the details or
  * substitute-delivery dialogs and re-query the grid when they return OK.
  */
 using C5.Common.Client;
@@ -140,20 +140,28 @@ namespace NORRAREL.SubSystem.Sending
             {
                 // Each pass fetches whatever is still UNUpLoad for the ticked couriers.
                 // UploadBatch moves the records it gets an answer for to UpLoaded or ErrorUpLoad,
-                // so they drop out of the next fetch, and the loop ends on the first empty fetch.
+                // so they drop out of the next fetch, and the loop ends on the first empty fetch,
+                // or on a fetch that holds only records already sent in an earlier pass.
                 // An exception inside a pass is logged, shows a retry message and also ends the
                 // loop.
+                HashSet<string> attemptedIds = new HashSet<string>();
                 while (true)
                 {
                     try
                     {
                         var selectList = sendBillBiz.GetOneKeyBillSendingList(haveEmpInfo.OrgCode, name.ToArray(), (int)UploadStatus.UNUpLoad);
 
+                        bool hasNew = false;
                         foreach (var item in selectList)
                         {
                             // UploadBatch sends these same objects, so the blanked Datoubi is the
                             // value that goes to the central service.
                             item.Datoubi = string.Empty;
+                            hasNew |= attemptedIds.Add(item.Id);
+                        }
+                        if (selectList.Count > 0 && !hasNew)
+                        {
+                            break;
                         }
 
                         int successUploadCount = 0;
