@@ -150,11 +150,11 @@ namespace NORRAREL.SubSystem.Sending
             }
             // SERVER_SUCCESS and RECORD_EXISTED both count as a successful delete; any other code
             // plays a warning and copies the server's msg into the ref parameter.
-            var dityRetStatus = (result.code == PdaHttpStatus.SERVER_SUCCESS || result.code == PdaHttpStatus.RECORD_EXISTED);
+            var dityRetStatus = (result != null && (result.code == PdaHttpStatus.SERVER_SUCCESS || result.code == PdaHttpStatus.RECORD_EXISTED));
             if (!dityRetStatus)
             {
                 Sounder.Warning();
-                msg = result.msg;
+                msg = result?.msg ?? msg;
             }
             return dityRetStatus;
         }
