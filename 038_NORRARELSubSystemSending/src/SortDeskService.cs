@@ -287,6 +287,7 @@ namespace NORRAREL.SubSystem.Sending
             catch (Exception ex)
             {
                 Logger.Write("智能柜派件校验接口" + "/check/handonCheck" + "异常:" + ex);
+                result = null;
             }
             finally
             {
