@@ -137,7 +137,7 @@ namespace NORRAREL.SubSystem.Common
         {
             // Each call adds another subscriber, so calling Start twice delivers each weight
             // twice.
-            Change += (w) => { chg(w); };
+            Change += chg;
             OpenBalance();
         }
         /// <summary>
@@ -152,7 +152,12 @@ namespace NORRAREL.SubSystem.Common
                 {
                     try
                     {
-                        if (!IsOpen) Open();
+                        if (!IsOpen)
+                        {
+                            DataReceived -= ReceivedEvent;
+                            DataReceived += ReceivedEvent;
+                            Open();
+                        }
                     }
                     catch (System.IO.IOException)
                     {
