@@ -36,7 +36,7 @@ namespace NORRAREL.SubSystem.Common
             // Scans the following tokens for a time property, whose value counts milliseconds from
             // 1970-01-01. For example, 86400000 gives 1970-01-02, which ToLocalTime treats as UTC
             // and shifts to the local zone.
-            while (reader.Depth >= sp && reader.Read())
+            while (reader.Depth >= sp && reader.Read() && !(reader.TokenType == JsonToken.EndObject && reader.Depth == sp))
             {
                 if (reader.Value != null && "time" == reader.Value.ToString())
                 {
@@ -68,7 +68,7 @@ namespace NORRAREL.SubSystem.Common
         /// <summary>
         /// SELECT
         /// </summary>
-        public const string SELECT = null;
+        public const string SELECT = "SELECT";
 
     }
 }
