@@ -60,13 +60,18 @@ namespace NORRAREL.SubSystem.Common
                     return;
                 }
 
+                if (newValue == "-" && item.MinValue < 0)
+                {
+                    return;
+                }
+
                 double num;
                 // The second test rejects extra decimals. With Format 0.00, ToNumeric truncates
                 // 1.234 to 1.23, which differs from the parsed value, so the keystroke is
                 // cancelled; 1.23 comes back equal and goes on to the range check.
                 if (double.TryParse(newValue, out num) && item.ToNumeric(newValue) == num)
                 {
-                    if (num > item.MaxValue || num < item.MinValue)
+                    if ((num > item.MaxValue && num >= 0) || (num < item.MinValue && num <= 0))
                     {
                         e.Cancel = true;
                     }
@@ -198,11 +203,11 @@ namespace NORRAREL.SubSystem.Common
             {
                 if (m_PointLen > 0)
                 {
-                    // Adding 1/(m_PointLen*100) before truncating stops binary rounding from
+                    // Moving 1/(m_PointLen*100) away from zero before truncating stops binary rounding from
                     // dropping a digit. For example, 0.29*100 is 28.999999999999996 and would
                     // truncate to 28, but (0.29+0.0001)*100 is about 29.01 and truncates to 29, so
                     // 0.29 survives.
-                    val += (1.0 / (m_PointLen * 100));
+                    val += Math.Sign(val) * (1.0 / (m_PointLen * 100));
                     val = (int)(val * (m_PointLen));
                     val /= m_PointLen;
                 }
