@@ -72,7 +72,7 @@ namespace NORRAREL.SubSystem.Common
             foreach (var item in fs)
             {
                 var c = item.GetValue(frm) as T;
-                if (c.Name == id)
+                if (c != null && c.Name == id)
                 {
                     ctrl = c;
                     break;
@@ -489,11 +489,11 @@ namespace NORRAREL.SubSystem.Common
             }
             try
             {
-                // The control's Location is converted through the form's client coordinates, and
+                // The control's Location is converted through its parent's client coordinates, and
                 // the cursor goes to that point plus half the width and height: a 100x30 control
                 // at (20,40) is clicked at screen point of (20,40) plus (50,15). Unlike the other
                 // overload, the cursor is not moved back.
-                var point = curForm.PointToScreen(curCtrl.Location);
+                var point = (curCtrl.Parent ?? curForm).PointToScreen(curCtrl.Location);
                 var width = curCtrl.Width;
                 var height = curCtrl.Height;
 
