@@ -39,6 +39,7 @@ namespace NORRAREL.SubSystem.Common
             strFormat.Alignment = StringAlignment.Center;
             strFormat.LineAlignment = StringAlignment.Center;
             DrawString(s, font, brush, point, strFormat, angle);
+            strFormat.Dispose();
         }
 
         public void DrawString(string s, Font font, Brush brush, PointF point,
@@ -53,6 +54,8 @@ namespace NORRAREL.SubSystem.Common
             _graphics.Transform = newMatrix;
             _graphics.DrawString(s, font, brush, point, format);
             _graphics.Transform = oldMatrix;//恢复 Graphics 的变换矩阵
+            newMatrix.Dispose();
+            oldMatrix.Dispose();
         }
 
         /// <summary>
@@ -74,6 +77,7 @@ namespace NORRAREL.SubSystem.Common
             points[3].X = size.Width / 2;
             points[3].Y = -size.Height / 2;
             matrix.TransformPoints(points);//四点旋转变换
+            matrix.Dispose();
 
             float left = float.MaxValue;
             float right = float.MinValue;
