@@ -96,12 +96,15 @@ namespace NORRAREL.SubSystem.Common
         /// <returns></returns>
         public bool print(EC_OrderEntity orderInfo)
         {
-            // printData catches its own exceptions, so false is returned only when PRINT itself
-            // throws.
+            // printData catches its own exceptions, so false is returned when printData reports a
+            // failure or when PRINT itself throws.
             try
             {
                 //打印数据准备
-                printData(orderInfo);
+                if (printData(orderInfo) != 0)
+                {
+                    return false;
+                }
                 //打印
                 MyLodop.PRINT();
                 return true;
@@ -122,7 +125,10 @@ namespace NORRAREL.SubSystem.Common
             try
             {
                 //打印数据准备
-                printData(orderInfo);
+                if (printData(orderInfo) != 0)
+                {
+                    return null;
+                }
                 // Turns off the save prompt so SAVE_TO_FILE writes straight to the given path
                 // without user interaction.
                 MyLodop.SET_SAVE_MODE("FILE_PROMPT", false);
@@ -169,7 +175,10 @@ namespace NORRAREL.SubSystem.Common
             try
             {
                 //打印数据准备
-                printData(orderInfo);
+                if (printData(orderInfo) != 0)
+                {
+                    return;
+                }
                 MyLodop.SET_SAVE_MODE("FILE_PROMPT", false);
                 string printPreveFile = fileDirectory +"\\"+ fileName;
                 if (!System.IO.Directory.Exists(fileDirectory))
@@ -327,6 +336,7 @@ namespace NORRAREL.SubSystem.Common
                                 // before the GDI+ font is built.
                                 var font = new System.Drawing.Font(templJsonItem.FontFamily, LodopPrintHelper.fontSizeConvert(templJsonItem.FontSize), System.Drawing.FontStyle.Bold);
                                 string bs64Img = LodopPrintHelper.GetBase64FromImage(waterCode, imgWidth, imgHeight, font);
+                                font.Dispose();
                                 // The JPEG is embedded as a base64 data URI, so no temporary file
                                 // is needed.
                                 MyLodop.ADD_PRINT_IMAGE(templJsonItem.Top, templJsonItem.Left, templJsonItem.Width, templJsonItem.Height, "data:image/jpg;base64," + bs64Img);
