@@ -338,35 +338,41 @@ namespace NORRAREL.SubSystem.Common
             {
                 // The bitmap is width × height with a white background. The text is drawn grey,
                 // centred horizontally from the top of the full rectangle, and wraps inside it.
-                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height);
-                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
-                g.Clear(System.Drawing.Color.White);
-                
-                System.Drawing.SizeF size = CalText(g, font, text);
-                
-                System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic;
-                // Character trimming cuts text that overflows the rectangle at a character
-                // boundary rather than at a word.
-                sf.Trimming = System.Drawing.StringTrimming.Character;
-                sf.Alignment = System.Drawing.StringAlignment.Center;
-                //水印文字颜色
-                System.Drawing.Brush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(128, 128, 128));
-                
-                g.DrawString(text, font, brush, new System.Drawing.RectangleF(0, 0, width, height), sf);
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height))
+                {
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(System.Drawing.Color.White);
 
-                // The JPEG bytes are copied out of the memory stream for base64 encoding. A zero
-                // or negative size makes the Bitmap constructor throw, and the method then returns
-                // an empty string.
-                System.IO.MemoryStream stream = new System.IO.MemoryStream();
-                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
-                byte[] arr = new byte[stream.Length];
-                stream.Position = 0;
-                stream.Read(arr, 0, (int)stream.Length);//显式转Int
-                stream.Close();
-                stream.Dispose();
-                bitmap.Dispose();
+                        System.Drawing.SizeF size = CalText(g, font, text);
 
-                base64Str = Convert.ToBase64String(arr);
+                        using (System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic)
+                        {
+                            // Character trimming cuts text that overflows the rectangle at a character
+                            // boundary rather than at a word.
+                            sf.Trimming = System.Drawing.StringTrimming.Character;
+                            sf.Alignment = System.Drawing.StringAlignment.Center;
+                            //水印文字颜色
+                            using (System.Drawing.Brush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(128, 128, 128)))
+                            {
+                                g.DrawString(text, font, brush, new System.Drawing.RectangleF(0, 0, width, height), sf);
+                            }
+                        }
+                    }
+
+                    // The JPEG bytes are copied out of the memory stream for base64 encoding. A zero
+                    // or negative size makes the Bitmap constructor throw, and the method then returns
+                    // an empty string.
+                    using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+                    {
+                        bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        byte[] arr = new byte[stream.Length];
+                        stream.Position = 0;
+                        stream.Read(arr, 0, (int)stream.Length);//显式转Int
+
+                        base64Str = Convert.ToBase64String(arr);
+                    }
+                }
             }
             catch (Exception)
             { }
@@ -520,10 +526,12 @@ namespace NORRAREL.SubSystem.Common
         /// </summary>
         private static System.Drawing.SizeF CalText(System.Drawing.Graphics g, System.Drawing.Font font, string text)
         {
-            System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic;
-            sf.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
-            System.Drawing.SizeF o_size = g.MeasureString(text, font, 0, sf);
-            return o_size;
+            using (System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic)
+            {
+                sf.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
+                System.Drawing.SizeF o_size = g.MeasureString(text, font, 0, sf);
+                return o_size;
+            }
         }
         #endregion
     }
