@@ -196,7 +196,7 @@ namespace NORRAREL.SubSystem.Common
         public const string CustomerNotExist_Error = "寄件客户不存在";
         public const string Forward_Null = "货代号码不能为空";
         public const string Forward_Error = "货代号码格式错误";
-        public const string ForwardNotExist_Error = "货代号码格式错误";
+        public const string ForwardNotExist_Error = "货代号码不存在";
         public const string MoneyTaking_Null = "应收资费确定金额不能为空";
         public const string MoneyTaking_Error = "应收资费确定金额格式错误";
         public const string MoneyPay_Null = "应付资费金额确定金额不能为空";
@@ -261,7 +261,7 @@ namespace NORRAREL.SubSystem.Common
         public const string CageNum_Error = "笼内件数为零，不能上车！";
         public const string CageNull_Error = "不存在该笼，不能上车！";
         public const string PackageNum_Error = "包内件数为零，不能上车！";
-        public const string PackageNull_Error = "不存在该笼，不能上车！";
+        public const string PackageNull_Error = "不存在该包，不能上车！";
         public const string LoadingSend_Error = "该车签号已经汽运上车，不能进行中心发出！";
         public const string AviationSendCar_Error = "该车签中心未建，请确认！";
         public const string CentreSendCar_Error = "该实物条码未装入车，请确认！";
