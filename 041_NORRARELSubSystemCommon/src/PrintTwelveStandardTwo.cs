@@ -30,7 +30,7 @@ namespace NORRAREL.SubSystem.Common
         {
             // Multiplier from layout units to drawing units: every X, Y, Width and Height in this
             // class is scaled by it, so changing it resizes the whole label.
-            pixel = float.Parse("3.9");//站点打印单式使用
+            pixel = float.Parse("3.9", System.Globalization.CultureInfo.InvariantCulture);//站点打印单式使用
             fontThirtysixBold = new System.Drawing.Font("微软雅黑",36, System.Drawing.FontStyle.Bold);
         }
         private GraphicsText graphicsText = new GraphicsText();
@@ -146,7 +146,7 @@ namespace NORRAREL.SubSystem.Common
             var sb = new StringBuilder();
             // Masked recipient name, built once and reused for both the main recipient line and
             // the delivery stub recipient line.
-            if (!string.IsNullOrEmpty(orderInfo.Buy_name))
+            if (!string.IsNullOrWhiteSpace(orderInfo.Buy_name))
             {
                 // Keeps only the first character of the trimmed name, for example "ABCDE" becomes
                 // "A" followed by the asterisks added below.
@@ -410,7 +410,7 @@ namespace NORRAREL.SubSystem.Common
             pintInfoO.Height = (6) * pixel * (float)scaleHeight / 100f;
             // Reuses the same masked name as the main recipient line; the mobile number is trimmed
             // here but not on the main line.
-            pintInfoO.Text = sb.ToString() + " " + orderInfo.Buy_mobile.Trim();
+            pintInfoO.Text = sb.ToString() + " " + orderInfo.Buy_mobile?.Trim();
             pintInfoO.font = fontTenBold;
             pintInfoO.Type = SortType.L;
             pintInfoO.PrintType = PrintType.Font;
@@ -717,10 +717,9 @@ namespace NORRAREL.SubSystem.Common
                 rc.Height = Convert.ToInt32((float)(12 * pixel)) * scaleHeight / 100;
 
 
-                Image img = GetImage(strImagePath);
-                // The source rectangle is the image size scaled by the same percentages, so only
-                // that part of the image is stretched into rc.
-                g.DrawImage(img, rc, 0, 0, (float)img.Width * scaleWidth / 100, (float)img.Height * scaleHeight / 100, GraphicsUnit.Pixel);
+                using (Image img = GetImage(strImagePath))
+                // The source rectangle is the whole image, so all of it is stretched into rc.
+                g.DrawImage(img, rc, 0, 0, (float)img.Width, (float)img.Height, GraphicsUnit.Pixel);
             }
 
         }
