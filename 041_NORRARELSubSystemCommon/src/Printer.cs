@@ -185,6 +185,9 @@ namespace NORRAREL.SubSystem.Common
             bCtrl.Font = new Font(familyName, 10, FontStyle.Bold);
             bCtrl.HorizontalAlignment = BarcodeHorizontalAlignment.Center;
             bCtrl.Draw(g, recF, GraphicsUnit.Inch);  
+            Font barcodeFont = bCtrl.Font;
+            bCtrl.Dispose();
+            barcodeFont.Dispose();
 
         }
 
@@ -203,6 +206,9 @@ namespace NORRAREL.SubSystem.Common
             bCtrl.TextPosition = BarcodeTextPosition.None;
             
             bCtrl.Draw(g, recF, GraphicsUnit.Inch);
+            Font barcodeFont = bCtrl.Font;
+            bCtrl.Dispose();
+            barcodeFont.Dispose();
         }
 
         protected void PrintDoc(Graphics g,PrintInfo printInfo)
@@ -382,6 +388,7 @@ namespace NORRAREL.SubSystem.Common
             }
 
             g.DrawLine(linePen, point1, point2);
+            linePen.Dispose();
         }
 
         /// <summary>
