@@ -76,11 +76,11 @@ namespace NORRAREL.SubSystem.Common
         /// </summary>
         public static void ReLoadConfig()
         {
-            // Unlike the static constructor, this applies no default fallback and lets load errors
-            // reach the caller.
+            // Unlike the static constructor, this lets load errors reach the caller; missing
+            // sections still fall back to defaults.
             BaseSystemSettings current = XmlSerialization.Load<BaseSystemSettings>(_filePath) ?? new BaseSystemSettings();
-            waveSettings = current.WaveSetting;
-            spliteWaveSettings = current.SplitWaveSetting;
+            waveSettings = current.WaveSetting ?? WaveSettings.Default;
+            spliteWaveSettings = current.SplitWaveSetting ?? SplitWaveSettings.Default;
         }
         /// <summary>
         /// 构建默认值
