@@ -26,8 +26,8 @@ namespace NORRAREL.SubSystem.Common
         /// </summary>
         public bool IsEqual
         {
-            // Start.Equals is called directly, so a null Start throws for reference types.
-            get { return Start.Equals(End); }
+            // object.Equals handles a null Start or End for reference types.
+            get { return object.Equals(Start, End); }
         }
     }
 }
