@@ -92,6 +92,10 @@ namespace NORRAREL.SubSystem.Common
             {
                 lock (_locker)
                 {
+                    if (IsRunning)
+                    {
+                        return;
+                    }
                     theQueue.IsRunning = true;
                     _func += func;
                     _callback += callback;
