@@ -190,9 +190,8 @@ namespace NORRAREL.SubSystem.Common.UserControl {
     /// <param name="itemCheckEventArgs"></param>
     private void ListDataOnItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs itemCheckEventArgs) {
       var listData = sender as CheckedListBoxControl;
-      // The row is taken from SelectedIndex, not from the event arguments, so this relies on the
-      // ticked row also being the selected row.
-      var selectindex = listData.SelectedIndex;
+      // The row is taken from the event arguments, so it is the row whose tick changed.
+      var selectindex = itemCheckEventArgs.Index;
       //发生人工改变
       IsRefresh = false;
       if (listData.GetItemChecked(selectindex)) {
@@ -390,8 +389,15 @@ namespace NORRAREL.SubSystem.Common.UserControl {
     /// <param name="editValue"></param>
     /// <param name="text"></param>
     public void DisplayData(string editValue, string text) {
-      // The single-pick list is filtered by the given text whichever mode is active.
-      listData1.DataSource = GetFilterTable(text, FilterMember);
+      // The visible list for the active mode is filtered by the given text.
+      if (IsCheckedBox) {
+        listData.DataSource = GetFilterTable(text, FilterMember);
+        listText = string.IsNullOrEmpty(text) ? new List<string>() : text.Split(',').ToList();
+        listValue = string.IsNullOrEmpty(editValue) ? new List<string>() : editValue.Split(',').ToList();
+      }
+      else {
+        listData1.DataSource = GetFilterTable(text, FilterMember);
+      }
       this.EditValue = editValue;
       //文本发生变化,不弹出框框
       this.pcEdit.EditValueChanging -= pcEdit_EditValueChanging;
@@ -563,12 +569,14 @@ namespace NORRAREL.SubSystem.Common.UserControl {
         pcEdit.ClosePopup();
         this.EditValue = null;
         if (IsCheckedBox) {
+          this.listData.ItemCheck -= ListDataOnItemCheck;
           for (int i = 0; i < listData.ItemCount; i++)
           {
             if (listData.GetItemChecked(i)) {
               listData.SetItemChecked(i, false);
             }
           }
+          this.listData.ItemCheck += ListDataOnItemCheck;
         }
       }
       // Reached on every path except the early returns.
