@@ -235,9 +235,8 @@ namespace NORRAREL.SubSystem.Common.UserControl
             var checkedListBoxControl = sender as DevExpress.XtraEditors.CheckedListBoxControl;
             if (null != checkedListBoxControl)
             {
-                // Reads the item at the list's SelectedIndex; with CheckOnClick set, clicking an
-                // item both selects it and toggles its check.
-                var selectedIndex = checkedListBoxControl.SelectedIndex;
+                // Reads the item whose check changed, as reported by the event arguments.
+                var selectedIndex = itemCheckEventArgs.Index;
                 // Marks that checks exist, so the refilter caused by writing Text below returns
                 // early and keeps them.
                 _isRefresh = false;
