@@ -121,6 +121,8 @@ namespace NORRAREL.SubSystem.Common.UserControl
             // Outline and fill cover the full client area with the same colour.
             e.Graphics.DrawRectangle(pen, 0, 0, width, height);
             e.Graphics.FillRectangle(brush, 0, 0, width, height);
+            pen.Dispose();
+            brush.Dispose();
         }
         //为消除闪烁，对窗体创建进行创建参数的捕获
         //使窗体支持“透明产生”
