@@ -36,8 +36,8 @@ namespace NORRAREL.SubSystem.Common.UserControl
              SizeF size = g.MeasureString(Text, Font);
              float left = -size.Width / 2f;
              float top = -size.Height / 2f;
-             Brush b = new SolidBrush(ForeColor);
-             g.DrawString(Text, Font, b, new PointF(left, top));
+             using (Brush b = new SolidBrush(ForeColor))
+                 g.DrawString(Text, Font, b, new PointF(left, top));
          }
     }
 }
