@@ -115,7 +115,16 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
                 // with service send only the detail.
                 if (!downInfo.IsHaveService)
                 {
-                    if (CheckDownCar(downInfo))
+                    bool? isNotDuplicate = null;
+                    try
+                    {
+                        isNotDuplicate = CheckDownCar(downInfo);
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Write("上传出港下车数据发生异常:" + e);
+                    }
+                    if (isNotDuplicate == true)
                     {
                         // The main record defaults to a bare object holding just the ContainerNo.
                         // It is replaced by the first local main row only when that row's
@@ -140,7 +149,7 @@ namespace NORRAREL.SubSystem.DownCarInForCamera
                             Logger.Write("上传出港下车数据发生异常:" + e);
                         }
                     }
-                    else baseData = new BodyResponse<IList<string>>() { code = PdaHttpStatus.DUPLICATE_INBOUND_UNLOAD };
+                    else if (isNotDuplicate == false) baseData = new BodyResponse<IList<string>>() { code = PdaHttpStatus.DUPLICATE_INBOUND_UNLOAD };
                 }
                 else
                 {
