@@ -33,6 +33,7 @@ namespace NORRAREL.Framework.Client.Update
             string errorMessage = null;
             StartDownloadEvent?.Invoke("获取服务器版本信息..");
             IList<UpdateFileInfo> files = FileHelper.CompareVersion(ref errorMessage);
+            bool allDownloaded = true;
             if (string.IsNullOrEmpty(errorMessage))
             {
                 int successCount = 0;
@@ -68,7 +69,11 @@ namespace NORRAREL.Framework.Client.Update
                         }
                         DownloadChangeEvent?.Invoke(string.Format("正在更新文件:需要更新{0}，成功{1},失败{2}", files.Count, successCount, failCount), downCount);
                     }
-                    FileHelper.CopyDirectory(FileHelper.TempDirectoryPath, FileHelper.BaseDirectory, true);
+                    allDownloaded = failCount == 0;
+                    if (allDownloaded)
+                    {
+                        FileHelper.CopyDirectory(FileHelper.TempDirectoryPath, FileHelper.BaseDirectory, true);
+                    }
                 }
             }
             else
@@ -77,7 +82,7 @@ namespace NORRAREL.Framework.Client.Update
                 DownloadChangeEvent?.Invoke(errorMessage, 0);
             }
             StartMainPrcess?.Invoke();
-            DownloadCompletedEvent?.Invoke(true);
+            DownloadCompletedEvent?.Invoke(allDownloaded);
         }
 
         private static bool IsInsideDirectory(string path, string baseDirectory)
