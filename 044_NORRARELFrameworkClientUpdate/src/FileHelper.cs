@@ -85,7 +85,7 @@ namespace NORRAREL.Framework.Client.Update
                         DirectoryInfo directoryInfo = new DirectoryInfo(drs);
                         if (!CopyDirectory(drs, destinationPath + directoryInfo.Name, overwriteexisting))
                         {
-                            result = false;
+                            return false;
                         }
                     }
                 }
