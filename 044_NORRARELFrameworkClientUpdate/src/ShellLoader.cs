@@ -71,18 +71,25 @@ namespace NORRAREL.Framework.Client.Update
                 throw new Exception("无法获得主程序的同步标识控制权！有可能时由于同时启动程序的多个实例引起的。");
             }
 
-            string tempShellExePath = ReleaseShellExe();
-            Process process = new Process();
-            process.StartInfo.FileName = tempShellExePath;
-            process.StartInfo.UseShellExecute = false;
+            try
+            {
+                string tempShellExePath = ReleaseShellExe();
+                Process process = new Process();
+                process.StartInfo.FileName = tempShellExePath;
+                process.StartInfo.UseShellExecute = false;
 
-            process.StartInfo.Arguments = string.Format("\"{0}\" {1} {2} {3}",
-                                                                            _mainAppExePath,
-                                                                            _mainStartSign,
-                                                                            _timeout,
-                                                                            WAITHANDLE_NAME);
-            process.Start();
-            shellMutex.ReleaseMutex();
+                process.StartInfo.Arguments = string.Format("\"{0}\" {1} {2} {3}",
+                                                                                _mainAppExePath,
+                                                                                _mainStartSign,
+                                                                                _timeout,
+                                                                                WAITHANDLE_NAME);
+                process.Start();
+            }
+            finally
+            {
+                shellMutex.ReleaseMutex();
+                shellMutex.Close();
+            }
         }
 
         private void PrepareToRunMainApp(Action<string[]> entryMethod, string[] args)
