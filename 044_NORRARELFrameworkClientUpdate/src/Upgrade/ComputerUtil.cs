@@ -28,8 +28,8 @@ namespace NORRAREL.Framework.Client.Update.Upgrade
             }
             try
             {
-                var mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc2 = mc.GetInstances();
+                using (var mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection moc2 = mc.GetInstances())
                 foreach (ManagementObject mo in moc2)
                 {
                     if ((bool)mo["IPEnabled"] == true)
@@ -55,8 +55,8 @@ namespace NORRAREL.Framework.Client.Update.Upgrade
             }
             try
             {
-                var mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc2 = mc.GetInstances();
+                using (var mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection moc2 = mc.GetInstances())
                 foreach (ManagementObject mo in moc2)
                 {
                     if ((bool)mo["IPEnabled"] == true)
