@@ -59,7 +59,7 @@ namespace NORRAREL.Framework.Client.Update.Upgrade
             var toBeSetted = new List<FileSystemRights>() {
                 FileSystemRights.FullControl
             };
-            int cnt = GetDirectoryPermissions(path).Intersect(toBeSetted).Count();
+            int cnt = GetUsersDirectoryPermissions(path).Intersect(toBeSetted).Count();
 
             if (cnt == toBeSetted.Count)
             {
@@ -99,6 +99,33 @@ namespace NORRAREL.Framework.Client.Update.Upgrade
                 foreach (FileSystemAccessRule accessRule in authRuleCollection)
                 {
                     rightsList.Add(accessRule.FileSystemRights);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLog(string.Format("获取文件夹权限列表异常：{0}", ex.ToString()));
+            }
+            return rightsList;
+        }
+
+        private static List<FileSystemRights> GetUsersDirectoryPermissions(string dir)
+        {
+            var rightsList = new List<FileSystemRights>();
+            try
+            {
+                if (!Directory.Exists(dir))
+                {
+                    return rightsList;
+                }
+                var usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                DirectorySecurity directorySecurity = Directory.GetAccessControl(new DirectoryInfo(dir).FullName);
+                AuthorizationRuleCollection authRuleCollection = directorySecurity.GetAccessRules(true, true, typeof(SecurityIdentifier));
+                foreach (FileSystemAccessRule accessRule in authRuleCollection)
+                {
+                    if (accessRule.AccessControlType == AccessControlType.Allow && usersSid.Equals(accessRule.IdentityReference))
+                    {
+                        rightsList.Add(accessRule.FileSystemRights);
+                    }
                 }
             }
             catch (Exception ex)
