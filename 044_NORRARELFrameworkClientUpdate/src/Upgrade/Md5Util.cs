@@ -22,11 +22,13 @@ namespace NORRAREL.Framework.Client.Update.Upgrade
         public static string Base64Md5(string input)
         {
             // 创建一个新的MD5CryptoServiceProvider对象并对对象赋值；ComputeHash:计算字节数组的哈希值
-            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-            // The 16-byte digest becomes a 24-character Base64 string ending in "=="; this method
-            // has no null check, so a null input makes Encoding.GetBytes throw
-            // ArgumentNullException.
-            return System.Convert.ToBase64String(md5.ComputeHash(Encoding.UTF8.GetBytes(input)));
+            using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
+            {
+                // The 16-byte digest becomes a 24-character Base64 string ending in "=="; this
+                // method has no null check, so a null input makes Encoding.GetBytes throw
+                // ArgumentNullException.
+                return System.Convert.ToBase64String(md5.ComputeHash(Encoding.UTF8.GetBytes(input)));
+            }
         }
 
         /// <summary> 
