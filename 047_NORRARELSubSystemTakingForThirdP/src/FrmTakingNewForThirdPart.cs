@@ -453,6 +453,10 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
             ThreadHelper.CreateInstance().Stop<UploadTakingForThirdPartThread>();
             ThreadHelper.CreateInstance().Stop<ClearTakingForThirdPartThread>();
             ConnectBaseObj.DeInit();
+            if (chkIsAuarterSorting.Checked)
+            {
+                sorterAdpter.Uninit();
+            }
             #region 线程结束
             if (threadSaveLocalDb != null)
             {
@@ -902,6 +906,8 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
             // Both flags are reset before every attempt, so a warning on the previous parcel does
             // not silence this one.
             sussFlag = playLayerSound = true;
+            serverWeight = string.Empty;
+            addCount = true;
             lblShowRepeatMsg.Text = string.Empty;
             // Only a true status leads to the server save; false only resets the flags and the
             // repeat label.
@@ -939,7 +945,7 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
                 // which RelatedChannel reads next to pick the sorter channel.
                 AddTaking(takingInfo);
                 //分拣
-                if (chkIsAuarterSorting.Checked)
+                if (chkIsAuarterSorting.Checked && OpRecordTakingForCameraList.Contains(takingInfo))
                 {
                     RelatedChannel(lblVioceLayed.Text, out nChannel);
                     // With voice sorting off the label is empty, so the parcel goes to
@@ -1433,7 +1439,8 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
                         lblShowErrorMsg.Text = "退回转寄件不能揽收";
                         return null;
                     }
-                    // Weights are read before the server check runs for this waybill.
+                    // Weights are read before the server check runs for this waybill, and read
+                    // again after it when the reply carries a server weight.
                     var weighDic = GetWeight();
                     // Limits use the larger of W and I: above 999 fails, and above 50 asks for
                     // confirmation. Example: scale 0 and typed 60 prompts, and any answer but Yes
@@ -1464,14 +1471,19 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
                     {
                         return null;
                     }
-                    // Uses the DesOrgCode filled by the server check, which stays empty when the
-                    // reply had no destination or the destination is locked. Item2 is the limit
-                    // shown in the message.
-                    var checkResult = OpRecordTakingForThirdPartService.CheckSendingWeight(takingInfo.DesOrgCode, weighDic.Values.Max(p => p));
+                    if (!string.IsNullOrEmpty(serverWeight))
+                    {
+                        weighDic = GetWeight();
+                    }
+                    // Uses the DesOrgCode filled by the server check, or the form's destination
+                    // when the reply had no destination or the destination is locked. Item2 is the
+                    // limit shown in the message.
+                    string sendDesOrgCode = string.IsNullOrEmpty(takingInfo.DesOrgCode) ? txtDesOrgCode.Text.ToUpper().Trim() : takingInfo.DesOrgCode;
+                    var checkResult = OpRecordTakingForThirdPartService.CheckSendingWeight(sendDesOrgCode, weighDic.Values.Max(p => p));
                     if (!checkResult.Item1)
                     {
                         Sounder.Warning();
-                        lblShowErrorMsg.Text = $"单号:{takingInfo.WaybillNo}重量超过目的网点{takingInfo.DesOrgCode}的最大派件重量{checkResult.Item2}KG！";
+                        lblShowErrorMsg.Text = $"单号:{takingInfo.WaybillNo}重量超过目的网点{sendDesOrgCode}的最大派件重量{checkResult.Item2}KG！";
                         return null;
                     }
 
@@ -1962,9 +1974,9 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
                         var empName = UserDataService.FindUserNameByCode(scanValue);
                         if (!string.IsNullOrEmpty(empName))
                         {
-                            // The employee code is taken from txtScan rather than scanValue.
-                            txtEmpCode.Text = txtScan.Text.ToUpper().Trim();
-                            txtEmpCode.Tag = txtScan.Text.ToUpper().Trim();
+                            // The employee code is taken from scanValue, the code that was looked up.
+                            txtEmpCode.Text = scanValue;
+                            txtEmpCode.Tag = scanValue;
                             txtEmpName.Text = empName;
                             txtScan.Text = string.Empty;
                             txtScan.Focus();
@@ -2156,6 +2168,7 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
                 {
                     // On incomplete settings a message is shown and Init is not called.
                     CommonUI.ShowMessageBox("电机初始化失败！请到基础设置中补全参数");
+                    chkIsAuarterSorting.Checked = false;
                     return;
                 }
                 AutoParameterInfo info = new AutoParameterInfo()
