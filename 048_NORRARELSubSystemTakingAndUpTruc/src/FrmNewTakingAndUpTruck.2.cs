@@ -279,6 +279,12 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                             }
                             else
                             {
+                                if (!dictionary.Keys.Contains("frequencyNo"))
+                                {
+                                    Sounder.Warning();
+                                    lblShowErrorMsg.Text = "车签对应的线路频次缺失，请更换有效车签或手动选择!";
+                                    return true;
+                                }
                                 MdmLookUpEditHelper.InitLineFrequencyByCode(txtLineFreq, dictionary["frequencyNo"]);
                                 txtLineFreq.SelectedText = dictionary["frequencyNo"];
                                 if (txtLineFreq.SelectedText == null)
@@ -483,8 +489,8 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                         string userName = UserDataService.FindUserNameByCode(barCode);
                         if (!string.IsNullOrEmpty(userName))
                         {
-                            txtEmpCode.Text = txtScan.Text.ToUpper().Trim();
-                            txtEmpCode.Tag = txtScan.Text.ToUpper().Trim();
+                            txtEmpCode.Text = barCode;
+                            txtEmpCode.Tag = barCode;
                             txtEmpName.Text = userName;
                             txtScan.Text = string.Empty;
                             txtScan.Focus();
@@ -543,8 +549,8 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                         // A line scan fills the line, looks up its name and reloads the frequency
                         // list for that line. It leaves the next stop alone and does not lock the
                         // line box.
-                        txtLine.Text = txtScan.Text;
-                        txtLine.Tag = txtScan.Text;
+                        txtLine.Text = barCode;
+                        txtLine.Tag = barCode;
                         txtLineName.Text = LineDataService.FindLineNameByCode(barCode);
                         MdmLookUpEditHelper.InitLineFrequency(txtLineFreq, txtLine.Text.ToUpper().Trim(), true);
                         txtScan.Text = string.Empty;
