@@ -121,7 +121,7 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
             // Returns true only when the station's IsStopSend is exactly "Y". Any other value,
             // including lower-case "y" or null, counts as able to send.
             StationInfo stationInfo = OrgDataService.FindOrgByCode(stationCode);
-            if (stationInfo.IsStopSend == "Y")
+            if (stationInfo != null && stationInfo.IsStopSend == "Y")
             {
                 return true;
             }
@@ -704,8 +704,10 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
 
                 weigtIns.BindElectWeight(this.txtWeighWeight);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Sounder.Failed();
+                CommonUI.HandleUIException(ex);
             }
         }
 
