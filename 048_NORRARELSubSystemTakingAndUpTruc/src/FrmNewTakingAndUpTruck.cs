@@ -585,9 +585,9 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                 return false;
             }
 
-            // The trimmed waybill is used from here on. The outer type test below uses an
-            // upper-cased copy, while the inner test uses this value as is.
-            string billNO = takingAndUpTruckInfo.WaybillNo;
+            // The trimmed, upper-cased waybill is used from here on, matching the outer type
+            // test below.
+            string billNO = takingAndUpTruckInfo.WaybillNo.ToUpper();
             if (GetBarCodeType(txtBarCode.Text.ToUpper().Trim()) == BarCodeType.BarCode_25_N_SELF ||
                 GetBarCodeType(txtBarCode.Text.ToUpper().Trim()) == BarCodeType.BarCode_25_N)
             {
