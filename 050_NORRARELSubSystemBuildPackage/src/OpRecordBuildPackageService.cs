@@ -73,7 +73,7 @@ namespace NORRAREL.SubSystem.BuildPackage
                 result = NetHelper.SendJsonDataForUpload<BodyResponse<List<string>>>($"{baseURLForUpload.TrimEnd('/')}/op/container/addPackage", new { PackageList = list }, 10);
                 sw.Stop();
 
-                Logger.Write($"包签号为：{detail.ContainerNo},包含主记录:{needPackage.ToString()},运单号为{detail.WaybillNo},调用上传建包数据接口耗时：{sw.ElapsedMilliseconds}毫秒，接口返回值:{result.code}-------{result.message}------{Newtonsoft.Json.JsonConvert.SerializeObject(result)}");
+                Logger.Write($"包签号为：{detail.ContainerNo},包含主记录:{needPackage.ToString()},运单号为{detail.WaybillNo},调用上传建包数据接口耗时：{sw.ElapsedMilliseconds}毫秒，接口返回值:{result?.code}-------{result?.message}------{Newtonsoft.Json.JsonConvert.SerializeObject(result)}");
                 // Camera data is sent whenever the upload call returns without throwing, whatever
                 // code the backend replies with.
                 if (isSendDataToServer)
