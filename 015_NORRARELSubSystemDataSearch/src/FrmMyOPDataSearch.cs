@@ -29,6 +29,7 @@ namespace NORRAREL.SubSystem.DataSearch
         /// </summary>
         public FrmMyOPDataSearch()
         {
+            InitializeComponent();
             string baseUrl = ServiceConfigs.GetServiceElement("indexURL")?.ServiceAddress;  // 链接的Url
             string indexJson = BuildIndexJson();
             this.PageUrl = string.Format("{0}/appManager/pc/expOpRecord/loginUserOperationPage?pcBaseVoStr={1}",
