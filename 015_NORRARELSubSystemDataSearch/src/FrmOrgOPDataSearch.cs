@@ -30,6 +30,7 @@ namespace NORRAREL.SubSystem.DataSearch
         /// </summary>
         public FrmOrgOPDataSearch()
         {
+            InitializeComponent();
             string baseUrl = ServiceConfigs.GetServiceElement("indexURL")?.ServiceAddress;  // 链接的Url
             string indexJson = BuildIndexJson();
             // TrimEnd('/') keeps the join to a single slash whether or not the configured address
