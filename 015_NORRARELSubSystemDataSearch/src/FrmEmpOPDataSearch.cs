@@ -31,6 +31,7 @@ namespace NORRAREL.SubSystem.DataSearch
         /// </summary>
         public FrmEmpOPDataSearch()
         {
+            InitializeComponent();
             string baseUrl = ServiceConfigs.GetServiceElement("indexURL")?.ServiceAddress;  // 链接的Url
             string indexJson = BuildIndexJson();
             this.PageUrl = string.Format("{0}/appManager/pc/expOpRecord/empOperationDataPage?pcBaseVoStr={1}",
