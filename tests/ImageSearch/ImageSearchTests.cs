@@ -68,6 +68,24 @@ namespace Tests.ImageSearch
             }
         }
 
+        [Fact]
+        public void APhotoStillBeingWrittenLeavesItsBoxEmptyAndTheOtherPhotoShown()
+        {
+            File.Copy(Path.Combine(folder, "label", "770000000002_1.jpg"), Path.Combine(folder, "full", "770000000002_1.jpg"));
+            File.WriteAllBytes(Path.Combine(folder, "label", "770000000002_1.jpg"), new byte[] { 0xFF, 0xD8, 0xFF });
+            using (var view = new FrmSearchDownCarInImage())
+            {
+                view.Show();
+                var box = Field<TextBox>(view, "tbx_ImageSearch");
+                box.Text = "770000000002";
+                view.GetType().GetMethod("tbx_ImageSearch_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { box, new KeyPressEventArgs('\r') });
+
+                Assert.Equal("查找完成", Field<Label>(view, "lab_Notice").Text);
+                Assert.Null(Field<PictureBox>(view, "pic_Image").Image);
+                Assert.NotNull(Field<PictureBox>(view, "pic_FullImage").Image);
+            }
+        }
+
         private static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
