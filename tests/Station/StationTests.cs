@@ -161,6 +161,22 @@ namespace Tests.Station
             form.GetType().GetMethod("tbBarcode_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new KeyEventArgs(Keys.U) });
         }
 
+        [Fact]
+        public void ACameraImageFiveDotsWideKeepsEachRowInPlace()
+        {
+            byte[] pixels = { 10, 10, 10, 10, 10, 200, 200, 200, 200, 200 };
+            var image = new LogisticsAPIStruct.VslbImage { ImageData = Marshal.AllocHGlobal(pixels.Length), dataSize = pixels.Length, width = 5, height = 2 };
+            Marshal.Copy(pixels, 0, image.ImageData, pixels.Length);
+            var result = LogisticsAPIStruct.VslbRunResult.GetInstance();
+            result.image = Native(image);
+            using (var bitmap = new LogisticsCodeEventArgs("camera1", result).OriginalImage)
+                for (int x = 0; x < 5; x++)
+                {
+                    Assert.Equal(10, bitmap.GetPixel(x, 0).R);
+                    Assert.Equal(200, bitmap.GetPixel(x, 1).R);
+                }
+        }
+
         /// <summary>What Start does once the camera SDK runs: the upload client and the worker loops.</summary>
         private static List<Thread> BehindTheDongle(MainForm form)
         {
