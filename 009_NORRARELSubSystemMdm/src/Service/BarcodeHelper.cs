@@ -60,14 +60,14 @@ namespace NORRAREL.SubSystem.Mdm.Service
                                 scanRuleInfoListTwo.Add(info);
                             }
                         }
-                        // Sort reorders the prefix list in place and returns that same list, so
-                        // the cache becomes it and the prefix-less rules are then added to its
-                        // end.
-                        barcodeList = Sort(scanRuleInfoList);
+                        // Sort reorders the prefix list in place and returns that same list; the
+                        // prefix-less rules are added to its end before it becomes the cache.
+                        IList<ScanRuleInfo> sorted = Sort(scanRuleInfoList);
                         foreach (ScanRuleInfo info in scanRuleInfoListTwo)
                         {
-                            barcodeList.Add(info);
+                            sorted.Add(info);
                         }
+                        barcodeList = sorted;
                     }
                     catch (Exception ex)
                     {
