@@ -54,16 +54,17 @@ namespace NORRAREL.SubSystem.Mdm.Service
                                 listNo.Add(item);
                             }
                         }
-                        // Sort reorders listYes in place and returns the same instance, so the
-                        // cache becomes listYes itself, and the prefix-less rules are appended
-                        // after it in load order. The order matters because GetParentsCode returns
+                        // Sort reorders listYes in place and returns the same instance, and the
+                        // prefix-less rules are appended after it in load order before it becomes
+                        // the cache. The order matters because GetParentsCode returns
                         // the first rule that matches: with prefixes D and DD, a code starting
                         // with DD meets the DD rule first.
-                        barcodeList = Sort(listYes);
+                        IList<ScanRuleInfo> sorted = Sort(listYes);
                         foreach (var item in listNo)
                         {
-                            barcodeList.Add(item);
+                            sorted.Add(item);
                         }
+                        barcodeList = sorted;
                           
                     }
                     catch (Exception ex)
