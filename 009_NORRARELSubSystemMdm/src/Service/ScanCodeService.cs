@@ -438,10 +438,9 @@ namespace NORRAREL.SubSystem.Mdm.Service
                 return false;
             }
 
-            // Convert.ToChar(string) accepts only a one-character string and throws otherwise, so
-            // a rule with a ParagraphNum other than 1 needs a single-character separator.
+            // The separator is split on as a whole string, as CheckSeparativeSign looks for it.
             // "AB-12-34" split on "-" gives 3 parts and passes a ParagraphNum of 3.
-            var barstrs = barCode.Split(Convert.ToChar(separativeSign));
+            var barstrs = barCode.Split(new[] { separativeSign }, StringSplitOptions.None);
 
             if (barstrs.Length == paragraphNum)
             {
