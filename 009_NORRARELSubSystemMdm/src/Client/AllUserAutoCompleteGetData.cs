@@ -27,7 +27,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             }
             // The filter uses the trimmed keyword, as the blank check does.
             keyValue = keyValue.Trim();
-            return list.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).Take(10).ToList();
+            return list.Where(p => (p.Code != null && p.Code.Contains(keyValue)) || (p.Name != null && p.Name.Contains(keyValue))).Take(10).ToList();
         }
 
         public object GetDataSource()
