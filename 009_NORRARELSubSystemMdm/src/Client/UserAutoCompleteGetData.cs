@@ -38,8 +38,9 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 //默认读取数据库的前十条数据
                 return list.Take(10).ToList();
             }
-            // Matching uses the untrimmed keyword and is case-sensitive.
-            return list.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).ToList();
+            // Matching uses the trimmed keyword and is case-sensitive.
+            keyValue = keyValue.Trim();
+            return list.Where(p => (p.Code != null && p.Code.Contains(keyValue)) || (p.Name != null && p.Name.Contains(keyValue))).ToList();
         }
 
         public object GetDataSource()
@@ -77,7 +78,8 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 //默认读取数据库的前十条数据
                 return list.Take(10).ToList();
             }
-            return list.Where(p => p.Code.Contains(keyValue) || p.Name.Contains(keyValue)).ToList();
+            keyValue = keyValue.Trim();
+            return list.Where(p => (p.Code != null && p.Code.Contains(keyValue)) || (p.Name != null && p.Name.Contains(keyValue))).ToList();
         }
 
         public object GetDataSource()
