@@ -115,5 +115,14 @@ namespace Tests.Mdm
             Assert.False(new WaybillCheck().IsNorrarelWaybillNo("990000000001", true, false, "210001", ref msg));
             Assert.Equal("非示例快递有效面单，请重新登陆尊者！", msg);
         }
+
+        [Fact]
+        public void TheWeightLimitsAreThoseOfTheStationAsked()
+        {
+            Assert.Equal("50", OrgWeightService.FindInputMaxWeight("210001"));
+            Assert.Null(OrgWeightService.FindInputMaxWeight("210002"));
+            Assert.NotNull(OrgWeightService.FindPackageWeight("210001"));
+            Assert.Null(OrgWeightService.FindPackageWeight("210002"));
+        }
     }
 }
