@@ -124,5 +124,12 @@ namespace Tests.Mdm
             Assert.NotNull(OrgWeightService.FindPackageWeight("210001"));
             Assert.Null(OrgWeightService.FindPackageWeight("210002"));
         }
+
+        [Fact]
+        public void AScanRuleWithoutSeparatorOrSegmentCountIsNoMatch()
+        {
+            var rule = new ThirdScanRuleInfo { Prefix = "P", ScanLength = 13, ParagraphNum = 0 };
+            Assert.Null(new ScanCodeService().CheckCode("P000000000001", new[] { rule }));
+        }
     }
 }
