@@ -131,5 +131,13 @@ namespace Tests.Mdm
             var rule = new ThirdScanRuleInfo { Prefix = "P", ScanLength = 13, ParagraphNum = 0 };
             Assert.Null(new ScanCodeService().CheckCode("P000000000001", new[] { rule }));
         }
+
+        [Fact]
+        public void TheStationsBelowAnUnknownOrganisationCanBeSearched()
+        {
+            var source = new SubStationAutoCompleteGetData("999999");
+            source.GetDataSource();
+            Assert.Empty((System.Collections.IEnumerable)source.GetDataSource("999999"));
+        }
     }
 }
