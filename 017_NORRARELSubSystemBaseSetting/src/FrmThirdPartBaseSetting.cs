@@ -878,6 +878,11 @@ namespace NORRAREL.SubSystem.BaseSetting
             if (galleryControl != null && result)
             {
                 List<ImageCollectionInfo> list = sender as List<ImageCollectionInfo>;
+                foreach (GalleryItem oldItem in galleryControl.Gallery.Groups[0].Items)
+                {
+                    if (oldItem.Image != null)
+                        oldItem.Image.Dispose();
+                }
                 galleryControl.Gallery.Groups[0].Items.Clear();
                 imageDict.Clear();
                 if (list != null && list.Count > 0)
