@@ -75,6 +75,21 @@ namespace Tests.Printing
         }
 
         [Fact]
+        public void ABranchScannedAfterTheWaybillGetsItsOwnRoutingCode()
+        {
+            using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                client.UploadString("http://127.0.0.1:" + fixture.Port + "/op/taking", "{\"waybillNo\":\"770000000032\",\"orgCode\":\"210002\"}");
+            using (var view = Open(new FrmReturnBillPrinter()))
+            {
+                Scan(view, "770000000032");
+                Assert.Equal("210-002", Text(view, "txt3SegCode"));
+                Scan(view, "210001");
+                Assert.Equal("210001", Text(view, "txtDesOrgCode"));
+                Assert.Equal("210-001", Text(view, "txt3SegCode"));
+            }
+        }
+
+        [Fact]
         public void ChangeOfAddressSlipIsParsedSavedPreviewedPrintedAndReprinted()
         {
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
