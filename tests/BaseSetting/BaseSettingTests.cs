@@ -152,6 +152,23 @@ namespace Tests.BaseSetting
             }
         }
 
+        [Fact]
+        public void TheThirdPartyFormShowsTheStoredScalePortAndRetentionDays()
+        {
+            var setting = new NORRAREL.SubSystem.Common.LoadCameraSetting();
+            setting.InitCameraConfigFile();
+            var stored = setting.LoadCameraConfigFile();
+            stored.WeightParam.ComIndex.value = "3";
+            stored.ImageParam.SaveImgDay.value = "45";
+            stored.ImageParam.DisplayType.value = "1";
+            setting.SaveCarmerConfigToFile(stored);
+            using (var view = new FrmThirdPartBaseSetting())
+            {
+                Assert.Equal("COM3", Field<ComboBoxEdit>(view, "comboBox_PortName").EditValue);
+                Assert.Equal("45天", Field<LookUpEdit>(view, "lue_Thirdpart_SaveDays").Text);
+            }
+        }
+
         private static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
