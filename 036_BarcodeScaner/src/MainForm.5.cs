@@ -164,10 +164,10 @@ namespace BarcodeScaner
                             {
                                 CommonStruct.ExcelDataStruct excelda = new CommonStruct.ExcelDataStruct();
                                 excelda.Barcode.AddRange(barcodeList);
-                                // The stop duration is the Seconds and Milliseconds parts of the
-                                // time since stopBeltTime joined by a dot, e.g. 3 s 250 ms gives
-                                // "3.250".
-                                excelda.StopTime = (((DateTime.Now - stopBeltTime).Seconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds));
+                                // The stop duration is the whole seconds and the three-digit
+                                // milliseconds of the time since stopBeltTime joined by a dot,
+                                // e.g. 3 s 250 ms gives "3.250".
+                                excelda.StopTime = (((long)(DateTime.Now - stopBeltTime).TotalSeconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds.ToString("D3")));
                                 BeltRunStatus = true;
                                 updateExcelDataList(excelda, CommonStruct.ExcelDataStatus.UpdateStopTime);
                             }
@@ -211,7 +211,7 @@ namespace BarcodeScaner
                             {
                                 CommonStruct.ExcelDataStruct excelda = new CommonStruct.ExcelDataStruct();
                                 excelda.Barcode.AddRange(barcodeList);
-                                excelda.StopTime = (((DateTime.Now - stopBeltTime).Seconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds));
+                                excelda.StopTime = (((long)(DateTime.Now - stopBeltTime).TotalSeconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds.ToString("D3")));
                                 BeltRunStatus = true;
                                 updateExcelDataList(excelda, CommonStruct.ExcelDataStatus.UpdateStopTime);
                             }
@@ -343,7 +343,7 @@ namespace BarcodeScaner
                         {
                             CommonStruct.ExcelDataStruct excelda = new CommonStruct.ExcelDataStruct();
                             excelda.Barcode.AddRange(barcodeList);
-                            excelda.StopTime = (((DateTime.Now - stopBeltTime).Seconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds));
+                            excelda.StopTime = (((long)(DateTime.Now - stopBeltTime).TotalSeconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds.ToString("D3")));
                             BeltRunStatus = true;
                             updateExcelDataList(excelda, CommonStruct.ExcelDataStatus.UpdateStopTime);
                         }
@@ -453,7 +453,7 @@ namespace BarcodeScaner
                             {
                                 CommonStruct.ExcelDataStruct excelda = new CommonStruct.ExcelDataStruct();
                                 excelda.Barcode.AddRange(barcodeList);
-                                excelda.StopTime = (((DateTime.Now - stopBeltTime).Seconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds));
+                                excelda.StopTime = (((long)(DateTime.Now - stopBeltTime).TotalSeconds) + "." + ((DateTime.Now - stopBeltTime).Milliseconds.ToString("D3")));
                                 BeltRunStatus = true;
                                 updateExcelDataList(excelda, CommonStruct.ExcelDataStatus.UpdateStopTime);
                             }
