@@ -152,6 +152,19 @@ namespace Tests.Station
             Assert.Contains("54687974", Store(port, "/cz/kd"));
         }
 
+        [Fact]
+        public void StopReturnsAfterAbortingTheResultLoop()
+        {
+            var form = (MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainForm));
+            GC.SuppressFinalize(form);
+            var loop = new Thread(() => Thread.Sleep(Timeout.Infinite)) { IsBackground = true };
+            loop.Start();
+            Field(form, "resultProcessThread", loop);
+            var stop = new Thread(() => { try { Call(form, "Stop"); } catch (Exception) { } }) { IsBackground = true };
+            stop.Start();
+            Assert.True(stop.Join(5000), "Stop returned");
+        }
+
         /// <summary>U typed in the 条码 box, Enter for the test post's prompt.</summary>
         private static void PressU()
         {
