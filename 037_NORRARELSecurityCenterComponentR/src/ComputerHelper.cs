@@ -61,11 +61,11 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
 		{
 			try
 			{
-				ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_BIOS");
-
 				String strBiosSerial = "";
 
-				foreach (ManagementObject mo in searcher.Get())
+				using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_BIOS"))
+				using (ManagementObjectCollection results = searcher.Get())
+				foreach (ManagementObject mo in results)
 				{
 					strBiosSerial = mo["SerialNumber"].ToString().Trim();
 				}
@@ -131,9 +131,8 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
                 if (string.IsNullOrEmpty(strCpuId))
                 {
                     //获取CPU序列号代码
-                    ManagementClass mc = new ManagementClass("Win32_Processor");
-                    ManagementObjectCollection moc = mc.GetInstances();
-
+                    using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+                    using (ManagementObjectCollection moc = mc.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         strCpuId = mo.Properties["ProcessorId"].Value.ToString();
@@ -160,8 +159,9 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             {
                 if (string.IsNullOrEmpty(strHardDiskID))
                 {
-                    ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
-                    foreach (var o in searcher.Get())
+                    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia"))
+                    using (ManagementObjectCollection results = searcher.Get())
+                    foreach (var o in results)
                     {
                         strHardDiskID = ((ManagementObject)o)["SerialNumber"].ToString().Trim();
                         break;
@@ -183,10 +183,11 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
         {
             try
             {
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\CIMV2",
-                   "SELECT * FROM Win32_LogicalDisk");
                 StringBuilder sb = new StringBuilder();
-                foreach (var mObject in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\CIMV2",
+                   "SELECT * FROM Win32_LogicalDisk"))
+                using (ManagementObjectCollection results = searcher.Get())
+                foreach (var mObject in results)
                 {
                     try
                     {
@@ -218,11 +219,8 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             {
                 if (string.IsNullOrEmpty(stringMAC))
                 {
-                    ManagementClass ManagementObject;
-                    ManagementObject = new ManagementClass("Win32_NetworkAdapterConfiguration");
-
-                    ManagementObjectCollection moc = ManagementObject.GetInstances();
-
+                    using (ManagementClass ManagementObject = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (ManagementObjectCollection moc = ManagementObject.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         if ((bool)mo["IPEnabled"] == true)
@@ -253,8 +251,9 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             }
             try
             {
-                ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                foreach (ManagementObject mo in mc.GetInstances())
+                using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection moc = mc.GetInstances())
+                foreach (ManagementObject mo in moc)
                 {
                     if ((bool)mo["IPEnabled"] == true)
                     {
