@@ -36,13 +36,13 @@ namespace NORRAREL.SubSystem.Common
         /// Base unit. PrintRectangle passes it as the size argument that PrintLine ignores for each
         /// edge, and padding is derived from it.
         /// </summary>
-        protected float pixel = float.Parse("3.9");
+        protected float pixel = float.Parse("3.9", System.Globalization.CultureInfo.InvariantCulture);
         /// <summary>
         /// Dash and gap lengths for dashed pens; with PrintLine's pen width of 1, each is 5.8
         /// units.
         /// </summary>
-        protected float dashline = float.Parse("5.8");
-        protected float dashspace = float.Parse("5.8");
+        protected float dashline = float.Parse("5.8", System.Globalization.CultureInfo.InvariantCulture);
+        protected float dashspace = float.Parse("5.8", System.Globalization.CultureInfo.InvariantCulture);
         protected string strAgencyFund = "金额(小写):";
         protected string strSenderName = "寄件人:";
         protected string strRecipientName = "收件人:";
