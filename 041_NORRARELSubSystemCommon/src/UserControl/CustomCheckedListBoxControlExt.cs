@@ -398,9 +398,18 @@ namespace NORRAREL.SubSystem.Common.UserControl
         /// <param name="text">文本</param>
         public void DisplayData(string editValue, string text)
         {
-            // Fills only the single-select list with rows matching text, without opening the
+            // Fills the list of the active mode with rows matching text, without opening the
             // popup.
-            listData1.DataSource = GetFilterTable(text, FilterMember);
+            if (IsCheckedBox)
+            {
+                listData.DataSource = GetFilterTable(text, FilterMember);
+                _listText = string.IsNullOrEmpty(text) ? new List<string>() : text.Split(',').ToList();
+                _listValue = string.IsNullOrEmpty(editValue) ? new List<string>() : editValue.Split(',').ToList();
+            }
+            else
+            {
+                listData1.DataSource = GetFilterTable(text, FilterMember);
+            }
             EditValue = editValue;
             // The changing handler is detached while the text is written, so showing a saved value
             // does not refilter, reset selections or open the popup; it must be reattached
