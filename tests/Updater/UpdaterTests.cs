@@ -43,6 +43,32 @@ namespace Tests.Updater
         }
 
         [Fact]
+        public void OldStyleUpdateWithAFailedDownloadCopiesNothingAndReportsNoSuccess()
+        {
+            // The folder's update.xml lists two files, one of which the folder lacks, so its download fails.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.WriteAllText(Path.Combine(folder, "UpdaterTest.partial.txt"), "new");
+            File.WriteAllText(Path.Combine(folder, "update.xml"), "<UpdateInfo version=\"2\"><files>" +
+                "<file ver=\"2\" path=\"UpdaterTest.partial.txt\" hashcode=\"0\" size=\"3\"/><file ver=\"2\" path=\"UpdaterTest.missing.txt\" hashcode=\"0\" size=\"3\"/></files></UpdateInfo>");
+            File.Delete(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.partial.txt"));
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString(), folder })) { IsBackground = true }.Start();
+            Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+            Config.Instance.DownloadUrl = "http://127.0.0.1:" + port + "/update/download";
+            var helper = new FileDownHepler();
+            bool? completed = null;
+            helper.DownloadCompletedEvent += ok => completed = ok;
+
+            helper.SysytemAutoUpdate();
+
+            Assert.False(completed);
+            Assert.False(File.Exists(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.partial.txt")));
+        }
+
+        [Fact]
         public void VersionCheckStopsAtTheHiddenDesKeySoTheOldStyleUpdateRuns()
         {
             AppExecuteResult<JSoftInfoDTO> result = VerUpgradeService.SafeCheckUpdateVersion();
