@@ -185,6 +185,21 @@ namespace Tests.Pickup
             }
         }
 
+        /// <summary>揽发合一: a courier scanned with a weight after a comma and a line scanned in lower case.</summary>
+        [Fact]
+        public void TakingAndLoadingTakesTheCodesOfCourierAndLineScansWithoutTheirExtras()
+        {
+            using (var main = new FrmMain())
+            {
+                var view = OpenTakingAndLoading(main);
+                ScanBox(view, "21000101,2.5");
+                Assert.Equal("21000101", ((Control)Field(view, "txtEmpCode")).Text);
+                ScanBox(view, "l2100001");
+                Assert.Equal("L2100001", ((Control)Field(view, "txtLine")).Text);
+                view.Close();
+            }
+        }
+
         /// <summary>揽收扫描's import dialog.</summary>
         [Fact]
         public void TakingImportsAFileOfWaybillsAndUploadsThem()
