@@ -13,6 +13,7 @@ namespace NORRAREL.SubSystem.HomePage {
 
         public FrmHomeIndex()
         {
+            InitializeComponent();
             string url = ServiceConfigs.GetServiceElement("indexURL")?.ServiceAddress;
             string indexJson = BuildIndexJson();
             base.PageUrl = $"{url.TrimEnd('/')}/appManager/pc/homePage?pcBaseVoStr={Uri.EscapeDataString(indexJson)}";
