@@ -1,4 +1,4 @@
-// AuxiliaryPlugin.JsonStruct: imported by 036's MainForm.3; none of its types are used in this tree.
+// AuxiliaryPlugin.JsonStruct: imported by 036's MainForm.LogisticsSdk; none of its types are used in this tree.
 namespace AuxiliaryPlugin.JsonStruct
 {
     internal static class NamespaceMarker { }

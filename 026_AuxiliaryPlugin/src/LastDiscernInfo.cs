@@ -1,4 +1,4 @@
-// Imported statically by 036's MainForm.4; none of its members are used in this tree.
+// Imported statically by 036's MainForm.ResultProcess; none of its members are used in this tree.
 namespace AuxiliaryPlugin
 {
     public static class LastDiscernInfo

@@ -1,6 +1,6 @@
 /*
  * Carries one parcel's result and its fault flags through the second pass of the per-parcel
- * handling (MainForm.4): the fault dialog, the local record and the upload steps.
+ * handling (MainForm.ResultProcess): the fault dialog, the local record and the upload steps.
  * uloadLocalData stores the parcel as a row of the local uploadInfo table, not yet uploaded, which
  * the upload loops later mark; its createTime keeps the milliseconds, so that it lies inside the
  * (BarcodeTime, BarcodeTime + 1 s) window those updates match. What this tree does not say (the on-screen echo of the local code,

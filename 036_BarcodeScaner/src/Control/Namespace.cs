@@ -1,2 +1,2 @@
-// BarcodeScaner.Control: imported by MainForm.4; none of its types are used in this tree.
+// BarcodeScaner.Control: imported by MainForm.ResultProcess; none of its types are used in this tree.
 namespace BarcodeScaner.Control { internal static class NamespaceMarker { } }

@@ -1,2 +1,2 @@
-// BarcodeScaner.Plugin: imported by MainForm.9; none of its types are used in this tree.
+// BarcodeScaner.Plugin: imported by MainForm.UploadAndHandlers; none of its types are used in this tree.
 namespace BarcodeScaner.Plugin { internal static class NamespaceMarker { } }
