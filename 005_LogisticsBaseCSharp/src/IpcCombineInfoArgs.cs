@@ -57,7 +57,7 @@ namespace LogisticsBaseCSharp
 
                 // Copies height*width bytes. A 1000x200 strip copies 200,000 bytes.
                 for (int row = 0; row < tmpVslbImage.height; row++)
-                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
+                    LogisticsAPI.CopyMemory(bmd.Scan0 + row * bmd.Stride, tmpVslbImage.ImageData + row * tmpVslbImage.width, tmpVslbImage.width);
 
                 dstbarcodeMattingImage.UnlockBits(bmd);
 
@@ -92,7 +92,7 @@ namespace LogisticsBaseCSharp
                 BitmapData bmd = dstipcImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
                 for (int row = 0; row < tmpVslbImage.height; row++)
-                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
+                    LogisticsAPI.CopyMemory(bmd.Scan0 + row * bmd.Stride, tmpVslbImage.ImageData + row * tmpVslbImage.width, tmpVslbImage.width);
 
                 dstipcImage.UnlockBits(bmd);
 
@@ -128,7 +128,7 @@ namespace LogisticsBaseCSharp
                 BitmapData bmd = dstcombineImage.LockBits(new Rectangle(0, 0, tmpVslbImage.width, tmpVslbImage.height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
 
                 for (int row = 0; row < tmpVslbImage.height; row++)
-                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
+                    LogisticsAPI.CopyMemory(bmd.Scan0 + row * bmd.Stride, tmpVslbImage.ImageData + row * tmpVslbImage.width, tmpVslbImage.width);
 
                 dstcombineImage.UnlockBits(bmd);
 

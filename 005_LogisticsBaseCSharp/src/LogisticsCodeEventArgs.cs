@@ -169,7 +169,7 @@ namespace LogisticsBaseCSharp
                 // 1280x1024 that is 1,310,720 bytes.
                 for (int row = 0; row < tmpVslbImage.height; row++)
                 {
-                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)row * bmd.Stride), new IntPtr(tmpVslbImage.ImageData.ToInt64() + (long)row * tmpVslbImage.width), tmpVslbImage.width);
+                    LogisticsAPI.CopyMemory(bmd.Scan0 + row * bmd.Stride, tmpVslbImage.ImageData + row * tmpVslbImage.width, tmpVslbImage.width);
                 }
                 tmproriginalImage.UnlockBits(bmd);
 

@@ -85,8 +85,8 @@ namespace LogisticsBaseCSharp
                 // in all, one per pixel. For 640x480 that is 307,200 bytes.
                 for (int y = 0; y < imageInfo.height; y++)
                 {
-                    LogisticsAPI.CopyMemory(new IntPtr(bmd.Scan0.ToInt64() + (long)y * bmd.Stride),
-                        new IntPtr(this.imageInfo.ImageData.ToInt64() + (long)y * imageInfo.width), imageInfo.width);
+                    LogisticsAPI.CopyMemory(bmd.Scan0 + y * bmd.Stride,
+                        this.imageInfo.ImageData + y * imageInfo.width, imageInfo.width);
                 }
 
                 bmpRealImage.UnlockBits(bmd);

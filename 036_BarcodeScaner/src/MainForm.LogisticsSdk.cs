@@ -593,7 +593,7 @@ namespace BarcodeScaner
             while (_runningStatus)
             {
                 bool changed;
-                var status = weighStatus;
+                AuxiliaryPlugin.WeighEventArgs.WeighStatus status;
                 lock (weighStatusLocker)
                 {
                     changed = weighStatusIsChanged;

@@ -48,22 +48,22 @@ namespace BarcodeScaner
                     // A copy this process is not allowed to read or end is skipped.
                     try
                     {
-                    if ((process.StartTime - current.StartTime).TotalMilliseconds <= 0)
-                    {
-                        if (System.Windows.Forms.MessageBox.Show("程序已打开，是否关闭原有的程序？", "提示",
-                      MessageBoxButtons.OKCancel) == DialogResult.OK)
+                        if ((process.StartTime - current.StartTime).TotalMilliseconds <= 0)
                         {
-                            // 关闭原有程序的进程
-                            process.Kill();
-                            process.WaitForExit();
-                            // Stops after one kill, so any further older copies are not checked.
-                            break;
+                            if (System.Windows.Forms.MessageBox.Show("程序已打开，是否关闭原有的程序？", "提示",
+                          MessageBoxButtons.OKCancel) == DialogResult.OK)
+                            {
+                                // 关闭原有程序的进程
+                                process.Kill();
+                                process.WaitForExit();
+                                // Stops after one kill, so any further older copies are not checked.
+                                break;
+                            }
+                            else
+                            {
+                                return;
+                            }
                         }
-                        else
-                        {
-                            return;
-                        }
-                    }
                     }
                     catch (Win32Exception)
                     {

@@ -344,8 +344,8 @@ namespace BarcodeScaner
         public static string GetCallbackResponse(PutObjectResult putObjectResult)
         {
             // Reads the whole reply in chunks of at most 4096 bytes and decodes it with the
-            // system's default code page. The response stream is
-            // disposed here, so it cannot be read again.
+            // system's default code page. The response stream is disposed here, so it cannot be
+            // read again.
             string body = null;
             using (var stream = putObjectResult.ResponseStream)
             using (var ms = new MemoryStream())

@@ -719,7 +719,7 @@ namespace NORRAREL.SubSystem.Common
 
                 using (Image img = GetImage(strImagePath))
                 // The source rectangle is the whole image, so all of it is stretched into rc.
-                g.DrawImage(img, rc, 0, 0, (float)img.Width, (float)img.Height, GraphicsUnit.Pixel);
+                g.DrawImage(img, rc, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
             }
 
         }

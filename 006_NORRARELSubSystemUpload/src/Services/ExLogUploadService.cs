@@ -85,7 +85,6 @@ namespace NORRAREL.SubSystem.Upload.Services
                 using (var reader = new StreamReader(response.GetResponseStream()))
                 {
                     str = reader.ReadToEnd();
-                    response.Close();
                 }
                 try
                 {

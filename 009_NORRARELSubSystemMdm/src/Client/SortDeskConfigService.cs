@@ -44,8 +44,8 @@ namespace NORRAREL.SubSystem.Mdm.Client
 
             list = _currentDao.FindAll();
 
-            // This entry is stored with an expiry time of now plus
-            // AppConst.CacheMinute minutes, passed as a DateTimeOffset.
+            // This entry is stored with an expiry time of now plus AppConst.CacheMinute minutes,
+            // passed as a DateTimeOffset.
             DataCache.SetData(_cacheKey, list, System.DateTimeOffset.Now.AddMinutes(AppConst.CacheMinute));
 
             return list;
