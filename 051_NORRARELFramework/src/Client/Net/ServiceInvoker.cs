@@ -43,7 +43,7 @@ namespace NORRAREL.Framework.Client.Net
             {
                 var call = (IMethodCallMessage)msg;
                 var method = (System.Reflection.MethodInfo)call.MethodBase;
-                string json = NetHelper.PostJson(_address + "/" + method.Name, JsonConvert.SerializeObject(call.Args), 30);
+                string json = NetHelper.PostJson(_address + "/" + method.Name, JsonConvert.SerializeObject(call.Args), CoreManager.AppConst.ReqTimeOutSeconds);
                 object result = method.ReturnType == typeof(void) ? null : JsonConvert.DeserializeObject(json, method.ReturnType);
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
