@@ -27,7 +27,6 @@ namespace Tests.Mdm
 
         public MasterDataDownload()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
