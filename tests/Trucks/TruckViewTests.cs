@@ -362,7 +362,7 @@ namespace Tests.Trucks
                             timer.Tick += (s, e) =>
                             {
                                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != wanted);
-                                var save = dialog?.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
+                                var save = dialog?.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
                                 if (save != null) save.PerformClick();
                                 else if (dialog != null) dialog.DialogResult = DialogResult.OK;
                             };
