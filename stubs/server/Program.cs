@@ -408,10 +408,10 @@ namespace StubServer
                 return new JObject { ["status"] = 0, ["data"] = null, ["errorCode"] = "MULTIPLE_BILLCODES", ["errorInfo"] = "上传多个单号：" + string.Join(",", billCodes), ["attachInfo"] = "" };
             }
             string bill = billCodes.FirstOrDefault();
-            string port = Store.Get(store.Find("/dws/complement", bill), "sortCode") ?? Store.Get((JObject)dws["bills"], bill ?? "");
+            string sortPort = Store.Get(store.Find("/dws/complement", bill), "sortCode") ?? Store.Get((JObject)dws["bills"], bill ?? "");
             JToken data = new JObject();
             if (action == "admittance")
-                data = new JObject { ["isPass"] = ((JArray)dws["refused"]).Any(b => b.ToString() == bill) ? 1 : 0, ["isComplement"] = port == null ? 1 : 0, ["sortPortCode"] = new JArray(port == null ? new string[0] : new[] { port }) };
+                data = new JObject { ["isPass"] = ((JArray)dws["refused"]).Any(b => b.ToString() == bill) ? 1 : 0, ["isComplement"] = sortPort == null ? 1 : 0, ["sortPortCode"] = new JArray(sortPort == null ? new string[0] : new[] { sortPort }) };
             else if (action == "sortCodes")
                 data = new JObject { ["pipeline"] = Store.Get(request, "pipeline"), ["sortCodes"] = dws["pipelines"][Store.Get(request, "pipeline") ?? ""] ?? new JArray() };
             else if (action == "check")
@@ -425,7 +425,7 @@ namespace StubServer
                 foreach (var b in billCodes)
                     store.Put("/dws/complement", new JObject { ["billCode"] = b, ["sortCode"] = Store.Get(request, "sortCode") });
             else if (action == "dwsInfo" || action == "dwsInfoCode")
-                data = new JObject { ["billCodes"] = new JArray(billCodes), ["sortPortCode"] = port };
+                data = new JObject { ["billCodes"] = new JArray(billCodes), ["sortPortCode"] = sortPort };
             store.Put(path, request, Store.Get(request, "goodsId") ?? bill);
             return new JObject { ["status"] = 1, ["data"] = data, ["errorCode"] = "", ["errorInfo"] = "", ["attachInfo"] = "" };
         }
