@@ -435,7 +435,7 @@ namespace NORRAREL.SubSystem.BaseSetting
 
             for (int j = 0; j < checkedListBox.Items.Count; j++)
             {
-                if (((object)checkedListBox.Items[j]) == item)
+                if (checkedListBox.Items[j] == item)
                 {
 
                     checkedListBox.SetItemCheckState(j, checkState);

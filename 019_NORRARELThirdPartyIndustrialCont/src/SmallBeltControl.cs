@@ -97,7 +97,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             mSendBuf[3] = 0x00;
             mSendBuf[4] = 0x00;
             mSendBuf[5] = 0x00;
-            mSendBuf[6] = (byte)(runIndex);
+            mSendBuf[6] = runIndex;
             // Same XOR over bytes 1-6 as the configuration frame. With address 1 and index 0 only
             // byte 1 is non-zero, so the checksum is 0x01.
             for (i = 1; i < 7; i++)

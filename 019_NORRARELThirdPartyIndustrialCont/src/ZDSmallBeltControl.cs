@@ -292,7 +292,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             orderData = new ushort[1];
             // Scales rpm through a double and truncates: 2000 gives 5461.33, sent as 5461. A
             // negative speed wraps in the ushort cast, so -2000 goes out as 0xEAAB.
-            udatanum = (int)(((double)speed / 3000.0) * (8192.0));
+            udatanum = (int)((speed / 3000.0) * (8192.0));
             orderData[0] = (ushort)(udatanum);
             IDSWirte(id, startAddress, orderData);
         }

@@ -182,7 +182,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
             string return_strNum = "";
             foreach (char c in strNum.ToCharArray())
             {
-                int num = (int)c;
+                int num = c;
                 string strNumber = num.ToString();
                 int int1 = int.Parse(strNumber.Substring(0, 1));
                 int int2 = int.Parse(strNumber.Substring(1, 1));
