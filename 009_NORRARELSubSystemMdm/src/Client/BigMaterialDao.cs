@@ -77,8 +77,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
         {
             try
             {
-                IList<BigMaterialInfo> entityList = SqlSugarClientFactory.DB.Queryable<BigMaterialInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<BigMaterialInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

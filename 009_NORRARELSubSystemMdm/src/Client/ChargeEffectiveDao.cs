@@ -59,8 +59,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Only Status "VALID" rows are returned. An error is logged and leaves the caller
                 // with an empty list.
-                IList<ChargeEffectiveInfo> entityList = SqlSugarClientFactory.DB.Queryable<ChargeEffectiveInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<ChargeEffectiveInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

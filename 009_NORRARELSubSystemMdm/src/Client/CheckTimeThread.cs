@@ -61,8 +61,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 // The JSON body is read into the DateServerTime shape, and the time comes from
                 // Data.ServerTime through Convert.ToDateTime.
                 var result = JsonConvert.DeserializeObject<InitSystemTimeTask.DateServerTime>(jsonResult);
-                DateTime serverTime = Convert.ToDateTime(result.Data.ServerTime);               
-                return serverTime;
+                return Convert.ToDateTime(result.Data.ServerTime);
             }
             catch (Exception)
             {

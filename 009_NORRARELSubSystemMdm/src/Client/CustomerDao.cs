@@ -66,8 +66,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Returns null when no customer has the code. If several do, Single fails, the
                 // error is logged below and null is returned as well.
-                CustomerInfo entity = SqlSugarClientFactory.DB.Queryable<CustomerInfo>().Where(p => p.Code == cusCode).Single();
-                return entity;
+                return SqlSugarClientFactory.DB.Queryable<CustomerInfo>().Where(p => p.Code == cusCode).Single();
             }
             catch (Exception ex)
             {
@@ -82,8 +81,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
         {
             try
             {
-                IList<CustomerInfo> entityList = SqlSugarClientFactory.DB.Queryable<CustomerInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<CustomerInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

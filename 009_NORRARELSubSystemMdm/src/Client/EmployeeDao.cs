@@ -72,8 +72,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Single yields null when no row has this code and fails when several do. That
                 // failure is logged below, so both cases reach the caller as null.
-                EmployeeInfo entity = SqlSugarClientFactory.DB.Queryable<EmployeeInfo>().Where(p => p.Code == userCode).Single();
-                return entity;
+                return SqlSugarClientFactory.DB.Queryable<EmployeeInfo>().Where(p => p.Code == userCode).Single();
             }
             catch (Exception ex)
             {
@@ -90,8 +89,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // All three conditions must hold. An error is logged and becomes an empty list, so
                 // callers cannot tell a failure from having no employees.
-                IList<EmployeeInfo> entityList = SqlSugarClientFactory.DB.Queryable<EmployeeInfo>().Where(m => m.Status == "VALID" && m.InService == "ACTIVE" && m.Used == "Y").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<EmployeeInfo>().Where(m => m.Status == "VALID" && m.InService == "ACTIVE" && m.Used == "Y").ToList();
             }
             catch (Exception ex)
             {
@@ -109,8 +107,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 // Filters in memory the result of FindAllUser, which already swallows its own
                 // errors. An employee is kept when BelongOrg equals one of stationArgs; for
                 // example, {"A01","B02"} keeps only staff of those two organisations.
-                IList<EmployeeInfo> en = FindAllUser().Where(it => stationArgs.Contains(it.BelongOrg)).ToList();
-                return en;
+                return FindAllUser().Where(it => stationArgs.Contains(it.BelongOrg)).ToList();
             }
             catch (Exception ex)
             {

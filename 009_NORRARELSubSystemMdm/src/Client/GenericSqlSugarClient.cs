@@ -345,8 +345,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // The SQL runs as written with parm as its parameters, and the single integer it
                 // yields is returned as the count.
-                var result = db.Ado.GetInt(sql, parm);
-                return result;
+                return db.Ado.GetInt(sql, parm);
             }
         }
 

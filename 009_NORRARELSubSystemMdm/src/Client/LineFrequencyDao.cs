@@ -59,8 +59,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Rows with any other Status stay stored but are never listed. A failed query is
                 // logged and yields an empty list.
-                IList<LineFrequencyInfo> entityList = SqlSugarClientFactory.DB.Queryable<LineFrequencyInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<LineFrequencyInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

@@ -57,8 +57,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
         {
             try
             {
-                IList<OrgBusinessRuleInfo> entityList = SqlSugarClientFactory.DB.Queryable<OrgBusinessRuleInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<OrgBusinessRuleInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {
@@ -78,8 +77,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
         {
             try
             {
-                IList<OrgBusinessRuleInfo> entityList = SqlSugarClientFactory.DB.Queryable<OrgBusinessRuleInfo>().Where(m => m.Status == "VALID").Where(where).ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<OrgBusinessRuleInfo>().Where(m => m.Status == "VALID").Where(where).ToList();
             }
             catch (Exception ex)
             {

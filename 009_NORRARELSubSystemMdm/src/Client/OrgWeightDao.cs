@@ -56,8 +56,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Rows with other Status values are skipped. A failure is logged and yields an
                 // empty list.
-                IList<OrgWeightInfo> entityList = SqlSugarClientFactory.DB.Queryable<OrgWeightInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<OrgWeightInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

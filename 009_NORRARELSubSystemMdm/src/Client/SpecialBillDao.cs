@@ -59,8 +59,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Entries with any other Status stay stored but are excluded. A failed query is
                 // logged and gives an empty list.
-                IList<SpecialBillInfo> entityList = SqlSugarClientFactory.DB.Queryable<SpecialBillInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<SpecialBillInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {

@@ -33,8 +33,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
                 string assemblyName = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 // The assembly's folder with DB and a separator appended; for an assembly at
                 // C:\App\Mdm.dll this gives C:\App\DB\, and on Mono /app/DB/.
-                var path = Path.Combine(Path.GetDirectoryName(assemblyName), "DB") + Path.DirectorySeparatorChar;
-                return path;
+                return Path.Combine(Path.GetDirectoryName(assemblyName), "DB") + Path.DirectorySeparatorChar;
             }
         }
 

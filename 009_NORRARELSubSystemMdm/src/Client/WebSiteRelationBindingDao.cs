@@ -59,8 +59,7 @@ namespace NORRAREL.SubSystem.Mdm.Client
             {
                 // Filters on Status "VALID" only. An error is logged and results in an empty list,
                 // which looks the same as having no links.
-                IList<WebSiteRelationBindingInfo> entityList = SqlSugarClientFactory.DB.Queryable<WebSiteRelationBindingInfo>().Where(m => m.Status == "VALID").ToList();
-                return entityList;
+                return SqlSugarClientFactory.DB.Queryable<WebSiteRelationBindingInfo>().Where(m => m.Status == "VALID").ToList();
             }
             catch (Exception ex)
             {
