@@ -70,8 +70,7 @@ namespace NORRAREL.SubSystem.SendingForCamera
             var billNos = sources.Select(s => s.WaybillNo);
             _sendClient.Delete(d => billNos.Contains(d.WaybillNo));
             long res = _sendClient.InsertObjs(sources);
-            bool flag = res == sources?.Count;
-            return flag;
+            return res == sources?.Count;
         }
         /// <summary>
         /// 批量更新上传送件方式信息为已上传

@@ -136,8 +136,7 @@ namespace LogisticsBaseCSharp
                 {
                     return default(LogisticsAPIStruct.VslbVolumeInfo);
                 }
-                LogisticsAPIStruct.VslbVolumeInfo tmpVolumeInfo = (LogisticsAPIStruct.VslbVolumeInfo)Marshal.PtrToStructure(this.result.volumeInfo, typeof(LogisticsAPIStruct.VslbVolumeInfo));
-                return tmpVolumeInfo;
+                return (LogisticsAPIStruct.VslbVolumeInfo)Marshal.PtrToStructure(this.result.volumeInfo, typeof(LogisticsAPIStruct.VslbVolumeInfo));
             }
         } // VolumeInfo
 

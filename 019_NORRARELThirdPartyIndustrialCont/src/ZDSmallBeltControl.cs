@@ -264,8 +264,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             orderCode = 0xe3;
             // One holding register at 0xE3 is read and returned as it is; the array has one
             // element when the read succeeds.
-            ushort[] monitor = IDSRead(id, orderCode, 1);
-            return monitor;
+            return IDSRead(id, orderCode, 1);
         }
         /// <summary>
         /// 清除驱动器状态

@@ -276,8 +276,7 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             // Returns the single raw register read at 0xE3, not a Driver_Monitor.
             ushort orderCode = 0;
             orderCode = 0xe3;
-            ushort[] monitor = IDSRead(id, orderCode, 1);
-            return monitor;
+            return IDSRead(id, orderCode, 1);
         }
         /// <summary>
         /// 清除驱动器状态

@@ -185,8 +185,7 @@ namespace HttpClient
             SortCodesResp resp = new SortCodesResp();
             if (this.mClient.GetResponse(DWSSDK.SortCodesUri, req, resp,ref retContent) == 0)
             {
-                SortCodesRespData data = (SortCodesRespData)resp.data;
-                return data;
+                return (SortCodesRespData)resp.data;
             }
             else
             {
@@ -263,8 +262,7 @@ namespace HttpClient
             listData = listData.Replace("\"", "");
             listData = listData.Replace("[", "");
             listData = listData.Replace("]", "");
-            string s = "qwe34q" + listData.Trim(new char[] { '\n', '\r' });
-            return s;
+            return "qwe34q" + listData.Trim(new char[] { '\n', '\r' });
         }
 
         /// <summary>

@@ -23,8 +23,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
 
         protected override object BuildUploadData(IList<ArriveCarInfo> batchList)
         {
-            var uploadInfoList = new { ExpOpRecordTruckList = batchList };
-            return uploadInfoList;
+            return new { ExpOpRecordTruckList = batchList };
         }
     }
 }
