@@ -204,9 +204,9 @@ namespace LogisticsBaseCSharp
             /// Key, IP and reserved text are fixed inline character buffers, which the marshaler
             /// converts to strings when the struct is read.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = VSLB_STRING_SIZE)]
             public string key;                          // 相机key
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = VSLB_STRING_SIZE)]
             public string cameraIP;                     // 相机IP
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 100)]
             public string reserved;                     // 保留区域
@@ -298,9 +298,9 @@ namespace LogisticsBaseCSharp
             /// <summary>
             /// Both identifiers are raw 256-byte buffers that GetString decodes later.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = VSLB_STRING_SIZE)]
             public byte[] key;           // 相机标识
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = VSLB_STRING_SIZE)]
             public byte[] deviceUserID;  // 相机编号
             /// <summary>
             /// 1 means online, and the converters treat any other value as offline.
@@ -370,7 +370,7 @@ namespace LogisticsBaseCSharp
             /// <summary>
             /// Room for 100 areas stored inline. Only the first areaNum of them are converted.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100, ArraySubType = UnmanagedType.Struct)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = VSLB_ARRAY_MAX_SIZE, ArraySubType = UnmanagedType.Struct)]
             public VslbRectArea[] szArea;   //3层：VslbRectArea[]
             public int areaNum;			    //关联size
         }
