@@ -114,7 +114,7 @@ namespace NORRAREL.SubSystem.Service.Contract.Model
             // IsSupportFrontDb does not match.
             get
             {
-                if ("0" == IsSupportFrontDb)
+                if (NOTSUPPORTFRONTDB == IsSupportFrontDb)
                 {
                     return null;
                 }
