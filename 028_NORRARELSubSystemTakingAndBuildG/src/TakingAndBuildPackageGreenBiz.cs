@@ -70,8 +70,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildGreenPackage
         /// <returns></returns>
         public OpRecordTakingAndBuildPackage SearchDetailByCode(string waybill)
         {
-            var item = packageDetailClient.FindByClause(p => p.WaybillNo == waybill, "", null);
-            return item;
+            return packageDetailClient.FindByClause(p => p.WaybillNo == waybill, "", null);
         }
 
         /// <summary>

@@ -107,8 +107,7 @@ namespace NORRAREL.SubSystem.AliPayPrinter
             {
                 // Newest first by CreateTime. Unlike ExistWaybillNo, this does not filter on
                 // OpCode.
-                IList<NewOpRecordTakingInfo> list = dao.Queryable<NewOpRecordTakingInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == waybillNo).OrderBy("CreateTime desc").ToList();
-                return list;
+                return dao.Queryable<NewOpRecordTakingInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == waybillNo).OrderBy("CreateTime desc").ToList();
             }
         }
         /// <summary>

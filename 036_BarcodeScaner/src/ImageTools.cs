@@ -445,8 +445,7 @@ namespace BarcodeScaner
             //获得文件夹里面占得字节数，除1024后为KB单位，MB，GB等类推
             double x = System.Convert.ToDouble(file.Length);
 
-            double y = x / 1024 / 1024;
-            return y;
+            return x / 1024 / 1024;
         }
         /// <summary>
         /// 对图片按质量进行压缩

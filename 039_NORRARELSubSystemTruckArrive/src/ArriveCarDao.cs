@@ -76,8 +76,7 @@ namespace NORRAREL.SubSystem.TruckArrive
             {
                 // It uses the same filter as ExistContainerNo but returns the rows instead of a
                 // bool.
-                var list = client.Queryable<ArriveCarInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == trim && m.OpCode == "160").ToList();
-                return list; 
+                return client.Queryable<ArriveCarInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == trim && m.OpCode == "160").ToList();
             }
         }
 

@@ -529,8 +529,7 @@ namespace NORRAREL.SubSystem.Common
             using (System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic)
             {
                 sf.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
-                System.Drawing.SizeF o_size = g.MeasureString(text, font, 0, sf);
-                return o_size;
+                return g.MeasureString(text, font, 0, sf);
             }
         }
         #endregion

@@ -34,8 +34,7 @@ namespace NORRAREL.SubSystem.TruckLoading
         }
         public IList<UpCarInfo> UpCarList(string waybillNo)
         {
-            IList<UpCarInfo> upCarList = upCarDao.FindList(waybillNo);
-            return upCarList;
+            return upCarDao.FindList(waybillNo);
         }
         public void AddUpCarContainer(UpCarInfo entity)
         {

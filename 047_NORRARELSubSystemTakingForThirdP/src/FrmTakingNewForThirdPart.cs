@@ -744,8 +744,7 @@ namespace NORRAREL.SubSystem.TakingForThirdPart
         {
             // Classification comes from BarcodeHelper; callers in this form pass upper-cased,
             // trimmed text.
-            BarCodeType type = BarcodeHelper.GetBarCodeType(billNo);
-            return type;
+            return BarcodeHelper.GetBarCodeType(billNo);
         }
 
         #endregion
