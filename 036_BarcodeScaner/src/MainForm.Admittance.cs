@@ -763,10 +763,10 @@ namespace BarcodeScaner
                             SharedMemory.SharedMemoryA SharedMem = new SharedMemory.SharedMemoryA
                             {
                                 ewbNo = curCode,
-                                Long = Math.Round((double)e.VolumeInfo.length / 10.0, 2),
-                                Width = Math.Round((double)e.VolumeInfo.width / 10.0, 2),
-                                Height = Math.Round((double)e.VolumeInfo.height / 10.0, 2),
-                                Vol = Math.Round((double)e.VolumeInfo.volume / 1000000.0, 2),
+                                Long = Math.Round(e.VolumeInfo.length / 10.0, 2),
+                                Width = Math.Round(e.VolumeInfo.width / 10.0, 2),
+                                Height = Math.Round(e.VolumeInfo.height / 10.0, 2),
+                                Vol = Math.Round(e.VolumeInfo.volume / 1000000.0, 2),
                                 Weight = Math.Round(_weight, 2),
                                 isHaveVol = Convert.ToInt32(isHaveVol),
                                 Time = this.Millisecond("")

@@ -230,12 +230,12 @@ namespace BarcodeScaner
         }
         // The first check may switch offline mode off if the server answers; the second then
         // starts the polling thread only if offline mode is still on.
-        if ((bool)GlobalInfo.IsOfflineMode)
+        if (GlobalInfo.IsOfflineMode)
         {
           LogSystem.Log.Info("启动时检测服务器是否畅通，如果服务器畅通，自动关闭离线模式");
           CheckOfflineModeOnce();
         }
-        if ((bool)GlobalInfo.IsOfflineMode)
+        if (GlobalInfo.IsOfflineMode)
         {
           LogSystem.Log.Info("开启离线模式切正常模式检测线程");
           offlineThread = new Thread(CheckOfflineMode);
@@ -598,7 +598,7 @@ namespace BarcodeScaner
           break;
         }
         //20秒更新一次相机状态
-        Thread.Sleep((int)20000);
+        Thread.Sleep(20000);
       }
     }
     //设备发送上传线程
@@ -619,7 +619,7 @@ namespace BarcodeScaner
         {
           if (gotLock) Monitor.Exit(deviceListLocker);
         }
-        Thread.Sleep((int)300 * 1000);//5分钟发送一次
+        Thread.Sleep(300 * 1000);//5分钟发送一次
       }
     }
 

@@ -43,7 +43,7 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             // raises an Exception whose message is the server's own text.
             if (result.message == "success")
             {
-                return (AuthInfo)result.Data;
+                return result.Data;
             }
             else
             {
@@ -68,7 +68,7 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
                                             address + "/v1/Auth/AuthenticateBypwd");
             if (result.message == "success")
             {
-                return (AuthInfo)result.Data;
+                return result.Data;
             }
             else
             {

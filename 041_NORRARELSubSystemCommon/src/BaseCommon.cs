@@ -92,7 +92,7 @@ namespace NORRAREL.SubSystem.Common
             status = true;
             // Only the types listed below set a message. Any other type leaves msg and value
             // empty, so the call returns an empty string with status true and no prompt.
-            switch ((Mdm.Contract.BarCodeType)type)
+            switch (type)
             {
                 case Mdm.Contract.BarCodeType.XDM:
                     msg = "无效的目的网点";
