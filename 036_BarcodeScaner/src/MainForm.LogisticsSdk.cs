@@ -399,7 +399,7 @@ namespace BarcodeScaner
                 for (int i = 0; i < array.Count; i++)
                 {
                     JObject jsonObj = JObject.Parse(array[i].ToString());
-                    string r = ((object)jsonObj["regex"]).ToString();
+                    string r = jsonObj["regex"].ToString();
                     rule.Add(r);
                 }
             }

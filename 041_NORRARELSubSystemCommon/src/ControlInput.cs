@@ -148,7 +148,7 @@ namespace NORRAREL.SubSystem.Common
                         }
                     };
                 }
-                BindProperties.Add(item.Item.Name, (IBindProperties)item);
+                BindProperties.Add(item.Item.Name, item);
             }
         }
     }

@@ -283,7 +283,7 @@ namespace NORRAREL.SubSystem.Common
                     bool baseExist;
                     ValidationItem item = FindItem((BaseEdit)sender);
                     handler(sender, e);
-                    if (((Control)((BaseEdit)sender)).Enabled)
+                    if (((BaseEdit)sender).Enabled)
                     {
                         string value = BaseCommon.GetValueByCode(item.Type, item.Edit.Text, out baseExist);
 
@@ -490,7 +490,7 @@ namespace NORRAREL.SubSystem.Common
 
             itemValue.Edit.EnabledChanged += (sender, e) =>
             {
-                Control edit = (Control)(BaseEdit)sender;
+                Control edit = (BaseEdit)sender;
                 edit.Text = edit.Text.ToUpper();
             };
 

@@ -839,8 +839,8 @@ namespace NORRAREL.SubSystem.TakingAndUpTruck
                 if (isCanTaking == false)
                 {
                     Sounder.Warning();
-                    lblShowErrorMsg.Text = string.Format("当前单号物料所属网点:{0}因欠费已禁揽", (object)meterCode);
-                    TakingAndUpTruckService.UploadErrorInfo(waybillNo, string.Format("物料所属网点:{0}因欠费已禁揽", (object)meterCode), "655");
+                    lblShowErrorMsg.Text = string.Format("当前单号物料所属网点:{0}因欠费已禁揽", meterCode);
+                    TakingAndUpTruckService.UploadErrorInfo(waybillNo, string.Format("物料所属网点:{0}因欠费已禁揽", meterCode), "655");
                     return false;
                 }
             }
