@@ -57,10 +57,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoGood = new PrintInfo();
             // Position formula used for every item: for example X = 16 * 3.9 * 100 / 100 = 62.4 at
             // 100% scale, or 31.2 when scaleWidth is 50.
-            pintInfoGood.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoGood.Y = 17f * pixel * (float)scaleHeight / 100f;
-            pintInfoGood.Width = (90f * pixel) * (float)scaleWidth / 100f;
-            pintInfoGood.Height = (14f * pixel) * (float)scaleHeight / 100f;
+            pintInfoGood.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoGood.Y = 17f * pixel * scaleHeight / 100f;
+            pintInfoGood.Width = (90f * pixel) * scaleWidth / 100f;
+            pintInfoGood.Height = (14f * pixel) * scaleHeight / 100f;
             // The Big_pen value is printed in large bold type near the top, under the sorting-code
             // barcode that Print draws at Y = -3.
             pintInfoGood.Text = orderInfo.Big_pen;
@@ -70,12 +70,12 @@ namespace NORRAREL.SubSystem.Common
             listP.Add(pintInfoGood);
 
             var pintInfoC = new PrintInfo();
-            pintInfoC.X = 5f * pixel * (float)scaleWidth / 100f;
-            pintInfoC.Y = (28) * pixel * (float)scaleHeight / 100f;
-            pintInfoC.Width = 84f * pixel * (float)scaleWidth / 100f;
+            pintInfoC.X = 5f * pixel * scaleWidth / 100f;
+            pintInfoC.Y = (28) * pixel * scaleHeight / 100f;
+            pintInfoC.Width = 84f * pixel * scaleWidth / 100f;
             // A one-unit Height with LineType.top and PrintType.Line makes this a horizontal rule
             // across the label at layout row 28.
-            pintInfoC.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoC.Height = (pixel) * scaleHeight / 100f;
             pintInfoC.Text = "";
             pintInfoC.font = fontSix;
             pintInfoC.Type = SortType.C;
@@ -87,10 +87,10 @@ namespace NORRAREL.SubSystem.Common
             // Horizontal rule at row 47 that forms the top edge of the recipient and sender block;
             // the vertical lines below start at this row.
             var pintInfoB = new PrintInfo();
-            pintInfoB.X = 5f * pixel * (float)scaleWidth / 100f;
-            pintInfoB.Y = 47f * pixel * (float)scaleHeight / 100f;
-            pintInfoB.Width = (float)(84f * pixel) * (float)scaleWidth / 100f;
-            pintInfoB.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoB.X = 5f * pixel * scaleWidth / 100f;
+            pintInfoB.Y = 47f * pixel * scaleHeight / 100f;
+            pintInfoB.Width = (float)(84f * pixel) * scaleWidth / 100f;
+            pintInfoB.Height = (pixel) * scaleHeight / 100f;
             pintInfoB.Text = "";
             pintInfoB.font = fontSix;
             pintInfoB.Type = SortType.G;
@@ -102,10 +102,10 @@ namespace NORRAREL.SubSystem.Common
             // The tall, narrow box (6 wide, 21 high) gives room for the recipient caption in the
             // left column between rows 50 and 71.
             var pintInfoOC = new PrintInfo();
-            pintInfoOC.X = 12f * pixel * (float)scaleWidth / 100f;
-            pintInfoOC.Y = 50f * pixel * (float)scaleHeight / 100f;
-            pintInfoOC.Width = 6f * pixel * (float)scaleWidth / 100f;
-            pintInfoOC.Height = 21f * pixel * (float)scaleHeight / 100f;
+            pintInfoOC.X = 12f * pixel * scaleWidth / 100f;
+            pintInfoOC.Y = 50f * pixel * scaleHeight / 100f;
+            pintInfoOC.Width = 6f * pixel * scaleWidth / 100f;
+            pintInfoOC.Height = 21f * pixel * scaleHeight / 100f;
             pintInfoOC.Text = "收件人";
             pintInfoOC.font = fontTen;
             pintInfoOC.Type = SortType.L;
@@ -114,10 +114,10 @@ namespace NORRAREL.SubSystem.Common
 
             // Rule at row 70 that separates the recipient block from the sender block.
             var pintInfoC1 = new PrintInfo();
-            pintInfoC1.X = 8f * pixel * (float)scaleWidth / 100f;
-            pintInfoC1.Y = (70) * pixel * (float)scaleHeight / 100f;
-            pintInfoC1.Width = 74f * pixel * (float)scaleWidth / 100f;
-            pintInfoC1.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoC1.X = 8f * pixel * scaleWidth / 100f;
+            pintInfoC1.Y = (70) * pixel * scaleHeight / 100f;
+            pintInfoC1.Width = 74f * pixel * scaleWidth / 100f;
+            pintInfoC1.Height = (pixel) * scaleHeight / 100f;
             pintInfoC1.Text = "";
             pintInfoC1.font = fontSix;
             pintInfoC1.Type = SortType.L;
@@ -130,10 +130,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoB1 = new PrintInfo();
             // Vertical rule at column 16 from row 47 to row 88, splitting the caption column from
             // the content column.
-            pintInfoB1.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoB1.Y = (47) * pixel * (float)scaleHeight / 100f;
-            pintInfoB1.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoB1.Height = (41) * pixel * (float)scaleHeight / 100f;
+            pintInfoB1.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoB1.Y = (47) * pixel * scaleHeight / 100f;
+            pintInfoB1.Width = (pixel) * scaleWidth / 100f;
+            pintInfoB1.Height = (41) * pixel * scaleHeight / 100f;
             pintInfoB1.Text = "";
             pintInfoB1.font = fontSix;
             pintInfoB1.Type = SortType.L;
@@ -160,10 +160,10 @@ namespace NORRAREL.SubSystem.Common
                 }
             }
             var pintInfoB2 = new PrintInfo();
-            pintInfoB2.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoB2.Y = (49) * pixel * (float)scaleHeight / 100f;
-            pintInfoB2.Width = (float)(63f * pixel) * (float)scaleWidth / 100f;
-            pintInfoB2.Height = (11) * pixel * (float)scaleHeight / 100f;
+            pintInfoB2.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoB2.Y = (49) * pixel * scaleHeight / 100f;
+            pintInfoB2.Width = (float)(63f * pixel) * scaleWidth / 100f;
+            pintInfoB2.Height = (11) * pixel * scaleHeight / 100f;
             // When Buy_name is null or empty, sb is empty and the text starts with a space
             // followed by the mobile number.
             pintInfoB2.Text = sb.ToString() + " " + orderInfo.Buy_mobile;
@@ -174,10 +174,10 @@ namespace NORRAREL.SubSystem.Common
 
 
             var pintInfoD = new PrintInfo();
-            pintInfoD.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoD.Y = (55) * pixel * (float)scaleHeight / 100f;
-            pintInfoD.Width = (float)(63f * pixel) * (float)scaleWidth / 100f;
-            pintInfoD.Height = (31) * pixel * (float)scaleHeight / 100f;
+            pintInfoD.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoD.Y = (55) * pixel * scaleHeight / 100f;
+            pintInfoD.Width = (float)(63f * pixel) * scaleWidth / 100f;
+            pintInfoD.Height = (31) * pixel * scaleHeight / 100f;
             // Province, city and district go on the first line and the street address on a second
             // line because of the CRLF; the 31-unit height leaves room for wrapping.
             pintInfoD.Text = orderInfo.Buy_prov + orderInfo.Buy_city + orderInfo.Buy_district + "\r\n" + orderInfo.Buy_address;
@@ -190,10 +190,10 @@ namespace NORRAREL.SubSystem.Common
             // Sender caption in the left column under the row-70 rule, drawn in the smaller
             // eight-point font.
             var pintInfoE = new PrintInfo();
-            pintInfoE.X = 12f * pixel * (float)scaleWidth / 100f;
-            pintInfoE.Y = (71) * pixel * (float)scaleHeight / 100f;
-            pintInfoE.Width = 5f * pixel * (float)scaleWidth / 100f;
-            pintInfoE.Height = (18) * pixel * (float)scaleHeight / 100f;
+            pintInfoE.X = 12f * pixel * scaleWidth / 100f;
+            pintInfoE.Y = (71) * pixel * scaleHeight / 100f;
+            pintInfoE.Width = 5f * pixel * scaleWidth / 100f;
+            pintInfoE.Height = (18) * pixel * scaleHeight / 100f;
             pintInfoE.Text = "寄件人";
             pintInfoE.font = fontEight;
             pintInfoE.Type = SortType.L;
@@ -203,10 +203,10 @@ namespace NORRAREL.SubSystem.Common
             // Vertical rule at column 16 continued through the sender block, from row 70 to row
             // 87.
             var pintInfoB11 = new PrintInfo();
-            pintInfoB11.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoB11.Y = (70) * pixel * (float)scaleHeight / 100f;
-            pintInfoB11.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoB11.Height = (17) * pixel * (float)scaleHeight / 100f;
+            pintInfoB11.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoB11.Y = (70) * pixel * scaleHeight / 100f;
+            pintInfoB11.Width = (pixel) * scaleWidth / 100f;
+            pintInfoB11.Height = (17) * pixel * scaleHeight / 100f;
             pintInfoB11.Text = "";
             pintInfoB11.font = fontSix;
             pintInfoB11.Type = SortType.L;
@@ -218,10 +218,10 @@ namespace NORRAREL.SubSystem.Common
             //原淘宝ID
             var pintInfoAA = new PrintInfo();
             // Fixed text line printed at the top of the sender block, the same for every order.
-            pintInfoAA.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoAA.Y = (71) * pixel * (float)scaleHeight / 100f;
-            pintInfoAA.Width = 75f * pixel * (float)scaleWidth / 100f;
-            pintInfoAA.Height = (5) * pixel * (float)scaleHeight / 100f;
+            pintInfoAA.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoAA.Y = (71) * pixel * scaleHeight / 100f;
+            pintInfoAA.Width = 75f * pixel * scaleWidth / 100f;
+            pintInfoAA.Height = (5) * pixel * scaleHeight / 100f;
             pintInfoAA.Text = "支付宝收钱码项目 057100000000";
             pintInfoAA.font = fontEight;
             pintInfoAA.Type = SortType.L;
@@ -230,10 +230,10 @@ namespace NORRAREL.SubSystem.Common
             listP.Add(pintInfoAA);
             //der寄件人地址
             var pintInfoF = new PrintInfo();
-            pintInfoF.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoF.Y = (75) * pixel * (float)scaleHeight / 100f;
-            pintInfoF.Width = 47f * pixel * (float)scaleWidth / 100f;
-            pintInfoF.Height = (30) * pixel * (float)scaleHeight / 100f;
+            pintInfoF.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoF.Y = (75) * pixel * scaleHeight / 100f;
+            pintInfoF.Width = 47f * pixel * scaleWidth / 100f;
+            pintInfoF.Height = (30) * pixel * scaleHeight / 100f;
             // Sender region on the first line and the street address on the second; the width of
             // 47 units stops before the signature column that starts at 60.
             pintInfoF.Text = orderInfo.SaleProv + orderInfo.SaleCity + orderInfo.SaleDistrict + "\r\n" + orderInfo.Sale_address;
@@ -247,10 +247,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoH = new PrintInfo();
             // Vertical rule at column 60 that separates the sender address from the signature and
             // date fields on its right.
-            pintInfoH.X = 60f * pixel * (float)scaleWidth / 100f;
-            pintInfoH.Y = (70) * pixel * (float)scaleHeight / 100f;
-            pintInfoH.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoH.Height = (18) * pixel * (float)scaleHeight / 100f;
+            pintInfoH.X = 60f * pixel * scaleWidth / 100f;
+            pintInfoH.Y = (70) * pixel * scaleHeight / 100f;
+            pintInfoH.Width = (pixel) * scaleWidth / 100f;
+            pintInfoH.Height = (18) * pixel * scaleHeight / 100f;
             pintInfoH.Text = "";
             pintInfoH.font = fontSix;
             pintInfoH.Type = SortType.L;
@@ -261,10 +261,10 @@ namespace NORRAREL.SubSystem.Common
             //der边框的框签名和日期
             var pintInfoI = new PrintInfo();
             // Signature field label; left blank after the colon so it can be filled in by hand.
-            pintInfoI.X = 62f * pixel * (float)scaleWidth / 100f;
-            pintInfoI.Y = (72) * pixel * (float)scaleHeight / 100f;
-            pintInfoI.Width = (17) * pixel * (float)scaleWidth / 100f;
-            pintInfoI.Height = (17) * pixel * (float)scaleHeight / 100f;
+            pintInfoI.X = 62f * pixel * scaleWidth / 100f;
+            pintInfoI.Y = (72) * pixel * scaleHeight / 100f;
+            pintInfoI.Width = (17) * pixel * scaleWidth / 100f;
+            pintInfoI.Height = (17) * pixel * scaleHeight / 100f;
             pintInfoI.Text = "签收人： ";
             pintInfoI.font = fontEight;
             pintInfoI.Type = SortType.L;
@@ -273,10 +273,10 @@ namespace NORRAREL.SubSystem.Common
 
             var pintInfoJ = new PrintInfo();
             // Date field label below the signature label, also left blank for handwriting.
-            pintInfoJ.X = 62f * pixel * (float)scaleWidth / 100f;
-            pintInfoJ.Y = (80) * pixel * (float)scaleHeight / 100f;
-            pintInfoJ.Width = (float)(17) * pixel * (float)scaleWidth / 100f;
-            pintInfoJ.Height = (float)(5) * pixel * (float)scaleHeight / 100f;
+            pintInfoJ.X = 62f * pixel * scaleWidth / 100f;
+            pintInfoJ.Y = (80) * pixel * scaleHeight / 100f;
+            pintInfoJ.Width = (float)(17) * pixel * scaleWidth / 100f;
+            pintInfoJ.Height = (float)(5) * pixel * scaleHeight / 100f;
             pintInfoJ.Text = "日期： ";
             pintInfoJ.font = fontEight;
             pintInfoJ.Type = SortType.L;
@@ -288,10 +288,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoK = new PrintInfo();
             // Vertical rule at column 82 from row 47 to row 88 that marks off the narrow side
             // strip for the stub caption.
-            pintInfoK.X = 82f * pixel * (float)scaleWidth / 100f;
-            pintInfoK.Y = 47f * pixel * (float)scaleHeight / 100f;
-            pintInfoK.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoK.Height = (41) * pixel * (float)scaleHeight / 100f;
+            pintInfoK.X = 82f * pixel * scaleWidth / 100f;
+            pintInfoK.Y = 47f * pixel * scaleHeight / 100f;
+            pintInfoK.Width = (pixel) * scaleWidth / 100f;
+            pintInfoK.Height = (41) * pixel * scaleHeight / 100f;
             pintInfoK.Text = "";
             pintInfoK.font = fontSix;
             pintInfoK.Type = SortType.L;
@@ -304,10 +304,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoK1 = new PrintInfo();
             // Rule at row 88 closing the upper section; the delivery stub content starts at row
             // 89.
-            pintInfoK1.X = 8f * pixel * (float)scaleWidth / 100f;
-            pintInfoK1.Y = 88f * pixel * (float)scaleHeight / 100f;
-            pintInfoK1.Width = (80) * pixel * (float)scaleWidth / 100f;
-            pintInfoK1.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoK1.X = 8f * pixel * scaleWidth / 100f;
+            pintInfoK1.Y = 88f * pixel * scaleHeight / 100f;
+            pintInfoK1.Width = (80) * pixel * scaleWidth / 100f;
+            pintInfoK1.Height = (pixel) * scaleHeight / 100f;
             pintInfoK1.Text = "";
             pintInfoK1.font = fontSix;
             pintInfoK1.Type = SortType.L;
@@ -320,10 +320,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoL = new PrintInfo();
             // Stub caption in a box only 5 units wide, so the text stacks down the right-hand
             // strip.
-            pintInfoL.X = 83f * pixel * (float)scaleWidth / 100f;
-            pintInfoL.Y = (63) * pixel * (float)scaleHeight / 100f;
-            pintInfoL.Width = (5* pixel) * (float)scaleWidth / 100f;
-            pintInfoL.Height = (38) * pixel * (float)scaleHeight / 100f;
+            pintInfoL.X = 83f * pixel * scaleWidth / 100f;
+            pintInfoL.Y = (63) * pixel * scaleHeight / 100f;
+            pintInfoL.Width = (5* pixel) * scaleWidth / 100f;
+            pintInfoL.Height = (38) * pixel * scaleHeight / 100f;
             pintInfoL.Text = "派件联";
             pintInfoL.font = fontEight;
             pintInfoL.Type = SortType.L;
@@ -333,10 +333,10 @@ namespace NORRAREL.SubSystem.Common
             // 派件联 内容
             //der派件联内容运单文本
             var pintInfoM = new PrintInfo();
-            pintInfoM.X = 12f * pixel * (float)scaleWidth / 100f;
-            pintInfoM.Y = (89) * pixel * (float)scaleHeight / 100f;
-            pintInfoM.Width = 75f * pixel * (float)scaleWidth / 100f;
-            pintInfoM.Height = (4) * pixel * (float)scaleHeight / 100f;
+            pintInfoM.X = 12f * pixel * scaleWidth / 100f;
+            pintInfoM.Y = (89) * pixel * scaleHeight / 100f;
+            pintInfoM.Width = 75f * pixel * scaleWidth / 100f;
+            pintInfoM.Height = (4) * pixel * scaleHeight / 100f;
             // Plain waybill number on the stub, without the grouping that FormateWayBillNo adds to
             // the main label.
             pintInfoM.Text ="运单号：" + orderInfo.MailNo;
@@ -347,10 +347,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联横线运单上
             var pintInfoM1 = new PrintInfo();
             // Rule at row 92 under the stub waybill line, where the stub recipient block begins.
-            pintInfoM1.X = 8f * pixel * (float)scaleWidth / 100f;
-            pintInfoM1.Y = 92f * pixel * (float)scaleHeight / 100f;
-            pintInfoM1.Width = (80) * pixel * (float)scaleWidth / 100f;
-            pintInfoM1.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoM1.X = 8f * pixel * scaleWidth / 100f;
+            pintInfoM1.Y = 92f * pixel * scaleHeight / 100f;
+            pintInfoM1.Width = (80) * pixel * scaleWidth / 100f;
+            pintInfoM1.Height = (pixel) * scaleHeight / 100f;
             pintInfoM1.Text = "";
             pintInfoM1.font = fontSix;
             pintInfoM1.Type = SortType.L;
@@ -362,10 +362,10 @@ namespace NORRAREL.SubSystem.Common
 
             //der派件联收件人
             var pintInfoN = new PrintInfo();
-            pintInfoN.X = 12f * pixel * (float)scaleWidth / 100f;
-            pintInfoN.Y = (94) * pixel * (float)scaleHeight / 100f;
-            pintInfoN.Width = 5f * pixel * (float)scaleWidth / 100f;
-            pintInfoN.Height = (16) * pixel * (float)scaleHeight / 100f;
+            pintInfoN.X = 12f * pixel * scaleWidth / 100f;
+            pintInfoN.Y = (94) * pixel * scaleHeight / 100f;
+            pintInfoN.Width = 5f * pixel * scaleWidth / 100f;
+            pintInfoN.Height = (16) * pixel * scaleHeight / 100f;
             pintInfoN.Text = "收件人";
             pintInfoN.font = fontEight;
             pintInfoN.Type = SortType.L;
@@ -375,10 +375,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联竖线
             var pintInfoM11 = new PrintInfo();
             // Vertical rule at column 16 for the stub recipient block, from row 92 to row 108.
-            pintInfoM11.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoM11.Y = (92) * pixel * (float)scaleHeight / 100f;
-            pintInfoM11.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoM11.Height = (16) * pixel * (float)scaleHeight / 100f;
+            pintInfoM11.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoM11.Y = (92) * pixel * scaleHeight / 100f;
+            pintInfoM11.Width = (pixel) * scaleWidth / 100f;
+            pintInfoM11.Height = (16) * pixel * scaleHeight / 100f;
             pintInfoM11.Text = "";
             pintInfoM11.font = fontSix;
             pintInfoM11.Type = SortType.L;
@@ -390,10 +390,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoM2 = new PrintInfo();
             // Rule at row 108 closing the stub recipient block; the goods description row starts
             // here.
-            pintInfoM2.X = 8f * pixel * (float)scaleWidth / 100f;
-            pintInfoM2.Y = (108) * pixel * (float)scaleHeight / 100f;
-            pintInfoM2.Width = 74f * pixel * (float)scaleWidth / 100f;
-            pintInfoM2.Height = (pixel) * (float)scaleHeight / 100f;
+            pintInfoM2.X = 8f * pixel * scaleWidth / 100f;
+            pintInfoM2.Y = (108) * pixel * scaleHeight / 100f;
+            pintInfoM2.Width = 74f * pixel * scaleWidth / 100f;
+            pintInfoM2.Height = (pixel) * scaleHeight / 100f;
             pintInfoM2.Text = "";
             pintInfoM2.font = fontSix;
             pintInfoM2.Type = SortType.L;
@@ -404,10 +404,10 @@ namespace NORRAREL.SubSystem.Common
 
 
             var pintInfoO = new PrintInfo();
-            pintInfoO.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoO.Y = (93) * pixel * (float)scaleHeight / 100f;
-            pintInfoO.Width = (64) * pixel * (float)scaleWidth / 100f;
-            pintInfoO.Height = (6) * pixel * (float)scaleHeight / 100f;
+            pintInfoO.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoO.Y = (93) * pixel * scaleHeight / 100f;
+            pintInfoO.Width = (64) * pixel * scaleWidth / 100f;
+            pintInfoO.Height = (6) * pixel * scaleHeight / 100f;
             // Reuses the same masked name as the main recipient line; the mobile number is trimmed
             // here but not on the main line.
             pintInfoO.Text = sb.ToString() + " " + orderInfo.Buy_mobile?.Trim();
@@ -418,10 +418,10 @@ namespace NORRAREL.SubSystem.Common
 
 
             var pintInfoP = new PrintInfo();
-            pintInfoP.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoP.Y = (98) * pixel * (float)scaleHeight / 100f;
-            pintInfoP.Width = (64) * pixel * (float)scaleWidth / 100f;
-            pintInfoP.Height = (17) * pixel * (float)scaleHeight / 100f;
+            pintInfoP.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoP.Y = (98) * pixel * scaleHeight / 100f;
+            pintInfoP.Width = (64) * pixel * scaleWidth / 100f;
+            pintInfoP.Height = (17) * pixel * scaleHeight / 100f;
             // Same two-line address as the main recipient block, in the smaller ten-point bold
             // font to fit the stub.
             pintInfoP.Text = orderInfo.Buy_prov + orderInfo.Buy_city + orderInfo.Buy_district + "\r\n" + orderInfo.Buy_address;
@@ -434,10 +434,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联内容品名
             var pintInfoQ = new PrintInfo();
             // Goods description caption in the left column between rows 109 and 129.
-            pintInfoQ.X = 12f * pixel * (float)scaleWidth / 100f;
-            pintInfoQ.Y = (109) * pixel * (float)scaleHeight / 100f;
-            pintInfoQ.Width = (5) * pixel * (float)scaleWidth / 100f;
-            pintInfoQ.Height = (20) * pixel * (float)scaleHeight / 100f;
+            pintInfoQ.X = 12f * pixel * scaleWidth / 100f;
+            pintInfoQ.Y = (109) * pixel * scaleHeight / 100f;
+            pintInfoQ.Width = (5) * pixel * scaleWidth / 100f;
+            pintInfoQ.Height = (20) * pixel * scaleHeight / 100f;
             pintInfoQ.Text = "内容品名";
             pintInfoQ.font = fontEight;
             pintInfoQ.Type = SortType.L;
@@ -446,10 +446,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联内容品名右竖线
             var pintInfoQ1 = new PrintInfo();
             // Vertical rule at column 16 next to the goods caption, from row 108 to row 128.
-            pintInfoQ1.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoQ1.Y = (108) * pixel * (float)scaleHeight / 100f;
-            pintInfoQ1.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoQ1.Height = (20) * pixel * (float)scaleHeight / 100f;
+            pintInfoQ1.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoQ1.Y = (108) * pixel * scaleHeight / 100f;
+            pintInfoQ1.Width = (pixel) * scaleWidth / 100f;
+            pintInfoQ1.Height = (20) * pixel * scaleHeight / 100f;
             pintInfoQ1.Text = "";
             pintInfoQ1.font = fontSix;
             pintInfoQ1.Type = SortType.L;
@@ -460,10 +460,10 @@ namespace NORRAREL.SubSystem.Common
 
             //der派件联AA字段
             var pintInfoR = new PrintInfo();
-            pintInfoR.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoR.Y = (110) * pixel * (float)scaleHeight / 100f;
-            pintInfoR.Width = (75) * pixel * (float)scaleWidth / 100f;
-            pintInfoR.Height = (6) * pixel * (float)scaleHeight / 100f;
+            pintInfoR.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoR.Y = (110) * pixel * scaleHeight / 100f;
+            pintInfoR.Width = (75) * pixel * scaleWidth / 100f;
+            pintInfoR.Height = (6) * pixel * scaleHeight / 100f;
             // Fixed two-item instruction text printed on every label.
             pintInfoR.Text = "1.禁止虚假签收  2.优先派送";
             pintInfoR.font = fontEight;
@@ -472,10 +472,10 @@ namespace NORRAREL.SubSystem.Common
             listP.Add(pintInfoR);
             //der派件联交易号
             var pintInfoS = new PrintInfo();
-            pintInfoS.X = 17f * pixel * (float)scaleWidth / 100f;
-            pintInfoS.Y = (115) * pixel * (float)scaleHeight / 100f;
-            pintInfoS.Width = (75) * pixel * (float)scaleWidth / 100f;
-            pintInfoS.Height = (9) * pixel * (float)scaleHeight / 100f;
+            pintInfoS.X = 17f * pixel * scaleWidth / 100f;
+            pintInfoS.Y = (115) * pixel * scaleHeight / 100f;
+            pintInfoS.Width = (75) * pixel * scaleWidth / 100f;
+            pintInfoS.Height = (9) * pixel * scaleHeight / 100f;
             // TradeNo is printed in bold on the line under the instruction text.
             pintInfoS.Text = orderInfo.TradeNo;
             pintInfoS.font = fontTenBold;
@@ -487,10 +487,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoS1 = new PrintInfo();
             // Vertical rule at column 68 from row 108 to row 120, marking off the box where the
             // large letter below is drawn.
-            pintInfoS1.X = 68f * pixel * (float)scaleWidth / 100f;
-            pintInfoS1.Y = (108) * pixel * (float)scaleHeight / 100f;
-            pintInfoS1.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoS1.Height = (12) * pixel * (float)scaleHeight / 100f;
+            pintInfoS1.X = 68f * pixel * scaleWidth / 100f;
+            pintInfoS1.Y = (108) * pixel * scaleHeight / 100f;
+            pintInfoS1.Width = (pixel) * scaleWidth / 100f;
+            pintInfoS1.Height = (12) * pixel * scaleHeight / 100f;
             pintInfoS1.Text = "";
             pintInfoS1.font = fontSix;
             pintInfoS1.Type = SortType.L;
@@ -504,10 +504,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoS2 = new PrintInfo();
             // The box extends from column 73 to 93, past the column-82 rule, and the large
             // 22-point bold font makes the letter the most visible item in this row.
-            pintInfoS2.X =(73) *pixel * (float)scaleWidth /100f;
-            pintInfoS2.Y = (110) *pixel * (float)scaleHeight /100f;
-            pintInfoS2.Width = (20) *pixel * (float)scaleWidth /100f;
-            pintInfoS2.Height = (23) *pixel * (float)scaleHeight /100f;
+            pintInfoS2.X =(73) *pixel * scaleWidth /100f;
+            pintInfoS2.Y = (110) *pixel * scaleHeight /100f;
+            pintInfoS2.Width = (20) *pixel * scaleWidth /100f;
+            pintInfoS2.Height = (23) *pixel * scaleHeight /100f;
             // The letter is fixed, so every label shows the same code here whatever the order.
             pintInfoS2.Text = "A";
             pintInfoS2.font = fontTwentytwoBold;
@@ -517,12 +517,12 @@ namespace NORRAREL.SubSystem.Common
 
             //der派件联横线收件人下
             var pintInfoT = new PrintInfo();
-            pintInfoT.X = 16f * pixel * (float)scaleWidth / 100f;
-            pintInfoT.Y = (120) * pixel * (float)scaleHeight / 100f;
+            pintInfoT.X = 16f * pixel * scaleWidth / 100f;
+            pintInfoT.Y = (120) * pixel * scaleHeight / 100f;
             // A width of 66.1 runs from column 16 to about 82.1, matching the right edge of the
             // waybill barcode and meeting the column-82 rule.
-            pintInfoT.Width = (66.1f) * pixel * (float)scaleWidth / 100f;
-            pintInfoT.Height = (1) * pixel * (float)scaleHeight / 100f;
+            pintInfoT.Width = (66.1f) * pixel * scaleWidth / 100f;
+            pintInfoT.Height = (1) * pixel * scaleHeight / 100f;
             pintInfoT.Text = "";
             pintInfoT.font = fontSix;
             pintInfoT.Type = SortType.L;
@@ -534,10 +534,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联横线右垂文
             var pintInfoP1 = new PrintInfo();
             // Vertical rule at column 82 from row 92 to row 128 for the lower side strip.
-            pintInfoP1.X = 82f * pixel * (float)scaleWidth / 100f;
-            pintInfoP1.Y = (92) * pixel * (float)scaleHeight / 100f;
-            pintInfoP1.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoP1.Height = (36) * pixel * (float)scaleHeight / 100f;
+            pintInfoP1.X = 82f * pixel * scaleWidth / 100f;
+            pintInfoP1.Y = (92) * pixel * scaleHeight / 100f;
+            pintInfoP1.Width = (pixel) * scaleWidth / 100f;
+            pintInfoP1.Height = (36) * pixel * scaleHeight / 100f;
             pintInfoP1.Text = "";
             pintInfoP1.font = fontSix;
             pintInfoP1.Type = SortType.L;
@@ -550,10 +550,10 @@ namespace NORRAREL.SubSystem.Common
             var pintInfoP2 = new PrintInfo();
             // Second stub caption in the lower right strip, stacked vertically in a 5-unit-wide
             // box like the one above.
-            pintInfoP2.X = 83f * pixel * (float)scaleWidth / 100f;
-            pintInfoP2.Y = (104) * pixel * (float)scaleHeight / 100f;
-            pintInfoP2.Width = (5) * pixel * (float)scaleWidth / 100f;
-            pintInfoP2.Height = (36) * pixel * (float)scaleHeight / 100f;
+            pintInfoP2.X = 83f * pixel * scaleWidth / 100f;
+            pintInfoP2.Y = (104) * pixel * scaleHeight / 100f;
+            pintInfoP2.Width = (5) * pixel * scaleWidth / 100f;
+            pintInfoP2.Height = (36) * pixel * scaleHeight / 100f;
             pintInfoP2.Text = "收件联";
             pintInfoP2.font = fontEight;
             pintInfoP2.Type = SortType.L;
@@ -562,10 +562,10 @@ namespace NORRAREL.SubSystem.Common
 
             //der派件联数量
             var pintInfoU = new PrintInfo();
-            pintInfoU.X = 18f * pixel * (float)scaleWidth / 100f;
-            pintInfoU.Y = (122) * pixel * (float)scaleHeight / 100f;
-            pintInfoU.Width = 30f * pixel * (float)scaleWidth / 100f;
-            pintInfoU.Height = (8) * pixel * (float)scaleHeight / 100f;
+            pintInfoU.X = 18f * pixel * scaleWidth / 100f;
+            pintInfoU.Y = (122) * pixel * scaleHeight / 100f;
+            pintInfoU.Width = 30f * pixel * scaleWidth / 100f;
+            pintInfoU.Height = (8) * pixel * scaleHeight / 100f;
             // The parcel count is fixed at one for every label.
             pintInfoU.Text = "数量：1";
             pintInfoU.font = fontEight;
@@ -575,10 +575,10 @@ namespace NORRAREL.SubSystem.Common
             //der派件联竖线数量右
             var pintInfoU1 = new PrintInfo();
             // Vertical rule at column 50 separating the count cell from the weight cell.
-            pintInfoU1.X = 50f * pixel * (float)scaleWidth / 100f;
-            pintInfoU1.Y = (120) * pixel * (float)scaleHeight / 100f;
-            pintInfoU1.Width = (pixel) * (float)scaleWidth / 100f;
-            pintInfoU1.Height = (8) * pixel * (float)scaleHeight / 100f;
+            pintInfoU1.X = 50f * pixel * scaleWidth / 100f;
+            pintInfoU1.Y = (120) * pixel * scaleHeight / 100f;
+            pintInfoU1.Width = (pixel) * scaleWidth / 100f;
+            pintInfoU1.Height = (8) * pixel * scaleHeight / 100f;
             pintInfoU1.Text = "";
             pintInfoU1.font = fontSix;
             pintInfoU1.Type = SortType.L;
@@ -589,10 +589,10 @@ namespace NORRAREL.SubSystem.Common
 
             //der派件联重量
             var pintInfoV = new PrintInfo();
-            pintInfoV.X = 51f * pixel * (float)scaleWidth / 100f;
-            pintInfoV.Y = (122) * pixel * (float)scaleHeight / 100f;
-            pintInfoV.Width = 20f * pixel * (float)scaleWidth / 100f;
-            pintInfoV.Height = (8) * pixel * (float)scaleHeight / 100f;
+            pintInfoV.X = 51f * pixel * scaleWidth / 100f;
+            pintInfoV.Y = (122) * pixel * scaleHeight / 100f;
+            pintInfoV.Width = 20f * pixel * scaleWidth / 100f;
+            pintInfoV.Height = (8) * pixel * scaleHeight / 100f;
             // Falls back when Cost_weight is missing, blank, or exactly "0" after trimming; a
             // value such as "0.0" is not matched and prints as given.
             if (!string.IsNullOrWhiteSpace(orderInfo.Cost_weight) && !orderInfo.Cost_weight.Trim().Equals("0"))
@@ -623,12 +623,12 @@ namespace NORRAREL.SubSystem.Common
             // is drawn over them.
             RectangleF bCodeOrgRegion = new RectangleF();
             //der目的地代码条码
-            bCodeOrgRegion.X = 50f * pixel * (float)scaleWidth / 100f;
+            bCodeOrgRegion.X = 50f * pixel * scaleWidth / 100f;
             // A negative Y starts the sorting-code barcode slightly above the origin to gain
             // vertical space at the top of the label.
-            bCodeOrgRegion.Y = -3f * pixel * (float)scaleHeight / 100f;
-            bCodeOrgRegion.Width = 35f * pixel * (float)scaleWidth / 100f;
-            bCodeOrgRegion.Height = 17f * pixel * (float)scaleHeight / 100f;
+            bCodeOrgRegion.Y = -3f * pixel * scaleHeight / 100f;
+            bCodeOrgRegion.Width = 35f * pixel * scaleWidth / 100f;
+            bCodeOrgRegion.Height = 17f * pixel * scaleHeight / 100f;
             // This overload takes the code string itself, while the next call passes the whole
             // order.
             PrintBarcode(g, orderInfo.Des_Org_Code, scaleWidth, scaleHeight, bCodeOrgRegion);
@@ -636,19 +636,19 @@ namespace NORRAREL.SubSystem.Common
             RectangleF bCodeRegion = new RectangleF();
             // The waybill barcode spans columns 16 to 82.1, the same span as the grouped number
             // printed under it.
-            bCodeRegion.X = 16f * pixel * (float)scaleWidth / 100f;
-            bCodeRegion.Y = 25.4f * pixel * (float)scaleHeight / 100f;
-            bCodeRegion.Width = 66.1f * pixel * (float)scaleWidth / 100f;
-            bCodeRegion.Height = 17 * pixel * (float)scaleHeight / 100f;
+            bCodeRegion.X = 16f * pixel * scaleWidth / 100f;
+            bCodeRegion.Y = 25.4f * pixel * scaleHeight / 100f;
+            bCodeRegion.Width = 66.1f * pixel * scaleWidth / 100f;
+            bCodeRegion.Height = 17 * pixel * scaleHeight / 100f;
             PrintBarcode(g, orderInfo, scaleWidth, scaleHeight, bCodeRegion);
 
             // Human-readable waybill number centered under the barcode; it is added to listP
             // before GetPrintInfo, so it is drawn first in the loop.
             var printWayBillPositionNo = new PrintInfo();
-            printWayBillPositionNo.X = 17f * pixel * (float)scaleWidth / 100f;
-            printWayBillPositionNo.Y = 41f * pixel * (float)scaleHeight / 100f;
-            printWayBillPositionNo.Width = 66.1f * pixel * (float)scaleWidth / 100f;
-            printWayBillPositionNo.Height = 8f * pixel * (float)scaleHeight / 100f;
+            printWayBillPositionNo.X = 17f * pixel * scaleWidth / 100f;
+            printWayBillPositionNo.Y = 41f * pixel * scaleHeight / 100f;
+            printWayBillPositionNo.Width = 66.1f * pixel * scaleWidth / 100f;
+            printWayBillPositionNo.Height = 8f * pixel * scaleHeight / 100f;
             printWayBillPositionNo.Text = FormateWayBillNo(orderInfo.MailNo);
             printWayBillPositionNo.font = fontTenBold;
             printWayBillPositionNo.Type = SortType.C;
