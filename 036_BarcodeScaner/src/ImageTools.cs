@@ -438,9 +438,9 @@ namespace BarcodeScaner
         /// FileInfo.Length throws FileNotFoundException for a missing file. A file of 2,097,152
         /// bytes gives 2.0.
         /// </summary>
-        public static double lengthOfFile(string dirth)//输出单位为MB
+        public static double lengthOfFile(string filePath)//输出单位为MB
         {
-            FileInfo file = new FileInfo(dirth);
+            FileInfo file = new FileInfo(filePath);
 
             //获得文件夹里面占得字节数，除1024后为KB单位，MB，GB等类推
             double x = System.Convert.ToDouble(file.Length);
