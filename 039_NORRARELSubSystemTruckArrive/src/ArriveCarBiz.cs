@@ -102,8 +102,8 @@ namespace NORRAREL.SubSystem.TruckArrive
         /// <summary>
         /// 查询删除后的数据
         /// </summary>
-        /// <param name="trim"></param>
+        /// <param name="waybillNo"></param>
         /// <returns></returns>
-        public IList<ArriveCarInfo> ArriveCarInfoList(string trim) => arriveCarDao.ArriveCarInfoList(trim);
+        public IList<ArriveCarInfo> ArriveCarInfoList(string waybillNo) => arriveCarDao.ArriveCarInfoList(waybillNo);
     }
 }

@@ -66,9 +66,9 @@ namespace NORRAREL.SubSystem.TruckArrive
         /// <summary>
         /// 删除后的查询
         /// </summary>
-        /// <param name="trim"></param>
+        /// <param name="waybillNo"></param>
         /// <returns></returns>
-        IList<ArriveCarInfo> IArriveCarDao.ArriveCarInfoList(string trim)
+        IList<ArriveCarInfo> IArriveCarDao.ArriveCarInfoList(string waybillNo)
         {
             // This is an explicit interface implementation, so it can be called only through
             // IArriveCarDao, which is how ArriveCarBiz reaches it.
@@ -76,7 +76,7 @@ namespace NORRAREL.SubSystem.TruckArrive
             {
                 // It uses the same filter as ExistContainerNo but returns the rows instead of a
                 // bool.
-                return client.Queryable<ArriveCarInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == trim && m.OpCode == "160").ToList();
+                return client.Queryable<ArriveCarInfo>().Where(m => m.AuxOpCode == "NEW" && m.WaybillNo == waybillNo && m.OpCode == "160").ToList();
             }
         }
 

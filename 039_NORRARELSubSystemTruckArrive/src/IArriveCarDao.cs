@@ -16,7 +16,7 @@ namespace NORRAREL.SubSystem.TruckArrive
 
         bool ExistContainerNo(string waybillNo);
 
-        IList<ArriveCarInfo> ArriveCarInfoList(string trim);
+        IList<ArriveCarInfo> ArriveCarInfoList(string waybillNo);
 
         ArriveCarInfo FindArriveCarInfobyNo(string waybillNo);
     }
