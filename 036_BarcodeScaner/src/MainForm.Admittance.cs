@@ -576,7 +576,7 @@ namespace BarcodeScaner
                     // A fresh 32-character hex GUID for each upload, stored in goodId, a member
                     // that bestUploadAN also writes.
                     goodId = Guid.NewGuid().ToString().Replace("-", "");//创建唯一ID
-                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("百世API：准备上传重量体积", new object[0]);
+                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("百世API：准备上传重量体积");
                     // Trims the barcodes in place before they go to the server and into the SQLite
                     // key.
                     for (int i = 0; i < bestAllInfoItem.CodeList.Count; i++)
@@ -610,7 +610,7 @@ namespace BarcodeScaner
                         }
                         else
                         {
-                            AuxiliaryPlugin.LogSystem.Log.InfoFormat("从数据库中读取快运考勤参数失败！", new object[0]);
+                            AuxiliaryPlugin.LogSystem.Log.InfoFormat("从数据库中读取快运考勤参数失败！");
                             base.Invoke(new Action(() =>
                             {
                                 richTextBox1.AppendText(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "从数据库中读取快运考勤参数失败!\n");
@@ -740,7 +740,7 @@ namespace BarcodeScaner
                         continue;
                     }
                     goodId = Guid.NewGuid().ToString().Replace("-", "");//创建唯一ID
-                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("安能API：准备向共享内存写入数据", new object[0]);
+                    AuxiliaryPlugin.LogSystem.Log.InfoFormat("安能API：准备向共享内存写入数据");
                     // isHaveVol is always 1, so every record is flagged as having a volume even
                     // when the measured size is zero.
                     int isHaveVol = 1;
