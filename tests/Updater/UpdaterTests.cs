@@ -23,13 +23,7 @@ namespace Tests.Updater
             var written = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             File.SetLastWriteTimeUtc(same, written);
             File.Delete(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.new.txt"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { port.ToString(), folder })) { IsBackground = true }.Start();
-            Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-            Config.Instance.DownloadUrl = "http://127.0.0.1:" + port + "/update/download";
+            ServeUpdateFolder(folder);
             var helper = new FileDownHepler();
             bool started = false;
             helper.StartMainPrcess += () => started = true;
@@ -51,13 +45,7 @@ namespace Tests.Updater
             File.WriteAllText(Path.Combine(folder, "update.xml"), "<UpdateInfo version=\"2\"><files>" +
                 "<file ver=\"2\" path=\"UpdaterTest.partial.txt\" hashcode=\"0\" size=\"3\"/><file ver=\"2\" path=\"UpdaterTest.missing.txt\" hashcode=\"0\" size=\"3\"/></files></UpdateInfo>");
             File.Delete(Path.Combine(FileHelper.BaseDirectory, "UpdaterTest.partial.txt"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            new Thread(() => StubServer.Program.Main(new[] { port.ToString(), folder })) { IsBackground = true }.Start();
-            Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-            Config.Instance.DownloadUrl = "http://127.0.0.1:" + port + "/update/download";
+            ServeUpdateFolder(folder);
             var helper = new FileDownHepler();
             bool? completed = null;
             helper.DownloadCompletedEvent += ok => completed = ok;
@@ -95,6 +83,18 @@ namespace Tests.Updater
             {
                 AppDomain.CurrentDomain.SetData("ManualResetEvent_72EDDEE99604", null);
             }
+        }
+
+        /// <summary>Points the updater at the backend stand-in's update service, on a free loopback port, serving the folder.</summary>
+        private static void ServeUpdateFolder(string folder)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            new Thread(() => StubServer.Program.Main(new[] { port.ToString(), folder })) { IsBackground = true }.Start();
+            Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+            Config.Instance.DownloadUrl = "http://127.0.0.1:" + port + "/update/download";
         }
     }
 }
