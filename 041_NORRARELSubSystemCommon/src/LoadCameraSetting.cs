@@ -588,6 +588,7 @@ namespace NORRAREL.SubSystem.Common
                 // reads slots 0 and 1, while a count above 9 reaches slots that
                 // GetElementByElement creates empty in memory.
                 int.TryParse(_scanSettingInit.MacAddr.DeviceNum.value, out i);
+                _scanSettingInit.MacAddr.MacAddrInfos.Clear();
                 //按设备数量读取每个设备的配置
                 for (int index = 0; index < i; index++)
                 {
@@ -604,8 +605,8 @@ namespace NORRAREL.SubSystem.Common
                         MacAddrLow = new ValueAndHelp() { value = MacAddrLowElement.GetAttribute(valueStr) }
                     };
 
-                    // The new entry is appended to the list already held by the shared settings
-                    // object.
+                    // The list was emptied above, so a second load on the same object holds only
+                    // the cameras in the file.
                     _scanSettingInit.MacAddr.MacAddrInfos.Add(macAddrInfo);
                 }
 

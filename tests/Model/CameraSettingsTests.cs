@@ -31,13 +31,16 @@ namespace Tests.Model
                 settings.AutoSetting.ChannelTwo.value = "B";
                 new LoadCameraSetting().SaveCarmerConfigToFile(settings);
 
-                var loaded = new LoadCameraSetting().LoadCameraConfigFile();
+                var setting = new LoadCameraSetting();
+                var loaded = setting.LoadCameraConfigFile();
                 Assert.Equal("3", loaded.CodeScanSystem.value);
                 Assert.Equal("110", loaded.CrazeScanOutputType.value);
                 Assert.Equal(new[] { "cam-a", "cam-b" }, loaded.MacAddr.MacAddrInfos.ConvertAll(m => m.DisplayName));
                 Assert.Equal("0x2B", loaded.MacAddr.MacAddrInfos[0].MacAddrLow.value);
                 Assert.Equal("9600", loaded.WeightParam.Baudrate.value);
                 Assert.Equal("B", loaded.AutoSetting.ChannelTwo.value);
+                // Loaded again on the same object, as 047's view does for every parcel: the same two cameras.
+                Assert.Equal(new[] { "cam-a", "cam-b" }, setting.LoadCameraConfigFile().MacAddr.MacAddrInfos.ConvertAll(m => m.DisplayName));
             }
             finally
             {
