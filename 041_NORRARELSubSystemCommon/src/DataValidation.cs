@@ -241,7 +241,10 @@ namespace NORRAREL.SubSystem.Common
                 Type = type,
                 KeyEvent = (sender, e) =>
                 {
-                    MsgPlace.Text = null;
+                    if (MsgPlace != null)
+                    {
+                        MsgPlace.Text = null;
+                    }
                     bool baseExist;
                     // GetValueByCode returns the display value and reports through baseExist
                     // whether the code was found.
@@ -347,7 +350,10 @@ namespace NORRAREL.SubSystem.Common
                 {
                     try
                     {
-                        MsgPlace.Text = null;
+                        if (MsgPlace != null)
+                        {
+                            MsgPlace.Text = null;
+                        }
                         // With a scan action set, 'A1,B2' leaves 'A1' in the scan control and
                         // passes 'B2' to the action; every later comma is dropped from the passed
                         // part, so 'A1,B2,C3' passes 'B2C3'.

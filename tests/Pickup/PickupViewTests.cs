@@ -151,6 +151,20 @@ namespace Tests.Pickup
             }
         }
 
+        /// <summary>A scan binding whose owner gives it no place for messages still takes a waybill.</summary>
+        [Fact]
+        public void AScanBindingWithoutAMessagePlaceTakesAWaybill()
+        {
+            var scan = new DevExpress.XtraEditors.TextEdit();
+            var waybill = new DevExpress.XtraEditors.TextEdit { Name = "txtWaybillNo" };
+            bool? passed = null;
+            NORRAREL.SubSystem.Common.BaseCommon.GetScanBarCodeTakingType(scan, "条码错误", status => passed = status, waybill);
+            scan.Text = "770000000013";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scan, new object[] { new KeyEventArgs(Keys.Enter) });
+            Assert.Equal("770000000013", waybill.Text);
+            Assert.True(passed);
+        }
+
         /// <summary>揽发合一 from the main window.</summary>
         [Fact]
         public void TakingAndLoadingStoresUploadsRefusesARepeatAndDeletes()
