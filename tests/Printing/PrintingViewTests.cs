@@ -133,6 +133,31 @@ namespace Tests.Printing
             Assert.Contains("\"linkman\":\"李四\"", held);
         }
 
+        /// <summary>041's plain pick list: after a row is picked, other typed text searches again.</summary>
+        [Fact]
+        public void APickedRowGivesWayToANewSearchWhenOtherTextIsTyped()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Code");
+            table.Columns.Add("Name");
+            table.Rows.Add("110000", "北京市");
+            table.Rows.Add("310000", "上海市");
+            using (var form = new Form())
+            {
+                var pick = new NORRAREL.SubSystem.Common.UserControl.CustomCheckedListBoxControl { DataSource = table, DisplayMember = "Name", ValueMember = "Code", FilterMember = "Name" };
+                form.Controls.Add(pick);
+                form.Show();
+                var input = Field<PopupContainerEdit>(pick, "pcEdit");
+                var list = Field<ListBoxControl>(pick, "listData1");
+                input.Text = "北";
+                list.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                Assert.Equal("110000", pick.EditValue);
+                input.Text = "上";
+                Assert.Equal(new[] { "上海市" }, list.Items.Cast<object>().Select(list.GetItemText));
+            }
+        }
+
         [Fact]
         public void OwedBagLabelsAreListedPreviewedPrintedAndShownInTheHistory()
         {

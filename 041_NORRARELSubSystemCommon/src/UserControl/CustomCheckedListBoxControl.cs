@@ -500,8 +500,9 @@ namespace NORRAREL.SubSystem.Common.UserControl {
         IsRefresh = false;
         // Setting Text fires the search handler, which returns early because IsRefresh was just
         // cleared and the list still has rows; a display value that is not a string becomes null
-        // through the as cast.
+        // through the as cast. IsRefresh is set again at once, so the next typed text searches.
         this.Text = row.Row[this.DisplayMember] as string;
+        IsRefresh = true;
         // EditValue takes the raw column value here, while multi-pick mode stores a comma-joined
         // string.
         this.EditValue = row.Row[this.ValueMember];
