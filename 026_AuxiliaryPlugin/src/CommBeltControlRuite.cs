@@ -128,7 +128,8 @@ namespace AuxiliaryPlugin
 
             // Only flags the request. readMonitor performs the register write on its own thread
             // and clears the flag once the call returns, so true here means queued, not
-            // acknowledged.
+            // acknowledged. A stop still queued is dropped: the latest request wins.
+            _commandStopBelt = false;
             _commandRunBelt = true;
 
             return true;
@@ -148,6 +149,7 @@ namespace AuxiliaryPlugin
 
             _runBeltHandle.Reset();
 
+            _commandRunBelt = false;
             _commandStopBelt = true;
 
             return true;
@@ -175,9 +177,9 @@ namespace AuxiliaryPlugin
                         //Run belt
                         if (_commandRunBelt)
                         {
-                            // Run is handled before stop in the same pass, so if both flags are
-                            // set the belt gets start and then stop. Each flag is cleared only
-                            // after PresetSingleRegister returns, so a throw leaves it set and the
+                            // RunBelt and StopBelt each clear the other's flag, so only the latest
+                            // request is written. Each flag is cleared only after
+                            // PresetSingleRegister returns, so a throw leaves it set and the
                             // command is sent again after the reconnect.
                             Log.InfoFormat("锐特皮带称：Start to StartBelt PresetSingleRegister().");
                             int ret = _tcpBeltControl.PresetSingleRegister(6, 0, 2);

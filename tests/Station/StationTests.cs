@@ -165,6 +165,45 @@ namespace Tests.Station
             Assert.True(stop.Join(5000), "Stop returned");
         }
 
+        [Fact]
+        public void ABeltAskedToStopAndThenRunIsLeftRunning()
+        {
+            var belt = new TcpListener(IPAddress.Loopback, 0);
+            belt.Start();
+            var runStop = new System.Collections.Concurrent.ConcurrentQueue<int>();
+            new Thread(() =>
+            {
+                using (var link = belt.AcceptTcpClient())
+                {
+                    // Register 6 of the belt: 0 runs it, 1 stops it. Each write is answered with its echo.
+                    var stream = link.GetStream();
+                    var frame = new byte[12];
+                    for (int got = 0, r; (r = stream.Read(frame, got, 12 - got)) > 0; )
+                        if ((got += r) == 12)
+                        {
+                            if (frame[7] == 6 && frame[9] == 6) runStop.Enqueue(frame[11]);
+                            stream.Write(frame, 0, 12);
+                            got = 0;
+                        }
+                }
+            }) { IsBackground = true }.Start();
+            var control = new AuxiliaryPlugin.CommBeltControlRuite();
+            Assert.True(control.Open("127.0.0.1", ((IPEndPoint)belt.LocalEndpoint).Port));
+            try
+            {
+                control.StopBelt(0);
+                control.RunBelt();
+                Assert.True(Until(() => runStop.Count > 0));
+                Thread.Sleep(500);
+                Assert.Equal(new[] { 0 }, runStop);
+            }
+            finally
+            {
+                control.Close();
+                belt.Stop();
+            }
+        }
+
         /// <summary>U typed in the 条码 box, Enter for the test post's prompt.</summary>
         private static void PressU()
         {
