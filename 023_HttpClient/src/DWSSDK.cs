@@ -279,7 +279,8 @@ namespace HttpClient
 
         /// <summary>
         /// Returns EC_SUCCESS when isPass is 0, and in that case overwrites transData if the server
-        /// sent one. Any other isPass gives EC_NOT_PASS, and a failed call gives EC_UNKNOWN.
+        /// sent one. Any other isPass, or a reply without data, gives EC_NOT_PASS, and a failed call
+        /// gives EC_UNKNOWN.
         /// </summary>
         public int check(string BasicData, string Datatype, string pipeline, ref string transData)//员工、集包地确认
         {
@@ -289,10 +290,10 @@ namespace HttpClient
              int retCode = this.mClient.GetResponse(DWSSDK.checkUri, req, resp, ref retContent) ;
              if (retCode == 0)
              {
-                 // data is null when the reply status was not 1 or the body was empty. This method
-                 // has no catch, so the next line then throws to the caller.
+                 // data is null when the reply status was not 1 or the body was empty, and that case
+                 // counts as not passed, as in Admittance.
                  CheckRespdata data = (CheckRespdata)resp.data;
-                 if (data.isPass == 0) 
+                 if (data != null && data.isPass == 0) 
                  {
                      if (data.transData != null)
                      {

@@ -204,6 +204,31 @@ namespace Tests.Station
             }
         }
 
+        [Fact]
+        public void AnAttendanceCodeIsRefusedWhenTheServerAnswersWithoutData()
+        {
+            int port = FreePort();
+            var server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            new Thread(() =>
+            {
+                var context = server.GetContext();
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"status\":0,\"data\":null,\"errorCode\":\"E01\",\"errorInfo\":\"服务暂不可用\",\"attachInfo\":\"\"}");
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }) { IsBackground = true }.Start();
+            try
+            {
+                string transData = "";
+                Assert.Equal(HttpClient.DWSSDK.EC_NOT_PASS, new HttpClient.DWSSDK("http://127.0.0.1:" + port, "station", "station", "P01", "0").check("21000101", "SCAN_CODE", "P01", ref transData));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
         /// <summary>U typed in the 条码 box, Enter for the test post's prompt.</summary>
         private static void PressU()
         {
