@@ -457,38 +457,29 @@ namespace BarcodeScaner
             double su;
             su = lengthOfFile(picPath);
 
-            // Files over 1 MB are returned as the string "1" instead of a path, so callers must
-            // check for that value before treating the result as a file.
-            if (su > 1)//图片不超过1MB才能上传
-            {
-                return "1";
-            }
-            else
-            {
-                // new Bitmap(path) keeps picPath locked until pic is disposed below.
-                Image pic = new Bitmap(picPath);
-                // Fixed output path, overwritten on every call.
-                string path = ".\\Cfg\\1235678.jpg";
-                int start = 100;
-                int qua = start;
-                Log.Info("Limit Start!");
+            // new Bitmap(path) keeps picPath locked until pic is disposed below.
+            Image pic = new Bitmap(picPath);
+            // Fixed output path, overwritten on every call.
+            string path = Path.Combine(".", "Cfg", "1235678.jpg");
+            int start = 100;
+            int qua = start;
+            Log.Info("Limit Start!");
 
 
-                while (su > 1)//图片不超过1MB才能上传
-                {
-                    // Each pass lowers the quality by 5 and re-encodes, while start records the
-                    // last quality used.
-                    qua = qua - 5;
-                    start = qua;
-                    su = SaveImageForSpecifiedQuality(pic, path, qua);
-                    Log.Debug("SaveImageForSpecifiedQuality once");
-                }
-                // The final save uses start, which is 100 unless the loop lowered it, and writes
-                // the file whose path is returned.
-                SaveImageForSpecifiedQuality(pic, path, start);
-                pic.Dispose();
-                return path;//返回压缩图片路径
+            while (su > 1)//图片不超过1MB才能上传
+            {
+                // Each pass lowers the quality by 5 and re-encodes, while start records the
+                // last quality used.
+                qua = qua - 5;
+                start = qua;
+                su = SaveImageForSpecifiedQuality(pic, path, qua);
+                Log.Debug("SaveImageForSpecifiedQuality once");
             }
+            // The final save uses start, which is 100 unless the loop lowered it, and writes
+            // the file whose path is returned.
+            SaveImageForSpecifiedQuality(pic, path, start);
+            pic.Dispose();
+            return path;//返回压缩图片路径
         }
 
         /// <summary>

@@ -229,6 +229,36 @@ namespace Tests.Station
             }
         }
 
+        [Fact]
+        public void APictureOverOneMegabyteIsCompressedUnderIt()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "station-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(work, "Cfg"));
+            string photo = Path.Combine(work, "photo.bmp");
+            using (var bitmap = new System.Drawing.Bitmap(800, 600, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                var bits = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, 800, 600), System.Drawing.Imaging.ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                byte[] noise = new byte[bits.Stride * 600];
+                new Random(1).NextBytes(noise);
+                Marshal.Copy(noise, 0, bits.Scan0, noise.Length);
+                bitmap.UnlockBits(bits);
+                bitmap.Save(photo, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = work;
+            try
+            {
+                Assert.True(ImageTools.lengthOfFile(photo) > 1);
+                string compressed = ImageTools.limitPic(photo);
+                Assert.True(ImageTools.lengthOfFile(compressed) <= 1, compressed);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDir;
+                Directory.Delete(work, true);
+            }
+        }
+
         /// <summary>U typed in the 条码 box, Enter for the test post's prompt.</summary>
         private static void PressU()
         {
