@@ -2,9 +2,9 @@
  * Drives a roller motor over Modbus RTU through NModbus4, on a serial port opened with 8 data
  * bits, no parity and one stop bit. The single instance is created on first use. Its constructor
  * opens the port, enables drive 1 and writes the configured speed, stopping at the first step that
- * fails. All register access goes through IDSWirte and IDSRead, which share a SendEnable flag with
- * a 30 ms timer to space requests apart. sortingGoods turns the sort number into a signed pulse
- * count and sends it to drive 1 as a position move.
+ * fails; a failed enable closes the port again. All register access goes through IDSWirte and
+ * IDSRead, which share a SendEnable flag with a 30 ms timer to space requests apart. sortingGoods
+ * turns the sort number into a signed pulse count and sends it to drive 1 as a position move.
  */
 using System;
 using System.Threading;
@@ -79,6 +79,9 @@ namespace NORRAREL.ThirdParty.IndustrialControl
             }
             catch (Exception)
             {
+                // The port is closed again, as after a failed open, so no move goes to a disabled
+                // drive and sortingGoods reports the failure.
+                Unint();
                 return;
             }
             try

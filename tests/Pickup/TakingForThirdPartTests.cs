@@ -127,5 +127,45 @@ namespace Tests.Pickup
                 Directory.Delete(images, true);
             }
         }
+
+        [Fact]
+        public void ADriveThatMissedItsEnableGetsNoMoveAndTheSortFails()
+        {
+            string tty = "/tmp/tty" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var drives = Process.Start(new ProcessStartInfo("python3", "stubs/modbus/responder.py " + tty)
+            {
+                WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."),
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            // The sorter in a domain of its own, so that its one motor control starts on this port.
+            AppDomain sorter = AppDomain.CreateDomain("sorter", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                drives.StandardOutput.ReadLine();
+                sorter.SetData("port", tty);
+                sorter.SetData("drives", drives.Id);
+                sorter.DoCallBack(StartWhileTheDrivesDontAnswerThenSort);
+                Assert.False((bool)sorter.GetData("sorted"));
+            }
+            finally
+            {
+                AppDomain.Unload(sorter);
+                drives.Kill();
+                File.Delete(tty);
+            }
+            Assert.DoesNotContain("@80", drives.StandardOutput.ReadToEnd());
+        }
+
+        private static void StartWhileTheDrivesDontAnswerThenSort()
+        {
+            string drives = AppDomain.CurrentDomain.GetData("drives").ToString();
+            Process.Start("kill", "-STOP " + drives).WaitForExit();
+            NORRAREL.ThirdParty.IndustrialControl.SorterAdpter.Instance().Init(new JObject { ["deviceType"] = 1, ["motorCylinder"] = 2,
+                ["port"] = (string)AppDomain.CurrentDomain.GetData("port"), ["mortorRunTime"] = "50", ["mortorSpeed"] = "1500" }.ToString());
+            Process.Start("kill", "-CONT " + drives).WaitForExit();
+            System.Threading.Thread.Sleep(500);
+            AppDomain.CurrentDomain.SetData("sorted", NORRAREL.ThirdParty.IndustrialControl.ZDSmallBeltControl.Instance().sortingGoods(0, 50, 0));
+        }
     }
 }
