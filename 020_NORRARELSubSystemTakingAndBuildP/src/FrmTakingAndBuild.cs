@@ -695,7 +695,8 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
                 this.txtWaybillNo.Text = string.Empty;
                 // A locked typed weight survives the change of bag.
                 if (!chkLockPkg.Checked) this.txtInputWeigh.Text = string.Empty;
-                if (string.IsNullOrWhiteSpace(apiResult.Data.DestOrgCode))
+                // The unpacking place is cleared only when neither the server nor the cache gave one.
+                if (string.IsNullOrWhiteSpace(packageinfos[packageNo].DestOrgCode))
                 {
                     this.txtTagPlaceCode.Text = this.txtTagPlaceName.Text = string.Empty;
                 } 

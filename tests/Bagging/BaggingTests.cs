@@ -206,6 +206,14 @@ namespace Tests.Bagging
                 Assert.Empty(FrmTakingAndBuild.SourceList);
                 Assert.Null(JObject.Parse(fixture.Store("/op/takingAndPackage"))["/op/takingAndPackage"]?[waybill]);
                 Assert.Null(new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").FindByClause(d => d.WaybillNo == waybill));
+
+                // Back at the bag after another, which the server no longer knows: the place it took stays, and waybills go in again.
+                Scan(view, "txtScan", "B7" + Stamp(8));
+                Scan(view, "txtScan", bag);
+                Assert.Equal("210001", Field<Control>(view, "txtTagPlaceCode").Text);
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", waybill);
+                Assert.Equal(waybill, Assert.Single(FrmTakingAndBuild.SourceList).WaybillNo);
             }
         }
 
