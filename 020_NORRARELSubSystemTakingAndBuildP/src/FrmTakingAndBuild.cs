@@ -722,8 +722,8 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
             // waybill may be saved.
             string result = string.Empty;
             // Cleared first, so a failed check never leaves the previous waybill's server data for
-            // BindValue or the record builder.
-            CurrentDetailFromServer = null;
+            // BindValue or the record builder, and a check accepted without data leaves them the boxes.
+            CurrentDetailFromServer = new CurrentPackageDetail();
             var service = new WaybillCheck();
             if (!service.IsNorrarelWaybillNo(billCode, true, false, AuthManager.AuthUserInfo.StationId, ref result))
             {
