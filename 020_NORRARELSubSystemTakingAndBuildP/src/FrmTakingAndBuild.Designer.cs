@@ -1066,7 +1066,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
             this.colDesOrg.AppearanceHeader.Options.UseTextOptions = true;
             this.colDesOrg.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colDesOrg.Caption = "目的地";
-            this.colDesOrg.FieldName = "DestOrgName";
+            this.colDesOrg.FieldName = "DesSrcOrg";
             this.colDesOrg.Name = "colDesOrg";
             this.colDesOrg.Visible = true;
             this.colDesOrg.VisibleIndex = 4;

@@ -185,6 +185,8 @@ namespace Tests.Bagging
                 Scan(view, "txtScan", waybill);
                 var detail = Assert.Single(FrmTakingAndBuild.SourceList);
                 Assert.Equal(bag, detail.ContainerNo);
+                // The grid's 目的地 column shows the destination, not the unpacking place again.
+                Assert.Equal("210002", Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "grvDataList").GetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(view, "colDesOrg")));
 
                 // Scanned again before the upload, so only the view's own list can refuse it.
                 Field<Control>(view, "txtInputWeigh").Text = "1.5";
