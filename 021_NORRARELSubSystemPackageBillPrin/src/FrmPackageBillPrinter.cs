@@ -542,8 +542,8 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
         {
             try
             {
-                // HideProgress runs in the finally whether SafePreviewOrPrint finished, returned
-                // early or threw.
+                // HideProgress runs, and the button is enabled again, in the finally whether
+                // SafePreviewOrPrint finished, returned early or threw.
                 SafePreviewOrPrint(PrintOPTypeEnum.Preview);
                 Thread.Sleep(1000);
             }
@@ -556,6 +556,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
             finally
             {
                 HideProgress();
+                btnPreview.Enabled = true;
             }
 
         }
@@ -579,6 +580,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
             finally
             {
                 HideProgress();
+                btnPrint.Enabled = true;
             }
 
         }
@@ -699,7 +701,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
             }
 
             // The button for the chosen operation is disabled while the upload and printing run
-            // and is re-enabled at the end.
+            // and is re-enabled at the end, and by the caller's finally when they throw.
             var showInfo = "打印";
             var btn = this.btnPrint;
             if (opType == PrintOPTypeEnum.Preview)

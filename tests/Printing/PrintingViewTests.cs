@@ -189,6 +189,20 @@ namespace Tests.Printing
                 var history = Field<DevExpress.XtraGrid.GridControl>(view, "gcOpList");
                 Assert.True(Until(() => (history.DataSource as List<PackageHavePrintInfo>)?.Count == 4));
                 Assert.All((List<PackageHavePrintInfo>)history.DataSource, h => Assert.Matches("^B\\d{9}$", h.WaybillNo));
+
+                // A printer that fails shows its error, and 打印 can be pressed again.
+                Directory.Move(PrinterStandIn.PrintFolder, PrinterStandIn.PrintFolder + ".held");
+                File.WriteAllText(PrinterStandIn.PrintFolder, "");
+                try
+                {
+                    Call(view, "btnPrint_Click");
+                    Assert.True(Field<SimpleButton>(view, "btnPrint").Enabled);
+                }
+                finally
+                {
+                    File.Delete(PrinterStandIn.PrintFolder);
+                    Directory.Move(PrinterStandIn.PrintFolder + ".held", PrinterStandIn.PrintFolder);
+                }
             }
             Assert.Contains("\"packageName\":\"华南包-1\"", fixture.Store("/bagPrint/print"));
         }
