@@ -627,6 +627,14 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
         private void queryWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Console.WriteLine("异步查询结束");
+            // A query that threw skipped its own HideLoadingLayer, and the buttons' catch never sees it.
+            if (e.Error != null)
+            {
+                HideLoadingLayer();
+                Sounder.Warning();
+                CommonUI.HandleUIException(e.Error);
+                CommonUI.ShowErrorMessageBox("查询发生异常:" + e.Error);
+            }
         }
 
         #endregion
