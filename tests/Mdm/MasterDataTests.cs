@@ -132,6 +132,14 @@ namespace Tests.Mdm
         }
 
         [Fact]
+        public void OfTwoMatchingScanRulesTheOneWithTheLongerPrefixIsChosen()
+        {
+            var shorter = new ThirdScanRuleInfo { Id = "1", Prefix = "77", ScanLength = 12, ParagraphNum = 1 };
+            var longer = new ThirdScanRuleInfo { Id = "2", Prefix = "770", ScanLength = 12, ParagraphNum = 1 };
+            Assert.Equal("2", new ScanCodeService().CheckCode("770000000001", new[] { shorter, longer }).ThirdRuleId);
+        }
+
+        [Fact]
         public void TheStationsBelowAnUnknownOrganisationCanBeSearched()
         {
             var source = new SubStationAutoCompleteGetData("999999");

@@ -55,9 +55,8 @@ namespace NORRAREL.SubSystem.Mdm.Service
 
                     if (prefixs && posts && seps && pars)
                     {
-                        // Only rules that passed every check reach the bucket step, and the order
-                        // of scanlist decides which rule is kept when several fall into the same
-                        // bucket.
+                        // Only rules that passed every check reach the bucket step, where each
+                        // bucket keeps every rule of its level.
                         CheckSimilarLevel(third, map);
                     }
                 }
@@ -97,12 +96,12 @@ namespace NORRAREL.SubSystem.Mdm.Service
             {
                 List<ThirdScanRuleInfo> pbsThirdScaninfoList = new List<ThirdScanRuleInfo>();
 
-                // Bucket "a" holds rules that set all four criteria. The list is created and added
-                // only while it is empty, so the first rule that lands here stays and later ones
-                // leave the map unchanged.
+                // Bucket "a" holds rules that set all four criteria. The first rule that lands here
+                // creates the list and later ones join it, so every rule of the level is kept.
                 if (map.ContainsKey("a"))
                 {
                     pbsThirdScaninfoList = map["a"];
+                    pbsThirdScaninfoList.Add(third);
                 }
                 if (pbsThirdScaninfoList.Count == 0)
                 {
@@ -113,13 +112,14 @@ namespace NORRAREL.SubSystem.Mdm.Service
             }
             else if (totle == 3)
             {
-                // Bucket "b" is for rules with three of the four criteria set, filled by the same
-                // first-rule-wins pattern as "a".
+                // Bucket "b" is for rules with three of the four criteria set, filled the same way
+                // as "a".
                 List<ThirdScanRuleInfo> pbThirdScaninfoList = new List<ThirdScanRuleInfo>();
 
                 if (map.ContainsKey("b"))
                 {
                     pbThirdScaninfoList = map["b"];
+                    pbThirdScaninfoList.Add(third);
                 }
                 if (pbThirdScaninfoList.Count == 0)
                 {
@@ -136,6 +136,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                 if (map.ContainsKey("c"))
                 {
                     psThirdScaninfoList = map["c"];
+                    psThirdScaninfoList.Add(third);
                 }
                 if (psThirdScaninfoList.Count == 0)
                 {
@@ -152,6 +153,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                 if (map.ContainsKey("d"))
                 {
                     pThirdScaninfoList = map["d"];
+                    pThirdScaninfoList.Add(third);
                 }
                 if (pThirdScaninfoList.Count < 1)
                 {
@@ -169,6 +171,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                 if (map.ContainsKey("e"))
                 {
                     others = map["e"];
+                    others.Add(third);
                 }
 
                 if (others.Count == 0)
