@@ -511,9 +511,8 @@ namespace NORRAREL.SubSystem.Mdm.Service
                     return BarCodeType.加ШBUS码;
                 case "CODE0018":
                     return BarCodeType.扫描规则0018;
-                // Here CODE0019 gives 运单号 and CODE0027 gives 收件员码, whereas GetBarCodeTypeSmall
-                // maps them to 煤炭件号 and 非规则运单. A caller gets different types for the same code
-                // depending on which method it uses.
+                // Here CODE0019 gives 运单号, whereas GetBarCodeTypeSmall maps it to 煤炭件号. A caller
+                // gets different types for the same code depending on which method it uses.
                 case "CODE0019":
                     return BarCodeType.运单号;
                 case "CODE0020":
@@ -523,7 +522,7 @@ namespace NORRAREL.SubSystem.Mdm.Service
                 case "CODE0025":
                     return BarCodeType.交接单号;
                 case "CODE0027":
-                    return BarCodeType.收件员码;
+                    return BarCodeType.非规则运单;
                 // This method maps fewer rule codes than GetBarCodeTypeSmall, so CODE0005 to
                 // CODE0009, CODE0013 to CODE0017 and any other code without a case return 输入条码.
                 default:
