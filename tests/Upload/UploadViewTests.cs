@@ -1,10 +1,16 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Upload;
+using NORRAREL.SubSystem.Upload.Servers;
+using Newtonsoft.Json.Linq;
 using Tests.Trucks;
 using Xunit;
 using static Tests.Handout.ClientSession;
@@ -67,6 +73,55 @@ namespace Tests.Upload
             string store = fixture.Store("/op/truck");
             Assert.Contains("770000000011", store);
             Assert.Contains("770000000012", store);
+        }
+
+        [Fact]
+        public void ContainerRecordIsSentAgainAfterItsBatchFailed()
+        {
+            // A new truck tag's or bag's first batch carries the container's own record (a load of 130, the bag's NEW
+            // record, the first piece as 110); while the upload service can't be reached that batch fails, and the
+            // retry, with the server still holding no container, sends the record once more.
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            var loads = new GenericSqlSugarClient<UpCarInfo>("SubSystemOP.db");
+            loads.Delete(o => o.UploadStatus == 1 || o.UploadStatus == 2 || o.UploadStatus == 4);
+            loads.Insert(new UpCarInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000031", ContainerNo = "C000000031", DeviceType = "0", OpCode = "131", UploadStatus = 1, CreateTime = now }, false);
+            loads.Insert(new UpCarInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000032", ContainerNo = "C000000032", DeviceType = "1", OpCode = "131", UploadStatus = 1, CreateTime = now }, false);
+            new GenericSqlSugarClient<OpRecordTakingAndBuildPackage>("SubSystemOP.db").Insert(new OpRecordTakingAndBuildPackage { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000033", ContainerNo = "B000000033", UploadStatus = 1, CreateTime = now }, false);
+            new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").Insert(new OpRecordBuildPackageDetailInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000034", ContainerNo = "B000000034", UploadStatus = 1, CreateTime = now }, false);
+            var uploaders = new BaseUploader[] { new UpInTrackInfoUploader(), new UpTrackInfoUploader(), new TakingAndBuildUploader(), new BuildPackageUploader() };
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int closed = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var baseUrl = typeof(UploaderHelper).GetField("_baseUrl", BindingFlags.NonPublic | BindingFlags.Static);
+            object address = baseUrl.GetValue(null);
+            baseUrl.SetValue(null, "http://127.0.0.1:" + closed);
+            try
+            {
+                foreach (var uploader in uploaders)
+                {
+                    uploader.InitDate(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1)).Start(null);
+                    Assert.Equal(1, uploader.ErrorNo);
+                }
+            }
+            finally
+            {
+                baseUrl.SetValue(null, address);
+            }
+            // A failed row is sent again by a later run (its upload time before the run's start, to the second).
+            Thread.Sleep(1100);
+            foreach (var uploader in uploaders)
+            {
+                uploader.InitDate(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1)).Start(null);
+                Assert.Equal(1, uploader.UploadedNo);
+            }
+            Func<string, string, string, string> stored = (family, key, field) =>
+                (string)((JObject)JObject.Parse(fixture.Store(family))[family]?[key])?.GetValue(field, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal("130", stored("/op/container/load", "C000000031", "OpCode"));
+            Assert.Equal("130", stored("/op/container/load", "C000000032", "OpCode"));
+            Assert.Equal("110", stored("/op/takingAndPackage", "770000000033", "OpCode"));
+            Assert.Equal("NEW", stored("/op/container/addPackage", "B000000034", "AuxOpCode"));
         }
 
         [Fact]

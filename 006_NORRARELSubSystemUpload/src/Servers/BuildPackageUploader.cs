@@ -2,8 +2,8 @@
  * Uploads package-building records in batches of 100 to /op/container/addPackage/batch, with
  * upload order 3. Before a batch is wrapped as PackageList, the search service is asked whether
  * the container already has records. If it has none, a NEW header record built from the batch's
- * first entry is placed at the front. Containers already checked are kept in a static list shared
- * by all instances, so each container is checked once per process.
+ * first entry is placed at the front. Containers found existing are kept in a static list shared
+ * by all instances, so each of them is checked once per process.
  */
 using System;
 using System.Collections.Generic;
@@ -89,9 +89,6 @@ namespace NORRAREL.SubSystem.Upload.Servers
                 return true;
             }
             var bodyResponse = NetHelper.SendJsonDataForSearch<BodyResponse<PackageValidResult>>(string.Format("{0}/check/container/package", baseURL), new PackageValidateInput() { ContainerNo = ContainerNo }, 10);
-            // Recorded before the reply is inspected, so even a failed or negative check makes
-            // later calls return true, and no second header is built.
-            containerIds.Add(ContainerNo);
             if (bodyResponse != null)
             {
                 // Both the success and record-existed codes count, but only when the reply reports
@@ -100,6 +97,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
                 {
                     if (bodyResponse.Data != null && bodyResponse.Data.TotalNum > 0)
                     {
+                        containerIds.Add(ContainerNo);
                         return true;
                     }
                 }

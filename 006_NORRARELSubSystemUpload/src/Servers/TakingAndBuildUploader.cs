@@ -21,8 +21,8 @@ namespace NORRAREL.SubSystem.Upload.Servers
         private string baseURL = string.Empty;
 
         /// <summary>
-        /// This list is static, so checked container numbers are shared by every instance for the
-        /// life of the process; nothing here clears it.
+        /// This list is static, so container numbers found existing are shared by every instance for
+        /// the life of the process; nothing here clears it.
         /// </summary>
         private static List<string> containerIds = new List<string>();
 
@@ -67,15 +67,13 @@ namespace NORRAREL.SubSystem.Upload.Servers
             var ret = NetHelper.SendJsonDataForSearch<BodyResponse<PackageValidResult>>($"{baseURL}/check/container/package",
                 new PackageValidateInput { ContainerNo = ContainerNo },
                 10);
-            // The number is cached before the reply is examined, so even a null or negative reply
-            // makes later calls for this container return true without a new request.
-            containerIds.Add(ContainerNo);
             if (ret != null)
             {
                 // The container counts as existing only when the code is success or RECORD_EXISTED
                 // and the reply reports more than zero packages.
                 if ((ret.code == PdaHttpStatus.SERVER_SUCCESS || ret.code == PdaHttpStatus.RECORD_EXISTED) && (ret.Data != null && ret.Data.TotalNum > 0))
                 {
+                    containerIds.Add(ContainerNo);
                     return true;
                 }
             }

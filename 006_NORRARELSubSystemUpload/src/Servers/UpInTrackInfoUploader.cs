@@ -19,8 +19,8 @@ namespace NORRAREL.SubSystem.Upload.Servers
         private string baseURLForSearch = string.Empty;
 
         /// <summary>
-        /// This list is static, so checked container numbers are shared by all instances for the
-        /// life of the process.
+        /// This list is static, so container numbers found existing are shared by all instances for
+        /// the life of the process.
         /// </summary>
         private static List<string> containerIds = new List<string>();
 
@@ -84,13 +84,11 @@ namespace NORRAREL.SubSystem.Upload.Servers
             }
             var ret = NetHelper.SendJsonDataForSearch<BodyResponse<object>>($"{baseURLForSearch}/check/container/inCar",
                                           new { ContainerNo, OrgCode = AuthManager.AuthUserInfo.StationId, OpCode = "130", InOutFlag = "0" }, 10);
-            // The number is cached before the reply is checked, so any later call for this
-            // container returns true even if this check failed.
-            containerIds.Add(ContainerNo);
             // Unlike the package check, any non-null Data counts as an existing container; no
             // count is tested.
             if (ret != null && (ret.code == PdaHttpStatus.SERVER_SUCCESS || ret.code == PdaHttpStatus.RECORD_EXISTED) && ret.Data != null)
             {
+                containerIds.Add(ContainerNo);
                 return true;
             }
             return false;

@@ -24,7 +24,7 @@ namespace NORRAREL.SubSystem.Upload.Servers
         //查询接口的根路径
         private string baseURLForSearch = string.Empty;
         /// <summary>
-        /// Container numbers already checked. Entries are only ever added, and List.Contains scans
+        /// Container numbers found existing. Entries are only ever added, and List.Contains scans
         /// linearly.
         /// </summary>
         private static List<string> containerIds = new List<string>();
@@ -106,13 +106,11 @@ namespace NORRAREL.SubSystem.Upload.Servers
                 },
                 10
             );
-            // The number is cached before the response is judged. Later calls for it return true
-            // even when this call returns false.
-            containerIds.Add(ContainerNo);
             // Both success and record-existed codes count as existing, but only when Data is
             // non-null.
             if (response != null && (response.code == PdaHttpStatus.SERVER_SUCCESS || response.code == PdaHttpStatus.RECORD_EXISTED) && response.Data != null)
             {
+                containerIds.Add(ContainerNo);
                 return true;
             }
             return false;
