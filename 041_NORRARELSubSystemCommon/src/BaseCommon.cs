@@ -533,16 +533,16 @@ namespace NORRAREL.SubSystem.Common
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < list.Count; i++)
             {
-                if (sb.Length > 0)
-                {
-                    // The Logic value's ToString text is placed between terms, with a space on
-                    // each side.
-                    sb.AppendFormat(" {0} ", attr.Logic);
-                }
                 // Null items become empty strings and produce no term.
                 string obj = list[i] + string.Empty;
                 if (!string.IsNullOrEmpty(obj))
                 {
+                    if (sb.Length > 0)
+                    {
+                        // The Logic value's ToString text is placed between terms, with a space on
+                        // each side.
+                        sb.AppendFormat(" {0} ", attr.Logic);
+                    }
                     sb.AppendFormat(format, SqlSafeTypeString(obj, attr.BaseType));
                 }
             }
