@@ -257,8 +257,9 @@ namespace NORRAREL.SubSystem.SealCar
                 return false;
             }
             // The name comparison catches a code typed over after a lookup, where txtNexOrgName
-            // still shows the previous site's name.
-            if (OrgDataService.FindOrgByCode(this.txtNexOrg.Text).Name != this.txtNexOrgName.Text)
+            // still shows the previous site's name, and a code missing from master data, whose
+            // null name never equals the box's text.
+            if (OrgDataService.FindOrgByCode(this.txtNexOrg.Text)?.Name != this.txtNexOrgName.Text)
             {
                 Sounder.Warning();
                 this.lblShowErrorMsg.Text = "网点编号和网点名称不匹配";

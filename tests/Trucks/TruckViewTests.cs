@@ -284,6 +284,22 @@ namespace Tests.Trucks
         }
 
         [Fact]
+        public void SealingRefusesANextSiteTheMasterDataLacks()
+        {
+            // The server names a next site that the station's master data doesn't hold.
+            fixture.Post("/op/container/load", "{\"waybillNo\":\"770000000077\",\"containerNo\":\"C210000077\",\"nextOrgCode\":\"999999\"}");
+            using (var form = new NORRAREL.SubSystem.SealCar.FrmSealCar())
+            {
+                form.Show();
+                ((Control)Field(form, "txtPlateNo")).Text = "沪A12345";
+                Scan(form, "F210000004");
+                Scan(form, "C210000077");
+                Assert.Empty(NORRAREL.SubSystem.SealCar.FrmSealCar.ScanedList);
+                Assert.Equal("网点编号和网点名称不匹配", Message(form));
+            }
+        }
+
+        [Fact]
         public void LoadingTakesATruckTagAndItsParcelsAndUploadsThem()
         {
             using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
