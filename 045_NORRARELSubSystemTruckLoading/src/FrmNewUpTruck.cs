@@ -59,8 +59,8 @@ namespace NORRAREL.SubSystem.TruckLoading
         private int scanTotal = 0;
         /// <summary>
         /// IO type forced by a waybill prefix in ValidateData: R02T gives "02" and R02Z gives "11".
-        /// When it is set, GetAddUpCarInfo uses it instead of the txtIOType selection. Clear,
-        /// ClearChangeCar and btnCancel_Click set it back to null.
+        /// When it is set, GetAddUpCarInfo uses it instead of the txtIOType selection. ValidateData
+        /// (at its start), Clear, ClearChangeCar and btnCancel_Click set it back to null.
         /// </summary>
         private string IoType = "";
         /// <summary>
@@ -837,8 +837,9 @@ namespace NORRAREL.SubSystem.TruckLoading
             // lblShowErrorMsg and returns false. Form-level checks run first (tag, barcode, line,
             // next stop, name match, frequency, IO type), then waybill-type checks, then the
             // server check. outBillNo starts as the input and ends as the number with any prefix
-            // removed.
+            // removed. A prefix-forced IoType from an earlier scan that was refused is dropped.
             outBillNo = billNo;
+            IoType = null;
             if (string.IsNullOrEmpty(txtCarTag.Text))
             {
                 Sounder.Warning();

@@ -342,6 +342,23 @@ namespace Tests.Trucks
         }
     
         [Fact]
+        public void LoadingAfterARefusedReturnParcelSavesTheNextParcelAsNormal()
+        {
+            using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
+            {
+                form.Show();
+                Scan(form, "C210000001");
+                // A return parcel (R02T) that the server holds back as wanted.
+                Scan(form, "R02T770000000009");
+                var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
+                Assert.Empty(list);
+                Scan(form, "770000000007");
+                Assert.True(list.Count == 1, Message(form));
+                Assert.Equal("00", list[0].IoType);
+            }
+        }
+
+        [Fact]
         public void OneKeyLoadingLoadsTheStationsParcelsAndExportsTheWantedOnes()
         {
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
