@@ -360,22 +360,25 @@
           {
               // Receives the rows the upload thread has just processed and copies their status,
               // result and upload time onto the grid rows with the same Id. Existing objects are
-              // updated rather than replaced, and the grid is redrawn even when item is not a
-              // list.
+              // updated rather than replaced, under syncObj so that AddTaking's insert waits, and
+              // the grid is redrawn even when item is not a list.
               Action action = () =>
               {
                   var termList = item as IList<NewOpRecordTakingInfo>;
                   if (termList != null)
                   {
-                      foreach (var newItem in termList)
+                      lock (syncObj)
                       {
-                          foreach (var oldItem in OpRecordTakingList)
+                          foreach (var newItem in termList)
                           {
-                              if (newItem.Id == oldItem.Id)
+                              foreach (var oldItem in OpRecordTakingList)
                               {
-                                  oldItem.UploadStatus = newItem.UploadStatus;
-                                  oldItem.UploadResult = newItem.UploadResult;
-                                  oldItem.UploadTime = newItem.UploadTime;
+                                  if (newItem.Id == oldItem.Id)
+                                  {
+                                      oldItem.UploadStatus = newItem.UploadStatus;
+                                      oldItem.UploadResult = newItem.UploadResult;
+                                      oldItem.UploadTime = newItem.UploadTime;
+                                  }
                               }
                           }
                       }

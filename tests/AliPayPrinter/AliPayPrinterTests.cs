@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.AliPayPrinter;
 using NORRAREL.SubSystem.Service.Contract.Model;
@@ -23,6 +24,33 @@ namespace Tests.AliPayPrinter
                 typeof(FrmPrinterNew).GetMethod("DoClear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 3 });
 
                 Assert.Equal(Enumerable.Range(0, 1002).Select(i => i.ToString()), FrmPrinterNew.OpRecordTakingList.Select(r => r.WaybillNo));
+            }
+        }
+
+        [Fact]
+        public void TheUploadRefreshWaitsForASaveInsertingIntoTheList()
+        {
+            using (var main = new FrmMainBase())
+            using (var form = new FrmPrinterNew { FrmMain = main })
+            {
+                main.CreateControl();
+                var handle = main.Handle;
+                FrmPrinterNew.OpRecordTakingList = Enumerable.Range(0, 1000).Select(i => new NewOpRecordTakingInfo { Id = i.ToString(), WaybillNo = i.ToString() }).ToList();
+                var uploaded = Enumerable.Range(0, 10).Select(i => new NewOpRecordTakingInfo { Id = i.ToString(), UploadStatus = "2" }).ToList();
+                // A save inserts on another thread under the form's lock, as AddTaking does.
+                var syncObj = typeof(FrmPrinterNew).GetField("syncObj", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                var saving = new Thread(() =>
+                {
+                    for (int i = 0; i < 20000; i++)
+                        lock (syncObj) FrmPrinterNew.OpRecordTakingList.Insert(0, new NewOpRecordTakingInfo { Id = "new" + i });
+                });
+                saving.Start();
+                var refresh = typeof(FrmPrinterNew).GetMethod("DoRefresh", BindingFlags.Instance | BindingFlags.NonPublic);
+                while (saving.IsAlive)
+                    refresh.Invoke(form, new object[] { uploaded });
+                saving.Join();
+
+                Assert.All(FrmPrinterNew.OpRecordTakingList.Where(r => r.Id.Length == 1), r => Assert.Equal("2", r.UploadStatus));
             }
         }
     }
