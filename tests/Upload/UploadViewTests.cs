@@ -90,13 +90,9 @@ namespace Tests.Upload
             new GenericSqlSugarClient<OpRecordBuildPackageDetailInfo>("SubSystemOP.db").Insert(new OpRecordBuildPackageDetailInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000034", ContainerNo = "B000000034", UploadStatus = 1, CreateTime = now }, false);
             var uploaders = new BaseUploader[] { new UpInTrackInfoUploader(), new UpTrackInfoUploader(), new TakingAndBuildUploader(), new BuildPackageUploader() };
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int closed = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             var baseUrl = typeof(UploaderHelper).GetField("_baseUrl", BindingFlags.NonPublic | BindingFlags.Static);
             object address = baseUrl.GetValue(null);
-            baseUrl.SetValue(null, "http://127.0.0.1:" + closed);
+            baseUrl.SetValue(null, ClosedAddress());
             try
             {
                 foreach (var uploader in uploaders)
@@ -122,6 +118,30 @@ namespace Tests.Upload
             Assert.Equal("130", stored("/op/container/load", "C000000032", "OpCode"));
             Assert.Equal("110", stored("/op/takingAndPackage", "770000000033", "OpCode"));
             Assert.Equal("NEW", stored("/op/container/addPackage", "B000000034", "AuxOpCode"));
+        }
+
+        [Fact]
+        public void AContainerCheckThatCannotReachTheServerFailsItsBatch()
+        {
+            // With the search service unreachable the check throws: the batch fails as an unreachable upload does and the
+            // run ends, so 上传管理 gets its buttons back.
+            var loads = new GenericSqlSugarClient<UpCarInfo>("SubSystemOP.db");
+            loads.Delete(o => o.UploadStatus == 1 || o.UploadStatus == 2 || o.UploadStatus == 4);
+            loads.Insert(new UpCarInfo { Id = Guid.NewGuid().ToString(), WaybillNo = "770000000035", ContainerNo = "C000000035", DeviceType = "0", OpCode = "131", UploadStatus = 1, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, false);
+            var uploader = new UpInTrackInfoUploader();
+            typeof(UpInTrackInfoUploader).GetField("baseURLForSearch", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(uploader, ClosedAddress());
+            uploader.InitDate(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1)).Start(null);
+            Assert.Equal(1, uploader.ErrorNo);
+            Assert.Equal("上传完成", uploader.Status);
+        }
+
+        private static string ClosedAddress()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int closed = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return "http://127.0.0.1:" + closed;
         }
 
         [Fact]

@@ -12,6 +12,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
+using NORRAREL.Framework.Core;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using SqlSugar;
@@ -139,7 +140,16 @@ namespace NORRAREL.SubSystem.Upload.Servers
                     break;
                 }
                 var sent = batch.ToList();
-                var response = UploaderHelper.Upload(Options.ActionUrl, BuildUploadData(batch));
+                BodyResponse<BatchResult> response = null;
+                try
+                {
+                    response = UploaderHelper.Upload(Options.ActionUrl, BuildUploadData(batch));
+                }
+                catch (Exception ex)
+                {
+                    // A container check that can't reach the server fails the batch as a failed upload does.
+                    Logger.Write("上传数据发生异常:" + ex);
+                }
                 var result = response?.Data ?? new BatchResult();
                 if (response != null)
                 {
