@@ -957,9 +957,10 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
         //判断网点是否可寄件代码_2017.2.15
         private bool IsCannotSend(string stationCode)
         {
-            // Returns true when the station's IsStopSend flag is "Y".
+            // Returns true when the station's IsStopSend flag is "Y"; a code missing from master
+            // data has no flag and is not refused.
             StationInfo info = OrgDataService.FindOrgByCode(stationCode);
-            if (info.IsStopSend == "Y")
+            if (info?.IsStopSend == "Y")
             {
                 return true;
             }

@@ -219,6 +219,25 @@ namespace Tests.Bagging
             }
         }
 
+        [Fact]
+        public void AStationCodeTheMasterDataLacksIsTakenAsTheDestinationInTakingAndBuild()
+        {
+            using (var view = new FrmTakingAndBuild())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // No to setting up the scale.
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
+                    .Select(f => f.Controls.OfType<Button>().LastOrDefault()).FirstOrDefault()?.PerformClick();
+                answer.Start();
+                view.Show();
+                Scan(view, "txtScan", "B4" + Stamp(8));
+                Scan(view, "txtScan", "210001");
+                // Six digits, a station by the scan rules, but one the master data lacks.
+                Scan(view, "txtScan", "999999");
+                Assert.Equal("999999", Field<Control>(view, "txtDesOrgCode").Text);
+            }
+        }
+
         private static string Stamp(int digits) => (DateTime.Now.Ticks / 10000 % (long)Math.Pow(10, digits)).ToString("D" + digits);
 
         private static void Scan(Form view, string box, string text)
