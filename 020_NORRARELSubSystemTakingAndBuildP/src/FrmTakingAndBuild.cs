@@ -63,7 +63,7 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
         /// <summary>
         /// Pieces in the current bag. ValidScanBagCode seeds it from the server's bag total, the
         /// first save into a bag with no cached destination resets it to 0, each save adds one and
-        /// each local delete takes one away.
+        /// each local delete of one of its rows takes one away.
         /// </summary>
         private int innerTotal;
         /// <summary>
@@ -1367,8 +1367,8 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
 
         /// <summary>
         /// Removes the grid row with the same Id, if there is one, and takes one piece and its
-        /// weight off the counters. It then deletes the stored record by Id, logging any failure,
-        /// and plays the success sound in every case.
+        /// weight off the counters of its bag. It then deletes the stored record by Id, logging any
+        /// failure, and plays the success sound in every case.
         /// </summary>
         private void DeleteLocalData(OpRecordTakingAndBuildPackage detail)
         {
@@ -1377,9 +1377,20 @@ namespace NORRAREL.SubSystem.TakingAndBuildPackage
                 OpRecordTakingAndBuildPackage gridDataInfo = SourceList.First(p => p.Id == detail.Id);
                 SourceList.Remove(gridDataInfo);
                 var containerNo = gridDataInfo.ContainerNo;
-                // The pre-decrements pass the new values. E.g. scanTotal 5, innerTotal 3,
-                // weightTotal 6.5 and a 1.5 kg row pass 4, 2 and 5.0.
-                FreshSum(containerNo, --scanTotal, --innerTotal, weightTotal -= gridDataInfo.Weight);
+                if (containerNo.ToUpper() == bagNo)
+                {
+                    // The pre-decrements pass the new values. E.g. scanTotal 5, innerTotal 3,
+                    // weightTotal 6.5 and a 1.5 kg row pass 4, 2 and 5.0.
+                    FreshSum(containerNo, --scanTotal, --innerTotal, weightTotal -= gridDataInfo.Weight);
+                }
+                else
+                {
+                    // A row of another bag comes off that bag's cache entry, and the current
+                    // bag's counters are redrawn unchanged.
+                    packageinfos[containerNo.ToUpper()].InnerTotalNum--;
+                    packageinfos[containerNo.ToUpper()].InnerTotalWeight -= gridDataInfo.Weight;
+                    FreshSum(bagNo, --scanTotal, innerTotal, weightTotal);
+                }
                 grdPackageInfo.RefreshDataSource();
             }
             //根据运单号码和扫描类型删除原来的操作

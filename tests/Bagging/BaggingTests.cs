@@ -238,6 +238,39 @@ namespace Tests.Bagging
             }
         }
 
+        [Fact]
+        public void DeletingARowOfAnEarlierBagInTakingAndBuildTakesItOffThatBagAndLeavesTheCurrentBagsTotals()
+        {
+            string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 499 + 1).ToString("D3");
+            using (var view = new FrmTakingAndBuild())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // While it loads, No (the last button) to the scale; then Yes (the first) to the delete.
+                bool loaded = false;
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
+                    .Select(f => f.Controls.OfType<Button>()).Select(b => loaded ? b.FirstOrDefault() : b.LastOrDefault()).FirstOrDefault()?.PerformClick();
+                answer.Start();
+                view.Show();
+                loaded = true;
+                ((dynamic)Field<object>(view, "chkCompare")).Checked = true;
+                foreach (var code in new[] { bag, "210001", "210002", "21000101" }) Scan(view, "txtScan", code);
+                Field<Control>(view, "txtInputWeigh").Text = "1.5";
+                Scan(view, "txtScan", waybill);
+                var detail = Assert.Single(FrmTakingAndBuild.SourceList);
+                // Uploaded first, so that the server can delete it.
+                for (int i = 0; i < 400 && detail.UploadStatus != 2; i++) { Application.DoEvents(); Thread.Sleep(50); }
+
+                Scan(view, "txtScan", "B7" + Stamp(8));
+                Field<Control>(view, "txtScan").Text = waybill;
+                Call(view, "btnDelete_Click");
+                Assert.Empty(FrmTakingAndBuild.SourceList);
+                Assert.Equal("0", Field<Control>(view, "lblInnerTotal").Text);
+                Assert.Equal("0.00", Field<Control>(view, "lblWeightTotal").Text);
+                var cached = Field<System.Collections.IDictionary>(view, "packageinfos")[bag];
+                Assert.Equal(0.0, cached.GetType().GetProperty("InnerTotalWeight").GetValue(cached));
+            }
+        }
+
         private static string Stamp(int digits) => (DateTime.Now.Ticks / 10000 % (long)Math.Pow(10, digits)).ToString("D" + digits);
 
         private static void Scan(Form view, string box, string text)
