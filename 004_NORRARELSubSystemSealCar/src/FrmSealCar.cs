@@ -323,22 +323,26 @@ namespace NORRAREL.SubSystem.SealCar
             gridControl1.RefreshDataSource();
             try
             {
-                // If local storing throws, the failure sound and message are shown, but execution
-                // continues below. The row stays in the grid, the counter still rises and the
-                // success sound follows.
+                // If local storing throws, the row leaves the list again, which the upload worker
+                // sends from, and the failure sound and message stay without a count.
                 sealBiz.AsyncStore(info);
             }
             catch (Exception)
             {
+                lock (syncObj)
+                {
+                    ScanedList.Remove(info);
+                }
+                gridControl1.RefreshDataSource();
                 Sounder.Failed();
                 this.lblShowErrorMsg.Text = "本地保存失败";
                 this.txtScan.SelectAll();
+                return;
             }
             scanTotal++;
             lblScannedNo.Text = scanTotal.ToString();
             Sounder.Success();
-            // Clearing last leaves the error label empty, which also removes any failure text set
-            // just above.
+            // Clearing last leaves the error label empty.
             this.Clear();
         }
         #endregion

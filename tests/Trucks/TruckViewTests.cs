@@ -300,6 +300,32 @@ namespace Tests.Trucks
         }
 
         [Fact]
+        public void SealingThatTheLocalStoreRefusesIsNeitherListedNorCounted()
+        {
+            // The local table is away, so the insert throws.
+            using (var db = SqlSugarClientFactory.GetInstance("SubSystemOP.db"))
+                db.Ado.GetInt("ALTER TABLE OpDepartCar RENAME TO OpDepartCarAway", null);
+            try
+            {
+                using (var form = new NORRAREL.SubSystem.SealCar.FrmSealCar())
+                {
+                    form.Show();
+                    ((Control)Field(form, "txtPlateNo")).Text = "沪A12345";
+                    Scan(form, "F210000005");
+                    Scan(form, "C210000001");
+                    Assert.Equal("本地保存失败", Message(form));
+                    Assert.Empty(NORRAREL.SubSystem.SealCar.FrmSealCar.ScanedList);
+                    Assert.Equal("0", ((Control)Field(form, "lblScannedNo")).Text);
+                }
+            }
+            finally
+            {
+                using (var db = SqlSugarClientFactory.GetInstance("SubSystemOP.db"))
+                    db.Ado.GetInt("ALTER TABLE OpDepartCarAway RENAME TO OpDepartCar", null);
+            }
+        }
+
+        [Fact]
         public void LoadingTakesATruckTagAndItsParcelsAndUploadsThem()
         {
             using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
