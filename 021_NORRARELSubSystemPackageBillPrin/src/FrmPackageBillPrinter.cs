@@ -1083,7 +1083,7 @@ namespace NORRAREL.SubSystem.PackageBillPrinter
                     PrintEndDate = endTime,
                     PackageType = rgPackageType.EditValue?.ToString(),
                     Page = _currentPackagePage,
-                    Rows = _historyPageSize
+                    Rows = _pageSize
                 };
                 result = OpRecordPackageService.GetPrintedNum(reqEnt1);
             }

@@ -207,6 +207,25 @@ namespace Tests.Printing
             Assert.Contains("\"packageName\":\"华南包-1\"", fixture.Store("/bagPrint/print"));
         }
 
+        [Fact]
+        public void PrintedCountsAreAskedForInThePendingPagersSize()
+        {
+            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (var view = Open(new FrmPackageBillPrinter()))
+            {
+                // The printed-count dialog is answered with its own range.
+                answer.Tick += (s, e) => Application.OpenForms.OfType<FrmQueryNumCondition>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                answer.Start();
+                Call(view, "UcPagerPackage_myPagerEvents", 1L, 50L);
+                Assert.True(Until(() => !Field<System.ComponentModel.BackgroundWorker>(view, "queryWorker").IsBusy));
+                Call(view, "btnQueryPrintedNum_Click");
+                Assert.True(Until(() => !Field<System.ComponentModel.BackgroundWorker>(view, "queryWorker").IsBusy));
+                // The request as the service logs it.
+                var log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyyMMdd") + ".log");
+                Assert.Contains("\"rows\":50,", File.ReadLines(log).Last(l => l.Contains("查询包签打印数量列表耗时")));
+            }
+        }
+
         private static T Open<T>(T view) where T : Form
         {
             view.Show();
