@@ -1170,6 +1170,12 @@ namespace NORRAREL.SubSystem.TruckLoading
                             }
                             else
                             {
+                                if (!linkedSet.Keys.Contains("frequencyNo"))
+                                {
+                                    Sounder.Warning();
+                                    lblShowErrorMsg.Text = "车签对应的线路频次缺失，请更换有效车签或手动选择!";
+                                    return true;
+                                }
                                 MdmLookUpEditHelper.InitLineFrequencyByCode(txtLineFreq, linkedSet["frequencyNo"]);
                                 txtLineFreq.SelectedText = linkedSet["frequencyNo"];
                                 if (txtLineFreq.SelectedText == null)
