@@ -894,11 +894,12 @@ namespace NORRAREL.SubSystem.TruckLoading
                 lblShowErrorMsg.Text = @"收发类型为空，请使用[一件检测]按钮重新下载基础数据";
                 return false;
             }
-            // Only small-network, large-network, centre-shuttle and receipt-return codes get past
-            // this point. Every other type is refused with 面单不合法.
+            // Only small-network, large-network, large-item sub waybill, centre-shuttle and
+            // receipt-return codes get past this point. Every other type is refused with 面单不合法.
             var bcType = GetBarCodeType(billNo);
             if (bcType == BarCodeType.小网运单 ||
                 bcType == BarCodeType.大网运单 ||
+                bcType == BarCodeType.大物分运单 ||
                 bcType == BarCodeType.中心班车班次 ||
                 bcType == BarCodeType.签单返还件)
             {

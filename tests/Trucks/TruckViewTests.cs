@@ -385,6 +385,30 @@ namespace Tests.Trucks
         }
 
         [Fact]
+        public void LoadingSavesALargeItemSubWaybill()
+        {
+            // A station whose scan rules hold a CAE waybill rule: its codes are large-item sub waybills.
+            BarcodeHelper.BarcodeList.Insert(0, new NORRAREL.SubSystem.Mdm.Contract.ScanRuleInfo { Code = "CODE0001", Prefix = "CAE", ScanLength = 13, CharType = 0, Used = "Y" });
+            try
+            {
+                using (var form = new NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck())
+                {
+                    form.Show();
+                    Scan(form, "C210000001");
+                    Scan(form, "CAE7700000001");
+                    var list = NORRAREL.SubSystem.TruckLoading.FrmNewUpTruck.ScanUpTruckList;
+                    Assert.True(list.Count == 1, Message(form));
+                    Assert.True(Until(() => list[0].UploadStatus == 2), list[0].UploadResult);
+                    Assert.Contains("CAE7700000001", fixture.Store("/op/container/load"));
+                }
+            }
+            finally
+            {
+                BarcodeHelper.Reset();
+            }
+        }
+
+        [Fact]
         public void OneKeyLoadingLoadsTheStationsParcelsAndExportsTheWantedOnes()
         {
             using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
