@@ -1755,15 +1755,15 @@
           
           private void txtMaterialName_Leave(object sender, EventArgs e)
           {
-              // Accepts either a material id or a name, ignoring case. A typed id such as "M01"
-              // becomes the id, with its name shown; a typed name is kept, and the first id whose
-              // name matches is filled in. Anything unmatched clears both boxes.
+              // Accepts either a material id or a name, ignoring case. A typed id such as "m01"
+              // fills in the matching id, "M01", with its name shown; a typed name is kept, and the
+              // first id whose name matches is filled in. Anything unmatched clears both boxes.
               var materName = txtMaterialName.Text.Trim();
               Dictionary<string, string> source = AliPayMaterialDataService.Instance.GetMaterialData();
               if (source.Keys.Any(k => k.Trim().ToLower() == materName.ToLower()))
               {
-                  txtMaterialId.Text = materName;
-                  txtMaterialName.Text = source[materName];
+                  txtMaterialId.Text = source.Keys.First(k => k.Trim().ToLower() == materName.ToLower());
+                  txtMaterialName.Text = source[txtMaterialId.Text];
               }
               else if (source.Values.Any(v => v.Trim().ToLower() == materName.ToLower()))
               {

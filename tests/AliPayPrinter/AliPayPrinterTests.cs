@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.AliPayPrinter;
+using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using Xunit;
+using static Tests.Trucks.TruckViewTests;
 
 namespace Tests.AliPayPrinter
 {
@@ -24,6 +28,24 @@ namespace Tests.AliPayPrinter
                 typeof(FrmPrinterNew).GetMethod("DoClear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 3 });
 
                 Assert.Equal(Enumerable.Range(0, 1002).Select(i => i.ToString()), FrmPrinterNew.OpRecordTakingList.Select(r => r.WaybillNo));
+            }
+        }
+
+        [Fact]
+        public void AMaterialIdTypedInOtherCaseFillsTheIdAndName()
+        {
+            using (var main = new FrmMainBase())
+            using (var form = new FrmPrinterNew { FrmMain = main })
+            {
+                AliPayMaterialDataService.Instance.SetMaterialSource(new Dictionary<string, Dictionary<string, string>> { { "GXM", new Dictionary<string, string> { { "ZFB001", "支付宝个性码信封" } } } });
+                AliPayMaterialDataService.Instance.MaterialType = "GXM";
+                var name = (Control)Field(form, "txtMaterialName");
+                name.Text = " zfb001";
+
+                typeof(FrmPrinterNew).GetMethod("txtMaterialName_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { name, EventArgs.Empty });
+
+                Assert.Equal("ZFB001", ((Control)Field(form, "txtMaterialId")).Text);
+                Assert.Equal("支付宝个性码信封", name.Text);
             }
         }
 
