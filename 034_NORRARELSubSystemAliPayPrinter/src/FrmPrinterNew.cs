@@ -1210,11 +1210,19 @@
                   swatch.Start();
                   // The record is stored and added to the grid on a pool thread and passed in as
                   // the task state; AddTaking moves its UI work back with Invoke. The stopwatch
-                  // and success sound do not wait for it.
+                  // and success sound do not wait for it; a failure to store is warned of and
+                  // shown on the UI thread when it comes.
                   Task.Factory.StartNew((o) =>
                   {
-                      if (o is NewOpRecordTakingInfo item)
-                          AddTaking(item);
+                      try
+                      {
+                          if (o is NewOpRecordTakingInfo item)
+                              AddTaking(item);
+                      }
+                      catch (Exception ex)
+                      {
+                          this.Invoke(new Action(() => { Sounder.Warning(); CommonUI.HandleUIException(ex); }));
+                      }
                   }, takingInfo);
                   swatch.Stop();
                   Logger.Write("单号为：" + takingInfo.WaybillNo + ",异步落本地库和放gridView耗时：" + swatch.ElapsedMilliseconds + "毫秒");

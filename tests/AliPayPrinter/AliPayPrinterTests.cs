@@ -1,18 +1,74 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SubSystem.AliPayPrinter;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using NORRAREL.WinForm.Startup;
+using Tests.Pickup;
+using Tests.Trucks;
 using Xunit;
 using static Tests.Trucks.TruckViewTests;
 
 namespace Tests.AliPayPrinter
 {
+    /// <summary>支付宝打印 as the main window opens it, signed in against the server stand-in (the trucks' fixture).</summary>
+    public class AliPayPrinterViewTests : TruckFixtureTests
+    {
+        public AliPayPrinterViewTests(TruckFixture fixture) : base(fixture)
+        {
+        }
+
+        [Fact]
+        public void AFailureToStoreASavedCodeIsShown()
+        {
+            var shown = new List<string>();
+            var dismiss = new System.Windows.Forms.Timer { Interval = 200 };
+            dismiss.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.Close();
+                }
+            };
+            using (var connection = new SQLiteConnection(SqlSugarClientFactory.ConnectionStringBuilder("SubSystemOP.db")))
+            using (var main = new FrmMain())
+            {
+                var view = PickupViewTests.Open(main, "/Printer/FrmTaking");
+                // A blank code (新空码) for 湖北省 with its material, a weight and the courier.
+                ((LookUpEdit)Field(view, "lueCodeFlag")).EditValue = "XKM";
+                ((LookUpEdit)Field(view, "lueProv")).EditValue = "湖北省";
+                ((Control)Field(view, "txtMaterialName")).Text = "支付宝新空码面单";
+                ((Control)Field(view, "txtMaterialId")).Text = "ZFB101";
+                ((Control)Field(view, "txtInputWeight")).Text = "1";
+                PickupViewTests.ScanBox(view, "21000101");
+                // The local store fails: its table is gone.
+                connection.Open();
+                var create = new SQLiteCommand("SELECT sql FROM sqlite_master WHERE name = 'OpRecordTaking'", connection).ExecuteScalar().ToString();
+                new SQLiteCommand("DROP TABLE OpRecordTaking", connection).ExecuteNonQuery();
+                try
+                {
+                    dismiss.Start();
+                    PickupViewTests.ScanBox(view, "8800000000000001");
+                    Assert.True(Until(() => shown.Any(m => m.Contains("OpRecordTaking"))), Message(view) + string.Join("|", shown));
+                }
+                finally
+                {
+                    dismiss.Dispose();
+                    new SQLiteCommand(create, connection).ExecuteNonQuery();
+                }
+                view.Close();
+            }
+        }
+    }
+
     public class AliPayPrinterTests
     {
         [Fact]
