@@ -163,16 +163,8 @@ namespace Tests.Bagging
             // A waybill of the seed's number range (770000000001-770000000999), below the green bag test's.
             string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 499 + 1).ToString("D3");
             using (var view = new FrmTakingAndBuild())
-            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (ShowAnswering(view))
             {
-                // Answers the view's questions as the operator would: OK, Yes (the first button); while it
-                // loads, No (the last) to setting up a scale that is not connected.
-                bool loaded = false;
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
-                    .Select(f => f.Controls.OfType<Button>()).Select(b => loaded ? b.FirstOrDefault() : b.LastOrDefault()).FirstOrDefault()?.PerformClick();
-                answer.Start();
-                view.Show();
-                loaded = true;
                 ((dynamic)Field<object>(view, "chkCompare")).Checked = true;
                 Scan(view, "txtScan", bag);
                 Scan(view, "txtScan", "210001");
@@ -223,13 +215,8 @@ namespace Tests.Bagging
         public void AStationCodeTheMasterDataLacksIsTakenAsTheDestinationInTakingAndBuild()
         {
             using (var view = new FrmTakingAndBuild())
-            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (ShowAnswering(view))
             {
-                // No to setting up the scale.
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
-                    .Select(f => f.Controls.OfType<Button>().LastOrDefault()).FirstOrDefault()?.PerformClick();
-                answer.Start();
-                view.Show();
                 Scan(view, "txtScan", "B4" + Stamp(8));
                 Scan(view, "txtScan", "210001");
                 // Six digits, a station by the scan rules, but one the master data lacks.
@@ -243,15 +230,8 @@ namespace Tests.Bagging
         {
             string bag = "B4" + Stamp(8), waybill = "770000000" + (long.Parse(Stamp(3)) % 499 + 1).ToString("D3");
             using (var view = new FrmTakingAndBuild())
-            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (ShowAnswering(view))
             {
-                // While it loads, No (the last button) to the scale; then Yes (the first) to the delete.
-                bool loaded = false;
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
-                    .Select(f => f.Controls.OfType<Button>()).Select(b => loaded ? b.FirstOrDefault() : b.LastOrDefault()).FirstOrDefault()?.PerformClick();
-                answer.Start();
-                view.Show();
-                loaded = true;
                 ((dynamic)Field<object>(view, "chkCompare")).Checked = true;
                 foreach (var code in new[] { bag, "210001", "210002", "21000101" }) Scan(view, "txtScan", code);
                 Field<Control>(view, "txtInputWeigh").Text = "1.5";
@@ -269,6 +249,20 @@ namespace Tests.Bagging
                 var cached = Field<System.Collections.IDictionary>(view, "packageinfos")[bag];
                 Assert.Equal(0.0, cached.GetType().GetProperty("InnerTotalWeight").GetValue(cached));
             }
+        }
+
+        // Shows the view and answers its questions as the operator would: while it loads, No (the last
+        // button) to setting up a scale that is not connected; then OK or Yes (the first).
+        private static IDisposable ShowAnswering(Form view)
+        {
+            bool loaded = false;
+            var answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox"))
+                .Select(f => f.Controls.OfType<Button>()).Select(b => loaded ? b.FirstOrDefault() : b.LastOrDefault()).FirstOrDefault()?.PerformClick();
+            answer.Start();
+            view.Show();
+            loaded = true;
+            return answer;
         }
 
         private static string Stamp(int digits) => (DateTime.Now.Ticks / 10000 % (long)Math.Pow(10, digits)).ToString("D" + digits);
