@@ -34,7 +34,7 @@ namespace Tests.Handout
             using (AnswerMessageBoxes(DialogResult.No))
             {
                 main.Show();
-                if (!Until(() => Status(main) == "基础资料下载完成"))
+                if (!TruckViewTests.Until(() => Status(main) == "基础资料下载完成"))
                 {
                     throw new TimeoutException(Status(main));
                 }
@@ -110,16 +110,6 @@ namespace Tests.Handout
         public static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        public static bool Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            return condition();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using NORRAREL.SubSystem.PickupForCamera;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Handout
@@ -17,7 +18,7 @@ namespace Tests.Handout
                 Assert.Equal("", ClientSession.Field<DevExpress.XtraEditors.LabelControl>(view, "lblShowErrorMsg").Text);
                 var info = Assert.Single(FrmPickingForCamera.ScanPickUpList);
                 Assert.True(new PickingForCameraBiz().ExistWaybillNo(bill));
-                Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
+                Assert.True(TruckViewTests.Until(() => info.UploadStatus == 2), info.UploadResult);
                 Assert.Contains(bill, fixture.Store("/op/pickup"));
 
                 ClientSession.Field<DevExpress.XtraEditors.TextEdit>(view, "txtScan").Text = bill;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using NORRAREL.SubSystem.SendingForCamera;
 using NORRAREL.SubSystem.Service.Contract.Model;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Handout
@@ -25,9 +26,9 @@ namespace Tests.Handout
                 var info = Assert.Single(ClientSession.Field<List<BillSendingInfo>>(view, "dataSource"));
                 Assert.Equal("21000101", info.EmpCode);
                 Assert.NotNull(new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301"));
-                Assert.True(ClientSession.Until(() => info.UploadStatus == 2), info.UploadResult);
+                Assert.True(TruckViewTests.Until(() => info.UploadStatus == 2), info.UploadResult);
                 Assert.Contains("770000000301", fixture.Store("/op/handon"));
-                Assert.True(ClientSession.Until(() => new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301").UploadStatus == 2));
+                Assert.True(TruckViewTests.Until(() => new SendingBillForCameraBiz().GetSendingBillInfos(s => s.WaybillNo == "770000000301").UploadStatus == 2));
 
                 scan.Text = "770000000301";
                 ClientSession.Field<SimpleButton>(view, "btnDelete").PerformClick();

@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using NORRAREL.SubSystem.Mdm.Client;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using NORRAREL.SubSystem.Signature;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Handout
@@ -35,8 +36,8 @@ namespace Tests.Handout
                 Assert.Equal("", message.Text);
 
                 Assert.Equal(new[] { "异常签收", "正常签收" }, FrmSignature.ScanedList.Select(s => s.ContactResult));
-                Assert.True(ClientSession.Until(() => FrmSignature.ScanedList.All(s => s.UploadStatus == 2)), string.Join(";", FrmSignature.ScanedList.Select(s => s.UploadResult)));
-                Assert.True(ClientSession.Until(() => Stored(2) == 2));
+                Assert.True(TruckViewTests.Until(() => FrmSignature.ScanedList.All(s => s.UploadStatus == 2)), string.Join(";", FrmSignature.ScanedList.Select(s => s.UploadResult)));
+                Assert.True(TruckViewTests.Until(() => Stored(2) == 2));
                 Assert.Contains("770000000201", fixture.Store("/op/normalSignature"));
                 Assert.Contains("770000000202", fixture.Store("/op/abnormalSignature"));
 

@@ -14,6 +14,7 @@ using Newtonsoft.Json.Linq;
 using NORRAREL.SubSystem.Common;
 using NORRAREL.SubSystem.TakingForThirdPart;
 using Tests.Handout;
+using Tests.Trucks;
 using Xunit;
 
 namespace Tests.Pickup
@@ -71,14 +72,14 @@ namespace Tests.Pickup
                 using (var main = ClientSession.Start())
                 {
                     var view = ClientSession.Open<FrmTakingNewForThirdPart>(main, "/Pickup/FrmTakingNewForThirdPart");
-                    Assert.True(ClientSession.Until(engine.Pending), ClientSession.Field<LabelControl>(view, "lblShowErrorMsg").Text);
+                    Assert.True(TruckViewTests.Until(engine.Pending), ClientSession.Field<LabelControl>(view, "lblShowErrorMsg").Text);
                     using (var link = engine.AcceptTcpClient())
                     {
                         var toEngine = new StreamReader(link.GetStream());
                         new StreamWriter(link.GetStream()) { AutoFlush = true }.WriteLine(
                             "{\"DataType\":\"CameraState\",\"imageNum\":\"0\",\"cameraState\":{\"camList\":[{\"camNo\":\"DEV0001\",\"camStatus\":\"1\",\"ManufacturerName\":\"HK\"}]}}");
                         var preview = toEngine.ReadLineAsync();
-                        Assert.True(ClientSession.Until(() => preview.IsCompleted));
+                        Assert.True(TruckViewTests.Until(() => preview.IsCompleted));
                         Assert.Equal(ClientSession.Field<PictureBox>(view, "pctbx_imgBigShow").Handle.ToString(), (string)JObject.Parse(preview.Result)["Data"]);
                         Assert.Contains(Directory.GetDirectories(images), d => d.EndsWith("揽收扫描_SaveImage"));
 
@@ -92,11 +93,11 @@ namespace Tests.Pickup
                         var row = Assert.Single(FrmTakingNewForThirdPart.OpRecordTakingForCameraList);
                         Assert.Equal(1.5, row.InputWeight);
                         Assert.True(new OpRecordTakingForThirdPartBiz().ExistWaybillNo(waybillNo));
-                        Assert.True(ClientSession.Until(() => row.UploadStatus == "2"), row.UploadResult);
-                        Assert.True(ClientSession.Until(() => LocalStatus("OpRecordTaking", row.Id) == "2"));
+                        Assert.True(TruckViewTests.Until(() => row.UploadStatus == "2"), row.UploadResult);
+                        Assert.True(TruckViewTests.Until(() => LocalStatus("OpRecordTaking", row.Id) == "2"));
                         Assert.Contains(waybillNo, fixture.Store("/op/taking"));
                         // Chute 3: drive 1 forward, then drive 3 back (-20000 pulses).
-                        Assert.True(ClientSession.Until(() => commands.Contains("slave 3 fc 16 @80 = 65535 45536")), string.Join("\n", commands));
+                        Assert.True(TruckViewTests.Until(() => commands.Contains("slave 3 fc 16 @80 = 65535 45536")), string.Join("\n", commands));
                         Assert.Contains("slave 1 fc 16 @80 = 0 20000", commands);
 
                         using (ClientSession.AnswerMessageBoxes(DialogResult.No))

@@ -14,6 +14,7 @@ using NORRAREL.SubSystem.ReturnBillPrinter;
 using NORRAREL.SubSystem.Service.Contract.Model;
 using Tests.Trucks;
 using Xunit;
+using static Tests.Trucks.TruckViewTests;
 
 namespace Tests.Printing
 {
@@ -252,16 +253,6 @@ namespace Tests.Printing
             return (preview.Text.Replace("打印预览 - ", ""), pages);
         }
 
-        private static bool Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 200; i++)
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(50);
-            }
-            return false;
-        }
 
         private static void Scan(Form view, string code)
         {
